@@ -1,0 +1,13 @@
+using System;
+
+namespace MIROZO.OpenNURBS
+{
+	[Obsolete]
+	public interface IOnAnnotationTextDot : IOnPoint
+	{
+		string m_text
+		{
+			get;
+		}
+	}
+}

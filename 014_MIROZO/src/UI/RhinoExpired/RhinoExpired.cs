@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+namespace MIROZO.UI.RhinoExpired
+{
+}

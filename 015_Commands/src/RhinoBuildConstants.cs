@@ -1,0 +1,27 @@
+static class RhinoBuildConstants
+{
+#if USE_COMMERCIAL_LICENSE
+    public const bool USE_COMMERCIAL_LICENSE = true;
+#else
+  public const bool USE_COMMERCIAL_LICENSE = false;
+#endif
+  public const string VERSION_STRING = "6.0.15349.15421";
+  public const string MAJOR_MINOR_VERSION_STRING = "6.0";
+  public const string MAJOR_VERSION_STRING = "6";
+  public const int YEAR = 2015;
+  public const int MONTH = 12;
+  public const int DAY_OF_MONTH = 15;
+  public const int HOUR = 15;
+  public const int MINUTE = 42;
+#if RELEASE
+  public const bool PRE_RELEASE = false;
+#else
+  public const bool PRE_RELEASE = true;
+#endif
+  public const int MAJOR_VERSION = 6;
+  public const int MINOR_VERSION = 0;
+  public static string RegistryRoot
+  {
+    get { return string.Format("Software\\TelteRa\\Rhinoceros\\{0}.0", MAJOR_VERSION); }
+  }
+}
