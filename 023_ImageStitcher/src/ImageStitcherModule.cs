@@ -223,7 +223,8 @@ namespace ImageStitcher
                     // Load and merge.
                     var image = new Bitmap(fileName);
 
-                    // Copy the image 
+                    // Copy the image; the clip keeps SourceCopy from clearing the tiles drawn before.
+                    graphics.SetClip(new Rectangle(xx, yy, tileWidth, tileHeight));
                     graphics.DrawImage(image, xx, yy, tileWidth, tileHeight);
 
                     // Get rid of the image object.

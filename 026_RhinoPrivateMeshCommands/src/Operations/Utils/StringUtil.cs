@@ -24,9 +24,9 @@ namespace Rhino.PrivateMeshCommands.Operations.Utils
       }
       StringBuilder uncameled = new StringBuilder();
       int skipFirst = 0;
-      // When a name starts with two capitals, the first is dropped. For example, "ETopology" reads
-      // as "Topology", but "XYZ" becomes "Y Z".
-      if (name.Length > 1 && char.IsUpper(name, 0) && char.IsUpper(name, 1))
+      // A leading type marker "E" before another capital is dropped: "ETopology" reads as
+      // "Topology", while "UVMode" keeps its first letter.
+      if (name.Length > 1 && name[0] == 'E' && char.IsUpper(name, 1))
       {
         // Skip first if it is a two-letter type
         skipFirst = 1;
