@@ -267,7 +267,7 @@ namespace Galapagos.Solvers
 
         private double[] FindIsolatedCoordinate_NN(int searchDepth)
         {
-            double  max_min = 0.0;
+            double  max_min = double.MaxValue;
             double[] res     = null;
 
             for ( int i = 0; i < searchDepth; i++ )
@@ -286,9 +286,9 @@ namespace Galapagos.Solvers
                     }
                 }
 
-                // The comparison uses >= and starts at 0, so with an empty space the last sample
-                // wins.
-                if ( min_dist >= max_min )
+                // The smallest inverse distance to the nearest point is the most isolated
+                // sample. With an empty space the last sample wins.
+                if ( min_dist <= max_min )
                 {
                     max_min = min_dist;
                     res     = C;
@@ -299,7 +299,7 @@ namespace Galapagos.Solvers
         }
         private double[] FindIsolatedCoordinate_AL(int searchDepth)
         {
-            double  max_sum = 0.0;
+            double  max_sum = double.MaxValue;
             double[] res = null;
 
             for ( int i = 0; i < searchDepth; i++ )
@@ -313,7 +313,7 @@ namespace Galapagos.Solvers
                     sum = sum + this.Distance(C, m_space[q]);
                 }
 
-                if ( sum >= max_sum )
+                if ( sum <= max_sum )
                 {
                     max_sum = sum;
                     //Update answer
