@@ -98,8 +98,8 @@ namespace DorriMex
           }
           int start = 0;
           // Scans newest to oldest for the last "ExportedAsJson" marker so only entries after the
-          // previous export are written. Index 0 is never checked as a marker.
-          for (int i = entries.Length - 1; i > 0; i--)
+          // previous export are written.
+          for (int i = entries.Length - 1; i >= 0; i--)
           {
             EventLogEntry entry = entries[i];
             if (entry.Source != logSource) continue;
@@ -185,7 +185,7 @@ namespace DorriMex
           bool seenError = false;
           // Finds the last "Success,Exported" entry, the form Write gives Success("Exported")
           // below, and notes whether any Error entry was logged since then.
-          for (int i = entries.Length - 1; i > 0; i--)
+          for (int i = entries.Length - 1; i >= 0; i--)
           {
             EventLogEntry entry = entries[i];
             if (entry.Source != Program.EventLogSource) continue;
@@ -247,8 +247,7 @@ namespace DorriMex
 
     static string ObjectToJson(object value)
     {
-      // Only backslash and double quote are escaped for strings; control characters pass through
-      // unchanged.
+      // Strings escape backslash, double quote, CR, LF and tab.
       if (value == null) return "null";
 
       if (value is string)
@@ -258,6 +257,7 @@ namespace DorriMex
         string stringValue = (string)value;
         stringValue = stringValue.Replace("\\", "\\\\");
         stringValue = stringValue.Replace("\"", "\\\"");
+        stringValue = stringValue.Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t");
         sb.Append(stringValue);
         sb.Append("\"");
         return sb.ToString();
@@ -408,7 +408,7 @@ namespace DorriMex
       }
       for (Exception e = ex; e != null; e = e.InnerException)
       {
-        if (sb.Length > 0)
+        if (e != ex)
         {
           sb.Append("\r\n\r\nInner Exception: ");
         }
@@ -419,7 +419,6 @@ namespace DorriMex
         sb.Append(e.GetType().ToString());
         sb.Append("\r\n").Append(e.Message);
         sb.Append("\r\n").Append(e.Source);
-        sb.Append("\r\n").Append(e.Message);
         sb.Append("\r\n").Append(e.StackTrace);
       }
       // 0xffff (65535) is the id for exception entries.
@@ -448,9 +447,9 @@ namespace DorriMex
         {
           string format = message;
           // Wraps every numbered placeholder so each argument appears inside a pair of braces. For
-          // example, "{0}" becomes "{{{{{0}}}}}", which Format turns into "{x}" with braces kept
-          // when the argument is "x". Literal braces elsewhere in the text are left as they are.
-          format = Regex.Replace(format, @"\{(\d+)\}", "{{{{{$1}}}}}");
+          // example, "{0}" becomes "{{{0}}}", which Format turns into "{x}" with braces kept
+          // when the argument is "x". Literal braces elsewhere in the text are doubled so they stay.
+          format = Regex.Replace(format, @"\{(\d+)\}|[{}]", m => m.Groups[1].Success ? "{{{" + m.Groups[1].Value + "}}}" : m.Value + m.Value);
           message = String.Format(format, args);
           // Double quotes become apostrophes only on this path, and params always supplies an
           // array unless null is passed explicitly.

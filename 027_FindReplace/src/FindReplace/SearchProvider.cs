@@ -129,9 +129,9 @@ namespace FindReplace
 			if (dir == SearchDirection.Up)
 			{
 				// m_found_start sits just past the last match. For example, a match at 10 of
-				// length 3 leaves 13, and stepping up gives 7, so the next search covers text[0,
-				// 7).
-				m_found_start -= 2 * m_found_length;
+				// length 3 leaves 13, and stepping up gives 10, so the next search covers text[0,
+				// 10).
+				m_found_start -= m_found_length;
 				// A cursor outside the text, such as -1 after a failed search or one past a
 				// shortened text, restarts from the end.
 				if (m_found_start < 0 || m_found_start > text.Length)
@@ -450,6 +450,8 @@ namespace FindReplace
 			{
 				selected = Target.Text;
 				isEmpty = false;
+				// setText replaces the selection, so the whole text is selected first.
+				RaiseActionSelectNonReentrant(0, selected.Length);
 			}
 
 			Regex regex = settings.GetRegex();

@@ -1,4 +1,3 @@
-using ICSharpCode.TextEditor.Document;
 using Rhino.Runtime;
 
 namespace ScriptEditor.Model

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("FindReplace.Tests")]
+[assembly: InternalsVisibleTo("FindReplaceExample")]

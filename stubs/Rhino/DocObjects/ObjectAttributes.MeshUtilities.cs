@@ -1,0 +1,10 @@
+// Stand-in for the CAD host's object attributes, colour part.
+using System.Drawing;
+namespace Rhino.DocObjects
+{
+  public partial class ObjectAttributes
+  {
+    public ObjectColorSource ColorSource { get; set; }
+    public Color ObjectColor { get; set; } = Color.Black;
+  }
+}

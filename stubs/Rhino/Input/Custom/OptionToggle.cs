@@ -1,0 +1,11 @@
+// Stand-in for the CAD host's on/off command-line option value.
+namespace Rhino.Input.Custom
+{
+  public class OptionToggle
+  {
+    public OptionToggle(bool initialValue, string offValue, string onValue) { CurrentValue = initialValue; OffValue = offValue; OnValue = onValue; }
+    public bool CurrentValue { get; set; }
+    internal string OffValue { get; }
+    internal string OnValue { get; }
+  }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the CAD host's string localization: no string tables here, so the English text is the answer.
+namespace Rhino.UI
+{
+  public static class Localization
+  {
+    public static string LocalizeString(string english, int contextId) { return english; }
+
+    /// <summary>Sets the language the host localizes to (a Windows locale id, e.g. 1033).</summary>
+    public static void SetLanguageId(int id) { Rhino.ApplicationSettings.AppearanceSettings.LanguageIdentifier = id; }
+  }
+}
