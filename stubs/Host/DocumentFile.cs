@@ -1,0 +1,96 @@
+// Stand-in for the CAD host's document file: a plain text format of the host start's own. One object per line:
+// "point x y z", "line x1 y1 z1 x2 y2 z2", "polyline x1 y1 z1 x2 y2 z2 ...", or "mesh" followed by lines "v x y z" and
+// "f a b c [d]" (0-based vertex indices). A trailing word "selected" marks a selected object; "#" starts a comment.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using Rhino;
+using Rhino.Geometry;
+
+namespace Host
+{
+  static class DocumentFile
+  {
+    static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+
+    public static void Read(RhinoDoc doc, string path)
+    {
+      doc.Path = path;
+      GeometryBase current = null;
+      bool selected = false;
+      foreach (var raw in File.ReadAllLines(path))
+      {
+        var words = raw.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+        if (words.Count == 0 || words[0].StartsWith("#")) continue;
+        var mesh = current as Mesh;
+        if (mesh != null && words[0] == "v") { mesh.Vertices.Add(Number(words, 1), Number(words, 2), Number(words, 3)); continue; }
+        if (mesh != null && words[0] == "f")
+        {
+          int[] f = words.Skip(1).Select(w => int.Parse(w, Inv)).ToArray();
+          mesh.Faces.AddFace(f.Length == 4 ? new MeshFace(f[0], f[1], f[2], f[3]) : new MeshFace(f[0], f[1], f[2]));
+          continue;
+        }
+        Add(doc, current, selected);
+        selected = words.Last() == "selected";
+        if (selected) words.RemoveAt(words.Count - 1);
+        var pts = Points(words);
+        switch (words[0])
+        {
+          case "point": current = new Point(pts[0]); break;
+          case "line": current = new LineCurve(pts[0], pts[1]); break;
+          case "polyline": current = new PolylineCurve(pts); break;
+          case "mesh": current = new Mesh(); break;
+          default: throw new InvalidDataException("Unknown object in " + path + ": " + raw);
+        }
+      }
+      Add(doc, current, selected);
+    }
+
+    static void Add(RhinoDoc doc, GeometryBase geometry, bool selected)
+    {
+      if (geometry == null) return;
+      var id = doc.Objects.Add(geometry);
+      doc.Objects.Select(id, selected);
+    }
+
+    static double Number(List<string> words, int i) { return double.Parse(words[i], Inv); }
+
+    static List<Point3d> Points(List<string> words)
+    {
+      var pts = new List<Point3d>();
+      for (int i = 1; i + 2 < words.Count; i += 3) pts.Add(new Point3d(Number(words, i), Number(words, i + 1), Number(words, i + 2)));
+      return pts;
+    }
+
+    public static void Write(RhinoDoc doc, string path, bool selectedOnly)
+    {
+      using (var w = new StreamWriter(path)) Write(doc, w, selectedOnly);
+    }
+
+    public static void Write(RhinoDoc doc, TextWriter w, bool selectedOnly)
+    {
+      foreach (var o in doc.Objects)
+      {
+        bool sel = o.IsSelected(false) != 0;
+        if (selectedOnly && !sel) continue;
+        string tail = sel ? " selected" : "";
+        switch (o.Geometry)
+        {
+          case Point p: w.WriteLine("point " + Xyz(p.Location) + tail); break;
+          case LineCurve l: w.WriteLine("line " + Xyz(l.Line.From) + " " + Xyz(l.Line.To) + tail); break;
+          case PolylineCurve pl: w.WriteLine("polyline " + string.Join(" ", Enumerable.Range(0, pl.PointCount).Select(i => Xyz(pl.Point(i)))) + tail); break;
+          case Mesh m:
+            w.WriteLine("mesh" + tail);
+            for (int i = 0; i < m.Vertices.Count; i++) w.WriteLine("v " + Xyz(m.Vertices.Point3dAt(i)));
+            foreach (var f in m.Faces) w.WriteLine(f.IsQuad ? string.Format("f {0} {1} {2} {3}", f.A, f.B, f.C, f.D) : string.Format("f {0} {1} {2}", f.A, f.B, f.C));
+            break;
+          default: w.WriteLine("# " + o.Geometry?.GetType().Name + " (not kept in this format)"); break;
+        }
+      }
+    }
+
+    static string Xyz(Point3d p) { return string.Format(Inv, "{0} {1} {2}", p.X, p.Y, p.Z); }
+  }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the CAD host's layer table: layers kept in a list.
+using System.Collections.Generic;
+namespace Rhino.DocObjects.Tables
+{
+  public class LayerTable
+  {
+    readonly List<Layer> _layers = new List<Layer>();
+    internal LayerTable(RhinoDoc doc) { Document = doc; }
+    public RhinoDoc Document { get; }
+    public int Count => _layers.Count;
+    public Layer this[int index] => _layers[index];
+    public int Add(Layer layer) { layer.LayerIndex = _layers.Count; _layers.Add(layer); return layer.LayerIndex; }
+  }
+}

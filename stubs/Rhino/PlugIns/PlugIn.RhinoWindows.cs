@@ -1,0 +1,16 @@
+// Stand-in for the CAD host's plug-in lookup, id and window-position settings.
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+namespace Rhino.PlugIns
+{
+  public abstract partial class PlugIn
+  {
+    PersistentSettings _window_positions;
+    public Guid Id { get { var a = GetType().Assembly.GetCustomAttribute<GuidAttribute>(); return a == null ? GetType().GUID : new Guid(a.Value); } }
+    public PersistentSettings WindowPositionSettings => _window_positions ?? (_window_positions = new PersistentSettings());
+    /// <summary>The loaded plug-in whose class lives in the assembly; null when none does.</summary>
+    public static PlugIn Find(Assembly pluginAssembly) { return Loaded.Find(p => p.GetType().Assembly == pluginAssembly); }
+    internal static readonly System.Collections.Generic.List<PlugIn> Loaded = new System.Collections.Generic.List<PlugIn>();
+  }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the CAD host's RDK view-model marker.
+namespace Rhino.UI.Controls
+{
+  public interface IRdkViewModel
+  {
+  }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the CAD host's options dialog page base.
+using Rhino.Commands;
+namespace Rhino.UI
+{
+  public abstract class OptionsDialogPage : StackedDialogPage
+  {
+    protected OptionsDialogPage(string englishPageTitle) : base(englishPageTitle) { }
+    public virtual Result RunScript(RhinoDoc doc, RunMode mode) { return Result.Nothing; }
+  }
+}
