@@ -51,6 +51,9 @@ namespace InstallLicense
           }
         case "/validate":
           {
+            // Run on its own (not from a host), the program makes the Eto application the wizard needs.
+            if (Application.Instance == null)
+              new Application(new EtoPlatform.Platform());
             var l = new List<string>(args);
             l.RemoveAt(0);
             var dialogResult = ValidateLicense(l);

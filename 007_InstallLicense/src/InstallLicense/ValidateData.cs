@@ -13,6 +13,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using ZooCommon;
+using Product = InstallLicense.Model.Product;
 
 namespace InstallLicense
 {
@@ -157,7 +158,7 @@ namespace InstallLicense
       }
 
       // Only an explicit elevated option starts the wizard on the second page.
-      StartOnSecondPage = options.ContainsKey("elevated");
+      StartOnSecondPage = options.ContainsKey("/elevated");
 
       if (options.ContainsKey("locale"))
       {

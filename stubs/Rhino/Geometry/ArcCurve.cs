@@ -16,6 +16,7 @@ namespace Rhino.Geometry
     protected override Interval NativeDomain => m_arc.AngleDomain;
     protected override Point3d NativePoint(double s) => m_arc.PointAt(s);
     protected override Vector3d NativeDerivative(double s, bool below) => m_arc.TangentAt(s) * m_arc.Radius;
+    protected override double SpanLength(double a, double b) => Math.Abs(ToNative(b) - ToNative(a)) * m_arc.Radius;
     public override bool IsClosed => m_arc.IsCircle;
     public override bool IsPeriodic => m_arc.IsCircle;
     public override bool IsValid => m_arc.IsValid;

@@ -24,7 +24,7 @@ namespace Rhino.Geometry
       set { if (value.IsIncreasing) m_domain = value; }
     }
     public bool SetDomain(double t0, double t1) { var d = new Interval(t0, t1); Domain = d; return d.IsIncreasing; }
-    double ToNative(double t) => NativeDomain.ParameterAt(m_domain.NormalizedParameterAt(t));
+    protected double ToNative(double t) => NativeDomain.ParameterAt(m_domain.NormalizedParameterAt(t));
     double FromNative(double s) => m_domain.ParameterAt(NativeDomain.NormalizedParameterAt(s));
     double Scale => NativeDomain.Length / m_domain.Length;
 
@@ -70,12 +70,13 @@ namespace Rhino.Geometry
       cuts.AddRange(NativeBreaks.Select(FromNative).Where(x => x > a && x < b));
       cuts.Add(b);
       double sum = 0;
-      for (int i = 0; i + 1 < cuts.Count; i++) sum += Integrate(cuts[i], cuts[i + 1]);
+      for (int i = 0; i + 1 < cuts.Count; i++) sum += SpanLength(cuts[i], cuts[i + 1]);
       return sum;
     }
     static readonly double[] GaussX = { -0.9061798459386640, -0.5384693101056831, 0, 0.5384693101056831, 0.9061798459386640 };
     static readonly double[] GaussW = { 0.2369268850561891, 0.4786286704993665, 0.5688888888888889, 0.4786286704993665, 0.2369268850561891 };
-    double Integrate(double a, double b)
+    // Length between two parameters of one span; kinds with closed forms override it.
+    protected virtual double SpanLength(double a, double b)
     {
       const int n = 16;
       double sum = 0, h = (b - a) / n;

@@ -15,6 +15,7 @@ namespace Rhino.Geometry
     protected override Point3d NativePoint(double s) => m_line.PointAt(s);
     protected override Vector3d NativeDerivative(double s, bool below) => m_line.Direction;
     protected override IEnumerable<Point3d> ShapePoints => new[] { m_line.From, m_line.To };
+    protected override double SpanLength(double a, double b) => PointAt(a).DistanceTo(PointAt(b));
     public override bool IsClosed => false;
     public override bool IsValid => m_line.IsValid;
     public override GeometryBase Duplicate() => CopyDomain(new LineCurve(m_line));

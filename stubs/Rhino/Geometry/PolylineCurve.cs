@@ -34,6 +34,7 @@ namespace Rhino.Geometry
     }
     protected override double[] NativeBreaks => Enumerable.Range(1, Math.Max(0, m_pts.Count - 2)).Select(i => (double)i).ToArray();
     protected override IEnumerable<Point3d> ShapePoints => m_pts;
+    protected override double SpanLength(double a, double b) => PointAt(a).DistanceTo(PointAt(b));
     public override bool IsClosed => m_pts.Count >= 4 && m_pts[0].DistanceTo(m_pts[m_pts.Count - 1]) <= RhinoMath.ZeroTolerance;
     public override bool IsValid => m_pts.Count >= 2 && m_pts.All(p => p.IsValid);
     public override GeometryBase Duplicate() => CopyDomain(new PolylineCurve(m_pts));

@@ -16,7 +16,7 @@ namespace InstallLicense.Model
         {
             // The resource name is built from Prefix, or Name when Prefix is null, plus the
             // status's enum name, e.g. "Sidebar_RhinoValidationInvalid.png" for Name "Rhino".
-            var fullimage = Bitmap.FromResource(string.Format("InstallLicense.Resources.Sidebar_{0}Validation{1}.png", Prefix ?? Name, status), null);
+            var fullimage = Bitmap.FromResource(string.Format("InstallLicense.Resources.Sidebar_{0}Validation{1}.png", Prefix ?? Name, status), (System.Reflection.Assembly)null);
             // The top 80 pixels of the resource image are cropped off, so the image must be taller
             // than 80 pixels or the rectangle height becomes zero or negative.
             return fullimage.Clone(new Rectangle(0, 80, fullimage.Width, fullimage.Height - 80));

@@ -51,7 +51,9 @@ namespace InstallLicense.ViewModels.Step2
             // about one timeout, not four.
             var googResult = IsServerReachable("http://www.google.com", client);
             var baiduResult = IsServerReachable("http://www.baidu.com", client);
-            var telteraHttpsResult = IsServerReachable("https://api.licensing.example/ping", client);
+            // The "ValidationServer" setting points the licensing API elsewhere, e.g. at this machine.
+            var api = Settings.GetSetting("ValidationServer") ?? "https://api.licensing.example";
+            var telteraHttpsResult = IsServerReachable(api + "/ping", client);
             var telteraHttpResult = IsServerReachable("http://api.licensing.example/ping", client);
 
             bool goog = await googResult;
@@ -61,7 +63,7 @@ namespace InstallLicense.ViewModels.Step2
 
             // Order sets precedence: HTTPS server first, then plain HTTP, then the public sites as
             // a bare connectivity check.
-            if (telteraHttps) return "https://api.licensing.example";
+            if (telteraHttps) return api;
             if (telteraHttp) return "http://api.licensing.example";
             if (goog) return "online";
             if (baidu) return "online";

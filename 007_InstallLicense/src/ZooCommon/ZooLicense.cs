@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace ZooCommon
+{
+  /// <summary>
+  /// An installed licence, kept as one file per product id ("Name=Value" lines) in LicenseFolder.
+  /// </summary>
+  [DataContract]
+  public class ZooLicense
+  {
+    /// <summary>
+    /// The folder of the licence files, shared by all users of the machine.
+    /// </summary>
+    public static string LicenseFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "TelteRa", "Zoo", "Licenses");
+
+    [DataMember] public ZooLicenseHeader Header { get; set; } = new ZooLicenseHeader();
+    [DataMember] public ZooLicenseData Data { get; set; } = new ZooLicenseData();
+    [DataMember] public LicenseNodeType NodeType { get; set; }
+
+    public string FilePath { get { return Path.Combine(LicenseFolder, Header.ProductId.ToString("D") + ".lic"); } }
+
+    public bool IsNetwork() { return NodeType == LicenseNodeType.Network; }
+
+    /// <summary>
+    /// Reads the licence file of Header.ProductId; false when there is none or it cannot be read.
+    /// </summary>
+    public bool Read()
+    {
+      Dictionary<string, string> v;
+      try
+      {
+        v = File.ReadAllLines(FilePath).Select(l => l.Split(new[] { '=' }, 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
+        if (Guid.Parse(v["ProductId"]) != Header.ProductId)
+          return false;
+      }
+      catch (Exception)
+      {
+        return false;
+      }
+      Func<string, string> get = name => { string s; return v.TryGetValue(name, out s) && s.Length > 0 ? s : null; };
+      Header.BuildType = (LicenseBuildType)Enum.Parse(typeof(LicenseBuildType), get("BuildType") ?? "Unspecified");
+      Header.ProductTitle = get("ProductTitle");
+      NodeType = (LicenseNodeType)Enum.Parse(typeof(LicenseNodeType), get("NodeType") ?? "Standalone");
+      Data.ProductLicense = get("ProductLicense");
+      Data.SerialNumber = get("SerialNumber");
+      Data.RegisteredOwner = get("RegisteredOwner");
+      Data.RegisteredOrganization = get("RegisteredOrganization");
+      Data.LicenseCount = int.Parse(get("LicenseCount") ?? "0", CultureInfo.InvariantCulture);
+      Data.DateToExpire = get("DateToExpire") == null ? (DateTime?)null : DateTime.Parse(get("DateToExpire"), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
+      Data.ZooServer = get("ZooServer");
+      return true;
+    }
+
+    /// <summary>
+    /// Writes the licence file of Header.ProductId; false when it cannot be written.
+    /// </summary>
+    public bool Write()
+    {
+      var lines = new[]
+      {
+        "ProductId=" + Header.ProductId,
+        "BuildType=" + Header.BuildType,
+        "ProductTitle=" + Header.ProductTitle,
+        "NodeType=" + NodeType,
+        "ProductLicense=" + Data.ProductLicense,
+        "SerialNumber=" + Data.SerialNumber,
+        "RegisteredOwner=" + Data.RegisteredOwner,
+        "RegisteredOrganization=" + Data.RegisteredOrganization,
+        "LicenseCount=" + Data.LicenseCount.ToString(CultureInfo.InvariantCulture),
+        "DateToExpire=" + (Data.DateToExpire == null ? "" : Data.DateToExpire.Value.ToString("o", CultureInfo.InvariantCulture)),
+        "ZooServer=" + Data.ZooServer
+      };
+      try
+      {
+        Directory.CreateDirectory(LicenseFolder);
+        File.WriteAllLines(FilePath, lines);
+        return true;
+      }
+      catch (Exception)
+      {
+        return false;
+      }
+    }
+
+    /// <summary>
+    /// Removes the licence file of Header.ProductId; false when there was none.
+    /// </summary>
+    public bool Delete()
+    {
+      if (!File.Exists(FilePath))
+        return false;
+      File.Delete(FilePath);
+      return true;
+    }
+  }
+}

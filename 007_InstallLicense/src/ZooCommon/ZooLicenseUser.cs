@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace ZooCommon
+{
+  /// <summary>
+  /// The user a Zoo server lends a licence to (part of the IZooClientService contract).
+  /// </summary>
+  [DataContract]
+  public class ZooLicenseUser
+  {
+  }
+}
