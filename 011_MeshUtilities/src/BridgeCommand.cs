@@ -345,6 +345,7 @@ namespace MeshUtilities
           // anything.
           if (getRc == GetResult.Nothing)
           {
+            edgeBridger.Process();
             bridgeMesh = edgeBridger.BridgeMesh;
             bridgeTopVertices = edgeBridger.BridgeTopVertices;
           }

@@ -66,8 +66,8 @@ namespace MeshUtilities
             if (testRange.Length > greatestRange.Length)
             {
               greatestRange = testRange;
-              testRange = new Range();
             }
+            testRange = new Range();
           }
           else
           {

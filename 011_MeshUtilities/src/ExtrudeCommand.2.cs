@@ -136,7 +136,7 @@ namespace MeshUtilities
         {
           string msg;
           // Invalid meshes are never written into the document.
-          if (!meshItem.Value.IsValidWithLog(out msg))
+          if (null == meshItem.Value || !meshItem.Value.IsValidWithLog(out msg))
             ++failCount;
           else
           {

@@ -47,6 +47,14 @@ namespace MeshUtilities
       return base.OnLoad(ref errorMessage);
     }
 
+    /// <summary>
+    /// Loading at startup makes the plug-in's document handlers live before any command is typed.
+    /// </summary>
+    public override Rhino.PlugIns.PlugInLoadTime LoadTime
+    {
+      get { return Rhino.PlugIns.PlugInLoadTime.AtStartup; }
+    }
+
     private void OnBeginOpenDocument(object sender, DocumentOpenEventArgs e)
     {
       // Stored object ids belong to the previous document, so they are dropped before another

@@ -186,7 +186,7 @@ namespace MeshUtilities
         List<int> ei = new List<int>();
         foreach (NgonEdgeLoopItem nelmi in Items)
         {
-          int[] leis = nelmi.EdgeIndices;
+          var leis = nelmi.EdgeIndices;
           ei.AddRange(leis);
         }
 
@@ -253,7 +253,7 @@ namespace MeshUtilities
       List<Line> chainLines = new List<Line>();
       foreach (NgonEdgeLoopItem nelmi in Items)
       {
-        Line[] chli = nelmi.EdgeRingChainLines(edgeRingIndex, proportionalOffset, offsetAmount);
+        var chli = nelmi.EdgeRingChainLines(edgeRingIndex, proportionalOffset, offsetAmount);
         chainLines.AddRange(chli);
       }
 

@@ -6,6 +6,7 @@ using Rhino.Geometry;
 using Rhino.Input;
 using Rhino.Input.Custom;
 using Rhino.Commands;
+using Rhino.DocObjects;
 
 namespace MeshUtilities
 {
@@ -125,7 +126,7 @@ namespace MeshUtilities
             e.Display.DrawArrow(line, System.Drawing.Color.AliceBlue, 15, 0);
       if (ClosestPoint.IsValid)
       {
-        e.Display.DrawPoint(ClosestPoint, ApplicationSettings.AppearanceSettings.DefaultObjectColor);
+        e.Display.DrawPoint(ClosestPoint, Rhino.ApplicationSettings.AppearanceSettings.DefaultObjectColor);
         if (_sliders != null)
           foreach (var slider in _sliders.Values)
             if (slider.Status == Slider.EStatus.Succeeded)
@@ -291,7 +292,7 @@ namespace MeshUtilities
         return Result.Cancel;
 
       MeshSubObjectSelection meshSubObject = null;
-      var rc = Utilities.GetMeshEdges(doc, mode, "Select edges to slide", ref meshSubObject);
+      var rc = Utilities.GetMeshEdges(doc, mode, "Select edges to slide", ref meshSubObject, true, false, true);
       if (rc != GetResult.Object)
         return Result.Cancel;
 
@@ -309,7 +310,7 @@ namespace MeshUtilities
         {
           getter.SetCommandPrompt("Slide amount. Select point");
           // A typed zero is rejected, so a number result always moves the vertices.
-          getter.AcceptNumber(enabled: true, acceptZero: false);
+          getter.AcceptNumber(enable: true, acceptZero: false);
 
           GetResult res = GetResult.Option;
           // Options are rebuilt on each pass because RetopoOffset and RetopoObjects are listed

@@ -101,7 +101,7 @@ namespace MeshUtilities
           var fi = connFaces[i];
           var f = Mesh.Faces[fi];
           var fctr = Mesh.Faces.GetFaceCenter(fi);
-          var fnrm = (Vector3d) Utilities.FaceNormal(Mesh, fi, unitize: true);
+          var fnrm = (Vector3d) Utilities.FaceNormal(Mesh, fi, bAllowLookup: true);
           // The adjacent face is on the positive side when it lies to the left of dir, seen along
           // the face normal. Example: dir (1,0,0), offset to face centre (0,1,0) and normal
           // (0,0,1) give a cross product of (0,0,1) and a dot product of 1, so the face is

@@ -6,7 +6,6 @@ using Rhino.DocObjects;
 using Rhino.Geometry;
 using Rhino.Input;
 using Rhino.Input.Custom;
-using Rhino.Render;
 
 namespace MeshUtilities
 {

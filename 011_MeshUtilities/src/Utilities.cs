@@ -2313,7 +2313,7 @@ namespace MeshUtilities
     /// </summary>
     /// <param name="list"></param>
     /// <param name="value"></param>
-    internal static void IncludeIfValid(List<int> list, int value)
+    internal static void IncludeIfValid(this List<int> list, int value)
     {
       if (0 <= value && !list.Contains(value))
         list.Add(value);

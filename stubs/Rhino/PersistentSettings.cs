@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 namespace Rhino
 {
-  public class PersistentSettings
+  public partial class PersistentSettings
   {
     readonly Dictionary<string, object> _values = new Dictionary<string, object>();
     readonly Dictionary<string, PersistentSettings> _children = new Dictionary<string, PersistentSettings>();

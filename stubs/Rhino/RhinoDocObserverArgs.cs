@@ -1,7 +1,7 @@
 // Stand-in for the CAD host's document observer event data.
 namespace Rhino
 {
-  public class RhinoDocObserverArgs
+  public partial class RhinoDocObserverArgs
   {
     public RhinoDocObserverArgs(RhinoDoc doc) { Doc = doc; RuntimeSerialNumber = doc == null ? 0 : doc.RuntimeSerialNumber; }
     public RhinoDoc Doc { get; }

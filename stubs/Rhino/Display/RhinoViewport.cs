@@ -3,7 +3,7 @@ using System;
 using Rhino.Geometry;
 namespace Rhino.Display
 {
-  public class RhinoViewport : IDisposable
+  public partial class RhinoViewport : IDisposable
   {
     public string Name { get; private set; }
     public DefinedViewportProjection Projection { get; private set; }

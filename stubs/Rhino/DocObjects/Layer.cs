@@ -1,7 +1,7 @@
 // Stand-in for the CAD host's layer: a name and its index in the layer table.
 namespace Rhino.DocObjects
 {
-  public class Layer
+  public partial class Layer
   {
     public string Name { get; set; }
     public int LayerIndex { get; internal set; } = -1;

@@ -4,7 +4,7 @@ using Rhino.Commands;
 using Rhino.DocObjects;
 namespace Rhino.UI
 {
-  public abstract class ObjectPropertiesPage
+  public abstract partial class ObjectPropertiesPage
   {
     public abstract string EnglishPageTitle { get; }
     public virtual string LocalPageTitle => EnglishPageTitle;

@@ -2,7 +2,7 @@
 using Rhino.Commands;
 namespace Rhino.UI
 {
-  public abstract class OptionsDialogPage : StackedDialogPage
+  public abstract partial class OptionsDialogPage : StackedDialogPage
   {
     protected OptionsDialogPage(string englishPageTitle) : base(englishPageTitle) { }
     public virtual Result RunScript(RhinoDoc doc, RunMode mode) { return Result.Nothing; }

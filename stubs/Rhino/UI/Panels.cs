@@ -2,7 +2,7 @@
 using System;
 namespace Rhino.UI
 {
-  public static class Panels
+  public static partial class Panels
   {
     public static event EventHandler<ShowPanelEventArgs> Show;
     public static void OnShowPanel(Guid panelId, bool show) { Show?.Invoke(null, new ShowPanelEventArgs(panelId, show)); }

@@ -2,7 +2,7 @@
 using System;
 namespace Rhino.UI
 {
-  public abstract class StackedDialogPage
+  public abstract partial class StackedDialogPage
   {
     protected StackedDialogPage(string englishPageTitle) { EnglishPageTitle = englishPageTitle; }
     public string EnglishPageTitle { get; }

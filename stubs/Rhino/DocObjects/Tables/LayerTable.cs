@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 namespace Rhino.DocObjects.Tables
 {
-  public class LayerTable
+  public partial class LayerTable
   {
     readonly List<Layer> _layers = new List<Layer>();
     internal LayerTable(RhinoDoc doc) { Document = doc; }

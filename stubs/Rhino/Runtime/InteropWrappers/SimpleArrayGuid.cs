@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 namespace Rhino.Runtime.InteropWrappers
 {
-  public class SimpleArrayGuid : IDisposable
+  public partial class SimpleArrayGuid : IDisposable
   {
     static readonly Dictionary<IntPtr, SimpleArrayGuid> Live = new Dictionary<IntPtr, SimpleArrayGuid>();
     static int g_next;

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 namespace Rhino.Runtime.InteropWrappers
 {
-  public class StringHolder : IDisposable
+  public partial class StringHolder : IDisposable
   {
     internal static readonly Dictionary<IntPtr, StringHolder> Live = new Dictionary<IntPtr, StringHolder>();
     static int g_next;

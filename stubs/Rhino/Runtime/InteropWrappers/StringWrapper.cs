@@ -2,7 +2,7 @@
 using System;
 namespace Rhino.Runtime.InteropWrappers
 {
-  public class StringWrapper
+  public partial class StringWrapper
   {
     /// <summary>Sets the string held behind a string-holder pointer; unknown pointers are ignored.</summary>
     public static void SetStringOnPointer(IntPtr pointerToStringHolder, string s)

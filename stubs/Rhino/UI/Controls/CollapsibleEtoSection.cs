@@ -2,7 +2,7 @@
 using System;
 namespace Rhino.UI.Controls
 {
-  public abstract class CollapsibleEtoSection : Eto.Forms.Panel, ICollapsibleSection
+  public abstract partial class CollapsibleEtoSection : Eto.Forms.Panel, ICollapsibleSection
   {
     static int g_next;
     ICollapsibleSection _callback;

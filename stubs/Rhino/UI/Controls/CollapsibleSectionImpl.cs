@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 namespace Rhino.UI.Controls
 {
-  public static class CollapsibleSectionImpl
+  public static partial class CollapsibleSectionImpl
   {
     public delegate IntPtr CREATEHOSTFROMCPPPROC(IntPtr section);
     internal static readonly Dictionary<IntPtr, ICollapsibleSection> Sections = new Dictionary<IntPtr, ICollapsibleSection>();

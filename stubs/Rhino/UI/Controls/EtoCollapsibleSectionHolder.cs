@@ -3,7 +3,7 @@ using System;
 using Eto.Forms;
 namespace Rhino.UI.Controls
 {
-  public class EtoCollapsibleSectionHolder : Scrollable, ICollapsibleSectionHolder
+  public partial class EtoCollapsibleSectionHolder : Scrollable, ICollapsibleSectionHolder
   {
     static int g_next;
     readonly StackLayout _stack = new StackLayout { HorizontalContentAlignment = HorizontalAlignment.Stretch };

@@ -3,7 +3,7 @@ using Rhino.Display;
 namespace Rhino.UI.Controls
 {
   [Eto.Handler(typeof(IViewportControlHandler))]
-  public class ViewportControl : Eto.Forms.Control
+  public partial class ViewportControl : Eto.Forms.Control
   {
     public RhinoViewport Viewport => ((IViewportControlHandler)Handler).Viewport;
     public interface IViewportControlHandler : Eto.Forms.Control.IHandler
