@@ -28,7 +28,7 @@ namespace RhinoWindows.Controls
     {
       switch (id)
       {
-        case Eto.Forms.ColorPicker.ValueChangedEvent:
+        case Eto.Forms.ColorPicker.ColorChangedEvent:
           // Subscribes only when Eto attaches ValueChanged, then forwards each ColorChanged to the
           // Eto callback.
           Control.ColorChanged += (sender, e) => Callback.OnColorChanged(Widget, System.EventArgs.Empty);
@@ -47,6 +47,13 @@ namespace RhinoWindows.Controls
       get { return Control.Color.ToEto(); }
       set { Control.Color = value.ToWpf(); }
     }
+
+    /// <summary>
+    /// The colour button shows no alpha, so it can't be turned on.
+    /// </summary>
+    public bool AllowAlpha { get { return false; } set { } }
+
+    public bool SupportsAllowAlpha { get { return false; } }
 
     void Control_ColorChanged(object sender, sysmw.RoutedPropertyChangedEventArgs<sysmm.Color> e)
     {

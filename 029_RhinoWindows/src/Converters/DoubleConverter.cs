@@ -34,7 +34,7 @@ namespace RhinoWindows.Converters
 				throw new Exception("Value to convert is not a string.");
 
 			double newVal;
-			if (double.TryParse(strVal, out newVal))
+			if (double.TryParse(strVal, NumberStyles.Float, CultureInfo.InvariantCulture, out newVal))
 				return newVal;
 
 			return double.NaN;
@@ -63,7 +63,7 @@ namespace RhinoWindows.Converters
 			double test;
 			// Parsable strings pass through unchanged; anything else gives NaN even for a string
 			// target.
-			if (value is string && double.TryParse((string)value, out test))
+			if (value is string && double.TryParse((string)value, NumberStyles.Float, CultureInfo.InvariantCulture, out test))
 				return value;
 			return double.NaN;
 		}
@@ -76,7 +76,7 @@ namespace RhinoWindows.Converters
 					return System.Convert.ToDouble(value);
 
 				double res;
-				if (value is string && double.TryParse((string)value, out res))
+				if (value is string && double.TryParse((string)value, NumberStyles.Float, CultureInfo.InvariantCulture, out res))
 					return res;
 
 				return double.NaN;

@@ -9,7 +9,7 @@ using RhinoWindows.Runtime;
 
 namespace RhinoWindows.Forms
 {
-  public static class FormUtilities
+  public static partial class FormUtilities
   {
     #region cursor handling
     /// <summary>
@@ -24,7 +24,7 @@ namespace RhinoWindows.Forms
 
       // Not bothering to do any error checking here because no error
       // is defined for GetPoint.GetCursor().
-      IntPtr pGetPoint = Interop.NativeNonConstPointer(getPoint);
+      IntPtr pGetPoint = Rhino.Runtime.Interop.NativeNonConstPointer(getPoint);
       UnsafeNativeMethods.CRhinoGetPoint_SetGetPointCursor(pGetPoint, handle);
     }
     #endregion

@@ -171,6 +171,8 @@ namespace RhinoWindows.Forms
     static int KeysToInt(Keys key)
     {
       int rc = 0;
+      // Button bits come as key codes 1 to 7; a real key code (Keys.B is 0x42) holds no buttons.
+      if ((int)(key & Keys.KeyCode) >= 8) key &= Keys.Modifiers;
       if ((((int)key) & (int)Keys.Control) != 0) rc |= MK_CONTROL;
       if ((((int)key) & (int)Keys.Shift) != 0) rc |= MK_SHIFT;
       if ((((int)key) & (int)Keys.Alt) != 0) rc |= MK_ALT;

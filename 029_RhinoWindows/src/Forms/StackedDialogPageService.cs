@@ -231,14 +231,14 @@ namespace RhinoWindows.Forms
       var frameworkElement = (controlObj as System.Windows.FrameworkElement);
       if (null != frameworkElement)
       {
-        var etoHost = new WpfElementHost(frameworkElement);
+        var etoHost = new WpfElementHost(frameworkElement, null);
         return etoHost.Handle;
       }
 
       var control = controlObj as Eto.Forms.Control;
       if (null != control)
       {
-        var etoHost = new EtoElementHost(control);
+        var etoHost = new EtoElementHost(control, null);
         return etoHost.Handle;
       }
 
@@ -425,7 +425,7 @@ namespace RhinoWindows.Forms
     {
       var page = CallbackObjectPropertiesPageFromId(runtimeId);
       if (page != null)
-        return page.PageType;
+        return (UnsafeNativeMethods.ObjectPropertiesPageTypeConsts)page.PageType;
       return defaultType;
     }
 

@@ -101,7 +101,7 @@ namespace RhinoWindows.Runtime
         return win32 != null ? win32.Handle : IntPtr.Zero;
       }
     }
-    public abstract Forms.IWin32Window Win32Window { get; }
+    public abstract System.Windows.Forms.IWin32Window Win32Window { get; }
     public void CloseDialog(UnsafeNativeMethods.CRhCmnSemiModalMode mode)
     {
       // Requests for hidden windows are ignored. Modes other than OK and Cancel do nothing.

@@ -101,7 +101,7 @@ namespace RhinoWindows.Forms.Controls
           // An empty client size is replaced by 10 x 10 so the native screen size is never zero.
           if (size.IsEmpty)
             size = new System.Drawing.Size(10, 10);
-          m_ptr_viewport = Interop.NativeNonConstPointer(m_viewport);
+          m_ptr_viewport = Rhino.Runtime.Interop.NativeNonConstPointer(m_viewport);
           UnsafeNativeMethods.CRhinoViewport_SetScreenSize(m_ptr_viewport, size.Width, size.Height);
           // An empty document zooms to a fixed box reaching 200 units out on each axis; otherwise
           // the view zooms to all objects.

@@ -1,0 +1,1 @@
+RH_HELPCOMMAND_LINK( Line, line.htm)
