@@ -78,8 +78,9 @@ namespace XformComponents
         {
             double t0, t1, bp;
 
-            Intersection.LineLine(ray, boundary0, out t0, out bp);
-            Intersection.LineLine(ray, boundary1, out t1, out bp);
+            // A boundary parallel to the ray gives no meeting point, so only the other one counts.
+            bool hit0 = Intersection.LineLine(ray, boundary0, out t0, out bp);
+            bool hit1 = Intersection.LineLine(ray, boundary1, out t1, out bp);
 
             var r0 = ray.PointAt(t0);
             var r1 = ray.PointAt(t1);
@@ -87,7 +88,7 @@ namespace XformComponents
             var d0 = ray.From.DistanceTo(r0);
             var d1 = ray.From.DistanceTo(r1);
 
-            if (d0 < d1)
+            if (hit0 && (!hit1 || d0 < d1))
                 return new Line(ray.From, r0);
 
             return new Line(ray.From, r1);

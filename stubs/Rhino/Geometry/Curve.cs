@@ -107,8 +107,9 @@ namespace Rhino.Geometry
       if (segmentCount < 1) return null;
       double total = GetLength();
       var r = new List<double>();
-      int last = IsClosed ? segmentCount - 1 : segmentCount;
-      for (int i = includeEnds ? 0 : 1; i <= (includeEnds ? last : segmentCount - 1); i++)
+      // With ends included a closed curve gives one parameter per segment (its end is its start).
+      int last = includeEnds && !IsClosed ? segmentCount : segmentCount - 1;
+      for (int i = includeEnds ? 0 : 1; i <= last; i++)
       {
         if (i == 0) r.Add(m_domain.T0);
         else if (i == segmentCount) r.Add(m_domain.T1);

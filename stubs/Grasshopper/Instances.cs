@@ -1,0 +1,11 @@
+// Stand-in for the node-editor host's Instances: the editor's global objects (no canvas here; plain).
+using Grasshopper.GUI.Canvas;
+namespace Grasshopper
+{
+  public static class Instances
+  {
+    public static GH_Canvas ActiveCanvas => null;
+    public static void InvalidateCanvas() { }
+    public static void RedrawAll() { }
+  }
+}

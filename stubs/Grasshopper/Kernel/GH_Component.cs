@@ -1,0 +1,79 @@
+// Stand-in for the node-editor host's GH_Component: registers parameters, then solves once per
+// branch and item of its inputs (longest list; shorter inputs repeat their last item).
+using System;
+using System.Drawing;
+using System.Linq;
+using Grasshopper.Kernel.Attributes;
+using Grasshopper.Kernel.Data;
+using Rhino.Geometry;
+namespace Grasshopper.Kernel
+{
+  public abstract partial class GH_Component : GH_ActiveObject, IGH_Component
+  {
+    protected GH_Component(string name, string nickname, string description, string category, string subCategory)
+      : base(name, nickname, description, category, subCategory)
+    {
+      Params = new GH_ComponentParamServer(this);
+      RegisterInputParams(new GH_InputParamManager(this));
+      RegisterOutputParams(new GH_OutputParamManager(this));
+    }
+    public GH_ComponentParamServer Params { get; }
+    public string Message { get; set; }
+    public bool Hidden { get; set; }
+    protected abstract void RegisterInputParams(GH_InputParamManager pManager);
+    protected abstract void RegisterOutputParams(GH_OutputParamManager pManager);
+    protected abstract void SolveInstance(IGH_DataAccess DA);
+    protected virtual void BeforeSolveInstance() { }
+    protected virtual void AfterSolveInstance() { }
+    public override void CreateAttributes() { m_attributes = new GH_ComponentAttributes(this); }
+    public static double DocumentTolerance() => Rhino.RhinoDoc.ActiveDoc?.ModelAbsoluteTolerance ?? 0.001;
+    public static double DocumentAngleTolerance() => Rhino.RhinoDoc.ActiveDoc?.ModelAngleToleranceRadians ?? Rhino.RhinoMath.ToRadians(1);
+    public virtual BoundingBox ClippingBox => BoundingBox.Empty;
+    public bool IsPreviewCapable => false;
+
+    public override void CollectData()
+    {
+      foreach (var p in Params.Input) { p.ClearRuntimeMessages(); p.CollectData(); }
+    }
+    public override void ClearData()
+    {
+      base.ClearData();
+      foreach (var p in Params.Output) p.ClearData();
+    }
+
+    public override void ComputeData()
+    {
+      foreach (var p in Params.Output) p.ClearData();
+      foreach (var p in Params.Input)
+        foreach (var m in new[] { GH_RuntimeMessageLevel.Error, GH_RuntimeMessageLevel.Warning })
+          foreach (var text in p.RuntimeMessages(m)) AddRuntimeMessage(m, $"{p.NickName}: {text}");
+      var missing = Params.Input.FirstOrDefault(p => !p.Optional && p.VolatileDataCount == 0);
+      if (missing != null)
+      {
+        AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, $"Input parameter {missing.NickName} failed to collect data");
+        Phase = GH_SolutionPhase.Failed;
+        return;
+      }
+      Phase = GH_SolutionPhase.Computing;
+      BeforeSolveInstance();
+      var looped = Params.Input.Where(p => p.Access != GH_ParamAccess.tree).ToList();
+      var master = looped.OrderByDescending(p => p.VolatileData.PathCount).FirstOrDefault();
+      int branches = Math.Max(1, master?.VolatileData.PathCount ?? 1), iteration = 0;
+      for (int b = 0; b < branches; b++)
+      {
+        var path = master != null && master.VolatileData.PathCount > 0 ? master.VolatileData.get_Path(b) : new GH_Path(0);
+        var items = Params.Input.Where(p => p.Access == GH_ParamAccess.item).Select(p => GH_DataAccess.Branch(p, b).Count).DefaultIfEmpty(1).Max();
+        items = Math.Max(1, items);
+        for (int i = 0; i < items; i++)
+        {
+          var da = new GH_DataAccess(this, iteration++, b, i, path, items > 1);
+          try { SolveInstance(da); }
+          catch (Exception e) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Solution exception:" + e.Message); }
+          if (da.Aborted) break;
+        }
+      }
+      AfterSolveInstance();
+      Phase = GH_SolutionPhase.Computed;
+    }
+  }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the node-editor host's GH_Document (no canvas document here; plain).
+namespace Grasshopper.Kernel
+{
+  public class GH_Document
+  {
+    public string FilePath { get; set; }
+    public void NewSolution(bool expireAllObjects) { }
+  }
+}
