@@ -66,7 +66,7 @@ namespace RhinoSplash
         return;
 
       // If active tab don't do any changes
-      if (tb == GetTabLabel(ActiveTab))
+      if (ActiveTab != Tabs.null_tab && tb == GetTabLabel(ActiveTab))
         return;
 
       tb.BackColor = this.hoverTabColor;
@@ -111,7 +111,7 @@ namespace RhinoSplash
 
     /// <summary>
     /// Throws for any value other than New, Recent and License. The hover and leave handlers call
-    /// this with ActiveTab, so ActiveTab must already be one of those.
+    /// this with ActiveTab only once a tab is active.
     /// </summary>
     Label GetTabLabel(Tabs tab)
     {
@@ -152,7 +152,7 @@ namespace RhinoSplash
       Label tb = sender as Label;
       if (null == tb)
         return;
-      if (tb != GetTabLabel(ActiveTab))
+      if (ActiveTab == Tabs.null_tab || tb != GetTabLabel(ActiveTab))
         tb.BackColor = this.inactiveTabColor;
     }
 

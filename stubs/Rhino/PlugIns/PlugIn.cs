@@ -10,6 +10,6 @@ namespace Rhino.PlugIns
     protected virtual LoadReturnCode OnLoad(ref string errorMessage) { return LoadReturnCode.Success; }
     protected virtual void OnShutdown() { }
 
-    internal LoadReturnCode Load(ref string errorMessage) { return OnLoad(ref errorMessage); }
+    internal LoadReturnCode Load(ref string errorMessage) { Loaded.Add(this); return OnLoad(ref errorMessage); }
   }
 }

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("RhinoSplashExample")]
+[assembly: InternalsVisibleTo("RhinoSplash.Tests")]
