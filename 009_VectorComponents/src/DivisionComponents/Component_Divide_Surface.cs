@@ -186,7 +186,6 @@ namespace VectorComponents.DivisionComponents
                     {
                         ptemp.Add(null);
                         ntemp.Add(null);
-                        ttemp.Add(null);
                     }
                     else
                     {

@@ -139,7 +139,7 @@ namespace VectorComponents.PlaneComponents
       Vector3d zaxis = B.ZAxis;
 
       // Check if z-axes of A and B are parallel (cannot rotate one into another).
-      switch (A.ZAxis.IsParallelTo(B.ZAxis, 1.5393804002589986))
+      switch (A.ZAxis.IsParallelTo(B.ZAxis, 0.01 * Math.PI))
       {
         case 0:
           // z-axes not parallel

@@ -45,7 +45,7 @@ namespace VectorComponents.PlaneComponents
 
         protected override System.Drawing.Bitmap Icon
         {
-            get { return VectorComponents.My.Resources.Resources.WorldXYPlane_24x24; }
+            get { return My.Resources.Resources.WorldXYPlane_24x24; }
         }
 
         public override Guid ComponentGuid

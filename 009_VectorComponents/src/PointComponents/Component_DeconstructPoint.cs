@@ -62,7 +62,7 @@ namespace VectorComponents.PointComponents
 
     // Menu and icon
     public override GH_Exposure Exposure { get { return GH_Exposure.primary; } }
-    protected override System.Drawing.Bitmap Icon { get { return VectorComponents.My.Resources.Resources.PointComponents_24x24; } }
+    protected override System.Drawing.Bitmap Icon { get { return My.Resources.Resources.PointComponents_24x24; } }
 
     // ID
     public override Guid ComponentGuid { get { return new Guid("{9ABAE6B7-FA1D-448c-9209-4A8155345841}"); } }

@@ -329,6 +329,20 @@ namespace VectorComponents.PointComponents
         }
 
 
+        /// <summary>
+        /// Each point's movement from A to B, scaled by factor.
+        /// </summary>
+        private P[] Motion(P[] A, P[] B, double factor)
+        {
+            P[] motion = new P[A.Length];
+            for (int i = 0; i <= A.Length - 1; i++)
+            {
+                motion[i] = new P(A[i], B[i]);
+                motion[i].Mul(factor);
+            }
+            return motion;
+        }
+
         private double Deviation(P[] A, P[] B)
         {
             double dev = 0;

@@ -15,7 +15,7 @@ namespace VectorComponents.PointComponents
   public class GH_Hexagon
   {
 
-    protected Point3d[] m_C; // Corner locations
+    protected Point3d[] m_C = new Point3d[6]; // Corner locations
     protected static double[] cos_pi = { Math.Cos(0.0), Math.Cos(2 * Math.PI / 6), Math.Cos(4 * Math.PI / 6), Math.Cos(6 * Math.PI / 6), Math.Cos(8 * Math.PI / 6), Math.Cos(10 * Math.PI / 6) };
     protected static double[] sin_pi = { Math.Sin(0.0), Math.Sin(2 * Math.PI / 6), Math.Sin(4 * Math.PI / 6), Math.Sin(6 * Math.PI / 6), Math.Sin(8 * Math.PI / 6), Math.Sin(10 * Math.PI / 6) };
     protected static double[] cos_pi_05 = { Math.Cos(Math.PI / 2), Math.Cos(Math.PI / 2 + 2 * Math.PI / 6), Math.Cos(Math.PI / 2 + 4 * Math.PI / 6), Math.Cos(Math.PI / 2 + 6 * Math.PI / 6), Math.Cos(Math.PI / 2 + 8 * Math.PI / 6), Math.Cos(Math.PI / 2 + 10 * Math.PI / 6) };

@@ -160,7 +160,7 @@ namespace VectorComponents.VectorComponents
 
 
             //apply gradient
-            GH_DocumentObject.Menu_AppendItem(menu, "Apply Gradient", Menu_ApplyGradientClicked, m_applyGradient);
+            GH_DocumentObject.Menu_AppendItem(menu, "Apply Gradient", Menu_ApplyGradientClicked, true, m_applyGradient);
             GH_DocumentObject.Menu_AppendItem(menu, "Gradient…", Menu_GradientClicked);
         }
 

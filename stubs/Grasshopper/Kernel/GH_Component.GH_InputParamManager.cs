@@ -5,7 +5,7 @@ namespace Grasshopper.Kernel
 {
   public abstract partial class GH_Component
   {
-    public class GH_InputParamManager
+    public partial class GH_InputParamManager
     {
       readonly GH_Component m_owner;
       internal GH_InputParamManager(GH_Component owner) { m_owner = owner; }

@@ -5,7 +5,7 @@ namespace Grasshopper.Kernel
 {
   public abstract partial class GH_Component
   {
-    public class GH_OutputParamManager
+    public partial class GH_OutputParamManager
     {
       readonly GH_Component m_owner;
       internal GH_OutputParamManager(GH_Component owner) { m_owner = owner; }

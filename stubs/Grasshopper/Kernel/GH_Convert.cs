@@ -6,7 +6,7 @@ using Grasshopper.Kernel.Types.Transforms;
 using Rhino.Geometry;
 namespace Grasshopper.Kernel
 {
-  public static class GH_Convert
+  public static partial class GH_Convert
   {
     public static IGH_Goo ToGoo(object data)
     {

@@ -8,7 +8,7 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 namespace Grasshopper.Kernel
 {
-  public abstract class GH_Param<T> : GH_ActiveObject, IGH_Param where T : class, IGH_Goo
+  public abstract partial class GH_Param<T> : GH_ActiveObject, IGH_Param where T : class, IGH_Goo
   {
     protected GH_Structure<T> m_data = new GH_Structure<T>();
     readonly List<IGH_Param> m_sources = new List<IGH_Param>();

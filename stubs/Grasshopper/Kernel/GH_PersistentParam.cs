@@ -4,7 +4,7 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 namespace Grasshopper.Kernel
 {
-  public abstract class GH_PersistentParam<T> : GH_Param<T>, IGH_PersistentParam where T : class, IGH_Goo
+  public abstract partial class GH_PersistentParam<T> : GH_Param<T>, IGH_PersistentParam where T : class, IGH_Goo
   {
     readonly GH_Structure<T> m_persistent = new GH_Structure<T>();
     protected GH_PersistentParam(GH_InstanceDescription tag) : base(tag) { }

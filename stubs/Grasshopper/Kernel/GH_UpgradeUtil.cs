@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 namespace Grasshopper.Kernel
 {
-  public static class GH_UpgradeUtil
+  public static partial class GH_UpgradeUtil
   {
     /// <summary>Component types the host knows, searched by ComponentGuid (the host start registers its loaded assemblies here).</summary>
     public static Func<Guid, IGH_DocumentObject> CreateObject { get; set; }

@@ -2,7 +2,7 @@
 using System.Drawing;
 namespace Grasshopper.Kernel
 {
-  public interface IGH_Attributes
+  public partial interface IGH_Attributes
   {
     PointF Pivot { get; set; }
     RectangleF Bounds { get; set; }

@@ -3,7 +3,7 @@ using System;
 namespace Rhino.Geometry
 {
   [Serializable]
-  public struct Rectangle3d
+  public partial struct Rectangle3d
   {
     public Rectangle3d(Plane plane, Interval width, Interval height) : this() { Plane = plane; X = width; Y = height; }
     public Rectangle3d(Plane plane, double width, double height) : this(plane, new Interval(0, width), new Interval(0, height)) { }

@@ -20,7 +20,7 @@ namespace VectorComponents.My.Resources {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("VectorComponents.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::XformComponents.Properties.BlankImageResourceManager();
                     resourceMan = temp;
                 }
                 return resourceMan;

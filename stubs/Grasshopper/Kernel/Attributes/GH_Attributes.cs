@@ -4,7 +4,7 @@ using System.Drawing;
 using Grasshopper.GUI.Canvas;
 namespace Grasshopper.Kernel.Attributes
 {
-  public abstract class GH_Attributes<T> : IGH_Attributes where T : IGH_DocumentObject
+  public abstract partial class GH_Attributes<T> : IGH_Attributes where T : IGH_DocumentObject
   {
     protected GH_Attributes(T owner) { Owner = owner; }
     public T Owner { get; }

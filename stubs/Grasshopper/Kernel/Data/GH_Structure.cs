@@ -5,7 +5,7 @@ using System.Linq;
 using Grasshopper.Kernel.Types;
 namespace Grasshopper.Kernel.Data
 {
-  public class GH_Structure<T> : IGH_Structure, IEnumerable where T : IGH_Goo
+  public partial class GH_Structure<T> : IGH_Structure, IEnumerable where T : IGH_Goo
   {
     readonly SortedDictionary<GH_Path, List<T>> m_data = new SortedDictionary<GH_Path, List<T>>();
     public GH_Structure() { }

@@ -2,6 +2,7 @@
 using Rhino.Geometry;
 namespace Grasshopper.Kernel.Types
 {
+  [System.Runtime.InteropServices.Guid("0fd03d5c-6921-42cf-b24e-e270cf54e294")] // the type id GH_TypeLib gives
   public class GH_Box : GH_GeometricGoo<Box>
   {
     public GH_Box() { }

@@ -2,6 +2,7 @@
 using Rhino.Geometry;
 namespace Grasshopper.Kernel.Types
 {
+  [System.Runtime.InteropServices.Guid("33942fd0-87c1-4ebd-9483-8fb9cf00899e")] // the type id GH_TypeLib gives
   public class GH_Brep : GH_GeometricGoo<Brep>
   {
     public GH_Brep() { }

@@ -2,7 +2,7 @@
 using System;
 namespace Grasshopper.Kernel.Types
 {
-  public abstract class GH_Goo<T> : IGH_Goo
+  public abstract partial class GH_Goo<T> : IGH_Goo
   {
     protected T m_value;
     protected GH_Goo() { }

@@ -3,6 +3,7 @@ using System.Linq;
 using Rhino.Geometry;
 namespace Grasshopper.Kernel.Types
 {
+  [System.Runtime.InteropServices.Guid("bf069ce2-d328-477b-a095-9872895bcaba")] // the type id GH_TypeLib gives
   public class GH_Mesh : GH_GeometricGoo<Mesh>
   {
     public GH_Mesh() { }

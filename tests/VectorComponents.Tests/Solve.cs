@@ -1,0 +1,22 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+/// <summary>Solves component lines through the host start (Host.exe) with VectorComponents.dll loaded.</summary>
+static class Solve
+{
+    internal static string Run(params string[] lines)
+    {
+        var bin = AppDomain.CurrentDomain.BaseDirectory;
+        var start = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Host.exe") + "\" \"" + Path.Combine(bin, "VectorComponents.dll") + "\"")
+        { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
+        using (var p = Process.Start(start))
+        {
+            foreach (var line in lines) p.StandardInput.WriteLine("-component " + line);
+            p.StandardInput.Close();
+            var output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Replace("\r", "");
+        }
+    }
+}
