@@ -17,7 +17,7 @@ using Rhino.Render;
 /// Adapts a legacy render add-on to the newer render plug-in base by forwarding each call to the
 /// wrapped legacy object.
 /// </summary>
-internal class InternalRenderPlugIn : Rhino.PlugIns.RenderPlugIn
+public class InternalRenderPlugIn : Rhino.PlugIns.RenderPlugIn
 {
   public MRhinoRenderPlugIn m_rhdn_plugin;
 

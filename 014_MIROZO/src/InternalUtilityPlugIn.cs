@@ -15,7 +15,7 @@ using Rhino.PlugIns;
 /// <summary>
 /// Adapts a legacy utility add-on and registers the commands exported by its assembly.
 /// </summary>
-internal class InternalUtilityPlugIn : Rhino.PlugIns.PlugIn
+public class InternalUtilityPlugIn : Rhino.PlugIns.PlugIn
 {
   public MRhinoUtilityPlugIn m_rhdn_plugin;
 
@@ -60,7 +60,7 @@ internal class InternalUtilityPlugIn : Rhino.PlugIns.PlugIn
   protected override void CreateCommands()
   {
     // Only public exported types are scanned; an assembly with none registers no commands.
-    Type[] t = m_rhdn_plugin.m_OwnerAssembly.GetExportedTypes();
+    Type[] t = m_rhdn_plugin.OwnerAssembly.GetExportedTypes();
     if (0 < t.Length)
     {
       for (int i = 0; i < t.Length; i++)

@@ -65,6 +65,7 @@ namespace Host
           return;
         }
         RhinoApp.WriteLine("Plug-in loaded: " + t.FullName);
+        RegisterCreated(plugIn);
         if (plugIn is FileExportPlugIn export)
         {
           var list = export.FileTypes(new FileWriteOptions());

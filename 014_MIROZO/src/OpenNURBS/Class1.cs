@@ -442,7 +442,7 @@ namespace MIROZO.OpenNURBS
 
 
 	[System.Obsolete("See Rhino.Geometry.ComponentIndex for equivalent functionality")]
-	public class OnCOMPONENT_INDEX : IDisposable, IOnCOMPONENT_INDEX
+	public partial class OnCOMPONENT_INDEX : IDisposable, IOnCOMPONENT_INDEX
 	{
 		/// <summary>
 		/// m_ptr is set only when this wrapper may change, and may free, the native struct. m_cptr

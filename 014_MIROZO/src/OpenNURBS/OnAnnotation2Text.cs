@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-  public class OnAnnotation2Text : IOnAnnotation2Text, IDisposable
+  public partial class OnAnnotation2Text : IOnAnnotation2Text, IDisposable
   {
     /// <summary>
     /// Writable pointer, and the one DisposeNative deletes. It is null for const wrappers, so those

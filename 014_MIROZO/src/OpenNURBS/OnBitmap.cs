@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-  public class OnBitmap : OnObject, IOnBitmap
+  public partial class OnBitmap : OnObject, IOnBitmap
   {
     /// <summary>
     /// m_ptr is null when the wrapper is const; m_cptr is set whenever a native object is wrapped.

@@ -15,7 +15,7 @@ namespace MIROZO.OpenNURBS
     [Obsolete]
 [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "m")]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "viewport")]
-public class OnDisplayMaterialRef : IOnDisplayMaterialRef, IDisposable
+public partial class OnDisplayMaterialRef : IOnDisplayMaterialRef, IDisposable
   {
 #pragma warning disable 0169, 0414, 0649
         /// <summary>

@@ -9,7 +9,7 @@ namespace MIROZO.OpenNURBS
   /// constructor and you should never create pure ON_Geometry objects.
   ///</summary>
   [System.Obsolete("See Rhino.Geometry.GeometryBase for equivalent functionality")]
-  public class OnGeometry : OnObject, IOnGeometry
+  public partial class OnGeometry : OnObject, IOnGeometry
   {
     internal unsafe OnGeometry(ON_Geometry* ptr, object owner)
       : base((ON_Object*)ptr, owner)

@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
   /// See Rhino.DocObjects.Tables.GroupTable for equivalent functionality
   /// </summary>
   [Obsolete("See Rhino.DocObjects.Tables.GroupTable for equivalent functionality")]
-  public class OnGroup : OnObject, IOnGroup
+  public partial class OnGroup : OnObject, IOnGroup
   {
     /// <summary>
     /// Writable pointer; null for const group wrappers.

@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
   /// See Rhino.DocObjects.Layer for equivalent functionality
   /// </summary>
   [Obsolete("See Rhino.DocObjects.Layer for equivalent functionality")]
-  public class OnLayer : OnObject, IOnLayer
+  public partial class OnLayer : OnObject, IOnLayer
   {
     /// <summary>
     /// Writable pointer; stays null when the wrapper was built over a const native layer, so only

@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   ///<para>See RhinoCommon SDK Documentation for more complete descriptions of methods and properties.</para>
   ///</summary>
   [System.Obsolete("See Rhino.DocObjects.Material for equivalent functionality")]
-  public class OnMaterial : OnObject, IOnMaterial
+  public partial class OnMaterial : OnObject, IOnMaterial
   {
 
     #region members

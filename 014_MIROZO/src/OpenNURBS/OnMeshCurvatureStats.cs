@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 /// <exclude />
 [Obsolete]
-public class OnMeshCurvatureStats : IOnMeshCurvatureStats, IDisposable
+public partial class OnMeshCurvatureStats : IOnMeshCurvatureStats, IDisposable
 {
   internal unsafe ON_MeshCurvatureStats* m_ptr;
   internal unsafe ON_MeshCurvatureStats* m_cptr;

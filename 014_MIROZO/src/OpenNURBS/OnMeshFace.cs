@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 /// <summary>See Rhino.Geometry.MeshFace for equivalent functionality</summary>
 [Obsolete("See Rhino.Geometry.MeshFace for equivalent functionality")]
-public class OnMeshFace : IOnMeshFace, IDisposable
+public partial class OnMeshFace : IOnMeshFace, IDisposable
 {
   internal unsafe ON_MeshFace* m_ptr;
   internal unsafe ON_MeshFace* m_cptr;

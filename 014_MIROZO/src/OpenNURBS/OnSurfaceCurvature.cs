@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-    public class OnSurfaceCurvature : IOnSurfaceCurvature, IDisposable
+    public partial class OnSurfaceCurvature : IOnSurfaceCurvature, IDisposable
     {
     #region members
     internal unsafe ON_SurfaceCurvature* m_ptr;

@@ -11,7 +11,7 @@ namespace MIROZO.OpenNURBS
   /// free it, m_cptr always for reads.
   /// </summary>
   [System.Obsolete]
-  public class OnUuidPair : IOnUuidPair, IDisposable
+  public partial class OnUuidPair : IOnUuidPair, IDisposable
   {
     internal unsafe ON_UuidPair* m_ptr;
     internal unsafe ON_UuidPair* m_cptr;

@@ -13,7 +13,7 @@ namespace MIROZO.Rhino
   /// (created here or handed over with doDelete) or borrows a const pointer that it never frees.
   /// </summary>
   [Obsolete]
-  public class MArgsRhinoFair : IArgsRhinoFair, IDisposable
+  public partial class MArgsRhinoFair : IArgsRhinoFair, IDisposable
   {
     #region members
     /// <summary>

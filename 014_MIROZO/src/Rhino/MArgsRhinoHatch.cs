@@ -11,7 +11,7 @@ namespace MIROZO.Rhino
   /// is true.
   /// </summary>
   [Obsolete()]
-  public class MArgsRhinoHatch: IArgsRhinoHatch, IDisposable
+  public partial class MArgsRhinoHatch: IArgsRhinoHatch, IDisposable
   {
   #region members
     internal unsafe CArgsRhinoHatch* m_ptr;//not const

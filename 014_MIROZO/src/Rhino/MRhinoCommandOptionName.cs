@@ -6,7 +6,7 @@ using Rhino;
 namespace MIROZO.Rhino
 {
     [Obsolete]
-    public class MRhinoCommandOptionName : IRhinoCommandOptionName, IDisposable
+    public partial class MRhinoCommandOptionName : IRhinoCommandOptionName, IDisposable
     {
         #region members
         /// <summary>

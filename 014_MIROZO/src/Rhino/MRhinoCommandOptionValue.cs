@@ -6,7 +6,7 @@ using Rhino;
 namespace MIROZO.Rhino
 {
     [Obsolete]
-    public class MRhinoCommandOptionValue : IRhinoCommandOptionValue, IDisposable
+    public partial class MRhinoCommandOptionValue : IRhinoCommandOptionValue, IDisposable
     {
         #region members
         /// <summary>

@@ -11,7 +11,7 @@ namespace MIROZO.Rhino
   /// frees the native memory.
   /// </summary>
   [Obsolete()]
-  public class MRhinoObjectMesh: IRhinoObjectMesh, IDisposable
+  public partial class MRhinoObjectMesh: IRhinoObjectMesh, IDisposable
   {
   #region members
     internal unsafe CRhinoObjectMesh* m_ptr;//not const

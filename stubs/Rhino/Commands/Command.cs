@@ -7,7 +7,7 @@ namespace Rhino.Commands
     public abstract string EnglishName { get; }
     public virtual string LocalName => EnglishName;
     public PlugIn PlugIn { get; internal set; }
-    public System.Guid Id => GetType().GUID;
+    public virtual System.Guid Id => GetType().GUID;
     protected abstract Result RunCommand(RhinoDoc doc, RunMode mode);
 
     internal Result Run(RhinoDoc doc, RunMode mode) { return RunCommand(doc, mode); }

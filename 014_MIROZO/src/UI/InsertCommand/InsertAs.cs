@@ -6,8 +6,8 @@ namespace MIROZO.UI.InsertCommand
   /// </summary>
   public enum InsertAs
   { 
-    Block,
-    ObjectsInGroup,
-    Objects,
+    InsertAsBlock,
+    InsertAsGroup,
+    InsertAsObjects,
   };
 };

@@ -319,7 +319,7 @@ namespace MIROZO.UI.InsertCommand
 			m_DocumentId = 0;
 			m_InsertSourceArchive = false;
 			m_DroppingFileOnRhino = false;
-			m_InsertAs = InsertAs.Block;
+			m_InsertAs = InsertAs.InsertAsBlock;
 			m_UpdateType = InstanceDefinitionUpdateType.Static;
 			// BlockName, BlockDescription, Url, UrlDescription and SourceArchive start as null,
 			// but CopyFrom(null) resets some of them to empty strings.

@@ -1,0 +1,22 @@
+// Stands in for the native types the wrapper names both unqualified and by namespace (one type each).
+global using CArgsRhinoGetCircle = MIROZO.Rhino.CArgsRhinoGetCircle;
+global using CRhinoCommandOptionName = MIROZO.Rhino.CRhinoCommandOptionName;
+global using CRhinoDoc = MIROZO.Rhino.CRhinoDoc;
+global using CRhinoGDIPath = MIROZO.Rhino.CRhinoGDIPath;
+global using CRhinoGet = MIROZO.Rhino.CRhinoGet;
+global using CRhinoGetPoint = MIROZO.Rhino.CRhinoGetPoint;
+global using CRhinoGetString = MIROZO.Rhino.CRhinoGetString;
+global using CRhinoGripsEnabler = MIROZO.Rhino.CRhinoGripsEnabler;
+global using CRhinoLinetype = MIROZO.Rhino.CRhinoLinetype;
+global using CRhinoLinetypeTable = MIROZO.Rhino.CRhinoLinetypeTable;
+global using CRhinoObjRef = MIROZO.Rhino.CRhinoObjRef;
+global using CRhinoObjectAttributes = MIROZO.Rhino.CRhinoObjectAttributes;
+global using CRhinoText = MIROZO.Rhino.CRhinoText;
+global using CRhinoTextLine = MIROZO.Rhino.CRhinoTextLine;
+global using CRhinoViewport = MIROZO.Rhino.CRhinoViewport;
+global using ON = MIROZO.OpenNURBS.ON;
+global using ON_3dPoint = MIROZO.OpenNURBS.ON_3dPoint;
+global using ON_3dmObjectAttributes = MIROZO.OpenNURBS.ON_3dmObjectAttributes;
+global using ON_Linetype = MIROZO.OpenNURBS.ON_Linetype;
+global using ON_ModelComponent = MIROZO.OpenNURBS.ON_ModelComponent;
+global using ON_Plane = MIROZO.OpenNURBS.ON_Plane;

@@ -1,0 +1,90 @@
+// Stands in for the native plain-data types (points, vectors, intervals, lines, planes, transforms), memory and the nested native enums.
+using System;
+using System.Runtime.InteropServices;
+
+namespace MIROZO.OpenNURBS
+{
+  public struct ON_3dPoint { public double x, y, z; public ON_3dPoint(double x, double y, double z) { this.x = x; this.y = y; this.z = z; } }
+  public struct ON_Plane { public ON_3dPoint origin; public ON_3dVector xaxis, yaxis, zaxis; public ON_PlaneEquation plane_equation; }
+  public static class ON
+  {
+    public enum LengthUnitSystem { } public enum coordinate_system { } public enum point_style { } public enum object_material_source { }
+    public enum object_color_source { } public enum plot_weight_source { } public enum plot_color_source { } public enum object_mode { }
+    public enum object_linetype_source { } public enum EarthCoordinateSystem { }
+  }
+}
+namespace MIROZO
+{
+  public unsafe partial class Module1
+  {
+    public static void* Allocate(ulong n) { var p = (byte*)Marshal.AllocHGlobal((IntPtr)(long)n); for (ulong i = 0; i < n; i++) p[i] = 0; return p; }
+    public static void* @new(ulong n) => Allocate(n);
+    public static void delete(void* p, ulong n) { if (p != null) Marshal.FreeHGlobal((IntPtr)p); }
+    public static void delete(void* p) => delete(p, 0);
+    public static ON_Line* ConstructLine(ON_Line* p) => p;
+    public static ON_Line* ConstructLine(ON_Line* p, ON_3dPoint a, ON_3dPoint b) { p->from = a; p->to = b; return p; }
+    public static void DestructLine(ON_Line* p) { }
+    public static double LineLength(ON_Line* p) { double x = p->to.x - p->from.x, y = p->to.y - p->from.y, z = p->to.z - p->from.z; return Math.Sqrt(x * x + y * y + z * z); }
+    public static ON_Interval* ON_Interval_Construct(ON_Interval* p) => p;
+    public static ON_Interval* ON_Interval_Construct(ON_Interval* p, double t0, double t1) { p->m_t0 = t0; p->m_t1 = t1; return p; }
+    public static double ON_Interval_Min(ON_Interval* p) => Math.Min(p->m_t0, p->m_t1);
+    public static double ON_Interval_Max(ON_Interval* p) => Math.Max(p->m_t0, p->m_t1);
+    public static double ON_Interval_Mid(ON_Interval* p) => 0.5 * (p->m_t0 + p->m_t1);
+    public static double ON_Interval_Length(ON_Interval* p) => p->m_t1 - p->m_t0;
+    public static double ON_Interval_double_get(ON_Interval* p, int i) => i == 0 ? p->m_t0 : p->m_t1;
+    public static double ON_Interval_ParameterAt(ON_Interval* p, double x) => (1 - x) * p->m_t0 + x * p->m_t1;
+    public static double ON_Interval_NormalizedParameterAt(ON_Interval* p, double t) => (t - p->m_t0) / (p->m_t1 - p->m_t0);
+    public static bool ON_Interval_IsValid(ON_Interval* p) => !double.IsNaN(p->m_t0) && !double.IsNaN(p->m_t1) && Math.Abs(p->m_t0) < 1e308 && Math.Abs(p->m_t1) < 1e308;
+    public static bool ON_Interval_IsIncreasing(ON_Interval* p) => p->m_t0 < p->m_t1 && ON_Interval_IsValid(p);
+    public static bool ON_Interval_IsDecreasing(ON_Interval* p) => p->m_t0 > p->m_t1 && ON_Interval_IsValid(p);
+    public static bool ON_Interval_IsSingleton(ON_Interval* p) => p->m_t0 == p->m_t1 && ON_Interval_IsValid(p);
+    public static bool ON_Interval_IsInterval(ON_Interval* p) => p->m_t0 != p->m_t1 && ON_Interval_IsValid(p);
+    public static bool ON_Interval__Equal(ON_Interval* a, ON_Interval* b) => a->m_t0 == b->m_t0 && a->m_t1 == b->m_t1;
+  }
+  public unsafe partial class UnsafeNativeMethods
+  {
+    public static void* Allocate(ulong n) => Module1.Allocate(n);
+    public static void* @new(ulong n) => Module1.Allocate(n);
+    public static void delete(void* p, ulong n) => Module1.delete(p, n);
+    public enum shortcut_key { }
+  }
+  public unsafe partial class NativeMethods
+  {
+    public static void* @new(ulong n) => Module1.Allocate(n);
+    public static void delete(void* p, ulong n) => Module1.delete(p, n);
+  }
+  public unsafe partial class CSDK_opennurbs { public static void delete(void* p, ulong n) => Module1.delete(p, n); }
+}
+namespace MIROZO.OpenNURBS { public class Module1 : MIROZO.Module1 { } }
+namespace MIROZO.Rhino { public class Module1 : MIROZO.Module1 { } }
+
+public struct ON_3dVector { public double x, y, z; }
+public struct ON_2dPoint { public double x, y; }
+public struct ON_2dVector { public double x, y; }
+public struct ON_4dPoint { public double x, y, z, w; }
+public struct ON_2fPoint { public float x, y; }
+public struct ON_2fVector { public float x, y; }
+public struct ON_3fPoint { public float x, y, z; }
+public struct ON_3fVector { public float x, y, z; }
+public struct ON_4fPoint { public float x, y, z, w; }
+public struct ON_Interval { public double m_t0, m_t1; }
+public struct ON_Line { public ON_3dPoint from, to; }
+public unsafe struct ON_Xform { public fixed double m_xform[16]; }
+public struct ON_PlaneEquation { public double x, y, z, d; }
+public partial struct ON_HatchLoop { public enum eLoopType { ltOuter, ltInner } }
+namespace MIROZO.Rhino
+{
+  public unsafe class MRhinoCppCommand
+  {
+    public static char* MRhinoCppCommand_EnglishCommandName(CRhinoCommand* p) => null; public static char* MRhinoCppCommand_LocalCommandName(CRhinoCommand* p) => null;
+    public static bool MRhinoCppCommand_IsTransparent(CRhinoCommand* p) => false; public static bool MRhinoCppCommand_IsRepeatable(CRhinoCommand* p) => false;
+    public static bool MRhinoCppCommand_IsSystem(CRhinoCommand* p) => false; public static bool MRhinoCppCommand_IsTestCommand(CRhinoCommand* p) => false;
+    public static bool MRhinoCppCommand_IsUndoable(CRhinoCommand* p) => false; public static bool MRhinoCppCommand_IsAlphaCommand(CRhinoCommand* p) => false;
+    public static bool MRhinoCppCommand_IsScriptRunnerCommand(CRhinoCommand* p) => false;
+  }
+  public unsafe class MRhinoCppCommandContext { public static CRhinoDoc* MRhinoCppCommandContext_m_doc(uint serial) => null; }
+}
+namespace MIROZO.Rhino
+{
+  public unsafe class MRhinoApp { public static CRhinoObject* GetSelectedObject(CRhinoObjectPropertiesDialogPage* page, int index, bool b) => null; }
+}

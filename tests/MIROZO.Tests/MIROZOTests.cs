@@ -1,0 +1,169 @@
+using System;
+using System.CodeDom.Compiler;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MIROZO.OpenNURBS;
+using MIROZO.RhinoApp.Settings;
+using MIROZO.UI;
+using MIROZO.UI.InsertCommand;
+using Xunit;
+using P3 = MIROZO.OpenNURBS.ValueTypes.Point3d;
+
+public class MIROZOTests
+{
+  // One host run: loads the example legacy plug-in, runs its command interactive and scripted, then Render.
+  static readonly Lazy<string> Host = new Lazy<string>(() =>
+  {
+    var doc = Path.GetTempFileName();
+    File.WriteAllText(doc, "");
+    var dll = typeof(LegacyPlugIn.SamplePlugIn).Assembly.Location;
+    var program = Assembly.Load("Host").GetType("Host.Program");
+    var output = new StringWriter();
+    TextReader oldIn = Console.In; TextWriter oldOut = Console.Out;
+    Console.SetIn(new StringReader("LegacyHello\n-LegacyHello\nRender\n")); Console.SetOut(output);
+    try { program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "--doc", doc, dll } }); }
+    finally { Console.SetIn(oldIn); Console.SetOut(oldOut); }
+    return output.ToString();
+  });
+
+  [Fact]
+  public void PlugInAdapterLoadsLegacyPlugInAndRegistersItsCommand()
+  {
+    Assert.Contains("Legacy sample loaded", Host.Value);
+    Assert.Contains("Plug-in loaded: LegacyPlugIn.SampleHostPlugIn", Host.Value);
+    Assert.Contains("Command: LegacyHello", Host.Value);
+    Assert.Equal(Rhino.PlugIns.PlugInLoadTime.AtStartup, new LegacyPlugIn.SampleHostPlugIn().LoadTime);
+  }
+
+  [Fact]
+  public void RenderAdapterMapsLegacyResult()
+  {
+    Assert.Contains("Render result: Nothing", Host.Value);
+  }
+
+  [Fact]
+  public void CommandAdapterRunsLegacyCommandInBothModes()
+  {
+    Assert.Contains("Hello from a legacy command (interactive_ui)", Host.Value);
+    Assert.Contains("LegacyHello result: Success", Host.Value);
+    Assert.Contains("Hello from a legacy command (script_ui)", Host.Value);
+    Assert.Contains("LegacyHello result: Cancel", Host.Value);
+  }
+
+  class Page : Rhino.UI.OptionsDialogPage
+  {
+    public bool Applied, Accept;
+    public Page() : base("Legacy page") { }
+    public override object PageControl => new Control();
+    public override bool OnApply() { Applied = true; return Accept; }
+  }
+
+  [Fact]
+  public void PageBridgeForwardsToHostPage()
+  {
+    var page = new Page();
+    var legacy = MRhinoStackedDialogPage.FromNativePointer(MRhinoStackedDialogPage.RhinoCommonCreate(page));
+    Assert.Equal("Legacy page", legacy.EnglishPageTitle());
+    Assert.Equal(0, legacy._OnApply());
+    page.Accept = true;
+    Assert.Equal(1, legacy._OnApply());
+    Assert.True(page.Applied);
+    Assert.Equal(IntPtr.Zero, MRhinoStackedDialogPage.RhinoCommonCreate(null));
+  }
+
+  [Fact]
+  public void PlugInMenuNumbersItemsAndDispatchesClicks()
+  {
+    var menu = new MRhinoPlugInMenu("Legacy");
+    uint first = MRhinoPlugInMenu.m_next_id;
+    string clicked = null;
+    menu.AppendString("One", (s, e) => clicked = "One");
+    menu.AppendSeparator();
+    var sub = (MRhinoPlugInMenu)menu.AppendSubMenu("More");
+    sub.AppendString("Two", (s, e) => clicked = "Two");
+    Assert.True(menu.FireClickEvent(first + 2));
+    Assert.Equal("Two", clicked);
+    Assert.True(menu.FireClickEvent(first));
+    Assert.Equal("One", clicked);
+    Assert.False(menu.FireClickEvent(first + 3));
+  }
+
+  [Fact]
+  public void MenuDataHoldersHaveTheirDefaults()
+  {
+    var m = new MRuiCreateMenu();
+    Assert.True(m.m_bEnabled);
+    Assert.Equal(-1, m.m_iMenuItemIndex);
+    Assert.Equal(-2, m.m_iCustomMenuType);
+    Assert.Empty(m.m_MenuItems);
+  }
+
+  [Fact]
+  public void InsertArgumentsDefaultCopyAndDocumentPath()
+  {
+    var doc = Rhino.RhinoDoc.ActiveDoc ?? (Host.Value != null ? Rhino.RhinoDoc.ActiveDoc : null);
+    var a = new MRuiInsertCommandArgs();
+    Assert.Equal(InsertAs.InsertAsBlock, a.InsertAs);
+    Assert.Equal(1.0, a.Scale.X);
+    Assert.Null(a.Document);
+    a.DocumentId = doc.DocumentId;
+    a.Rotation = 2;
+    var b = new MRuiInsertCommandArgs();
+    b.CopyFrom(a);
+    Assert.Equal(2, b.Rotation);
+    Assert.Equal(doc.Path, b.DocumentPath);
+  }
+
+  [Fact]
+  public void ShortcutMacroAnswersOnlyMappedKeys()
+  {
+    Assert.Equal("", ShortcutKeys.GetMacro(Shortcut.F1));
+    Assert.Null(ShortcutKeys.GetMacro(Shortcut.Ins));
+  }
+
+  [Fact]
+  public void Point3dArithmeticAndIndexer()
+  {
+    var p = new P3(1, 2, 3) + new P3(1, 1, 1);
+    Assert.Equal(new P3(2, 3, 4), p);
+    Assert.Equal(3.0, (p - new P3(2, 3, 1)).Z);
+    Assert.Equal(4.0, p[2]);
+  }
+
+  [Fact]
+  public void CrashLoggerWritesOnceThenRethrows()
+  {
+    var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "RhinoDotNetCrash.txt");
+    Directory.CreateDirectory(Path.GetDirectoryName(file));
+    File.Delete(file);
+    UnhandledExceptionLogger.m_bWriteLog = true;
+    var ex = new InvalidOperationException("outer", new ArgumentException("inner"));
+    Assert.Same(ex, Assert.Throws<InvalidOperationException>(() => UnhandledExceptionLogger.UnhandledDomainException(this, new UnhandledExceptionEventArgs(ex, false))));
+    var text = File.ReadAllText(file);
+    Assert.Contains("MESSAGE: outer", text);
+    Assert.Contains("INNER EXCEPTION", text);
+    File.Delete(file);
+    Assert.Throws<InvalidOperationException>(() => UnhandledExceptionLogger.UnhandledDomainException(this, new UnhandledExceptionEventArgs(ex, false)));
+    Assert.False(File.Exists(file));
+  }
+
+  [Fact]
+  public void ResolverAnswersThisAssemblyOnlyForItsVersion()
+  {
+    var own = typeof(IOn).Assembly;
+    Assert.Same(own, AssemblyResolver.ResolveHandler(null, new ResolveEventArgs(own.FullName)));
+    Assert.Null(AssemblyResolver.ResolveHandler(null, new ResolveEventArgs("MIROZO, Version=8.0.0.0")));
+    Assert.Null(AssemblyResolver.ResolveHandler(null, new ResolveEventArgs("RhinoCommon.resources, Version=1.0.0.0")));
+  }
+
+  [Fact]
+  public void LegacyScriptCompilesAgainstIOnAssembly()
+  {
+    var options = new CompilerParameters { GenerateInMemory = true };
+    options.ReferencedAssemblies.Add(typeof(IOn).Assembly.Location);
+    var result = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options,
+      "class Script { public MIROZO.OpenNURBS.IOn.unit_system Units; public object P = new MIROZO.OpenNURBS.On3dPoint(1, 2, 3); }");
+    Assert.False(result.Errors.HasErrors);
+  }
+}
