@@ -7,6 +7,15 @@ using MIROZO.UI;
 namespace MIROZO.OpenNURBS
 {
 public interface IOnInterval {  }
+public partial class OnTextLog : System.IDisposable
+{
+  internal unsafe ON_TextLog* m_ptr; internal unsafe ON_TextLog* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
+  internal unsafe OnTextLog(ON_TextLog* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
+  internal unsafe OnTextLog(ON_TextLog* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
+  protected OnTextLog(System.ValueType s) { }
+  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
+  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
+}
 public partial class OnBinaryArchive : System.IDisposable
 {
   internal unsafe ON_BinaryArchive* m_ptr; internal unsafe ON_BinaryArchive* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
@@ -448,7 +457,6 @@ public partial class OnBoundingBox : System.IDisposable
 public interface IOnTextureMapping { enum PROJECTION { } enum TEXTURE_SPACE { } enum TYPE { } }
 public interface IOnPlane {  }
 public interface IOnLinetype {  }
-public interface IOnLayer {  OnColor Color(); string LayerName(); OnColor PlotColor(); bool m_bExpanded { get; } IOnColor m_color { get; } int m_iges_level { get; } int m_linetype_index { get; } int m_material_index { get; } string m_name { get; } IOnColor m_plot_color { get; } double m_plot_weight_mm { get; } IOnRenderingAttributes m_rendering_attributes { get; }}
 public interface IOnInstanceDefinition { enum IDEF_UPDATE_TYPE { } }
 public interface IOnHatchPattern { enum eFillType { } IArrayOnHatchLine m_lines { get; }}
 public interface IArrayOnHatchLine {  }
@@ -706,7 +714,6 @@ public partial class MRhinoReplaceColorDialog : System.IDisposable
   protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
    
 }
-public interface IRhinoObjectAttributes {  }
 public interface IRhinoMaterialTable {  }
 public interface IRhinoHatchPatternTable {  }
 public interface IRhinoGroupTable {  }
