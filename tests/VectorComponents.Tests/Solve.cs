@@ -2,6 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 
+// One test at a time: Mono's test host has crashed loading types while six classes started processes at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>Solves component lines through the host start (Host.exe) with VectorComponents.dll loaded.</summary>
 static class Solve
 {
