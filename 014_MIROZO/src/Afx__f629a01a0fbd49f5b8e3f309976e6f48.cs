@@ -189,7 +189,7 @@ internal struct CArchiveException
 /// two drift apart, construction writes past the allocated block.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 0x2a0), NativeCppClass, UnsafeValueType]
-internal struct CArgsRhinoDimLinear
+public partial struct CArgsRhinoDimLinear
 {
     private long data;
 }
@@ -198,13 +198,13 @@ internal struct CArgsRhinoDimLinear
 /// The 0xd8 (216) byte size must stay equal to the amount MArgsRhinoDimOrdinate allocates.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 0xd8), NativeCppClass]
-internal struct CArgsRhinoDimOrdinate
+public partial struct CArgsRhinoDimOrdinate
 {
     private long data;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 80), NativeCppClass]
-internal struct CArgsRhinoText
+public partial struct CArgsRhinoText
 {
     private long data;
 }

@@ -23,11 +23,11 @@ internal class MRhinoObjectIteratorEnumerator : IEnumerator
   {
     if (m_index == -1)
     {
-      m_current = m_iter.First();
+      m_current = (MRhinoObject)m_iter.First();
     }
     else
     {
-      m_current = m_iter.Next();
+      m_current = (MRhinoObject)m_iter.Next();
     }
     // The index only records that enumeration has started; it is not a position in the document.
     m_index++;

@@ -7,15 +7,6 @@ using MIROZO.UI;
 namespace MIROZO.OpenNURBS
 {
 public interface IOnInterval {  }
-public partial class OnTextLog : System.IDisposable
-{
-  internal unsafe ON_TextLog* m_ptr; internal unsafe ON_TextLog* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe OnTextLog(ON_TextLog* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe OnTextLog(ON_TextLog* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected OnTextLog(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-}
 public partial class OnBinaryArchive : System.IDisposable
 {
   internal unsafe ON_BinaryArchive* m_ptr; internal unsafe ON_BinaryArchive* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
@@ -37,9 +28,9 @@ public partial class ArrayOnX_EVENT : System.IDisposable
   protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
    
 }
-public interface IOnSurface { enum ISO { } }
+public interface IOnSurface { enum ISO { } enum EvaluateQuadrant { NE_quadrant } }
 public interface IOn2dPoint {  }
-public interface IOnCurve {  }
+public interface IOnCurve { enum EvaluateSide { from_above } }
 public partial class ArrayOn3dPoint : IArrayOn3dPoint, System.IDisposable
 {
   internal unsafe BlockRecord34* m_ptr; internal unsafe BlockRecord34* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
@@ -212,7 +203,7 @@ public partial class ArrayOn3dVector : IArrayOn3dVector, System.IDisposable
 }
 public interface IOn2fVector {  }
 public interface IOn3dmWallpaperImage {  }
-public interface IOnClassId {  }
+public interface IOnClassId { System.Guid Uuid(); }
 public interface IArrayOn2dPoint {  }
 public interface IOn3dmRenderSettings {  }
 public interface IArraydouble {  }
@@ -444,74 +435,6 @@ public interface IOnMeshVertexRef {  }
 public interface IOnMeshEdgeRef {  }
 public interface IOnMeshFaceRef {  }
 public interface IArrayOn3fVector {  }
-public partial class OnBoundingBox : System.IDisposable
-{
-  internal unsafe ON_BoundingBox* m_ptr; internal unsafe ON_BoundingBox* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe OnBoundingBox(ON_BoundingBox* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe OnBoundingBox(ON_BoundingBox* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected OnBoundingBox(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public interface IOnTextureMapping { enum PROJECTION { } enum TEXTURE_SPACE { } enum TYPE { } }
-public interface IOnPlane {  }
-public interface IOnLinetype {  }
-public interface IOnInstanceDefinition { enum IDEF_UPDATE_TYPE { } }
-public interface IOnHatchPattern { enum eFillType { } IArrayOnHatchLine m_lines { get; }}
-public interface IArrayOnHatchLine {  }
-public partial class OnCurve : IOnCurve, System.IDisposable
-{
-  internal unsafe ON_Curve* m_ptr; internal unsafe ON_Curve* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe OnCurve(ON_Curve* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe OnCurve(ON_Curve* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected OnCurve(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public partial class OnXform : IOnXform, System.IDisposable
-{
-  internal unsafe ON_Xform* m_ptr; internal unsafe ON_Xform* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe OnXform(ON_Xform* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe OnXform(ON_Xform* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected OnXform(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public partial class On4fPoint : IOn4fPoint, System.IDisposable
-{
-  internal unsafe ON_4fPoint* m_ptr; internal unsafe ON_4fPoint* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe On4fPoint(ON_4fPoint* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe On4fPoint(ON_4fPoint* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected On4fPoint(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public partial class On2dPoint : IOn2dPoint, System.IDisposable
-{
-  internal unsafe ON_2dPoint* m_ptr; internal unsafe ON_2dPoint* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe On2dPoint(ON_2dPoint* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe On2dPoint(ON_2dPoint* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected On2dPoint(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public partial class OnColor : IOnColor, System.IDisposable
-{
-  internal unsafe ON_Color* m_ptr; internal unsafe ON_Color* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe OnColor(ON_Color* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe OnColor(ON_Color* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected OnColor(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public interface IOnRenderingAttributes {  IArrayOnMaterialRef m_materials { get; }}
-public interface IArrayOnMaterialRef {  }
 }
 namespace MIROZO.Rhino
 {
@@ -624,25 +547,6 @@ public partial class ArrayMRhinoInstanceObjectPiece : System.IDisposable
 }
 public interface IRhinoXformObjectList {  }
 public interface IArgsRhinoLoft {  MIROZO.OpenNURBS.IOn3dPoint m_startpoint { get; }}
-public partial class MRhinoObject : IRhinoObject, System.IDisposable
-{
-  internal unsafe CRhinoObject* m_ptr; internal unsafe CRhinoObject* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe MRhinoObject(CRhinoObject* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe MRhinoObject(CRhinoObject* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected MRhinoObject(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public partial class BrepEdgeEnumerator { }
-public partial class FaceArrayEnumerator { }
-public partial class FaceSideArrayEnumerator { }
-public partial class LoopArrayEnumerator { }
-public partial class RegionArrayEnumerator { }
-public partial class BrepTrimEnumerator { }
-public partial class BrepVertexEnumerator { }
-public partial class CurveArrayEnumerator { }
-public partial class SurfaceArrayEnumerator { }
 public interface IRhinoAppDontRepeatCommandSettings {  }
 public interface IRhinoAppGeneralSettings {  }
 public interface IRhinoAppGridSettings {  }
@@ -703,30 +607,6 @@ public interface IRhinoPhantomObject {  }
 public interface IRhinoObjRefArray {  }
 public interface IRhinoGetDistance {  }
 public interface IRhinoGetDirection {  }
-public interface IRhinoEventWatcher { enum dimstyle_event { } enum group_event { } enum hatchpattern_event { } enum layer_event { } enum light_event { } enum linetype_event { } enum material_event { } }
-public partial class MRhinoReplaceColorDialog : System.IDisposable
-{
-  internal unsafe CRhinoReplaceColorDialog* m_ptr; internal unsafe CRhinoReplaceColorDialog* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe MRhinoReplaceColorDialog(CRhinoReplaceColorDialog* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe MRhinoReplaceColorDialog(CRhinoReplaceColorDialog* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected MRhinoReplaceColorDialog(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
-public interface IRhinoMaterialTable {  }
-public interface IRhinoHatchPatternTable {  }
-public interface IRhinoGroupTable {  }
-public partial class MRhinoObjRef : IRhinoObjRef, System.IDisposable
-{
-  internal unsafe CRhinoObjRef* m_ptr; internal unsafe CRhinoObjRef* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe MRhinoObjRef(CRhinoObjRef* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe MRhinoObjRef(CRhinoObjRef* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
-  protected MRhinoObjRef(System.ValueType s) { }
-  public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
-  protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-   
-}
 }
 namespace MIROZO.UI
 {
@@ -742,5 +622,4 @@ public partial class MRhinoUiDockBar : System.IDisposable
   public enum DockLocation {  } public enum DockStyle {  } public enum caption_button {  } public enum control_bar_flags {  } 
 }
 public interface IRhinoUiDib {  }
-public interface IRhinoUiToolBarButton { enum align_text { } enum button_display { } enum button_state { } enum button_style { } enum link_style { } }
 }

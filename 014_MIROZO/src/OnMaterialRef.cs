@@ -16,7 +16,7 @@ namespace MIROZO
     /// <para>material tables) is assigned. The material definition is used to track the</para>
     /// <para>physical properties and look of a reference material.</para>
     /// </summary>
-    public class OnMaterialRef : IOnMaterialRef, IDisposable
+    public partial class OnMaterialRef : IOnMaterialRef, IDisposable
     {
       /// <summary>
       /// m_ptr is the mutable pointer and is what disposal deletes; m_cptr is used for every read,

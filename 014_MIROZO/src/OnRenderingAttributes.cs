@@ -8,7 +8,7 @@ namespace MIROZO
     /// <para>Defines mapping attributes to be passed to Rhino's shaded-view render engine.</para>
     /// </summary>
     [Obsolete]
-    public class OnRenderingAttributes : IOnRenderingAttributes, IDisposable
+    public partial class OnRenderingAttributes : IOnRenderingAttributes, IDisposable
     {
       internal unsafe ON_RenderingAttributes* m_ptr = null;
       internal unsafe ON_RenderingAttributes* m_cptr = null;

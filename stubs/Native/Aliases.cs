@@ -20,3 +20,4 @@ global using ON_3dmObjectAttributes = MIROZO.OpenNURBS.ON_3dmObjectAttributes;
 global using ON_Linetype = MIROZO.OpenNURBS.ON_Linetype;
 global using ON_ModelComponent = MIROZO.OpenNURBS.ON_ModelComponent;
 global using ON_Plane = MIROZO.OpenNURBS.ON_Plane;
+global using static MIROZO.Module1;

@@ -393,9 +393,6 @@ public partial struct _iobuf { }
 public partial struct aez { }
 public partial struct dk { }
 public partial struct hl { }
-public partial struct CArgsRhinoDimLinear { }
-public partial struct CArgsRhinoDimOrdinate { }
-public partial struct CArgsRhinoText { }
 namespace MIROZO.Rhino
 {
 public partial struct CArgsRhinoGetCircle { }
@@ -991,9 +988,9 @@ public unsafe partial class Module1
   public static void eyy(ON_MeshCurvatureStats* a0) { }
   public static ON_MeshCurvatureStats* eyz(ON_MeshCurvatureStats* a0) => a0;
   public static ON_MeshCurvatureStats* eyz(ON_MeshCurvatureStats* a0, ON_MeshCurvatureStats* a1) => a0;
-  public static void* ezu(SurfaceArrayHeader* a0) => default;
-  public static void* ezw(SurfaceArrayHeader* a0) => default;
-  public static void* ezx(SurfaceArrayHeader* a0) => default;
+  public static uint ezu(SurfaceArrayHeader* a0) => default;
+  public static int ezw(SurfaceArrayHeader* a0) => default;
+  public static int ezx(SurfaceArrayHeader* a0) => default;
   public static void fap(ON_ClassId* a0) { }
   public static void fat(ON_BezierCage* a0) { }
   public static ON_BezierCage* fau(ON_BezierCage* a0) => a0;
@@ -1062,7 +1059,7 @@ public unsafe partial class Module1
   public static CRhinoDoc* hug(CRhinoDimStyleTable* a0) => default;
   public static bool huq(ON_ModelComponent* a0) => default;
   public static void* hux(ON_Bitmap* a0) => default;
-  public static int hya(ON_Color* a0) => default;
+  public static uint hya(ON_Color* a0) => default;
   public static void* hyt(CRhinoFontTable* a0) => default;
   public static void hyu(CRhinoFontTable* a0, ON_Font* a1) { }
   public static int hyv(CRhinoFontTable* a0) => default;
@@ -1366,8 +1363,8 @@ public unsafe partial class Module1
   public static bool lzk(ON_Geometry* a0, System.IntPtr a1, ON_3dPoint* a2, bool a3) => default;
   public static bool lzk(ON_Geometry* a0, void* a1, ON_3dPoint* a2, bool a3) => default;
   public static bool lzk(ON_Geometry* a0, ON_BoundingBox* a1, bool a2) => default;
-  public static void* mbs(ON_4fPoint* a0) => default;
-  public static void* mbt(ON_4fPoint* a0) => default;
+  public static double mbs(ON_4fPoint* a0) => default;
+  public static int mbt(ON_4fPoint* a0) => default;
   public static bool mbv(ON_4fPoint* a0, ON_4fPoint* a1) => default;
   public static void mcb(ON_4fPoint* a0, ON_4fPoint* a1) { }
   public static void mcc(ON_4fPoint* a0, ON_4fPoint* a1) { }
@@ -1501,7 +1498,7 @@ public unsafe partial class Module1
   public static bool nij(CRhinoText* a0, ON_2dPoint* a1, ON_2dPoint* a2, ON_2dPoint* a3, ON_2dPoint* a4) => default;
   public static double nim() => default;
   public static void* nir(CRhinoText* a0) => default;
-  public static bool nis(CRhinoText* a0) => default;
+  public static int nis(CRhinoText* a0) => default;
   public static bool nis(ON_MeshParameters* a0, ON_BinaryArchive* a1) => default;
   public static double nit(CRhinoText* a0) => default;
   public static double niu(CRhinoText* a0) => default;
@@ -1666,7 +1663,7 @@ public unsafe partial class NativeMethods
   public static bool MRhinoAnnotationObject_GetTextBoundingBox(CRhinoAnnotationObject* a0, ON_Viewport* a1, ON_BoundingBox* a2, bool a3) => default;
   public static bool MRhinoAnnotationObject_GetTextXform(CRhinoAnnotationObject* a0, ON_Viewport* a1, void* a2, ON_Xform* a3) => default;
   public static bool MRhinoAnnotationObject_IsVisibleInViewport(CRhinoAnnotationObject* a0, ON_Viewport* a1) => default;
-  public static IOn3dPoint MRhinoAnnotationObject_Plane(CRhinoAnnotationObject* a0) => default;
+  public static ON_Plane* MRhinoAnnotationObject_Plane(CRhinoAnnotationObject* a0) => default;
   public static CRhinoDimStyle* MRhinoAnnotationObject_Style(CRhinoAnnotationObject* a0) => default;
   public static int MRhinoAnnotationObject_StyleIndex(CRhinoAnnotationObject* a0) => default;
   public static MIROZO.OpenNURBS.IOn.eTextDisplayMode MRhinoAnnotationObject_TextDisplayMode(CRhinoAnnotationObject* a0) => default;
@@ -1759,7 +1756,7 @@ public unsafe partial class Routines
 public unsafe partial class UnsafeNativeMethods
 {
   public static double BND_On2dPoint_DistanceTo(ON_2dPoint* a0, ON_2dPoint* a1) => default;
-  public static void* BND_On2dPoint_IsValid(ON_2dPoint* a0) => default;
+  public static bool BND_On2dPoint_IsValid(ON_2dPoint* a0) => default;
   public static double BND_On2dPoint_MaximumCoordinate(ON_2dPoint* a0) => default;
   public static int BND_On2dPoint_MaximumCoordinateIndex(ON_2dPoint* a0) => default;
   public static double BND_On2dPoint_MinimumCoordinate(ON_2dPoint* a0) => default;
@@ -2234,7 +2231,7 @@ public unsafe partial class UnsafeNativeMethods
   public static ON_Font* ON_Font_Cast(void* a0) => default;
   public static ON_Font* ON_Font_ConstCast(System.IntPtr a0) => default;
   public static ON_Font* ON_Font_ConstCast(void* a0) => default;
-  public static void* ON_Font_Currentm_metrics_charGet() => default;
+  public static int* ON_Font_Currentm_metrics_charGet() => default;
   public static void ON_Font_Defaults(ON_Font* a0) { }
   public static ON_Font* ON_Font_Duplicate(ON_Font* a0) => a0;
   public static char* ON_Font_FontFaceName(ON_Font* a0) => default;
@@ -2271,16 +2268,16 @@ public unsafe partial class UnsafeNativeMethods
   public static bool ON_Leader2_GetArrowHeadDirection(ON_Leader2* a0, ON_2dVector* a1) => default;
   public static bool ON_Leader2_GetArrowHeadTip(ON_Leader2* a0, ON_2dPoint* a1) => default;
   public static double ON_Light_Attenuation(ON_Light* a0, double a1) => default;
-  public static void* ON_Light_CoordinateSystem(ON_Light* a0) => default;
-  public static void* ON_Light_GetLightXform(ON_Light* a0, ON_Viewport* a1, ON.coordinate_system a2, ON_Xform* a3) => default;
+  public static ON.coordinate_system ON_Light_CoordinateSystem(ON_Light* a0) => default;
+  public static bool ON_Light_GetLightXform(ON_Light* a0, ON_Viewport* a1, ON.coordinate_system a2, ON_Xform* a3) => default;
   public static double ON_Light_HotSpot(ON_Light* a0) => default;
   public static double ON_Light_Intensity(ON_Light* a0) => default;
-  public static void* ON_Light_IsDirectionalLight(ON_Light* a0) => default;
-  public static void* ON_Light_IsEnabled(ON_Light* a0) => default;
-  public static void* ON_Light_IsLinearLight(ON_Light* a0) => default;
-  public static void* ON_Light_IsPointLight(ON_Light* a0) => default;
-  public static void* ON_Light_IsRectangularLight(ON_Light* a0) => default;
-  public static void* ON_Light_IsSpotLight(ON_Light* a0) => default;
+  public static bool ON_Light_IsDirectionalLight(ON_Light* a0) => default;
+  public static bool ON_Light_IsEnabled(ON_Light* a0) => default;
+  public static bool ON_Light_IsLinearLight(ON_Light* a0) => default;
+  public static bool ON_Light_IsPointLight(ON_Light* a0) => default;
+  public static bool ON_Light_IsRectangularLight(ON_Light* a0) => default;
+  public static bool ON_Light_IsSpotLight(ON_Light* a0) => default;
   public static ON_Light* ON_Light_Light(CRhinoLight* a0) => default;
   public static int ON_Light_LightIndex(ON_Light* a0) => default;
   public static System.IntPtr ON_Light_LightName(ON_Light* a0) => default;
@@ -2291,7 +2288,7 @@ public unsafe partial class UnsafeNativeMethods
   public static double ON_Light_SpotAngleDegrees(ON_Light* a0) => default;
   public static double ON_Light_SpotAngleRadians(ON_Light* a0) => default;
   public static double ON_Light_SpotExponent(ON_Light* a0) => default;
-  public static void* ON_Light_Style(ON_Light* a0) => default;
+  public static int ON_Light_Style(ON_Light* a0) => default;
   public static double ON_Linetype_PatternLength(ON_Linetype* a0) => default;
   public static int ON_Linetype_SegmentCount(ON_Linetype* a0) => default;
   public static ON_LinetypeSegmentArray* ON_Linetype_Segments(ON_Linetype* a0) => default;
@@ -2475,4 +2472,184 @@ public unsafe partial class glext
   public static int g_nMajor;
   public static int g_nMinor;
 }
+}
+namespace MIROZO { public unsafe partial class NativeMethods { 
+  public static void MRhinoAnnotationObject_DrawArrowHead(global::CRhinoAnnotationObject* a0, global::ON_2dVector a1, global::ON_2dPoint a2, global::CRhinoDisplayPipeline* a3, int a4) { }
+  public static bool MRhinoAnnotationObject_GetArrowHeadCorners2d(global::CRhinoAnnotationObject* a0, global::ON_2dVector a1, global::ON_2dPoint a2, global::C2dPointArray* a3, int a4) => default;
+  public static bool MRhinoAnnotationObject_GetArrowHeadCorners(global::CRhinoAnnotationObject* a0, global::ON_2dVector a1, global::ON_2dPoint a2, global::C3dPointArray* a3, int a4) => default;
+} }
+namespace MIROZO { public unsafe partial class Module1 { 
+  public static System.Guid CopyFromON_UUID(void* a0) => default;
+  public static double nbl(global::ON_SurfaceLeafBox* a0, global::MIROZO.OpenNURBS.ON_3dPoint* a1) => default;
+  public static bool nbk(global::ON_SurfaceLeafBox* a0, double a1, global::MIROZO.OpenNURBS.ON_3dPoint* a2) => default;
+  public static bool naf(global::ON_BezierCage* a0, int a1, int a2, int a3, global::MIROZO.OpenNURBS.ON_3dPoint* a4) => default;
+} }
+namespace MIROZO { public unsafe partial class UnsafeNativeMethods { 
+  public static char* ON_wString_Array(void* a0) => default;
+} }
+namespace MIROZO { public static unsafe partial class Native1 { public static unsafe partial class NativeFunctions_14 { 
+  public static void CNativeMouseCallback_Enable_1(global::CNativeMouseCallback* a0, bool a1, global::MIROZO.Rhino.MRhinoMouseCallback a2) { }
+}} }
+namespace MIROZO { public unsafe partial class Module1 { 
+  public static global::ON_PlaneSurface* CRhinoClippingPlaneObject__PlaneSurface(global::CRhinoClippingPlaneObject* a0) => default;
+  public static void plp() { }
+  public static void plq() { }
+  public static System.Guid Uuid() => default;
+  public static void _InternalDispose_np() { }
+  public static void _InternalDispose() { }
+  public static void puf() { }
+  public static void pug() { }
+  public static void plt() { }
+  public static void plu() { }
+  public static int OnTextLog_IndentSize(global::ON_TextLog* a0) => default;
+  public static void PrintString(string a0) { }
+  public static void OnTextLog_RightShiftOperator(global::ON_TextLog* a0, global::ON_Xform* a1) { }
+  public static void OnTextLog_RightShiftOperator(global::ON_TextLog* a0, global::ON_3dVector* a1) { }
+  public static void OnTextLog_RightShiftOperator(global::ON_TextLog* a0, global::ON_2dVector* a1) { }
+  public static void OnTextLog_RightShiftOperator(global::ON_TextLog* a0, global::ON_4dPoint* a1) { }
+  public static void OnTextLog_RightShiftOperator(global::ON_TextLog* a0, global::MIROZO.OpenNURBS.ON_3dPoint* a1) { }
+  public static void OnTextLog_RightShiftOperator(global::ON_TextLog* a0, global::ON_2dPoint* a1) { }
+  public static void OnTextLog_RightShiftOperatordouble(global::ON_TextLog* a0, double a1) { }
+  public static void OnTextLog_RightShiftOperatorfloat(global::ON_TextLog* a0, float a1) { }
+  public static void OnTextLog_RightShiftOperatorint(global::ON_TextLog* a0, int a1) { }
+  public static void OnTextLog_RightShiftOperatorshort(global::ON_TextLog* a0, short a1) { }
+  public static void OnTextLog_RightShiftOperatorchar(global::ON_TextLog* a0, sbyte a1) { }
+  public static void dispose() { }
+  public static void finalize() { }
+  public static global::ON_MappingChannel* new_OnMappingChannel() => default;
+  public static global::ON_MappingRef* new_OnMappingRef() => default;
+  public static global::ON_MappingRef* new_OnMappingRef(global::ON_MappingRef* a0) => default;
+  public static bool OnEvaluator_FiniteDomain(global::ON_Evaluator* a0) => default;
+  public static bool OnEvaluator_Periodic(global::ON_Evaluator* a0, int a1) => default;
+  public static void delete_OnMappingChannel(global::ON_MappingChannel* a0) { }
+  public static void OnMappingRef_destructor(global::ON_MappingRef* a0) { }
+  public static void delete_OnMappingRef(global::ON_MappingRef* a0) { }
+  public static int OnMappingChannel_Compare(global::ON_MappingChannel* a0, global::ON_MappingChannel* a1) => default;
+  public static bool OnMappingChannel_Write(global::ON_MappingChannel* a0, global::ON_BinaryArchive* a1) => default;
+  public static int OnMappingRef_Compare(global::ON_MappingRef* a0, global::ON_MappingRef* a1) => default;
+  public static bool OnMappingRef_Write(global::ON_MappingRef* a0, global::ON_BinaryArchive* a1) => default;
+  public static void plz() { }
+  public static void pma() { }
+  public static void pje() { }
+  public static void pjf() { }
+  public static void DisposeManaged() { }
+  public static void DisposeUnmanaged() { }
+  public static void pmb() { }
+  public static void pmc() { }
+  public static void pfn() { }
+  public static void pfo() { }
+  public static void qnk() { }
+  public static void qnl() { }
+  public static global::ON_Sum* new_OnSum() => default;
+  public static void delete_OnSum(global::ON_Sum* a0) { }
+  public static global::CNativeSdkRenderViewWnd* NativeNew(int a0) => default;
+  public static global::CNativeSdkRenderViewWnd* MIROZOSdkRenderViewWnd_InternalNew(global::CNativeSdkRenderViewWnd* a0, global::CRhinoSdkRenderFrame* a1, global::MIROZO.Rhino.MRhinoSdkRenderViewWnd a2) => default;
+  public static void NativeUnwindDelete(global::CNativeSdkRenderViewWnd* a0) { }
+  public static void OnSum_AdditionAssignment(global::ON_Sum* a0, double a1) { }
+  public static void OnSum_SubtractionAssignment(global::ON_Sum* a0, double a1) { }
+  public static global::ON_3dmView* MIROZOSdkRenderViewWnd_View(global::CRhinoSdkRenderViewWnd* a0) => default;
+  public static int OnSum_SummandCount(global::ON_Sum* a0) => default;
+  public static bool MIROZOSdkRenderViewWnd_DrawWiresInDIB(global::CRhinoSdkRenderViewWnd* a0, global::CRhinoDib* a1, bool a2) => default;
+  public static void pvf() { }
+  public static void pvg() { }
+  public static void pus() { }
+  public static void put() { }
+  public static bool IRhinoObjRef_EqualityOperator(global::MIROZO.Rhino.CRhinoObjRef* a0, global::MIROZO.Rhino.CRhinoObjRef* a1) => default;
+  public static bool IRhinoObjRef_IsSubGeometry(global::MIROZO.Rhino.CRhinoObjRef* a0) => default;
+  public static int IRhinoObjRef_SelectionMethod(global::MIROZO.Rhino.CRhinoObjRef* a0) => default;
+  public static int IRhinoObjRef_SelectionStyle(global::MIROZO.Rhino.CRhinoObjRef* a0) => default;
+  public static uint ON_Object_m_runtime_object_serial_number(global::CRhinoObject* a0) => default;
+  public static double IRhinoObjRef_SelectionDepth(global::MIROZO.Rhino.CRhinoObjRef* a0) => default;
+  public static uint IRhinoObject_NextRuntimeObjectSerialNumber() => default;
+  public static double IRhinoObjRef_SelectionDistance(global::MIROZO.Rhino.CRhinoObjRef* a0) => default;
+  public static bool IRhinoObject_IsDeleted(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObjRef_SelectionPoint(global::MIROZO.Rhino.CRhinoObjRef* a0, global::MIROZO.OpenNURBS.ON_3dPoint* a1) => default;
+  public static int IRhinoObject_IsProxy(global::CRhinoObject* a0) => default;
+  public static int IRhinoObjRef_GetFlags(global::MIROZO.Rhino.CRhinoObjRef* a0) => default;
+  public static bool IRhinoObject_IsInstanceDefinitionGeometry(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObject_IsNormal(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObject_IsLocked(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObject_IsHidden(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObject_IsReference(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObject_IsModelObject(global::CRhinoObject* a0) => default;
+  public static void plv() { }
+  public static void plw() { }
+  public static bool IRhinoObject_IsPageObject(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObject_IsVisible(global::CRhinoObject* a0) => default;
+  public static bool IRhinoProxyObject_DeleteGeometry(global::CRhinoProxyObject* a0) => default;
+  public static int IRhinoObject_IsSelected(global::CRhinoObject* a0, bool a1) => default;
+  public static bool IRhinoObject_IsSelectable(global::CRhinoObject* a0, bool a1, bool a2, bool a3, bool a4) => default;
+  public static bool IRhinoObject_IsSelectable(global::CRhinoObject* a0, bool a1, bool a2) => default;
+  public static bool IRhinoObject_IsSubObjectSelectable(global::CRhinoObject* a0, global::ON_COMPONENT_INDEX a1, bool a2) => default;
+  public static global::CNativeRhinoSdkRenderEx* MIROZOSdkRender_InternalNew(global::CNativeRhinoSdkRenderEx* a0, global::MIROZO.Rhino.CRhinoDoc* a1, global::CRhinoRenderPlugIn* a2, global::MIROZO.Rhino.MRhinoRenderPlugIn a3, global::MIROZO.Rhino.MRhinoSdkRender a4) => default;
+  public static void NativeDelete(void* a0, int a1) { }
+  public static int IRhinoObject_Select(global::CRhinoObject* a0, bool a1, bool a2, bool a3, bool a4, bool a5, bool a6) => default;
+  public static int IRhinoObject_Select(global::CRhinoObject* a0, bool a1, bool a2, bool a3, bool a4) => default;
+  public static void plr() { }
+  public static void pls() { }
+  public static uint MIROZOSdkRender_StartTime(global::CRhinoSdkRender* a0) => default;
+  public static int IRhinoObject_IsHighlighted(global::CRhinoObject* a0, int a1) => default;
+  public static uint MIROZOSdkRender_EndTime(global::CRhinoSdkRender* a0) => default;
+  public static bool IRhinoObject_Highlight(global::CRhinoObject* a0, bool a1) => default;
+  public static bool MIROZOSdkRender_InBatchMode(global::CRhinoSdkRender* a0) => default;
+  public static int IRhinoObject_IsMarked(global::CRhinoObject* a0) => default;
+  public static void DestroyNative() { }
+  public static void FinalizeNative() { }
+  public static int IRhinoObject_GripsOn(global::CRhinoObject* a0) => default;
+  public static int MIROZOSdkRender_ErrorCode(global::CRhinoSdkRender* a0) => default;
+  public static bool IRhinoObject_GripsSelected(global::CRhinoObject* a0) => default;
+  public static global::CRhinoLayer* IRhinoObject_ObjectLayer(global::CRhinoObject* a0) => default;
+  public static global::MIROZO.Rhino.CRhinoLinetype* IRhinoObject_ObjectLinetype(global::CRhinoObject* a0) => default;
+  public static bool IRhinoObject_InAnalysisMode(global::CRhinoObject* a0) => default;
+  public static void IRhinoObject_GetRenderMeshParameters(global::CRhinoObject* a0, global::ON_MeshParameters* a1) { }
+  public static void plx() { }
+  public static void ply() { }
+  public static void DestroyWrapper() { }
+  public static void FinalizeWrapper() { }
+  public static void DisposeNative() { }
+  public static global::ON_3dmView* MIROZOSdkRenderFrame_View(global::CRhinoSdkRenderFrame* a0) => default;
+  public static void MIROZOSdkRenderFrame_SetRhinoShowStatusBar(global::CNativeSdkRenderFrame* a0, bool a1) { }
+} }
+public unsafe partial struct ON_MeshTopologyVertex { public int m_tope_count; }
+public unsafe partial struct ON_MeshPartition { public int m_partition_max_vertex_count; }
+public unsafe partial struct ON_BezierSurface { public int m_dim; }
+public unsafe partial struct ON_MeshTopology { public ON_Mesh* m_mesh; }
+public unsafe partial struct ON_Font { public ON_wString m_font_name; public int m_font_weight; public bool m_font_italic; public double m_linefeed_ratio; public int m_font_index; public _GUID m_font_id; }
+namespace MIROZO { public unsafe partial class Module1 {
+  public static void ___CxxCallUnwindDelDtor(delegate*<void*, void> a0, void* a1) { }
+} }
+public partial struct ON_MappingTag { public _GUID m_mapping_id; }
+public partial struct ON_TextureCoordinates { public ON_MappingTag m_tag; }
+public unsafe partial struct CFont { public void* m_hObject; }
+public unsafe partial struct CRhinoUiDockBar { public int m_nRows; public int m_nCols; }
+public unsafe partial struct CRhinoAppFileSettings { public ON_wString m_template_files; }
+public unsafe partial struct CRhinoFont { public int m_remap_index; public int m_sort_index; }
+public unsafe partial struct ON_wString { public static char* Array(ON_wString* a0) => default; }
+namespace MIROZO { public unsafe partial class UnsafeNativeMethods {
+  public static CRhinoObject* MRhinoObjectIterator_First(CRhinoObjectIterator* a0) => default;
+  public static void MRhinoObjectGrips_SelectGrips(CRhinoObjectGrips* a0, bool a1, bool a2, bool a3) { }
+  public static bool MRhinoObjectGrips_HasGripsSelected(CRhinoObjectGrips* a0, bool a1) => default;
+} }
+namespace MIROZO.OpenNURBS
+{
+  // The shutdown flag and the allocator named through the OpenNURBS namespace: the same holders as MIROZO's.
+  public class OnBase : MIROZO.Module1 { }
+  public class CSDK_opennurbs : MIROZO.CSDK_opennurbs { }
+}
+namespace MIROZO
+{
+public unsafe partial class Module1
+{
+  static int* s_no_show_mark = (int*)Allocate(4);
+  public static void* Destruct(CRhinoObject* a0) => default;
+  public static int* IRhinoObject_m_no_show_mark() => s_no_show_mark;
+  public static CRhinoObject.GEOMETRY_TYPE IRhinoObjRef_GeometryType(CRhinoObjRef* a0) => default;
+}
+}
+public unsafe partial struct CRhinoObject { public enum GEOMETRY_TYPE { } }
+public unsafe partial struct CRhWin32Window : System.Windows.Forms.IWin32Window
+{
+  IntPtr m_hwnd;
+  public CRhWin32Window(void* hwnd) { m_hwnd = (IntPtr)hwnd; }
+  public IntPtr Handle => m_hwnd;
 }

@@ -34,6 +34,8 @@ namespace MIROZO.OpenNURBS
 
     int m_MeshVertex_ID { get; }
 
+    IOnMESH_POINT MeshPoint { get; }
+
     /// <summary>
     /// Determines if an intersection event is valid.
     /// </summary>

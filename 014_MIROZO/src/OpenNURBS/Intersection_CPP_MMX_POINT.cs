@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// this wrapper may mutate and possibly free the object.
   /// </summary>
   [System.Obsolete("See Rhino.Geometry.Intersect.Intersection for equivalent functionality")]
-  public class OnMMX_POINT : IOnMMX_POINT, IDisposable
+  public partial class OnMMX_POINT : IOnMMX_POINT, IDisposable
   {
     /// <summary>
     /// Mutable pointer; null for const wrappers, and only a non-null m_ptr is ever freed.

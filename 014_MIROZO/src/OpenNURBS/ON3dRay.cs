@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   
   /// <summary>Represents a 3d ray.</summary>
   [Obsolete("See Rhino.Geometry.Ray3d for equivalent functionality")]
-  public class On3dRay : IOn3dRay, IDisposable
+  public partial class On3dRay : IOn3dRay, IDisposable
   {
     /// <summary>
     /// Writable pointer; the only one ever freed, and only when m_bDoDelete is set.

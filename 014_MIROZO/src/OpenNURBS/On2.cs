@@ -4,7 +4,7 @@ namespace MIROZO.OpenNURBS {
   using System.Windows.Forms;
   
   [System.Obsolete]
-  public class OnOffsetSurfaceValue : IOnOffsetSurfaceValue, IDisposable {
+  public partial class OnOffsetSurfaceValue : IOnOffsetSurfaceValue, IDisposable {
     
     internal unsafe ON_OffsetSurfaceValue* m_ptr;
     
@@ -157,7 +157,7 @@ namespace MIROZO.OpenNURBS {
   }
   
   [System.Obsolete]
-  public class OnOffsetSurfaceFunction : IOnOffsetSurfaceFunction, IDisposable {
+  public partial class OnOffsetSurfaceFunction : IOnOffsetSurfaceFunction, IDisposable {
     
     internal unsafe ON_OffsetSurfaceFunction* m_ptr;
     

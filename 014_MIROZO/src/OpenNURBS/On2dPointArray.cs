@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// while m_ptr is non-null only when the wrapper was created writable.
   /// </summary>
   [DefaultMember("Item"), Obsolete]
-  public class On2dPointArray : ArrayOn2dPoint, IOn2dPointArray
+  public partial class On2dPointArray : ArrayOn2dPoint, IOn2dPointArray
   {
     internal unsafe ON_2dPointArray* m_ptr;
     internal unsafe ON_2dPointArray* ConstNativePointer;

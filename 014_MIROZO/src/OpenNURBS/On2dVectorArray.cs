@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// as the other array wrappers.
   /// </summary>
   [DefaultMember("Item"), Obsolete]
-  public class On2dVectorArray : ArrayOn2dVector, IOn2dVectorArray
+  public partial class On2dVectorArray : ArrayOn2dVector, IOn2dVectorArray
   {
     internal unsafe ON_2dVectorArray* m_ptr;
     internal unsafe ON_2dVectorArray* ConstNativePointer;

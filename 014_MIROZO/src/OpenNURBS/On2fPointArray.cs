@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// the other array wrappers.
   /// </summary>
   [DefaultMember("Item"), Obsolete]
-  public class On2fPointArray : ArrayOn2fPoint, IOn2fPointArray
+  public partial class On2fPointArray : ArrayOn2fPoint, IOn2fPointArray
   {
     internal unsafe ON_2fPointArray* m_ptr;
     internal unsafe ON_2fPointArray* ConstNativePointer;

@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// the other array wrappers.
   /// </summary>
   [DefaultMember("Item"), Obsolete]
-  public class On2fVectorArray : ArrayOn2fVector, IOn2fVectorArray
+  public partial class On2fVectorArray : ArrayOn2fVector, IOn2fVectorArray
   {
     internal unsafe ON_2fVectorArray* m_ptr;
     internal unsafe ON_2fVectorArray* ConstNativePointer;

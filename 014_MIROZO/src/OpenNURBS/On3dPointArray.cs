@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// the array only through ConstNativePointer.
   /// </summary>
   [DefaultMember("Item"), Obsolete]
-  public class On3dPointArray : ArrayOn3dPoint, IOn3dPointArray
+  public partial class On3dPointArray : ArrayOn3dPoint, IOn3dPointArray
   {
     internal unsafe ON_3dPointArray* m_ptr;
     internal unsafe ON_3dPointArray* ConstNativePointer;

@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// as the other array wrappers.
   /// </summary>
   [DefaultMember("Item"), Obsolete]
-  public class On3dVectorArray : ArrayOn3dVector, IOn3dVectorArray
+  public partial class On3dVectorArray : ArrayOn3dVector, IOn3dVectorArray
   {
     internal unsafe ON_3dVectorArray* m_ptr;
     internal unsafe ON_3dVectorArray* ConstNativePointer;

@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// Construction plane settings
   /// </summary>
   [Obsolete("See Rhino.DocObjects.ConstructionPlane for equivalent functionality")]
-  public class On3dmConstructionPlane : IOn3dmConstructionPlane, IDisposable
+  public partial class On3dmConstructionPlane : IOn3dmConstructionPlane, IDisposable
   {
 	  
 	  /// <summary>

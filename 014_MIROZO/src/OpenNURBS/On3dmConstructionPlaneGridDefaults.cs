@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// Defines additional values for the on3dmConstructionPlane structure.
   /// </summary>
   [Obsolete]
-  public class On3dmConstructionPlaneGridDefaults : IOn3dmConstructionPlaneGridDefaults, IDisposable
+  public partial class On3dmConstructionPlaneGridDefaults : IOn3dmConstructionPlaneGridDefaults, IDisposable
   {
 
           /// <summary>

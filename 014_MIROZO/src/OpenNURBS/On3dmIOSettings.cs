@@ -14,7 +14,7 @@ namespace MIROZO.OpenNURBS
   /// Used to modify the way IO is done when writing a .3dm file.
   /// </remarks>
   [Obsolete("See Rhino.FileIO.File3dmSettings for equivalent functionality")]
-  public class On3dmIOSettings : IOn3dmIOSettings, IDisposable
+  public partial class On3dmIOSettings : IOn3dmIOSettings, IDisposable
   {
 
     /// <summary>

@@ -14,7 +14,7 @@ namespace MIROZO.OpenNURBS
   /// On3dmObjectAttributes class
   /// </remarks>
   [Obsolete("See Rhino.DocObjects.ObjectAttributes for equivalent functionality")]
-  public class On3dmObjectAttributes : OnObject, IOn3dmObjectAttributes
+  public partial class On3dmObjectAttributes : OnObject, IOn3dmObjectAttributes
   {
 
     /// <summary>
@@ -264,7 +264,7 @@ namespace MIROZO.OpenNURBS
     {
 
       // The destination must be a writable Arrayint; its m_ptr is passed for appending.
-      hl* ptr0 = arg1.m_ptr;
+      hl* ptr0 = (hl*)arg1.m_ptr;
       int rc = Module1.nxk(m_cptr,ptr0);
       GC.KeepAlive(this);
       return rc;
@@ -307,7 +307,7 @@ namespace MIROZO.OpenNURBS
     {
       bool rc; bool rhbool1 = true;
       // The cast requires an Arrayint; other IArrayint implementations throw.
-      hl* ptr0 = ((Arrayint)arg1).m_cptr;
+      hl* ptr0 = (hl*)((Arrayint)arg1).m_cptr;
       rc = rhbool1== (Module1.nxh(m_cptr,ptr0));
       GC.KeepAlive(this);
       return rc;

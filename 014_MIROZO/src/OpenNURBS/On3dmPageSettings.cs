@@ -3,7 +3,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS {
 [Obsolete]
-  public class On3dmPageSettings : IOn3dmPageSettings, IDisposable {
+  public partial class On3dmPageSettings : IOn3dmPageSettings, IDisposable {
     #region members
     /// <summary>
     /// m_ptr is non-null only for wrappers that may delete. Reads always go through m_cptr.

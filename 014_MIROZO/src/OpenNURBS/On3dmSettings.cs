@@ -15,7 +15,7 @@ namespace MIROZO.OpenNURBS
   ///  m_table, the entry in the table is used.
   /// </remarks>
   [Obsolete("See Rhino.FileIO.File3dmSettings for equivalent functionality")]
-  public class On3dmSettings : IOn3dmSettings, IDisposable
+  public partial class On3dmSettings : IOn3dmSettings, IDisposable
   {
 
     /// <summary>

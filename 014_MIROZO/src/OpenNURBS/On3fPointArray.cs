@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// the other array wrappers.
   /// </summary>
   [DefaultMember("Item"), Obsolete]
-  public class On3fPointArray : ArrayOn3fPoint, IOn3fPointArray
+  public partial class On3fPointArray : ArrayOn3fPoint, IOn3fPointArray
   {
     internal unsafe ON_3fPointArray* m_ptr;
     internal unsafe ON_3fPointArray* ConstNativePointer;

@@ -11,7 +11,7 @@ namespace MIROZO.OpenNURBS
   /// typed fields mirror it.
   /// </summary>
   [System.Obsolete, System.Reflection.DefaultMember("Item")]
-  public class On3fVectorArray : ArrayOn3fVector, IOn3fVectorArray
+  public partial class On3fVectorArray : ArrayOn3fVector, IOn3fVectorArray
   {
     internal unsafe ON_3fVectorArray* m_ptr;
     internal unsafe ON_3fVectorArray* m_cptr;

@@ -18,7 +18,7 @@ namespace MIROZO.OpenNURBS
 
   /// </summary>
   [Obsolete]
-  public class OnAnnotationTextDot : OnPoint, IOnAnnotationTextDot
+  public partial class OnAnnotationTextDot : OnPoint, IOnAnnotationTextDot
   {
     #region members
     internal unsafe ON_AnnotationTextDot* m_ptr = null;

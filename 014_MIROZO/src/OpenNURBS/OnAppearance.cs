@@ -354,7 +354,7 @@ namespace MIROZO.OpenNURBS
     }
   }
   [Obsolete]
-  public class On3dmRevisionHistory : IOn3dmRevisionHistory, IDisposable
+  public partial class On3dmRevisionHistory : IOn3dmRevisionHistory, IDisposable
   {
     internal unsafe ON_3dmRevisionHistory* m_ptr;
     internal unsafe ON_3dmRevisionHistory* m_cptr;
@@ -614,7 +614,7 @@ namespace MIROZO.OpenNURBS
     }
   }
   [Obsolete("See Rhino.FileIO.File3dmNotes for equivalent functionality")]
-  public class On3dmNotes : IOn3dmNotes, IDisposable
+  public partial class On3dmNotes : IOn3dmNotes, IDisposable
   {
     internal unsafe ON_3dmNotes* m_ptr;
     internal unsafe ON_3dmNotes* m_cptr;

@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// The parameterization is the arc length.
   /// </summary>
   [System.Obsolete("See Rhino.Geometry.Arc for equivalent functionality")]
-  public class OnArc : OnCircle, IOnArc
+  public partial class OnArc : OnCircle, IOnArc
   {
     internal unsafe ON_Arc* m_ptr;
 

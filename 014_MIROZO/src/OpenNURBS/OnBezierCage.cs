@@ -9,7 +9,7 @@ namespace MIROZO.OpenNURBS
     /// Arbitrary degree bezier segment in N-dimensional space
     /// </summary>
     [Obsolete]
-    public class OnBezierCage : IOnBezierCage, IDisposable
+    public partial class OnBezierCage : IOnBezierCage, IDisposable
     {
         /// <summary>
         /// m_ptr may be deleted; m_cptr is what every query reads and is non-null even for borrowed

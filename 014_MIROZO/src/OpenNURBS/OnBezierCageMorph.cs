@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
 {
     /// <summary>A higher order cage used to morph space around surface and solid objects.</summary>
     [Obsolete]
-    public class OnBezierCageMorph : OnSpaceMorph, IOnBezierCageMorph
+    public partial class OnBezierCageMorph : OnSpaceMorph, IOnBezierCageMorph
     {
         /// <summary>
         /// These shadow the base pointers, and SetPointers keeps both levels equal.

@@ -5,7 +5,7 @@ using MIROZO.OpenNURBS;
 namespace MIROZO.OpenNURBS
 {
  [System.Obsolete("See Rhino.Geometry.BezierCurve for equivalent functionality")]
- public class OnBezierCurve : IOnBezierCurve, IDisposable
+ public partial class OnBezierCurve : IOnBezierCurve, IDisposable
  {
   /// <summary>
   /// m_ptr is set only when this wrapper may modify and possibly free the native curve; m_cptr is

@@ -9,7 +9,7 @@ namespace MIROZO.OpenNURBS
     /// Summary description for ON_BezierSurface.
     /// </summary>
      [Obsolete]
-     public class OnBezierSurface : IOnBezierSurface, IDisposable
+     public partial class OnBezierSurface : IOnBezierSurface, IDisposable
      {
         /// <summary>
         /// m_ptr is the writable pointer and the one that gets freed; m_cptr is used for reads. A

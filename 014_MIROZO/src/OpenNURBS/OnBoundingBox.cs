@@ -2,7 +2,7 @@ using System;
 
 namespace MIROZO.OpenNURBS {
   [Obsolete("See Rhino.Geometry.BoundingBox for equivalent functionality")]
-  public class OnBoundingBox : IOnBoundingBox, IDisposable {
+  public partial class OnBoundingBox : IOnBoundingBox, IDisposable {
 
   unsafe internal ON_BoundingBox* m_ptr;
   unsafe internal ON_BoundingBox* m_cptr;

@@ -6,7 +6,7 @@ using MIROZO.OpenNURBS;
 namespace MIROZO.OpenNURBS
 {
 [Obsolete("See Rhino.Geometry.Box for equivalent functionality")]
-public class OnBox : IOnBox, IDisposable
+public partial class OnBox : IOnBox, IDisposable
 {
 #region class members
   internal unsafe ON_Box* m_ptr = null;

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS
 {
 	[System.Obsolete]
-	public class OnBrepRegionTopology : IOnBrepRegionTopology, IDisposable
+	public partial class OnBrepRegionTopology : IOnBrepRegionTopology, IDisposable
 	{
 		internal unsafe ON_BrepRegionTopology* m_ptr;
 

@@ -4,7 +4,7 @@ using System;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-  public class OnClippingPlane : IOnClippingPlane, IDisposable
+  public partial class OnClippingPlane : IOnClippingPlane, IDisposable
   {
     internal unsafe ON_ClippingPlane* m_ptr;
     internal unsafe ON_ClippingPlane* m_cptr;

@@ -4,7 +4,7 @@ using System;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-  public class OnClippingPlaneInfo : IOnClippingPlaneInfo, IDisposable
+  public partial class OnClippingPlaneInfo : IOnClippingPlaneInfo, IDisposable
   {
     internal unsafe ON_ClippingPlaneInfo* m_ptr;
     internal unsafe ON_ClippingPlaneInfo* m_cptr;

@@ -20,7 +20,7 @@ using Rhino.Runtime;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete("See Rhino.Geometry.Cone for equivalent functionality")]
-  public class OnCone : IOnCone, IDisposable
+  public partial class OnCone : IOnCone, IDisposable
   {
     /// <summary>
     /// m_ptr is set only when this wrapper may write or delete; m_cptr is used for all reads and

@@ -10,7 +10,7 @@ namespace MIROZO.OpenNURBS
     /// Summary description for ON_CurveLeafBox.
     /// </summary>
     [Obsolete]
-    public class OnCurveLeafBox : IOnCurveLeafBox, IDisposable
+    public partial class OnCurveLeafBox : IOnCurveLeafBox, IDisposable
     {
         /// <summary>
         /// m_ptr is the writable pointer and the one that gets freed; m_cptr is used for every

@@ -4,7 +4,7 @@ using System.Runtime.ExceptionServices;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-  public class OnCurveOnSurface : OnCurve, IOnCurveOnSurface
+  public partial class OnCurveOnSurface : OnCurve, IOnCurveOnSurface
 	{
 		/// <summary>
 		/// m_cptr is set for every wrapper; m_ptr stays null for read-only wrappers, so a null

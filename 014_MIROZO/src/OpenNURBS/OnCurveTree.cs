@@ -10,7 +10,7 @@ namespace MIROZO.OpenNURBS
   /// non-null m_cptr.
   /// </summary>
   [Obsolete]
-  public class OnCurveTreeNode : IOnCurveTreeNode, IDisposable
+  public partial class OnCurveTreeNode : IOnCurveTreeNode, IDisposable
   {
     unsafe internal ON_CurveTreeNode* m_ptr;
     unsafe internal ON_CurveTreeNode* m_cptr;
@@ -404,7 +404,7 @@ namespace MIROZO.OpenNURBS
   /// must be kept in step; SetPointers(ON_CurveTree*, ON_CurveTree*) updates both.
   /// </summary>
   [Obsolete]
-  public class OnCurveTree : OnCurveTreeNode, IOnCurveTree
+  public partial class OnCurveTree : OnCurveTreeNode, IOnCurveTree
   {
     /// <summary>
     /// Hides base.m_ptr. Base disposal reads only base.m_ptr, so clearing this field never frees

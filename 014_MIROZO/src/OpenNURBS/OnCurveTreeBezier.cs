@@ -10,7 +10,7 @@ namespace MIROZO.OpenNURBS
     /// Summary description for ON_CurveTreeBezier.
     /// </summary>
     [Obsolete]
-    public class OnCurveTreeBezier : OnBezierCurve, IOnCurveTreeBezier
+    public partial class OnCurveTreeBezier : OnBezierCurve, IOnCurveTreeBezier
     {
         /// <summary>
         /// These fields shadow the base OnBezierCurve fields of the same names. SetPointers keeps

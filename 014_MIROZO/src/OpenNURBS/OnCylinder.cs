@@ -20,7 +20,7 @@ using Rhino.Runtime;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete("See Rhino.Geometry.Cylinder for equivalent functionality")]
-  public class OnCylinder : IOnCylinder, IDisposable
+  public partial class OnCylinder : IOnCylinder, IDisposable
   {
     /// <summary>
     /// m_ptr is set only when this wrapper owns the memory; m_cptr serves all reads, including

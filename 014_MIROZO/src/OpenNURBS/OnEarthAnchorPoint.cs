@@ -14,7 +14,7 @@ namespace MIROZO.OpenNURBS
   /// Represents the earth location of origin of the model.
   /// </remarks>
   [Obsolete("See Rhino.DocObjects.EarthAnchorPoint for equivalent functionality")]
-  public class OnEarthAnchorPoint : IOnEarthAnchorPoint, IDisposable
+  public partial class OnEarthAnchorPoint : IOnEarthAnchorPoint, IDisposable
   {
 
     /// <summary>

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete("See Rhino.Geometry.Ellipse for equivalent functionality")]
-  public class OnEllipse : IOnEllipse, IDisposable
+  public partial class OnEllipse : IOnEllipse, IDisposable
   {
     #region members
     /// <summary>

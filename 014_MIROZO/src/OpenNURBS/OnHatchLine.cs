@@ -3,7 +3,7 @@ using System;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete("See Rhino.Geometry.Hatch for equivalent functionality")]
-  public class OnHatchLine : IOnHatchLine, IDisposable
+  public partial class OnHatchLine : IOnHatchLine, IDisposable
   {
     #region SWIG generated code
 

@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
   /// keeps the owning wrapper reachable while this one is in use.
   /// </summary>
   [Obsolete("See Rhino.Geometry.Hatch for equivalent functionality")]
-  public class OnHatchLoop : IOnHatchLoop, IDisposable
+  public partial class OnHatchLoop : IOnHatchLoop, IDisposable
   {
     #region SWIG generated code
 

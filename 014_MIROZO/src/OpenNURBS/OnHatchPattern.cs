@@ -3,7 +3,7 @@ using System;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete("See Rhino.Geometry.Hatch for equivalent functionality")]
-  public class OnHatchPattern : OnObject, IOnHatchPattern
+  public partial class OnHatchPattern : OnObject, IOnHatchPattern
   {
     #region SWIG generated code
     internal unsafe ON_HatchPattern* m_ptr;

@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// Wrapper over a native ON_HistoryRecord that reads the values stored under integer ids.
   /// </summary>
   [System.Obsolete]
-  public class OnHistoryRecord : OnObject, IOnHistoryRecord
+  public partial class OnHistoryRecord : OnObject, IOnHistoryRecord
   {
     internal unsafe ON_HistoryRecord* m_ptr;
     internal unsafe ON_HistoryRecord* m_cptr;

@@ -242,7 +242,7 @@ namespace MIROZO.OpenNURBS
     { 
       // The native wide-string buffer is copied into a managed string before KeepAlive, so the
       // result does not depend on the native name.
-      string rc = new string(UnsafeNativeMethods.ON_wString_Array(UnsafeNativeMethods.ON_Light_LightName(m_cptr)));
+      string rc = new string(UnsafeNativeMethods.ON_wString_Array((void*)UnsafeNativeMethods.ON_Light_LightName(m_cptr)));
       GC.KeepAlive(this);
       return rc;
     }

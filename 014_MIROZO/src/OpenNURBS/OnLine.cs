@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
    /// OBSOLETE - do not use
    /// </summary>
    [Obsolete("See Rhino.Geometry.Line for equivalent functionality")]
-   public class OnLine : System.IDisposable, IOnLine
+   public partial class OnLine : System.IDisposable, IOnLine
    {
       /// <summary>
       /// As for the event wrapper: m_ptr is the owned, writable handle and m_cptr the read handle.

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete("See Rhino.Geometry.LinearDimension for equivalent functionality")]
-  public class OnLinearDimension2 : OnAnnotation2,IOnLinearDimension2
+  public partial class OnLinearDimension2 : OnAnnotation2,IOnLinearDimension2
   {
     /// <summary>
     /// Writable pointer; it is null when the wrapper was created const.

@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
   /// See Rhino.DocObjects.LineType for equivalent functionality
   /// </summary>
   [Obsolete("See Rhino.DocObjects.LineType for equivalent functionality")]
-  public class OnLinetype : OnObject, IOnLinetype
+  public partial class OnLinetype : OnObject, IOnLinetype
   {
     /// <summary>
     /// Writable pointer; null for wrappers built over a const linetype.

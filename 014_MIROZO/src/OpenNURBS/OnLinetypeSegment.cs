@@ -16,7 +16,7 @@ namespace MIROZO.OpenNURBS
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1707:IdentifiersShouldNotContainUnderscores", MessageId = "length")]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "double")]
 [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1001:TypesThatOwnDisposableFieldsShouldBeDisposable")]
-public class OnLinetypeSegment : IOnLinetypeSegment, IDisposable
+public partial class OnLinetypeSegment : IOnLinetypeSegment, IDisposable
   {
 #pragma warning disable 0169, 0414, 0649
         /// <summary>

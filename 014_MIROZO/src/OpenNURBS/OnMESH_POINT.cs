@@ -4,7 +4,7 @@ namespace MIROZO.OpenNURBS {
   using System.Windows.Forms;
   
   [System.Obsolete]
-  public class OnMESH_POINT : IOnMESH_POINT, IDisposable {
+  public partial class OnMESH_POINT : IOnMESH_POINT, IDisposable {
     
     internal unsafe ON_MESH_POINT* m_ptr;
     
@@ -169,7 +169,7 @@ namespace MIROZO.OpenNURBS {
         if( rc == 0)
           return null;
         else
-          return new OnMesh(rc, null);
+          return new OnMesh((ON_Mesh*)rc, null);
       }
     }
 

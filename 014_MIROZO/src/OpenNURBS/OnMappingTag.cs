@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// wrappers.
   /// </summary>
   [Obsolete("See Rhino.Render.MappingTag for equivalent functionality")]
-  public class OnMappingTag : IOnMappingTag, IDisposable
+  public partial class OnMappingTag : IOnMappingTag, IDisposable
   {
     unsafe internal ON_MappingTag* m_ptr;
     unsafe internal ON_MappingTag* ConstPointer;

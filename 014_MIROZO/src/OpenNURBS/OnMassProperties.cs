@@ -6,7 +6,7 @@ namespace MIROZO.OpenNURBS
   /// Area and volume mass properties.
   /// </summary>
   [System.Obsolete("See Rhino.Geometry.AreaMassProperties and VolumeMassProperties for equivalent functionality")]
-  public class OnMassProperties : IOnMassProperties, IDisposable
+  public partial class OnMassProperties : IOnMassProperties, IDisposable
   {
     #region members
     internal unsafe ON_MassProperties* m_ptr;

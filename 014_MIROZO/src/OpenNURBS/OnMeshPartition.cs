@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// wrapper may delete.
   /// </summary>
   [Obsolete]
-  public class OnMeshPartition : IOnMeshPartition, IDisposable
+  public partial class OnMeshPartition : IOnMeshPartition, IDisposable
   {
     unsafe internal ON_MeshPartition* m_ptr;
     unsafe internal ON_MeshPartition* ConstPointer;

@@ -9,7 +9,7 @@ namespace MIROZO.OpenNURBS
   /// never destroyed.
   /// </summary>
   [Obsolete("See Rhino.Geometry.Mesh for equivalent functionality")]
-  public class OnMeshTopology : IOnMeshTopology, IDisposable
+  public partial class OnMeshTopology : IOnMeshTopology, IDisposable
   {
     unsafe internal ON_MeshTopology* m_ptr;
     unsafe internal ON_MeshTopology* ConstPointer;

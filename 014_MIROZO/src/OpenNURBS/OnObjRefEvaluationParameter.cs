@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
   /// or borrowed read-only (only ConstPointer set).
   /// </summary>
   [Obsolete]
-  public class OnObjRefEvaluationParameter: IOnObjRefEvaluationParameter, IDisposable
+  public partial class OnObjRefEvaluationParameter: IOnObjRefEvaluationParameter, IDisposable
   {
     internal unsafe ON_ObjRefEvaluationParameter*	m_ptr;
     internal unsafe ON_ObjRefEvaluationParameter*	ConstPointer;

@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// ownership rules as the evaluation-parameter wrapper.
   /// </summary>
   [Obsolete]
-  public class OnObjRef_IRefID : IOnObjRef_IRefID, IDisposable
+  public partial class OnObjRef_IRefID : IOnObjRef_IRefID, IDisposable
   {
     internal unsafe ON_ObjRef_IRefID*	m_ptr;
     internal unsafe ON_ObjRef_IRefID*	ConstPointer;

@@ -4,7 +4,7 @@ using System;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete("See Rhino.Geometry.Plane for equivalent functionality")]
-  public class OnPlane : IOnPlane, IDisposable
+  public partial class OnPlane : IOnPlane, IDisposable
   {
     internal unsafe ON_Plane* m_ptr;
     internal unsafe ON_Plane* m_cptr;

@@ -11,7 +11,7 @@ namespace MIROZO.OpenNURBS
   /// be used to evaluate the plane equation for points, boxes, and NURBS leaf nodes.
   /// </summary>
   [Obsolete]
-  public class OnPlaneEquation : IOnPlaneEquation, IDisposable
+  public partial class OnPlaneEquation : IOnPlaneEquation, IDisposable
   {
     /// <summary>
     /// Writable pointer; the only one freed, and only when m_bDoDelete is set.

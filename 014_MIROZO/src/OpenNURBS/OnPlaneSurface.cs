@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS
 {
     [Obsolete("See Rhino.Geometry.PlaneSurface for equivalent functionality")]
-    public class OnPlaneSurface : OnSurface, IOnPlaneSurface
+    public partial class OnPlaneSurface : OnSurface, IOnPlaneSurface
     {
         /// <summary>
         /// m_ptr is null for a const wrapper; ConstPtr is always set.

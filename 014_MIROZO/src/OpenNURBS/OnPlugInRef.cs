@@ -11,7 +11,7 @@ namespace MIROZO.OpenNURBS
   /// the native destructor first.
   /// </summary>
   [System.Obsolete]
-  public class OnPlugInRef : IOnPlugInRef, IDisposable
+  public partial class OnPlugInRef : IOnPlugInRef, IDisposable
   {
     internal unsafe ON_PlugInRef* m_ptr;
     internal unsafe ON_PlugInRef* m_cptr;

@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// non-null only when this wrapper may free the object.
   /// </summary>
   [Obsolete]
-  public class OnPolynomialCurve : IOnPolynomialCurve, IDisposable
+  public partial class OnPolynomialCurve : IOnPolynomialCurve, IDisposable
   {
     //Native Rhino C++ counterparts
     internal unsafe ON_PolynomialCurve* m_ptr = null;

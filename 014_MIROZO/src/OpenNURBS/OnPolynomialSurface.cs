@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// wrapper may free.
   /// </summary>
   [Obsolete]
-  public class OnPolynomialSurface : IOnPolynomialSurface, IDisposable
+  public partial class OnPolynomialSurface : IOnPolynomialSurface, IDisposable
   {
     //Native Rhino C++ counterparts
     internal unsafe ON_PolynomialSurface* m_ptr = null;

@@ -5,7 +5,7 @@ namespace MIROZO.OpenNURBS {
 #region OnRayShooter
 //<summary>When Dispose() is called, the unmanaged resource for this class is destoyed. If the unmanaged resource has already been destroyed, then nothing happens. This allows you to destory unmanaged resources without worrying about when the finalizer will be run.</summary>
 [Obsolete("See Rhino.Geometry.Intersect.Intersection for equivalent functionality")]
-public class OnRayShooter : IOnRayShooter, IDisposable
+public partial class OnRayShooter : IOnRayShooter, IDisposable
 {
   public unsafe OnRayShooter()
   {

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 namespace MIROZO.OpenNURBS {
   [Obsolete("See Rhino.Geometry.RevSurface for equivalent functionality")]
-  public class OnRevSurface : OnSurface, IOnRevSurface {
+  public partial class OnRevSurface : OnSurface, IOnRevSurface {
     /// <summary>For internal use only.</summary>
 
     internal unsafe ON_RevSurface* m_ptr;

@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
   /// Bounding box for a surface leaf with normal and a CV for sorting.
   /// </summary>
   [Obsolete]
-  public class OnSurfaceLeafBox : IOnSurfaceLeafBox, IDisposable
+  public partial class OnSurfaceLeafBox : IOnSurfaceLeafBox, IDisposable
   {
     /// <summary>
     /// m_ptr is the writable, possibly owned pointer and m_cptr the one every query reads; a

@@ -4,7 +4,7 @@ using System.Runtime.ExceptionServices;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-  public class OnSurfaceTreeBezier : OnBezierSurface, IOnSurfaceTreeBezier
+  public partial class OnSurfaceTreeBezier : OnBezierSurface, IOnSurfaceTreeBezier
   {
     /// <summary>
     /// These shadow the base pointers; SetPointers keeps both levels in step.

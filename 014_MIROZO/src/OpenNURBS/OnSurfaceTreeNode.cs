@@ -5,7 +5,7 @@ namespace MIROZO.OpenNURBS {
 #region OnSurfaceTreeNode
 //<summary>When Dispose() is called, the unmanaged resource for this class is destoyed. If the unmanaged resource has already been destroyed, then nothing happens. This allows you to destory unmanaged resources without worrying about when the finalizer will be run.</summary>
 [Obsolete]
-public class OnSurfaceTreeNode : IOnSurfaceTreeNode, IDisposable
+public partial class OnSurfaceTreeNode : IOnSurfaceTreeNode, IDisposable
 {
   public unsafe OnSurfaceTreeNode()
   {
@@ -280,7 +280,7 @@ public class OnSurfaceTreeNode : IOnSurfaceTreeNode, IDisposable
 
 #region OnSurfaceTree
 [Obsolete]
-public class OnSurfaceTree : OnSurfaceTreeNode, IOnSurfaceTree
+public partial class OnSurfaceTree : OnSurfaceTreeNode, IOnSurfaceTree
 {
   internal unsafe ON_SurfaceTree* m_ptr;
   internal unsafe ON_SurfaceTree* m_cptr;

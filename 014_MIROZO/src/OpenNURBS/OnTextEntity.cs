@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete]
-  public class OnTextEntity : OnAnnotation,IOnTextEntity
+  public partial class OnTextEntity : OnAnnotation,IOnTextEntity
   {
     /// <summary>
     /// Null for const wrappers; set only by the writable constructor or SetPointers.

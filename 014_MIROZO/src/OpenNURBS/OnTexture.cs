@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   ///<para>See RhinoCommon SDK Documentation for more complete descriptions of methods and properties.</para>
   ///</summary>
   [System.Obsolete("See Rhino.DocObjects.Texture for equivalent functionality")]
-  public class OnTexture : OnObject, IOnTexture
+  public partial class OnTexture : OnObject, IOnTexture
   {
 
     #region members

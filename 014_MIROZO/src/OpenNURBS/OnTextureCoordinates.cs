@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
   /// Wraps native texture coordinates, using the same owned and borrowed scheme as OnMeshTopology.
   /// </summary>
   [Obsolete("See Rhino.Geometry.Collections.MeshTextureCoordinateList for equivalent functionality")]
-  public class OnTextureCoordinates : IOnTextureCoordinates, IDisposable
+  public partial class OnTextureCoordinates : IOnTextureCoordinates, IDisposable
   {
     unsafe internal ON_TextureCoordinates* m_ptr;
     unsafe internal ON_TextureCoordinates* ConstPointer;

@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   ///<para>See RhinoCommon SDK Documentation for more complete descriptions of methods and properties.</para>
   ///</summary>
   [System.Obsolete("See Rhino.Render.TextureMapping for equivalent functionality")]
-  public class OnTextureMapping : OnObject, IOnTextureMapping
+  public partial class OnTextureMapping : OnObject, IOnTextureMapping
   {
 
     #region members
@@ -435,7 +435,7 @@ namespace MIROZO.OpenNURBS
       ON_Mesh* mesh_ = ((OnMesh)mesh).m_cptr;
       BlockRecord31* _T = T.m_ptr;
       if (mesh_xform_0 != null) mesh_xform_ = mesh_xform_0.m_cptr;
-      if (Tside != null) _Tside = Tside.m_ptr;
+      if (Tside != null) _Tside = (NativeIntArray*)Tside.m_ptr;
       bool rc = UnsafeNativeMethods.ON_TextureMapping_GetTextureCoordinates__SWIG_0( m_cptr, mesh_, _T, mesh_xform_, bLazy, _Tside );
       GC.KeepAlive(this);
       return rc;
@@ -488,7 +488,7 @@ namespace MIROZO.OpenNURBS
       BlockRecord37* _T = T.m_ptr;
       ON_Mesh* mesh_ = ((OnMesh)mesh).m_cptr;
       if (mesh_xform_0 != null) mesh_xform_ = mesh_xform_0.m_cptr;
-      if (Tside != null) _Tside = Tside.m_ptr;
+      if (Tside != null) _Tside = (NativeIntArray*)Tside.m_ptr;
       bool rc = UnsafeNativeMethods.ON_TextureMapping_GetTextureCoordinates__SWIG_1( m_cptr, mesh_, _T, mesh_xform_, bLazy, _Tside );
       GC.KeepAlive(this);
       return rc;

@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// free the object, so const wrappers (m_ptr null) are never freed here.
   /// </summary>
   [Obsolete("See Rhino.Geometry.Torus for equivalent functionality")]
-  public class OnTorus : IOnTorus, IDisposable
+  public partial class OnTorus : IOnTorus, IDisposable
   {
     //Native Rhino C++ counterparts
     internal unsafe ON_Torus* m_ptr = null;

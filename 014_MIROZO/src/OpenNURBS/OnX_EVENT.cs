@@ -10,7 +10,7 @@ namespace MIROZO.OpenNURBS
     /// curve/surface, and overlap events
    /// </summary>
    [Obsolete("See Rhino.Geometry.Intersect.Intersection for equivalent functionality")]
-   public class OnX_EVENT : System.IDisposable, IOnX_EVENT
+   public partial class OnX_EVENT : System.IDisposable, IOnX_EVENT
    {
       /// <summary>
       /// m_ptr is the writable, owned handle; m_cptr is the handle every read goes through.

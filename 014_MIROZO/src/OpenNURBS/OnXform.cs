@@ -458,7 +458,7 @@ namespace MIROZO.OpenNURBS
  /// same ownership rules as OnXform.
  /// </summary>
  [Obsolete]
- public class OnClippingRegion : IOnClippingRegion, IDisposable
+ public partial class OnClippingRegion : IOnClippingRegion, IDisposable
  {
   internal unsafe ON_ClippingRegion* m_ptr = null;
   internal unsafe ON_ClippingRegion* m_cptr = null;
@@ -829,7 +829,7 @@ namespace MIROZO.OpenNURBS
  /// runs its native destructor before its memory is freed.
  /// </summary>
  [Obsolete]
- public class OnLocalizer : IOnLocalizer, IDisposable
+ public partial class OnLocalizer : IOnLocalizer, IDisposable
  {
   internal unsafe ON_Localizer* m_ptr = null;
   internal unsafe ON_Localizer* m_cptr = null;

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace MIROZO.OpenNURBS
 {
     [Obsolete] 
-    public class OnUuidIndex : IOnUuidIndex, IDisposable
+    public partial class OnUuidIndex : IOnUuidIndex, IDisposable
     {
         [MarshalAs(UnmanagedType.U1)] internal bool m_bDoDelete;
         internal unsafe ON_UuidIndex* m_ptr;
@@ -167,7 +167,7 @@ namespace MIROZO.OpenNURBS
     }
 
     [Obsolete] 
-    public class OnCheckSum : IOnCheckSum, IDisposable
+    public partial class OnCheckSum : IOnCheckSum, IDisposable
     {
         [MarshalAs(UnmanagedType.U1)] internal bool m_bDoDelete;
         internal unsafe ON_CheckSum* m_ptr;
@@ -299,7 +299,7 @@ namespace MIROZO.OpenNURBS
     }
 
     [Obsolete] 
-    public class OnUnitSystem : IOnUnitSystem, IDisposable
+    public partial class OnUnitSystem : IOnUnitSystem, IDisposable
     {
         [MarshalAs(UnmanagedType.U1)] internal bool m_bDoDelete;
         internal unsafe ON_UnitSystem* m_ptr;

@@ -12,7 +12,7 @@ namespace MIROZO.OpenNURBS
   /// only when the wrapper was built as writable.
   /// </summary>
   [Obsolete("See Rhino.Geometry.CurveProxy for equivalent functionality")]
-  public class OnCurveProxy : OnCurve, IOnCurveProxy
+  public partial class OnCurveProxy : OnCurve, IOnCurveProxy
   {
     #region members
     internal unsafe ON_CurveProxy* m_ptr;
@@ -163,7 +163,7 @@ namespace MIROZO.OpenNURBS
   /// Wraps a native proxy surface. It follows the same const/mutable pointer rules as OnCurveProxy.
   /// </summary>
   [Obsolete("See Rhino.Geometry.SurfaceProxy for equivalent functionality")]
-  public class OnSurfaceProxy : OnSurface, IOnSurfaceProxy
+  public partial class OnSurfaceProxy : OnSurface, IOnSurfaceProxy
   {
     #region members
     internal unsafe ON_SurfaceProxy* m_ptr;
@@ -283,7 +283,7 @@ namespace MIROZO.OpenNURBS
   /// m_ptr is ever deleted, so read-only wrappers never free memory.
   /// </summary>
   [Obsolete("See Rhino.Geometry.Collections.MeshTopologyVertexList for equivalent functionality")]
-  public class OnMeshTopologyVertex : IOnMeshTopologyVertex, IDisposable
+  public partial class OnMeshTopologyVertex : IOnMeshTopologyVertex, IDisposable
   {
     #region internals
     internal unsafe ON_MeshTopologyVertex* m_ptr;
@@ -455,7 +455,7 @@ namespace MIROZO.OpenNURBS
   /// Wraps one native mesh topology edge. It uses the same ownership rules as OnMeshTopologyVertex.
   /// </summary>
   [Obsolete("See Rhino.Geometry.Collections.MeshTopologyEdgeList for equivalent functionality")]
-  public class OnMeshTopologyEdge : IOnMeshTopologyEdge, IDisposable
+  public partial class OnMeshTopologyEdge : IOnMeshTopologyEdge, IDisposable
   {
     #region internals
     internal unsafe ON_MeshTopologyEdge* m_ptr;
@@ -600,7 +600,7 @@ namespace MIROZO.OpenNURBS
   /// wrappers.
   /// </summary>
   [Obsolete("See Rhino.Geometry.Collections.MeshFaceList for equivalent functionality")]
-  public class OnMeshTopologyFace : IOnMeshTopologyFace, IDisposable
+  public partial class OnMeshTopologyFace : IOnMeshTopologyFace, IDisposable
   {
     #region internals
     internal unsafe ON_MeshTopologyFace* m_ptr;
@@ -760,7 +760,7 @@ namespace MIROZO.OpenNURBS
   /// Wraps a native mesh part. It uses the same ownership rules as the topology wrappers.
   /// </summary>
   [Obsolete("See Rhino.Geometry.MeshPart for equivalent functionality")]
-  public class OnMeshPart : IOnMeshPart, IDisposable
+  public partial class OnMeshPart : IOnMeshPart, IDisposable
   {
     #region internals
     internal unsafe ON_MeshPart* m_ptr;

@@ -8,7 +8,7 @@ namespace MIROZO.OpenNURBS
   /// </summary>
   [System.Obsolete("Use Rhino.FileIO.File3dm for all ONX_Model class functionality")]
 #endif
-  public class OnXModel_RenderLight : IOnXModel_RenderLight, System.IDisposable
+  public partial class OnXModel_RenderLight : IOnXModel_RenderLight, System.IDisposable
   {
     internal unsafe ONX_Model_RenderLight* m_ptr;
     internal unsafe ONX_Model_RenderLight* m_cptr;
@@ -217,7 +217,7 @@ namespace MIROZO.OpenNURBS
   /// </summary>
   [System.Obsolete("Use Rhino.FileIO.File3dm for all ONX_Model class functionality")]
 #endif
-  public class OnX_Model_RenderLight : IOnX_Model_RenderLight, System.IDisposable
+  public partial class OnX_Model_RenderLight : IOnX_Model_RenderLight, System.IDisposable
   {
     internal unsafe ONX_Model_RenderLight* m_ptr;
     internal unsafe ONX_Model_RenderLight* m_cptr;

@@ -501,7 +501,7 @@ namespace MIROZO.OpenNURBS
     }
   }
 
-  public unsafe class OnMappingChannel: IOnMappingChannel, IDisposable
+  public unsafe partial class OnMappingChannel: IOnMappingChannel, IDisposable
   {
     internal ON_MappingChannel* m_ptr = null;
     internal ON_MappingChannel* m_cptr = null; // const version of this pointer
@@ -655,7 +655,7 @@ namespace MIROZO.OpenNURBS
     }
   }
 
-  public unsafe class OnMappingRef: IOnMappingRef, IDisposable
+  public unsafe partial class OnMappingRef: IOnMappingRef, IDisposable
   {
     internal ON_MappingRef* m_ptr = null;
     internal ON_MappingRef* m_cptr = null; // const version of this pointer

@@ -4,7 +4,7 @@ namespace MIROZO.OpenNURBS
 {
   /// <summary>See Rhino.Geometry.SumSurface for equivalent functionality</summary>
   [Obsolete("See Rhino.Geometry.SumSurface for equivalent functionality")]
-  public class OnSumSurface : MIROZO.OpenNURBS.OnSurface, MIROZO.OpenNURBS.IOnSumSurface
+  public partial class OnSumSurface : MIROZO.OpenNURBS.OnSurface, MIROZO.OpenNURBS.IOnSumSurface
   {
     /// <summary>
     /// m_ptr is non-null only for writable wrappers; m_cptr is always the address used for
@@ -111,7 +111,7 @@ namespace MIROZO.OpenNURBS
 namespace MIROZO.OpenNURBS
 {
   [Obsolete()]
-  public class OnBrepTrimPoint : MIROZO.OpenNURBS.IOnBrepTrimPoint, IDisposable
+  public partial class OnBrepTrimPoint : MIROZO.OpenNURBS.IOnBrepTrimPoint, IDisposable
   {
     internal unsafe ON_BrepTrimPoint* m_ptr;
     internal unsafe ON_BrepTrimPoint* m_cptr;
@@ -270,7 +270,7 @@ namespace MIROZO.OpenNURBS
   }
   /// <summary>See Rhino.Geometry.BrepVertex for equivalent functionality</summary>
   [Obsolete("See Rhino.Geometry.BrepVertex for equivalent functionality")]
-  public class OnBrepVertex : MIROZO.OpenNURBS.OnPoint, MIROZO.OpenNURBS.IOnBrepVertex
+  public partial class OnBrepVertex : MIROZO.OpenNURBS.OnPoint, MIROZO.OpenNURBS.IOnBrepVertex
   {
     internal unsafe ON_BrepVertex* m_ptr;
     internal unsafe ON_BrepVertex* m_cptr;

@@ -7,7 +7,7 @@ namespace MIROZO.OpenNURBS
 {
   #region class OnRadialDimension2
   [System.Obsolete("See Rhino.Geometry.RadialDimension for equivalent functionality")]
-  public class OnRadialDimension2 : OnAnnotation2, IOnRadialDimension2
+  public partial class OnRadialDimension2 : OnAnnotation2, IOnRadialDimension2
   {
     #region unsafe
     /// <summary>
@@ -203,7 +203,7 @@ namespace MIROZO.OpenNURBS
   /// OnRadialDimension2.
   /// </summary>
   [System.Obsolete("See Rhino.Geometry.AngularDimension for equivalent functionality")]
-  public class OnAngularDimension2 : OnAnnotation2, IOnAngularDimension2
+  public partial class OnAngularDimension2 : OnAnnotation2, IOnAngularDimension2
   {
     #region unsafe
     internal unsafe ON_AngularDimension2* m_ptr = null; // when the "m_ptr != null", this instance owns this memory and must delete it when its finished
@@ -359,7 +359,7 @@ namespace MIROZO.OpenNURBS
   /// Ordinate dimension wrapper. It follows the same ownership rule as the classes above.
   /// </summary>
   [System.Obsolete("See Rhino.Geometry.OrdinateDimension for equivalent functionality")]
-  public class OnOrdinateDimension2 : OnAnnotation2, IOnOrdinateDimension2
+  public partial class OnOrdinateDimension2 : OnAnnotation2, IOnOrdinateDimension2
   {
     #region unsafe
     internal unsafe ON_OrdinateDimension2* m_ptr = null; // when the "m_ptr != null", this instance owns this memory and must delete it when its finished
@@ -527,7 +527,7 @@ namespace MIROZO.OpenNURBS
   /// Text entity wrapper. It has no queries of its own beyond what OnAnnotation2 provides.
   /// </summary>
   [System.Obsolete("See Rhino.Geometry.TextEntity for equivalent functionality")]
-  public class OnTextEntity2 : OnAnnotation2, IOnTextEntity2
+  public partial class OnTextEntity2 : OnAnnotation2, IOnTextEntity2
   {
     #region unsafe
     internal unsafe ON_TextEntity2* m_ptr = null; // when the "m_ptr != null", this instance owns this memory and must delete it when its finished
@@ -649,7 +649,7 @@ namespace MIROZO.OpenNURBS
   /// Leader wrapper. It follows the same ownership rule as the classes above.
   /// </summary>
   [System.Obsolete("See Rhino.Geometry.Leader for equivalent functionality")]
-  public class OnLeader2 : OnAnnotation2, IOnLeader2
+  public partial class OnLeader2 : OnAnnotation2, IOnLeader2
   {
     #region unsafe
     internal unsafe ON_Leader2* m_ptr = null; // when the "m_ptr != null", this instance owns this memory and must delete it when its finished

@@ -5,7 +5,7 @@ using MIROZO.Rhino;
 namespace MIROZO.OpenNURBS
 {
   [Obsolete()]
-  public class On3dmApplication : IOn3dmApplication, IDisposable
+  public partial class On3dmApplication : IOn3dmApplication, IDisposable
   {
     /// <summary>
     /// Two native pointers are kept: m_ptr is set only when this wrapper may destroy the object,
@@ -90,7 +90,7 @@ namespace MIROZO.OpenNURBS
 
     //! Name of the application that saved the 3dm archive.
 
-    unsafe public String m_application_name { get { string rc = new string(Module1.ON_wString_ConstPointer((ON_wString*)m_cptr)); GC.KeepAlive(this); return rc; } }
+    unsafe public String m_application_name { get { string rc = new string((char*)Module1.ON_wString_ConstPointer((ON_wString*)m_cptr)); GC.KeepAlive(this); return rc; } }
 
     /// <summary>
     /// The native result is compared to true so that exactly true or false reaches managed code.
@@ -114,7 +114,7 @@ namespace MIROZO.OpenNURBS
   }//On3dmApplication
 
   [Obsolete()]
-  public class On3dmProperties : IOn3dmProperties, IDisposable
+  public partial class On3dmProperties : IOn3dmProperties, IDisposable
   {
     unsafe internal ON_3dmProperties* m_ptr;
     unsafe internal ON_3dmProperties* m_cptr;
@@ -169,7 +169,7 @@ namespace MIROZO.OpenNURBS
   }//On3dmProperties
 
   [Obsolete()]
-  public class On3dmUnitsAndTolerances : IOn3dmUnitsAndTolerances, IDisposable
+  public partial class On3dmUnitsAndTolerances : IOn3dmUnitsAndTolerances, IDisposable
   {
     unsafe internal ON_3dmUnitsAndTolerances* m_ptr;
     unsafe internal ON_3dmUnitsAndTolerances* m_cptr;

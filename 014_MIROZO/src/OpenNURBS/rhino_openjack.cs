@@ -173,7 +173,7 @@ namespace MIROZO.OpenNURBS
   /// Kept for older plug-ins; the notice points to the newer line curve type.
   /// </summary>
   [Obsolete("See Rhino.Geometry.LineCurve for equivalent functionality")]
-  public class OnLineCurve : OnCurve, IOnLineCurve
+  public partial class OnLineCurve : OnCurve, IOnLineCurve
   {
     internal unsafe ON_LineCurve* m_ptr;
     internal unsafe ON_LineCurve* m_cptr;
@@ -284,7 +284,7 @@ namespace MIROZO.OpenNURBS
   }
 
   [Obsolete("See Rhino.Geometry.ArcCurve for equivalent functionality")]
-  public class OnArcCurve : OnCurve, IOnArcCurve
+  public partial class OnArcCurve : OnCurve, IOnArcCurve
   {
     internal unsafe ON_ArcCurve* m_ptr;
     internal unsafe ON_ArcCurve* m_cptr;
@@ -425,7 +425,7 @@ namespace MIROZO.OpenNURBS
   }
 
   [Obsolete("See Rhino.Geometry.PolylineCurve for equivalent functionality")]
-  public class OnPolylineCurve : OnCurve, IOnPolylineCurve
+  public partial class OnPolylineCurve : OnCurve, IOnPolylineCurve
   {
     internal unsafe ON_PolylineCurve* m_ptr;
     internal unsafe ON_PolylineCurve* m_cptr;

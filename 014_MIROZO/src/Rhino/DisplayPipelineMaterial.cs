@@ -7,7 +7,7 @@ using MIROZO.OpenNURBS;
 namespace MIROZO.Rhino
 {
   [Obsolete( "See Rhino.Display.DisplayMaterial for equivalent functionality" )]
-  public class MDisplayPipelineMaterial : IDisplayPipelineMaterial, IDisposable
+  public partial class MDisplayPipelineMaterial : IDisplayPipelineMaterial, IDisposable
   {
     #region members
     internal unsafe CDisplayPipelineMaterial* m_ptr;
@@ -265,7 +265,7 @@ namespace MIROZO.Rhino
     #endregion
   }
   [Obsolete]
-  public class MChannelAttributes : IChannelAttributes, IDisposable
+  public partial class MChannelAttributes : IChannelAttributes, IDisposable
   {
     #region members
     internal unsafe CChannelAttributes* m_ptr;

@@ -18,7 +18,7 @@ namespace MIROZO.Rhino
     /// Read-only view over a native visual analysis mode; it never frees nativePtr, so the
     /// pointer's owner must keep it alive longer than this wrapper.
     /// </summary>
-    internal class MConstRhinoVisualAnalysisMode : IRhinoVisualAnalysisMode
+    internal partial class MConstRhinoVisualAnalysisMode : IRhinoVisualAnalysisMode
     {
         internal unsafe CRhinoVisualAnalysisMode* nativePtr;
 

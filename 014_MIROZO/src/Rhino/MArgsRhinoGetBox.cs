@@ -10,7 +10,7 @@ namespace MIROZO.Rhino
 	/// the same names. Both pairs must point at the same native object.
 	/// </summary>
 	[System.Obsolete("See Rhino.Input.RhinoGet for equivalent functionality")]
-	public class MArgsRhinoGetBox:
+	public partial class MArgsRhinoGetBox:
 	MArgsRhinoGetPlane
 	, IArgsRhinoGetBox{
 		internal unsafe CArgsRhinoGetBox* m_ptr = null;

@@ -12,7 +12,7 @@ namespace MIROZO.Rhino
   /// SetPointers.
   /// </summary>
   [Obsolete ("See Rhino.DocObjects.TextObject for equivalent functionality")]
-  public class MRhinoAnnotationLeader : MRhinoAnnotationObject, IRhinoAnnotationLeader
+  public partial class MRhinoAnnotationLeader : MRhinoAnnotationObject, IRhinoAnnotationLeader
   {
     internal unsafe CRhinoAnnotationLeader* m_ptr;
     internal unsafe CRhinoAnnotationLeader* m_cptr;

@@ -138,7 +138,7 @@ namespace MIROZO.Rhino
     {
       MIROZO.OpenNURBS.On2dVector mon2dVectorDir = ((MIROZO.OpenNURBS.On2dVector)dir);
       MIROZO.OpenNURBS.On2dPoint mon2dPointTip = ((MIROZO.OpenNURBS.On2dPoint)tip);
-      C2dPointArray* ptr_corners = corners.m_ptr;
+      C2dPointArray* ptr_corners = (C2dPointArray*)corners.m_ptr;
       return NativeMethods.MRhinoAnnotationObject_GetArrowHeadCorners2d(m_cptr, *mon2dVectorDir.m_cptr, *mon2dPointTip.m_cptr, ptr_corners, 1);
     }
 
@@ -147,14 +147,14 @@ namespace MIROZO.Rhino
     {
       MIROZO.OpenNURBS.On2dVector mon2dVectorDir = ((MIROZO.OpenNURBS.On2dVector)dir);
       MIROZO.OpenNURBS.On2dPoint mon2dPointTip = ((MIROZO.OpenNURBS.On2dPoint)tip);
-      C3dPointArray* ptr_corners = corners.m_ptr;
+      C3dPointArray* ptr_corners = (C3dPointArray*)corners.m_ptr;
       return NativeMethods.MRhinoAnnotationObject_GetArrowHeadCorners(m_cptr, *mon2dVectorDir.m_cptr, *mon2dPointTip.m_cptr, ptr_corners, 1);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool GetArrowHeadMesh(ref MIROZO.OpenNURBS.ArrayOn3dPoint corners, ref MIROZO.OpenNURBS.OnMesh mesh)
     {
-      C3dPointArray* ptr_corners = corners.m_ptr;
+      C3dPointArray* ptr_corners = (C3dPointArray*)corners.m_ptr;
       ON_Mesh* mesh_mesh = mesh.m_ptr;
       return NativeMethods.MRhinoAnnotationObject_GetArrowHeadMesh(m_cptr, ptr_corners, mesh_mesh);
     }

@@ -9,7 +9,7 @@ namespace MIROZO.Rhino
     /// wrapper may modify the object.
     /// </summary>
     [Obsolete("See Rhino.DocObjects.AngularDimension for equivalent functionality")]
-    public class MRhinoAngularDimension : MRhinoAnnotationObject, IRhinoAngularDimension
+    public partial class MRhinoAngularDimension : MRhinoAnnotationObject, IRhinoAngularDimension
     {
         internal unsafe CRhinoAngularDimension* m_ptr;
         internal unsafe CRhinoAngularDimension* m_cptr;

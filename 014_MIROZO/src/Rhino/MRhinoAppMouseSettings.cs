@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 namespace MIROZO.Rhino
 {
   [System.Obsolete("See Rhino.ApplicationSettings namespace for equivalent functionality")]
-  public class MRhinoAppMouseSettings : MIROZO.Rhino.IRhinoAppMouseSettings, System.IDisposable
+  public partial class MRhinoAppMouseSettings : MIROZO.Rhino.IRhinoAppMouseSettings, System.IDisposable
   {
     /// <summary>
     /// Writable pointer; only a non-zero value here is ever passed to the native delete.
@@ -165,7 +165,7 @@ namespace MIROZO.Rhino
       get { return Marshal.ReadInt32(constNativePtr); }
     }
 
-    public void SaveProfile(ref MRhinoProfileContext arg1)
+    public unsafe void SaveProfile(ref MRhinoProfileContext arg1)
     {
       // Passes the context's native pointer; the ref parameter is never reassigned.
       UnsafeNativeMethods.CRhinoAppMouseSettings_SaveProfile(constNativePtr, arg1.m_ptr);

@@ -8,7 +8,7 @@ namespace MIROZO.Rhino
 	/// deleted only while m_bDoDelete is set.
 	/// </summary>
 	[ObsoleteAttribute("See Rhino.ApplicationSettings namespace for equivalent functionality")]
-	public class MRhinoAppSmartTrackSettings : 
+	public partial class MRhinoAppSmartTrackSettings : 
 		IRhinoAppSmartTrackSettings, 
 		IDisposable
 	{

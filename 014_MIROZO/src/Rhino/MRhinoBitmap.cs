@@ -8,7 +8,7 @@ namespace MIROZO.Rhino
     /// wrapper was built as non-const, and this class never frees either pointer.
     /// </summary>
     [System.Obsolete("See Rhino.DocObjects.BitmapEntry for equivalent functionality")]
-    public class MRhinoBitmap : IRhinoBitmap
+    public partial class MRhinoBitmap : IRhinoBitmap
     {
       internal unsafe CRhinoBitmap *m_ptr;
       internal unsafe CRhinoBitmap *m_cptr;

@@ -8,7 +8,7 @@ namespace MIROZO.Rhino
     /// the table.
     /// </summary>
     [System.Obsolete("See Rhino.DocObjects.Tables.BitmapTable for equivalent functionality")]
-    public class MRhinoBitmapTable : IRhinoBitmapTable
+    public partial class MRhinoBitmapTable : IRhinoBitmapTable
     {
       internal unsafe CRhinoBitmapTable *m_ptr;
       internal unsafe CRhinoBitmapTable *m_cptr;

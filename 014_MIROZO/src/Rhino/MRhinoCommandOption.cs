@@ -7,7 +7,7 @@ using Rhino;
 namespace MIROZO.Rhino
 {
     [Obsolete]
-    public class MRhinoCommandOption : IRhinoCommandOption, IDisposable
+    public partial class MRhinoCommandOption : IRhinoCommandOption, IDisposable
     {
         #region members
         /// <summary>

@@ -10,7 +10,7 @@ namespace MIROZO.Rhino
     /// down.
     /// </summary>
     [System.Obsolete]
-    public class MRhinoContourInput : IRhinoContourInput, IDisposable
+    public partial class MRhinoContourInput : IRhinoContourInput, IDisposable
     {
       internal unsafe CRhinoContourInput *m_ptr;
       internal unsafe CRhinoContourInput *m_cptr;
@@ -28,7 +28,7 @@ namespace MIROZO.Rhino
         {
           // If the allocation returned null, the wrapper ends up holding null pointers but
           // m_bDoDelete stays true.
-          contourInputPtr = pThis != null ? UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis) : (CRhinoContourInput *) null;
+          contourInputPtr = pThis != null ? (CRhinoContourInput*)UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis) : (CRhinoContourInput *) null;
         }
         catch
         {
@@ -53,7 +53,7 @@ namespace MIROZO.Rhino
         CRhinoContourInput *pThis = (CRhinoContourInput *) UnsafeNativeMethods.@new(128UL);
         try
         {
-          contourInputPtr = pThis != null ? UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis, p2) : (CRhinoContourInput *) null;
+          contourInputPtr = pThis != null ? (CRhinoContourInput*)UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis, p2) : (CRhinoContourInput *) null;
         }
         catch
         {

@@ -5,7 +5,7 @@ namespace MIROZO.Rhino
 {
 /// MRhinoCopyGripsHelper is obsolete. Please do not use this class.
 [System.Obsolete]
-public class MRhinoCopyGripsHelper : IRhinoCopyGripsHelper, System.IDisposable
+public partial class MRhinoCopyGripsHelper : IRhinoCopyGripsHelper, System.IDisposable
 {
     /// <summary>
     /// m_ptr is the writable pointer and is what gets freed; ConstNativePointer is used for reads

@@ -167,7 +167,7 @@ namespace MIROZO.Rhino
     /// Reads the first 8 bytes of the native struct as a pipeline handle. The new pipeline wrapper
     /// holds this wrapper as owner so the settings stay alive.
     /// </summary>
-    IRhinoDisplayPipeline IRhinoDrawGripsSettings.m_dp { get { return new MRhinoDisplayPipeline(*(long*)(m_cptr + 0), this); } }
+    IRhinoDisplayPipeline IRhinoDrawGripsSettings.m_dp { get { return new MRhinoDisplayPipeline((CRhinoDisplayPipeline*)*(long*)(m_cptr + 0), this); } }
     /// <summary>
     /// Marked as an error, so any use fails to compile; the getter only returns null.
     /// </summary>

@@ -8,7 +8,7 @@ namespace MIROZO.Rhino
   /// true.
   /// </summary>
   [System.Obsolete]
-  public class MRhinoFileType : IRhinoFileType, IDisposable
+  public partial class MRhinoFileType : IRhinoFileType, IDisposable
   {
     internal unsafe MRhinoFileType(CRhinoFileType* ptr, Object owner)
     {

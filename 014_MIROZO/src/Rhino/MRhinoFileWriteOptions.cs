@@ -8,7 +8,7 @@ namespace MIROZO.Rhino
   /// m_ptr, never ConstNativePointer, is ever deleted.
   /// </summary>
   [System.Obsolete("See Rhino.FileIO.FileWriteOptions for equivalent functionality")]
-  public class MRhinoFileWriteOptions : IRhinoFileWriteOptions, IDisposable
+  public partial class MRhinoFileWriteOptions : IRhinoFileWriteOptions, IDisposable
   {
     internal unsafe MRhinoFileWriteOptions(CRhinoFileWriteOptions* ptr, Object owner)
     {

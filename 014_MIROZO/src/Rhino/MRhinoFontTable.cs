@@ -19,7 +19,7 @@ namespace MIROZO.Rhino
 /// <summary>
 /// Represents a Rhino Font Table to be used with text annotations
 /// </summary>
-public class MRhinoFontTable : IRhinoFontTable
+public partial class MRhinoFontTable : IRhinoFontTable
 {
   /// <summary>
   /// m_ptr is the writable pointer and stays null for a read-only wrapper, so every mutating method
@@ -109,7 +109,7 @@ public class MRhinoFontTable : IRhinoFontTable
     public unsafe MIROZO.Rhino.MRhinoDoc Document() {
       // The document wrapper is built with false and this wrapper as owner, keeping this table
       // referenced while the document wrapper exists.
-      return new MIROZO.Rhino.MRhinoDoc(MIROZO.Rhino.Module1.hyt(m_cptr), false, this);
+      return new MIROZO.Rhino.MRhinoDoc((CRhinoDoc*)MIROZO.Rhino.Module1.hyt(m_cptr), false, this);
     }
 
 
@@ -126,7 +126,7 @@ public class MRhinoFontTable : IRhinoFontTable
   /// </summary>
   public unsafe MIROZO.Rhino.IRhinoFont this[int index] {
     get {
-      return new MIROZO.Rhino.MRhinoFont(MIROZO.Rhino.Module1.hyw(m_cptr, index), null);
+      return new MIROZO.Rhino.MRhinoFont((CRhinoFont*)MIROZO.Rhino.Module1.hyw(m_cptr, index), null);
     }
   }
 
@@ -154,7 +154,7 @@ public class MRhinoFontTable : IRhinoFontTable
 
 
     public unsafe MIROZO.Rhino.IRhinoFont CurrentFont() {
-      return new MIROZO.Rhino.MRhinoFont(MIROZO.Rhino.Module1.hyy(m_cptr), this);
+      return new MIROZO.Rhino.MRhinoFont((CRhinoFont*)MIROZO.Rhino.Module1.hyy(m_cptr), this);
     }
 
 
@@ -244,7 +244,7 @@ public class MRhinoFontTable : IRhinoFontTable
 
       // The native array is read twice, once for its count and once for its data, and both are
       // passed in that order. The array must not change between those two reads.
-      dk* font_index1 = font_index.m_ptr;
+      dk* font_index1 = (dk*)font_index.m_ptr;
       int count1 = MIROZO.Rhino.Module1.fxd(font_index1);
       return MIROZO.Rhino.Module1.hzh(m_ptr, count1, MIROZO.Rhino.Module1.hrb(font_index1), bQuiet);
     }

@@ -12,7 +12,7 @@ namespace MIROZO.Rhino
   /// See <see cref="Rhino.Input.Custom.GetPoint"/> for equivalent functionality
   /// </summary>
   [Obsolete("See Rhino.Input.Custom.GetPoint for equivalent functionality")]
-  public class MRhinoGetPoint : MRhinoGet, IRhinoGetPoint
+  public partial class MRhinoGetPoint : MRhinoGet, IRhinoGetPoint
   {
     /// <summary>
     /// These hide the base fields with typed pointers. Both copies must be kept in step, as
@@ -496,7 +496,7 @@ bool success = false;
   }
 
   [Obsolete("See Rhino.Input.Custom.GetString for equivalent functionality")]
-    public class MRhinoGetString : MRhinoGet, IRhinoGetString
+    public partial class MRhinoGetString : MRhinoGet, IRhinoGetString
     {
         internal unsafe MIROZO.Rhino.CRhinoGetString* m_ptr;
         internal unsafe MIROZO.Rhino.CRhinoGetString* m_cptr;

@@ -11,7 +11,7 @@ using MIROZO.OpenNURBS;
 namespace MIROZO.Rhino
 {
   [Obsolete]
-  public unsafe class MRhinoGripDirections : IRhinoGripDirections,IDisposable
+  public unsafe partial class MRhinoGripDirections : IRhinoGripDirections,IDisposable
   {
     internal CRhinoGripDirections* m_ptr;
     internal CRhinoGripDirections* m_cptr;

@@ -4,7 +4,7 @@ using MIROZO.OpenNURBS;
 
 namespace MIROZO.Rhino {
   [Obsolete]
-  public class MRhinoHistoryRecord : IRhinoHistoryRecord {
+  public partial class MRhinoHistoryRecord : IRhinoHistoryRecord {
     internal unsafe CRhinoHistoryRecord* m_ptr; // C++ pointer
     internal unsafe CRhinoHistoryRecord* m_cptr; // This will share the same numeric value as the m_ptr above
     internal Object m_pOwnerObject; // A reference to the object that owns this object (if any)
@@ -70,12 +70,12 @@ namespace MIROZO.Rhino {
 
     #region IRhinoHistoryRecord Members
 
-    unsafe IOnHistoryRecord IRhinoHistoryRecord.HistoryRecord
+    unsafe IOnHistoryRecord IRhinoHistoryRecord.m_hr
     {
       get {
         // Reads the first 8 bytes of the native record as a long and passes that value to
         // OnHistoryRecord. This depends on the native object layout and fails if m_cptr is null.
-        return new OnHistoryRecord(*(long*)this.m_cptr, this);
+        return new OnHistoryRecord((ON_HistoryRecord*)*(long*)this.m_cptr, this);
       }
     }
 
@@ -110,7 +110,7 @@ namespace MIROZO.Rhino {
       CRhinoHistoryRecord* ptrThis = m_cptr;
       // The native call fills the list that objref_list already wraps, and the return value comes
       // from that call.
-      HandleNode* instanceptr = objref_list.m_ptr;
+      HandleNode* instanceptr = (HandleNode*)objref_list.m_ptr;
       int rc = UnsafeNativeMethods.MRhinoHistoryRecord_GetRhinoObjRefList(ptrThis, value_id, instanceptr);
       GC.KeepAlive(this);
       return rc;

@@ -108,13 +108,13 @@ namespace MIROZO.Rhino
 		/// </summary>
 		public unsafe int Explode(ref ArrayMRhinoInstanceObjectPiece piece_list)
 		{
-			aez* pArrayMRhinoInstanceObjectPiecePtr = piece_list.m_ptr;
+			aez* pArrayMRhinoInstanceObjectPiecePtr = (aez*)piece_list.m_ptr;
 			return Module1.nyi(m_cptr, pArrayMRhinoInstanceObjectPiecePtr, true);
 		}
 
 		public unsafe int Explode(ref ArrayMRhinoInstanceObjectPiece piece_list, [MarshalAs(UnmanagedType.U1)] bool bExplodeNestedReferences)
 		{
-			aez* pArrayMRhinoInstanceObjectPiecePtr = piece_list.m_ptr;
+			aez* pArrayMRhinoInstanceObjectPiecePtr = (aez*)piece_list.m_ptr;
 			return Module1.nyi(m_cptr, pArrayMRhinoInstanceObjectPiecePtr, bExplodeNestedReferences);
 		}
 

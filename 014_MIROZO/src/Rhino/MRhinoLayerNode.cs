@@ -5,7 +5,7 @@ namespace MIROZO.Rhino
 {
 /// MRhinoLayerNode is obsolete. Please do not use this class.
 [System.Obsolete]
-public class MRhinoLayerNode : IRhinoLayerNode, System.IDisposable
+public partial class MRhinoLayerNode : IRhinoLayerNode, System.IDisposable
 {
     /// <summary>
     /// m_ptr is the writable pointer and the one freed; ConstNativePointer serves reads and can be

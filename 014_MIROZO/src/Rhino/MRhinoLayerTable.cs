@@ -5,7 +5,7 @@ namespace MIROZO.Rhino
 {
 /// MRhinoLayerTable is obsolete. Please do not use this class.
 [System.Obsolete("See Rhino.DocObjects.Tables.LayerTable for equivalent functionality")]
-public class MRhinoLayerTable : IRhinoLayerTable
+public partial class MRhinoLayerTable : IRhinoLayerTable
 {
     /// <summary>
     /// The table is never freed from here; there is no delete flag and no Dispose.

@@ -8,7 +8,7 @@ namespace MIROZO.Rhino
   /// native table.
   /// </summary>
   [ObsoleteAttribute("See Rhino.DocObjects.Tables.LineTypeTable for equivalent functionality")]
-  public class MRhinoLinetypeTable : Rhino.IRhinoLinetypeTable
+  public partial class MRhinoLinetypeTable : Rhino.IRhinoLinetypeTable
   {
     internal unsafe Rhino.CRhinoLinetypeTable* m_ptr;
     internal unsafe Rhino.CRhinoLinetypeTable* m_cptr;

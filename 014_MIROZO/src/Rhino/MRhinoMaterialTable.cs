@@ -9,7 +9,7 @@ namespace MIROZO.Rhino
     /// managed object reachable.
     /// </summary>
     [System.Obsolete("See Rhino.DocObjects.Tables.MaterialTable for equivalent functionality")]
-    public class MRhinoMaterialTable : IRhinoMaterialTable
+    public partial class MRhinoMaterialTable : IRhinoMaterialTable
     {
       internal unsafe CRhinoMaterialTable *m_ptr;
       internal unsafe CRhinoMaterialTable *m_cptr;

@@ -11,7 +11,7 @@ namespace MIROZO.Rhino
   /// agreement.
   /// </summary>
   [Obsolete()]
-  public class MRhinoMeshStlUI:MRhinoMeshObjectsUI, IRhinoMeshStlUI
+  public partial class MRhinoMeshStlUI:MRhinoMeshObjectsUI, IRhinoMeshStlUI
   {
   #region members
     internal unsafe CRhinoMeshStlUI* m_ptr;//not const

@@ -11,16 +11,16 @@ namespace MIROZO.Rhino
 #pragma warning disable 0612
 
   [Obsolete("See Rhino.RhinoDoc for equivalent functionality")]
-  public class MRhinoObjectIterator : IRhinoObjectIterator, System.Collections.IEnumerable, IDisposable
+  public partial class MRhinoObjectIterator : IRhinoObjectIterator, System.Collections.IEnumerable, IDisposable
   {
     internal unsafe CRhinoObjectIterator* m_ptr; // C++ pointer
     internal unsafe CRhinoObjectIterator* m_cptr; // This will share the same numeric value as the m_ptr above
     internal Object m_pOwnerObject; // A reference to the object that owns this object (if any)
     internal bool m_bDoDelete = true; // If this is false, destruction will NOT delete the m_ptr connected to it.
 	 
-		public unsafe MRhinoObjectIterator(IRhinoDoc doc) : this(doc, IRhinoObjectIterator.object_state.active, IRhinoObjectIterator.object_category.normal_object) { }
+		public unsafe MRhinoObjectIterator(IRhinoDoc doc) : this(doc, IRhinoObjectIterator.object_state.normal_objects, IRhinoObjectIterator.object_category.active_objects) { }
 
-		public unsafe MRhinoObjectIterator(IRhinoDoc doc, IRhinoObjectIterator.object_state s) : this(doc, s, IRhinoObjectIterator.object_category.normal_object) { }
+		public unsafe MRhinoObjectIterator(IRhinoDoc doc, IRhinoObjectIterator.object_state s) : this(doc, s, IRhinoObjectIterator.object_category.active_objects) { }
 
 		public unsafe MRhinoObjectIterator(IRhinoDoc doc, IRhinoObjectIterator.object_state s, IRhinoObjectIterator.object_category c)
 		{
@@ -69,8 +69,8 @@ namespace MIROZO.Rhino
 		/// </summary>
 		public unsafe MRhinoObjectIterator()
 		{
-			// Default value for s = object_state.active
-			// Default value for c = object_category.normal_object
+			// Default value for s = object_state.normal_objects
+			// Default value for c = object_category.active_objects
 			CRhinoObjectIterator* m_cptr = null;
 			CRhinoObjectIterator* tmp_ptr = (CRhinoObjectIterator*)UnsafeNativeMethods.@new(240UL);
 			bool bSelfDelete2 = true;
@@ -78,7 +78,7 @@ namespace MIROZO.Rhino
 			{
 				if (null != tmp_ptr)
 				{
-					m_cptr = UnsafeNativeMethods.MRhinoObjectIterator_Custom_New(tmp_ptr, (CRhinoObjectIterator.object_state)IRhinoObjectIterator.object_state.active, (CRhinoObjectIterator.object_category)IRhinoObjectIterator.object_category.normal_object);
+					m_cptr = UnsafeNativeMethods.MRhinoObjectIterator_Custom_New(tmp_ptr, (CRhinoObjectIterator.object_state)IRhinoObjectIterator.object_state.normal_objects, (CRhinoObjectIterator.object_category)IRhinoObjectIterator.object_category.active_objects);
 					bSelfDelete2 = false;
 				}
 				else
@@ -98,7 +98,7 @@ namespace MIROZO.Rhino
 			GC.KeepAlive(this);
 		}
 
-		public unsafe MRhinoObjectIterator(IRhinoObjectIterator.object_state s) : this(s, IRhinoObjectIterator.object_category.normal_object) { }
+		public unsafe MRhinoObjectIterator(IRhinoObjectIterator.object_state s) : this(s, IRhinoObjectIterator.object_category.active_objects) { }
 
 		public unsafe MRhinoObjectIterator(IRhinoObjectIterator.object_state s, IRhinoObjectIterator.object_category c)
 		{

@@ -94,7 +94,7 @@ namespace MIROZO.Rhino
 
   #region class MRhinoCageObject
   [Obsolete]
-  public class MRhinoCageObject : MRhinoWireframeObject, IRhinoCageObject
+  public partial class MRhinoCageObject : MRhinoWireframeObject, IRhinoCageObject
   {
     internal unsafe CRhinoCageObject* m_ptr;
     internal unsafe CRhinoCageObject* constPtr;
@@ -201,7 +201,7 @@ namespace MIROZO.Rhino
 
   #region class MRhinoMorphControl
   [Obsolete("See Rhino.DocObjects.MorphControlObject for equivalent functionality")]
-  public class MRhinoMorphControl : MRhinoWireframeObject, IRhinoMorphControl
+  public partial class MRhinoMorphControl : MRhinoWireframeObject, IRhinoMorphControl
   {
     internal unsafe CRhinoMorphControl* m_ptr;
     internal unsafe CRhinoMorphControl* constPtr;
@@ -302,7 +302,7 @@ namespace MIROZO.Rhino
 
   #region class MRhCurveAttributes
   [Obsolete("See Rhino.Display.DisplayPipeline for equivalent functionality")]
-  public class MRhCurveAttributes : IRhCurveAttributes, IDisposable
+  public partial class MRhCurveAttributes : IRhCurveAttributes, IDisposable
   {
     /// <summary>
     /// For a const wrapper, m_ptr is null and only constPtr is set. m_bDoDelete decides whether

@@ -30,7 +30,7 @@ namespace MIROZO.Rhino
   /// Base of the legacy render plug-ins; the host's render request arrives at Render.
   /// </summary>
   [Obsolete("See Rhino.PlugIns.RenderPlugIn for equivalent functionality")]
-  public abstract class MRhinoRenderPlugIn : MRhinoPlugIn
+  public abstract partial class MRhinoRenderPlugIn : MRhinoPlugIn
   {
     public override IRhinoPlugIn.plugin_type PlugInType() { return IRhinoPlugIn.plugin_type.render_plugin; }
     public abstract IRhinoCommand.result Render(IRhinoCommandContext context, [MarshalAs(UnmanagedType.U1)] bool render_preview);

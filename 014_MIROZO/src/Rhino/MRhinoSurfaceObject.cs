@@ -11,7 +11,7 @@ namespace MIROZO.Rhino
   /// native object.
   /// </summary>
   [Obsolete("See Rhino.DocObjects.SurfaceObject for equivalent functionality")]
-  public class MRhinoSurfaceObject:MRhinoBrepObject, IRhinoSurfaceObject
+  public partial class MRhinoSurfaceObject:MRhinoBrepObject, IRhinoSurfaceObject
   {
   #region members
     internal unsafe CRhinoSurfaceObject* m_ptr;//not const

@@ -9,7 +9,7 @@ namespace MIROZO.Rhino
 	/// Managed access to the document's texture mapping table.
 	/// </summary>
 	[Obsolete]
-	public class MRhinoTextureMappingTable : IRhinoTextureMappingTable
+	public partial class MRhinoTextureMappingTable : IRhinoTextureMappingTable
 	{
 		// editable pointer; null when the wrapper is read-only.
 		internal unsafe CRhinoTextureMappingTable* m_ptr;
@@ -332,7 +332,7 @@ namespace MIROZO.Rhino
 	/// Managed access to the document's group table.
 	/// </summary>
 	[Obsolete("See Rhino.DocObjects.Tables.GroupTable for equivalent functionality")]
-	public class MRhinoGroupTable : IRhinoGroupTable
+	public partial class MRhinoGroupTable : IRhinoGroupTable
 	{
 		// editable pointer; null when the wrapper is read-only.
 		internal unsafe CRhinoGroupTable* m_ptr;
@@ -433,7 +433,7 @@ namespace MIROZO.Rhino
 	/// Managed access to the document's dimension style table.
 	/// </summary>
 	[Obsolete("See Rhino.DocObjects.Tables.DimensionStyleTable for equivalent functionality")]
-	public class MRhinoDimStyleTable : IRhinoDimStyleTable
+	public partial class MRhinoDimStyleTable : IRhinoDimStyleTable
 	{
 		// editable pointer; null when the wrapper is read-only.
 		internal unsafe CRhinoDimStyleTable* m_ptr;
@@ -725,7 +725,7 @@ namespace MIROZO.Rhino
 	/// Managed interface to the Rhino hatch pattern table
 	/// </summary>
 	[Obsolete("See Rhino.DocObjects.Tables.HatchPatternTable for equivalent functionality")]
-	public class MRhinoHatchPatternTable : IRhinoHatchPatternTable
+	public partial class MRhinoHatchPatternTable : IRhinoHatchPatternTable
 	{
 		// editable pointer; null when the wrapper is read-only.
 		internal unsafe CRhinoHatchPatternTable* m_ptr;
@@ -850,7 +850,7 @@ namespace MIROZO.Rhino
 		/// Gets the current hatch pattern.
 		/// </summary>
 		public unsafe IRhinoHatchPattern CurrentHatchPattern() {
-			CRhinoHatchPattern* rc = Module1.hcj(ConstPointer);
+			CRhinoHatchPattern* rc = (CRhinoHatchPattern*)Module1.hcj(ConstPointer);
 			System.GC.KeepAlive(this);
 			// Unlike the indexer, the current-pattern wrapper takes this table as its owner.
 			return new MRhinoHatchPattern(rc, this);

@@ -545,7 +545,7 @@ namespace MIROZO.Rhino {
 		}
 	}
     [Obsolete()]
-    public class MRhinoGDIPath : IRhinoGDIPath, IDisposable
+    public partial class MRhinoGDIPath : IRhinoGDIPath, IDisposable
     {
         internal unsafe MIROZO.Rhino.CRhinoGDIPath* m_ptr;
         internal unsafe MIROZO.Rhino.CRhinoGDIPath* m_cptr;

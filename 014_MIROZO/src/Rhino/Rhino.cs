@@ -639,7 +639,7 @@ namespace MIROZO.Rhino
 namespace MIROZO.Rhino
 {
     [Obsolete("See Rhino.Input.Custom.PickCustom for equivalent functionality")]
-    public class MRhinoPickContext : IRhinoPickContext, IDisposable
+    public partial class MRhinoPickContext : IRhinoPickContext, IDisposable
     {
         internal unsafe CRhinoPickContext* m_ptr;
         internal unsafe CRhinoPickContext* m_cptr;
@@ -839,7 +839,7 @@ namespace MIROZO.Rhino
                     // identifying the view. Zero means no view and gives null. The wrapper passes
                     // itself as owner of the view wrapper.
                     ulong rc = *(ulong*)m_cptr;
-                    if (rc > 0) return new MRhinoView(rc, this);
+                    if (rc > 0) return new MRhinoView((CRhinoView*)rc, this);
                     return null;
                 }
             }

@@ -653,7 +653,7 @@ public unsafe bool DeleteGeometry()
   }
 
   [Obsolete("See Rhino.DocObjects.ObjRef for equivalent functionality")]
-  public class MRhinoObjRef : OnObjRef, IRhinoObjRef
+  public partial class MRhinoObjRef : OnObjRef, IRhinoObjRef
   {
 
     #region pointers
@@ -726,8 +726,8 @@ m_cptr = null;
 public static unsafe bool operator==(MRhinoObjRef arg1, IRhinoObjRef arg2)
 {
   // Two nulls compare equal, and exactly one null compares unequal.
-  if(OnObjRef.op_Implicit(arg1)==null && arg2==null) return true; // IRhinoObjRef supports inequality with null
-  if(OnObjRef.op_Implicit(arg1) != null && arg2 != null)
+  if((object)arg1==null && arg2==null) return true; // IRhinoObjRef supports inequality with null
+  if((object)arg1 != null && arg2 != null)
   {
     // When arg2 is non-null it must be an MRhinoObjRef, or this cast throws. The native comparison
     // takes arg1.m_ptr, which is null for const-wrapped refs.

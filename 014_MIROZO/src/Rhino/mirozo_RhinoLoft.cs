@@ -5,7 +5,7 @@ namespace MIROZO.Rhino
 #region Classes
 #region MRhinoLoftCurve
   [Obsolete]
-  public unsafe class MRhinoLoftCurve : IRhinoLoftCurve, IDisposable
+  public unsafe partial class MRhinoLoftCurve : IRhinoLoftCurve, IDisposable
   {
     internal CRhinoLoftCurve* m_ptr;
     internal CRhinoLoftCurve* NativeConstPointer;

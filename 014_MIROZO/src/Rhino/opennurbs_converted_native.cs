@@ -78,7 +78,7 @@ namespace MIROZO.Rhino
     protected override unsafe  void Dispose( [MarshalAs(UnmanagedType.U1)]bool A_0){if(A_0){try{m_ptr=null;ConstNativePointer=null;}finally{base.Dispose(true);}}else base.Dispose(false);}
   }
   [Obsolete("See Rhino.DocObjects.Tables.LightTable for equivalent functionality")]
-  public class MRhinoLightTable : IRhinoLightTable
+  public partial class MRhinoLightTable : IRhinoLightTable
   {
     internal unsafe CRhinoLightTable* m_ptr;
     internal unsafe CRhinoLightTable* ConstNativePointer;
@@ -364,7 +364,7 @@ namespace MIROZO.Rhino
     {
       // Neighbor, Next and Prev results are non-owning wrappers with this grip as owner. A null
       // native result still yields a wrapper around a null pointer, not null.
-      MRhinoGripObject rc = new MRhinoGripObject(UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, false), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject((CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, false), false, this);
       GC.KeepAlive(this);
       return rc;
     }
@@ -379,7 +379,7 @@ namespace MIROZO.Rhino
         [MarshalAs(UnmanagedType.U1)]bool bWrap
       )
     {
-      MRhinoGripObject rc = new MRhinoGripObject(UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, bWrap), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject((CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, bWrap), false, this);
       GC.KeepAlive(this);
       return rc;
     }
@@ -397,14 +397,14 @@ namespace MIROZO.Rhino
 
     public unsafe MRhinoGripObject Next()
     {
-      MRhinoGripObject rc = new MRhinoGripObject( UnsafeNativeMethods.CRhinoGripObject_Next(ConstNativePointer), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject( (CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_Next(ConstNativePointer), false, this);
       GC.KeepAlive(this);
       return rc;
     }
 
     public unsafe MRhinoGripObject Prev()
     {
-      MRhinoGripObject rc = new MRhinoGripObject( UnsafeNativeMethods.CRhinoGripObject_Prev(ConstNativePointer), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject( (CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_Prev(ConstNativePointer), false, this);
       GC.KeepAlive(this);
       return rc;
     }
@@ -504,7 +504,7 @@ namespace MIROZO.Rhino
     [HandleProcessCorruptedStateExceptions]
     protected override unsafe  void Dispose( [MarshalAs(UnmanagedType.U1)]bool A_0){if(A_0){try{m_ptr=null;ConstNativePointer=null;}finally{base.Dispose(true);}}else base.Dispose(false);}  }
   [Obsolete]
-  public class MRhinoMeshDensity : IRhinoMeshDensity, IDisposable
+  public partial class MRhinoMeshDensity : IRhinoMeshDensity, IDisposable
   {
     internal unsafe CRhinoMeshDensity* m_ptr;
     internal unsafe CRhinoMeshDensity* ConstNativePointer;

@@ -6,7 +6,7 @@ namespace MIROZO.UI
   /// <summary>
   /// MRhinoUiToolBarButton
   /// </summary>
-  public class MRhinoUiToolBarButton : IRhinoUiToolBarButton
+  public partial class MRhinoUiToolBarButton : IRhinoUiToolBarButton
   {
     #region members
     /// <summary>

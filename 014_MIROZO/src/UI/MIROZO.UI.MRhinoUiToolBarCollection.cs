@@ -7,7 +7,7 @@ namespace MIROZO.UI
   /// <summary>
   /// MRhinoUiToolBarCollection
   /// </summary>
-  public class MRhinoUiToolBarCollection : IRhinoUiToolBarCollection, IDisposable
+  public partial class MRhinoUiToolBarCollection : IRhinoUiToolBarCollection, IDisposable
   {
     #region members
     /// <summary>
@@ -148,7 +148,7 @@ namespace MIROZO.UI
     private unsafe void DisposeUnmanaged()
     {
       CRhinoUiToolBarCollection* pThis = m_ptr;
-      if (pThis != null && m_bDoDelete && !MRhinoObject.g_InShutDown)
+      if (pThis != null && m_bDoDelete && !Module1.g_InShutDown)
       { // call native code to delete the pointer
         CRhinoUiToolBarCollection* pPtr = (CRhinoUiToolBarCollection*)pThis;
         CRhinoUiToolBarCollection.MRhinoUiToolBarCollection_destructor(pPtr);
@@ -166,7 +166,7 @@ namespace MIROZO.UI
     private unsafe void DisposeNonManagedObjects()
     {
       CRhinoUiToolBarCollection* pThis = m_ptr;
-      if (pThis != null && m_bDoDelete && !MRhinoObject.g_InShutDown)
+      if (pThis != null && m_bDoDelete && !Module1.g_InShutDown)
       { // call native code to delete the pointer
         CRhinoUiToolBarCollection* pPtr = (CRhinoUiToolBarCollection*)pThis;
         CRhinoUiToolBarCollection.MRhinoUiToolBarCollection_destructor(pPtr);
@@ -260,7 +260,7 @@ namespace MIROZO.UI
       CRhinoUiToolBarCollection* pThis = m_ptr;
       if (null == pThis) throw new ConstException("MRhinoUiToolBarCollection","Save");
       // The parameterless overload always writes the current file version.
-      bool rc = CRhinoUiToolBarCollection.CRhinoUiToolBarCollection_Save(pThis, (CRhinoUiToolBarCollection.write_file_version)IRhinoUiToolBarCollection.write_file_version.current);
+      bool rc = CRhinoUiToolBarCollection.CRhinoUiToolBarCollection_Save(pThis, (CRhinoUiToolBarCollection.write_file_version)IRhinoUiToolBarCollection.write_file_version.current_version);
       return rc;
     }
     /// <summary>

@@ -126,7 +126,7 @@ namespace MIROZO.UI
     {
       CRhinoUiDib* pRhDibPtr = UnsafeNativeMethods.CRhinoUiToolBar_GetBitmap(m_cptr);
       // The returned wrapper is read-only and keeps this toolbar as its owner.
-      return new MRhinoUiDib(pRhDibPtr, false, this);
+      return new MRhinoUiDib((CRhinoDib*)pRhDibPtr, false, this);
     }
     public unsafe bool SetBitmapSize(int iWidth, int iHeight)
     {
