@@ -53,10 +53,10 @@ public partial struct CRhinoAnnotationLeader { }
 public partial struct CRhinoAnnotationObject { }
 public partial struct CRhinoAnnotationSettings { }
 public partial struct CRhinoAnnotationText { }
-public unsafe partial struct CRhinoAppChooseOneObjectSettings { public static CRhinoAppChooseOneObjectSettings* New() => default; public static void SaveProfile(CRhinoAppChooseOneObjectSettings* a0, CRhinoProfileContext* a1) { } public static void @delete(CRhinoAppChooseOneObjectSettings* a0) { } }
-public unsafe partial struct CRhinoAppCursorToolTipSettings { public static CRhinoAppCursorToolTipSettings* New() => default; public static void SaveProfile(CRhinoAppCursorToolTipSettings* a0, CRhinoProfileContext* a1) { } public static void @delete(CRhinoAppCursorToolTipSettings* a0) { } }
+public unsafe partial struct CRhinoAppChooseOneObjectSettings { public static CRhinoAppChooseOneObjectSettings* New() => (CRhinoAppChooseOneObjectSettings*)MIROZO.Module1.Allocate(256); public static void SaveProfile(CRhinoAppChooseOneObjectSettings* a0, CRhinoProfileContext* a1) { } public static void @delete(CRhinoAppChooseOneObjectSettings* a0) { } }
+public unsafe partial struct CRhinoAppCursorToolTipSettings { public static CRhinoAppCursorToolTipSettings* New() => (CRhinoAppCursorToolTipSettings*)MIROZO.Module1.Allocate(256); public static void SaveProfile(CRhinoAppCursorToolTipSettings* a0, CRhinoProfileContext* a1) { } public static void @delete(CRhinoAppCursorToolTipSettings* a0) { } }
 public unsafe partial struct CRhinoAppFileSettings { public static CRhinoAppFileSettings* ConstructCopy(CRhinoAppFileSettings* a0, CRhinoAppFileSettings* a1) => a0; public static CRhinoAppFileSettings* ConstructNoParameters(CRhinoAppFileSettings* a0) => a0; public static CRhinoAppFileSettings* Dtor(CRhinoAppFileSettings* a0) => a0; public static void SaveProfile(CRhinoAppFileSettings* a0, CRhinoProfileContext* a1) { } public static void op_Delete(CRhinoAppFileSettings* a0, ulong a1) { } public static CRhinoAppFileSettings* op_New(ulong a0) => default; }
-public unsafe partial struct CRhinoAppSmartTrackSettings { public static CRhinoAppSmartTrackSettings* New() => default; public static void SaveProfile(CRhinoAppSmartTrackSettings* a0, CRhinoProfileContext* a1) { } public static void @delete(CRhinoAppSmartTrackSettings* a0) { } }
+public unsafe partial struct CRhinoAppSmartTrackSettings { public static CRhinoAppSmartTrackSettings* New() => (CRhinoAppSmartTrackSettings*)MIROZO.Module1.Allocate(256); public static void SaveProfile(CRhinoAppSmartTrackSettings* a0, CRhinoProfileContext* a1) { } public static void @delete(CRhinoAppSmartTrackSettings* a0) { } }
 public partial struct CRhinoArrowhead { }
 public partial struct CRhinoBitmap { }
 public partial struct CRhinoBitmapTable { }
@@ -1846,7 +1846,7 @@ public unsafe partial class UnsafeNativeMethods
   public static bool CRhinoAppMouseSettings_InShutDown() => default;
   public static void CRhinoAppMouseSettings_SaveProfile(System.IntPtr a0, CRhinoProfileContext* a1) { }
   public static void CRhinoAppMouseSettings_delete(System.IntPtr a0) { }
-  public static System.IntPtr CRhinoAppMouseSettings_new() => default;
+  public static System.IntPtr CRhinoAppMouseSettings_new() => (System.IntPtr)Module1.Allocate(256);
   public static System.IntPtr CRhinoAppShortcutKeys_Macro(System.IntPtr a0, UnsafeNativeMethods.shortcut_key a1) => a0;
   public static System.IntPtr CRhinoAppShortcutKeys_Macro(void* a0, UnsafeNativeMethods.shortcut_key a1) => default;
   public static void* CRhinoApp_FontManager(System.IntPtr a0) => default;

@@ -166,4 +166,14 @@ public class MIROZOTests
       "class Script { public MIROZO.OpenNURBS.IOn.unit_system Units; public object P = new MIROZO.OpenNURBS.On3dPoint(1, 2, 3); }");
     Assert.False(result.Errors.HasErrors);
   }
+
+  [Fact]
+  public void SettingsObjectsAndLicenceModeRunOverThePlainNativeLayer()
+  {
+    using (var mouse = new MIROZO.Rhino.MRhinoAppMouseSettings())
+      Assert.Equal(0, mouse.m_left_mouse_down_remap);
+    using (new MIROZO.Rhino.MRhinoAppSmartTrackSettings()) { }
+    // A serial number with no live native message is InvalidMode.
+    Assert.Equal(MIROZO.UI.RhinoExpired.RuntimeMode.InvalidMode, new MIROZO.UI.RhinoExpired.MRhRhinoExpiredMessage(1).RuntimeMode);
+  }
 }
