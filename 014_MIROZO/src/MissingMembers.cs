@@ -262,7 +262,7 @@ namespace MIROZO.Rhino { unsafe partial class MRhinoFileType {
   System.Guid global::MIROZO.Rhino.IRhinoFileType.FileTypePlugInID() { throw new NotImplementedException(); }
 } }
 namespace MIROZO.OpenNURBS { unsafe partial class OnLine { 
-  global::MIROZO.OpenNURBS.IOn3dPoint global::MIROZO.OpenNURBS.IOnLine.to { get { throw new NotImplementedException(); } }
+  global::MIROZO.OpenNURBS.IOn3dPoint global::MIROZO.OpenNURBS.IOnLine.to => new On3dPoint(&((ON_Line*)m_cptr)->to, this);
   global::MIROZO.OpenNURBS.OnBoundingBox global::MIROZO.OpenNURBS.IOnLine.BoundingBox() { throw new NotImplementedException(); }
   global::MIROZO.OpenNURBS.On3dVector global::MIROZO.OpenNURBS.IOnLine.Direction() { throw new NotImplementedException(); }
   global::MIROZO.OpenNURBS.On3dVector global::MIROZO.OpenNURBS.IOnLine.Tangent() { throw new NotImplementedException(); }
@@ -1691,10 +1691,10 @@ namespace MIROZO.OpenNURBS { unsafe partial class OnTextureCoordinates {
   global::MIROZO.OpenNURBS.IArrayOn3fPoint global::MIROZO.OpenNURBS.IOnTextureCoordinates.m_T { get { throw new NotImplementedException(); } }
 } }
 namespace MIROZO.OpenNURBS { unsafe partial class OnPlane { 
-  global::MIROZO.OpenNURBS.IOn3dVector global::MIROZO.OpenNURBS.IOnPlane.xaxis { get { throw new NotImplementedException(); } }
-  global::MIROZO.OpenNURBS.IOn3dVector global::MIROZO.OpenNURBS.IOnPlane.yaxis { get { throw new NotImplementedException(); } }
-  global::MIROZO.OpenNURBS.IOn3dVector global::MIROZO.OpenNURBS.IOnPlane.zaxis { get { throw new NotImplementedException(); } }
-  global::MIROZO.OpenNURBS.IOnPlaneEquation global::MIROZO.OpenNURBS.IOnPlane.plane_equation { get { throw new NotImplementedException(); } }
+  global::MIROZO.OpenNURBS.IOn3dVector global::MIROZO.OpenNURBS.IOnPlane.xaxis => new On3dVector(&m_cptr->xaxis, this);
+  global::MIROZO.OpenNURBS.IOn3dVector global::MIROZO.OpenNURBS.IOnPlane.yaxis => new On3dVector(&m_cptr->yaxis, this);
+  global::MIROZO.OpenNURBS.IOn3dVector global::MIROZO.OpenNURBS.IOnPlane.zaxis => new On3dVector(&m_cptr->zaxis, this);
+  global::MIROZO.OpenNURBS.IOnPlaneEquation global::MIROZO.OpenNURBS.IOnPlane.plane_equation => new OnPlaneEquation(&m_cptr->plane_equation, this);
   global::MIROZO.OpenNURBS.On3dPoint global::MIROZO.OpenNURBS.IOnPlane.PointAt(double u, double v, double w) { throw new NotImplementedException(); }
   global::MIROZO.OpenNURBS.On3dPoint global::MIROZO.OpenNURBS.IOnPlane.PointAt(double u, double v) { throw new NotImplementedException(); }
   global::MIROZO.OpenNURBS.OnLine global::MIROZO.OpenNURBS.IOnPlane.IsoLine(int dir, double c) { throw new NotImplementedException(); }

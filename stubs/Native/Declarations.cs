@@ -873,9 +873,6 @@ public unsafe partial class Module1
   public static ON_3dVector* ON_Plane_Normal_const(ON_Plane* a0) => default;
   public static void ON_Plane_dtor(ON_Plane* a0) { }
   public static ON_Plane* ON_Plane_new(ON_Plane* a0) => a0;
-  public static ON_Plane* ON_Plane_new(ON_Plane* a0, ON_3dPoint* a1, ON_3dPoint* a2, ON_3dPoint* a3) => a0;
-  public static ON_Plane* ON_Plane_new(ON_Plane* a0, ON_3dPoint* a1, ON_3dVector* a2) => a0;
-  public static ON_Plane* ON_Plane_new(ON_Plane* a0, ON_3dPoint* a1, ON_3dVector* a2, ON_3dVector* a3) => a0;
   public static void ON_PlugInRef_Destructor(ON_PlugInRef* a0) { }
   public static void ON_PlugInRef_Dump(ON_PlugInRef* a0, ON_TextLog* a1) { }
   public static void* ON_PlugInRef_Set(ON_PlugInRef* a0) => default;

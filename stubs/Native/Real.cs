@@ -40,6 +40,34 @@ namespace MIROZO
     public static bool ON_Interval_IsSingleton(ON_Interval* p) => p->m_t0 == p->m_t1 && ON_Interval_IsValid(p);
     public static bool ON_Interval_IsInterval(ON_Interval* p) => p->m_t0 != p->m_t1 && ON_Interval_IsValid(p);
     public static bool ON_Interval__Equal(ON_Interval* a, ON_Interval* b) => a->m_t0 == b->m_t0 && a->m_t1 == b->m_t1;
+    public static ON_Plane* ON_Plane_new(ON_Plane* p, ON_3dPoint* o, ON_3dPoint* a, ON_3dPoint* b)
+    {
+      var x = new ON_3dVector { x = a->x - o->x, y = a->y - o->y, z = a->z - o->z };
+      var y = new ON_3dVector { x = b->x - o->x, y = b->y - o->y, z = b->z - o->z };
+      return ON_Plane_new(p, o, &x, &y);
+    }
+    // The x axis is x_dir made unit length, the y axis y_dir made perpendicular to it, the z axis their cross product.
+    public static ON_Plane* ON_Plane_new(ON_Plane* p, ON_3dPoint* o, ON_3dVector* x, ON_3dVector* y)
+    {
+      var X = Unit(*x); double d = y->x * X.x + y->y * X.y + y->z * X.z;
+      var Y = Unit(new ON_3dVector { x = y->x - d * X.x, y = y->y - d * X.y, z = y->z - d * X.z });
+      return SetPlane(p, *o, X, Y);
+    }
+    public static ON_Plane* ON_Plane_new(ON_Plane* p, ON_3dPoint* o, ON_3dVector* n)
+    {
+      var Z = Unit(*n);
+      var X = Math.Abs(Z.x) + Math.Abs(Z.y) > 1e-12 ? Unit(new ON_3dVector { x = -Z.y, y = Z.x }) : new ON_3dVector { x = 1 };
+      return SetPlane(p, *o, X, Cross(Z, X));
+    }
+    static ON_Plane* SetPlane(ON_Plane* p, ON_3dPoint o, ON_3dVector X, ON_3dVector Y)
+    {
+      var Z = Cross(X, Y);
+      p->origin = o; p->xaxis = X; p->yaxis = Y; p->zaxis = Z;
+      p->plane_equation = new ON_PlaneEquation { x = Z.x, y = Z.y, z = Z.z, d = -(Z.x * o.x + Z.y * o.y + Z.z * o.z) };
+      return p;
+    }
+    static ON_3dVector Unit(ON_3dVector v) { double l = Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z); return l > 0 ? new ON_3dVector { x = v.x / l, y = v.y / l, z = v.z / l } : v; }
+    static ON_3dVector Cross(ON_3dVector a, ON_3dVector b) => new ON_3dVector { x = a.y * b.z - a.z * b.y, y = a.z * b.x - a.x * b.z, z = a.x * b.y - a.y * b.x };
   }
   public unsafe partial class UnsafeNativeMethods
   {

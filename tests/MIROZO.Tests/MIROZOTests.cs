@@ -176,4 +176,15 @@ public class MIROZOTests
     // A serial number with no live native message is InvalidMode.
     Assert.Equal(MIROZO.UI.RhinoExpired.RuntimeMode.InvalidMode, new MIROZO.UI.RhinoExpired.MRhRhinoExpiredMessage(1).RuntimeMode);
   }
+
+  [Fact]
+  public void LineAndPlaneWrappersGiveTheirValuesBack()
+  {
+    IOnLine line = new OnLine(new On3dPoint(1, 2, 3), new On3dPoint(4, 6, 3));
+    Assert.Equal(5, ((OnLine)line).Length(), 9);
+    Assert.Equal(6, line.to.y);
+    // The y direction is made perpendicular to the x direction; the normal is their cross product.
+    IOnPlane plane = new OnPlane(new On3dPoint(0, 0, 2), new On3dVector(2, 0, 0), new On3dVector(1, 3, 0));
+    Assert.Equal(new[] { 2.0, 0, 1, 0, 1 }, new[] { plane.origin.z, plane.yaxis.x, plane.yaxis.y, plane.zaxis.x, plane.zaxis.z });
+  }
 }
