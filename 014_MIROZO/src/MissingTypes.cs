@@ -461,9 +461,9 @@ public partial class MRhinoDisplayPipeline : IRhinoDisplayPipeline, System.IDisp
 }
 public partial class MDisplayPipelineAttributes : System.IDisposable
 {
-  internal unsafe void* m_ptr; internal unsafe void* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
-  internal unsafe MDisplayPipelineAttributes(void* ptr, object owner) { m_cptr = ptr; m_pOwnerObject = owner; }
-  internal unsafe MDisplayPipelineAttributes(void* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
+  internal unsafe CDisplayPipelineAttributes* m_ptr; internal unsafe CDisplayPipelineAttributes* m_cptr; internal object m_pOwnerObject; internal bool m_bDoDelete;
+  internal unsafe MDisplayPipelineAttributes(void* ptr, object owner) { m_cptr = (CDisplayPipelineAttributes*)ptr; m_pOwnerObject = owner; }
+  internal unsafe MDisplayPipelineAttributes(void* ptr, bool handleDelete, object owner) { m_ptr = m_cptr = (CDisplayPipelineAttributes*)ptr; m_bDoDelete = handleDelete; m_pOwnerObject = owner; }
   protected MDisplayPipelineAttributes(System.ValueType s) { }
   public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
   protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }

@@ -912,7 +912,7 @@ public unsafe partial class Module1
   public static ON_Xform* ON_Xform_new(ON_Xform* a0, ON_Matrix* a1) => a0;
   public static ON_Xform* ON_Xform_new(ON_Xform* a0, double a1) => a0;
   public static char* ON_wString_Array(ON_wString* a0) => default;
-  public static void* ON_wString_ConstPointer(ON_wString* a0) => default;
+  public static char* ON_wString_ConstPointer(ON_wString* a0) => default;
   public static char* ON_wString_wchar(System.IntPtr a0) => default;
   public static char* ON_wString_wchar(void* a0) => default;
   public static ON_ObjRef* ObjRefConstruct(ON_ObjRef* a0) => a0;
@@ -1036,7 +1036,7 @@ public unsafe partial class Module1
   public static CRhinoDoc* gnc(CRhinoTextureMappingTable* a0) => default;
   public static ON_BoundingBox* grp(ON_BoundingBox* a0) => a0;
   public static ON_BoundingBox* grp(ON_BoundingBox* a0, ON_3dPoint* a1, ON_3dPoint* a2) => a0;
-  public static void* hcj(CRhinoHatchPatternTable* a0) => default;
+  public static CRhinoHatchPattern* hcj(CRhinoHatchPatternTable* a0) => default;
   public static CRhinoHatchPattern* hcl(CRhinoHatchPatternTable* a0, int a1) => default;
   public static int hcm(CRhinoHatchPatternTable* a0) => default;
   public static ON_HatchPattern* hcn(CRhinoHatchPatternTable* a0) => default;
@@ -1057,12 +1057,12 @@ public unsafe partial class Module1
   public static bool huq(ON_ModelComponent* a0) => default;
   public static void* hux(ON_Bitmap* a0) => default;
   public static uint hya(ON_Color* a0) => default;
-  public static void* hyt(CRhinoFontTable* a0) => default;
+  public static CRhinoDoc* hyt(CRhinoFontTable* a0) => default;
   public static void hyu(CRhinoFontTable* a0, ON_Font* a1) { }
   public static int hyv(CRhinoFontTable* a0) => default;
-  public static void* hyw(CRhinoFontTable* a0, int a1) => default;
+  public static CRhinoFont* hyw(CRhinoFontTable* a0, int a1) => default;
   public static bool hyx(CRhinoFontTable* a0, int a1, bool a2) => default;
-  public static void* hyy(CRhinoFontTable* a0) => default;
+  public static CRhinoFont* hyy(CRhinoFontTable* a0) => default;
   public static int hyz(CRhinoFontTable* a0) => default;
   public static int hzd(CRhinoFontTable* a0, ON_Font* a1, bool a2) => default;
   public static int hzd(CRhinoFontTable* a0, bool a1) => default;
@@ -1085,18 +1085,18 @@ public unsafe partial class Module1
   public static int iyn(CArgsRhinoGetEllipse* a0) => default;
   public static double iyp(CArgsRhinoGetEllipse* a0) => default;
   public static double iyr(CArgsRhinoGetEllipse* a0) => default;
-  public static void* iyt(CArgsRhinoGetEllipse* a0) => default;
+  public static ON_3dVector* iyt(CArgsRhinoGetEllipse* a0) => default;
   public static int iyv(CArgsRhinoGetEllipse* a0) => default;
   public static int iyx(CArgsRhinoGetEllipse* a0) => default;
   public static int iyz(CArgsRhinoGetEllipse* a0) => default;
   public static int izb(CArgsRhinoGetEllipse* a0) => default;
   public static CArgsRhinoGetEllipse.eEllipseMode izd(CArgsRhinoGetEllipse* a0) => default;
   public static int izg(CArgsRhinoGetEllipse* a0) => default;
-  public static void* izh(CArgsRhinoGetEllipse* a0) => default;
+  public static ON_3dPoint* izh(CArgsRhinoGetEllipse* a0) => default;
   public static int izj(CArgsRhinoGetEllipse* a0) => default;
-  public static void* izk(CArgsRhinoGetEllipse* a0) => default;
+  public static ON_3dPoint* izk(CArgsRhinoGetEllipse* a0) => default;
   public static int izm(CArgsRhinoGetEllipse* a0) => default;
-  public static void* izn(CArgsRhinoGetEllipse* a0) => default;
+  public static ON_3dPoint* izn(CArgsRhinoGetEllipse* a0) => default;
   public static ON_wString* izq(CArgsRhinoGetEllipse* a0) => default;
   public static ON_wString* izt(CArgsRhinoGetEllipse* a0) => default;
   public static ON_wString* izw(CArgsRhinoGetEllipse* a0) => default;
@@ -1130,13 +1130,13 @@ public unsafe partial class Module1
   public static int jeh(CArgsRhinoGetPlane* a0) => default;
   public static int jej(CArgsRhinoGetPlane* a0) => default;
   public static int jfk(CArgsRhinoGetPlane* a0) => default;
-  public static void* jfl(CArgsRhinoGetPlane* a0) => default;
+  public static ON_3dPoint* jfl(CArgsRhinoGetPlane* a0) => default;
   public static int jfo(CArgsRhinoGetPlane* a0) => default;
-  public static void* jfp(CArgsRhinoGetPlane* a0) => default;
+  public static ON_3dPoint* jfp(CArgsRhinoGetPlane* a0) => default;
   public static int jfs(CArgsRhinoGetPlane* a0) => default;
-  public static void* jft(CArgsRhinoGetPlane* a0) => default;
+  public static ON_3dPoint* jft(CArgsRhinoGetPlane* a0) => default;
   public static int jfw(CArgsRhinoGetPlane* a0) => default;
-  public static void* jfy(CArgsRhinoGetPlane* a0) => default;
+  public static ON_Plane* jfy(CArgsRhinoGetPlane* a0) => default;
   public static char* jgd(CArgsRhinoGetPlane* a0) => default;
   public static char* jgf(CArgsRhinoGetPlane* a0) => default;
   public static char* jgh(CArgsRhinoGetPlane* a0) => default;
@@ -1853,8 +1853,8 @@ public unsafe partial class UnsafeNativeMethods
   public static int CRhinoBitmapTable_BitmapCount(CRhinoBitmapTable* a0) => default;
   public static int CRhinoBitmap_BitmapTableIndex(CRhinoBitmap* a0) => default;
   public static void* CRhinoBitmap_m_name(CRhinoBitmap* a0) => default;
-  public static void* CRhinoContourInput_CRhinoContourInput(CRhinoContourInput* a0) => default;
-  public static void* CRhinoContourInput_CRhinoContourInput(CRhinoContourInput* a0, CRhinoContourInput* a1) => default;
+  public static CRhinoContourInput* CRhinoContourInput_CRhinoContourInput(CRhinoContourInput* a0) => default;
+  public static CRhinoContourInput* CRhinoContourInput_CRhinoContourInput(CRhinoContourInput* a0, CRhinoContourInput* a1) => default;
   public static void CRhinoContourInput_Dtor(CRhinoContourInput* a0) { }
   public static System.IntPtr CRhinoCurvatureGraphSettings_CurveHairColor(System.IntPtr a0) => a0;
   public static void* CRhinoCurvatureGraphSettings_CurveHairColor(void* a0) => a0;
@@ -1932,9 +1932,9 @@ public unsafe partial class UnsafeNativeMethods
   public static bool CRhinoGripObject_GetGripDirections(CRhinoGripObject* a0, ON_3dVector* a1, ON_3dVector* a2, ON_3dVector* a3) => default;
   public static bool CRhinoGripObject_GetGripPointXform(CRhinoGripObject* a0, ON_Xform* a1) => default;
   public static CRhinoGripObject.GRIP_TYPE CRhinoGripObject_GripType(CRhinoGripObject* a0) => default;
-  public static void* CRhinoGripObject_NeighborGrip(CRhinoGripObject* a0, int a1, int a2, int a3, bool a4) => default;
-  public static void* CRhinoGripObject_Next(CRhinoGripObject* a0) => default;
-  public static void* CRhinoGripObject_Prev(CRhinoGripObject* a0) => default;
+  public static CRhinoGripObject* CRhinoGripObject_NeighborGrip(CRhinoGripObject* a0, int a1, int a2, int a3, bool a4) => default;
+  public static CRhinoGripObject* CRhinoGripObject_Next(CRhinoGripObject* a0) => default;
+  public static CRhinoGripObject* CRhinoGripObject_Prev(CRhinoGripObject* a0) => default;
   public static int CRhinoHistoryManager_BrokenRecordCount(CRhinoHistoryManager* a0) => default;
   public static bool CRhinoHistoryManager_BrokenRecordWarningEnabled(CRhinoHistoryManager* a0) => default;
   public static void CRhinoHistoryManager_EnableBrokenRecordWarning(CRhinoHistoryManager* a0, bool a1) { }

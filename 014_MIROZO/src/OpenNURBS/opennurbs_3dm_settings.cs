@@ -90,7 +90,7 @@ namespace MIROZO.OpenNURBS
 
     //! Name of the application that saved the 3dm archive.
 
-    unsafe public String m_application_name { get { string rc = new string((char*)Module1.ON_wString_ConstPointer((ON_wString*)m_cptr)); GC.KeepAlive(this); return rc; } }
+    unsafe public String m_application_name { get { string rc = new string(Module1.ON_wString_ConstPointer((ON_wString*)m_cptr)); GC.KeepAlive(this); return rc; } }
 
     /// <summary>
     /// The native result is compared to true so that exactly true or false reaches managed code.

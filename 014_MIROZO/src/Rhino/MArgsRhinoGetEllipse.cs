@@ -129,7 +129,7 @@ namespace MIROZO.Rhino
 		{
 			var rc = Module1.izn(m_cptr);
 			GC.KeepAlive(this);
-			return new MIROZO.OpenNURBS.On3dPoint((ON_3dPoint*)rc, this);
+			return new MIROZO.OpenNURBS.On3dPoint(rc, this);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool UseFirstPoint()
@@ -143,7 +143,7 @@ namespace MIROZO.Rhino
 		{
 			var rc = Module1.izk(m_cptr);
 			GC.KeepAlive(this);
-			return new MIROZO.OpenNURBS.On3dPoint((ON_3dPoint*)rc, this);
+			return new MIROZO.OpenNURBS.On3dPoint(rc, this);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool UseSecondPoint()
@@ -156,7 +156,7 @@ namespace MIROZO.Rhino
 		{
 			var rc = Module1.izh(m_cptr);
 			GC.KeepAlive(this);
-			return new MIROZO.OpenNURBS.On3dPoint((ON_3dPoint*)rc, this);
+			return new MIROZO.OpenNURBS.On3dPoint(rc, this);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool UseThirdPoint()
@@ -205,7 +205,7 @@ namespace MIROZO.Rhino
 			GC.KeepAlive(this);
 			// The vector wrapper takes this as owner and reads native memory that this object
 			// holds.
-			return new MIROZO.OpenNURBS.On3dVector((ON_3dVector*)rc, this);
+			return new MIROZO.OpenNURBS.On3dVector(rc, this);
 		}
 		public unsafe double Angle()
 		{

@@ -145,7 +145,7 @@ namespace MIROZO.Rhino
 			GC.KeepAlive(this);
 			// The point and plane wrappers receive this as owner, so this wrapper stays alive
 			// while they reference its native data.
-			return new MIROZO.OpenNURBS.OnPlane((ON_Plane*)rc, this);
+			return new MIROZO.OpenNURBS.OnPlane(rc, this);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -161,7 +161,7 @@ namespace MIROZO.Rhino
 		{
 			var rc = Module1.jft(m_cptr);
 			GC.KeepAlive(this);
-			return new MIROZO.OpenNURBS.On3dPoint((ON_3dPoint*)rc, this);
+			return new MIROZO.OpenNURBS.On3dPoint(rc, this);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool HaveFirstPoint()
@@ -174,7 +174,7 @@ namespace MIROZO.Rhino
 		{
 			var rc = Module1.jfp(m_cptr);
 			GC.KeepAlive(this);
-			return new MIROZO.OpenNURBS.On3dPoint((ON_3dPoint*)rc, this);
+			return new MIROZO.OpenNURBS.On3dPoint(rc, this);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool HaveSecondPoint()
@@ -187,7 +187,7 @@ namespace MIROZO.Rhino
 		{
 			var rc = Module1.jfl(m_cptr);
 			GC.KeepAlive(this);
-			return new MIROZO.OpenNURBS.On3dPoint((ON_3dPoint*)rc, this);
+			return new MIROZO.OpenNURBS.On3dPoint(rc, this);
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool HaveThirdPoint()

@@ -28,7 +28,7 @@ namespace MIROZO.Rhino
         {
           // If the allocation returned null, the wrapper ends up holding null pointers but
           // m_bDoDelete stays true.
-          contourInputPtr = pThis != null ? (CRhinoContourInput*)UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis) : (CRhinoContourInput *) null;
+          contourInputPtr = pThis != null ? UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis) : (CRhinoContourInput *) null;
         }
         catch
         {
@@ -53,7 +53,7 @@ namespace MIROZO.Rhino
         CRhinoContourInput *pThis = (CRhinoContourInput *) UnsafeNativeMethods.@new(128UL);
         try
         {
-          contourInputPtr = pThis != null ? (CRhinoContourInput*)UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis, p2) : (CRhinoContourInput *) null;
+          contourInputPtr = pThis != null ? UnsafeNativeMethods.CRhinoContourInput_CRhinoContourInput(pThis, p2) : (CRhinoContourInput *) null;
         }
         catch
         {

@@ -109,7 +109,7 @@ public partial class MRhinoFontTable : IRhinoFontTable
     public unsafe MIROZO.Rhino.MRhinoDoc Document() {
       // The document wrapper is built with false and this wrapper as owner, keeping this table
       // referenced while the document wrapper exists.
-      return new MIROZO.Rhino.MRhinoDoc((CRhinoDoc*)MIROZO.Rhino.Module1.hyt(m_cptr), false, this);
+      return new MIROZO.Rhino.MRhinoDoc(MIROZO.Rhino.Module1.hyt(m_cptr), false, this);
     }
 
 
@@ -126,7 +126,7 @@ public partial class MRhinoFontTable : IRhinoFontTable
   /// </summary>
   public unsafe MIROZO.Rhino.IRhinoFont this[int index] {
     get {
-      return new MIROZO.Rhino.MRhinoFont((CRhinoFont*)MIROZO.Rhino.Module1.hyw(m_cptr, index), null);
+      return new MIROZO.Rhino.MRhinoFont(MIROZO.Rhino.Module1.hyw(m_cptr, index), null);
     }
   }
 
@@ -154,7 +154,7 @@ public partial class MRhinoFontTable : IRhinoFontTable
 
 
     public unsafe MIROZO.Rhino.IRhinoFont CurrentFont() {
-      return new MIROZO.Rhino.MRhinoFont((CRhinoFont*)MIROZO.Rhino.Module1.hyy(m_cptr), this);
+      return new MIROZO.Rhino.MRhinoFont(MIROZO.Rhino.Module1.hyy(m_cptr), this);
     }
 
 

@@ -258,7 +258,7 @@ namespace MIROZO.Rhino
       // native side as a null pointer.
       ps2pAttributes = null;
       if (pAttributes != null)
-        ps2pAttributes = (CDisplayPipelineAttributes*)((MDisplayPipelineAttributes)pAttributes).m_cptr;
+        ps2pAttributes = ((MDisplayPipelineAttributes)pAttributes).m_cptr;
       ps2pPipeline = null;
       if (pPipeline != null)
         ps2pPipeline = ((MRhinoDisplayPipeline)pPipeline).m_cptr;

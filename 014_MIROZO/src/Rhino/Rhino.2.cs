@@ -850,7 +850,7 @@ namespace MIROZO.Rhino
 		/// Gets the current hatch pattern.
 		/// </summary>
 		public unsafe IRhinoHatchPattern CurrentHatchPattern() {
-			CRhinoHatchPattern* rc = (CRhinoHatchPattern*)Module1.hcj(ConstPointer);
+			CRhinoHatchPattern* rc = Module1.hcj(ConstPointer);
 			System.GC.KeepAlive(this);
 			// Unlike the indexer, the current-pattern wrapper takes this table as its owner.
 			return new MRhinoHatchPattern(rc, this);

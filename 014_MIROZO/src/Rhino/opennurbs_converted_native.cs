@@ -364,7 +364,7 @@ namespace MIROZO.Rhino
     {
       // Neighbor, Next and Prev results are non-owning wrappers with this grip as owner. A null
       // native result still yields a wrapper around a null pointer, not null.
-      MRhinoGripObject rc = new MRhinoGripObject((CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, false), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject(UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, false), false, this);
       GC.KeepAlive(this);
       return rc;
     }
@@ -379,7 +379,7 @@ namespace MIROZO.Rhino
         [MarshalAs(UnmanagedType.U1)]bool bWrap
       )
     {
-      MRhinoGripObject rc = new MRhinoGripObject((CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, bWrap), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject(UnsafeNativeMethods.CRhinoGripObject_NeighborGrip(ConstNativePointer, dr, ds, dt, bWrap), false, this);
       GC.KeepAlive(this);
       return rc;
     }
@@ -397,14 +397,14 @@ namespace MIROZO.Rhino
 
     public unsafe MRhinoGripObject Next()
     {
-      MRhinoGripObject rc = new MRhinoGripObject( (CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_Next(ConstNativePointer), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject( UnsafeNativeMethods.CRhinoGripObject_Next(ConstNativePointer), false, this);
       GC.KeepAlive(this);
       return rc;
     }
 
     public unsafe MRhinoGripObject Prev()
     {
-      MRhinoGripObject rc = new MRhinoGripObject( (CRhinoGripObject*)UnsafeNativeMethods.CRhinoGripObject_Prev(ConstNativePointer), false, this);
+      MRhinoGripObject rc = new MRhinoGripObject( UnsafeNativeMethods.CRhinoGripObject_Prev(ConstNativePointer), false, this);
       GC.KeepAlive(this);
       return rc;
     }
