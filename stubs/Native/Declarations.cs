@@ -1362,7 +1362,6 @@ public unsafe partial class Module1
   public static bool lzk(ON_Geometry* a0, ON_BoundingBox* a1, bool a2) => default;
   public static double mbs(ON_4fPoint* a0) => default;
   public static int mbt(ON_4fPoint* a0) => default;
-  public static bool mbv(ON_4fPoint* a0, ON_4fPoint* a1) => default;
   public static void mcb(ON_4fPoint* a0, ON_4fPoint* a1) { }
   public static void mcc(ON_4fPoint* a0, ON_4fPoint* a1) { }
   public static void mcd(ON_4fPoint* a0, float a1) { }
@@ -1371,15 +1370,9 @@ public unsafe partial class Module1
   public static ON_4fPoint* mcg(ON_4fPoint* a0, ON_2fVector* a1) => a0;
   public static ON_4fPoint* mcg(ON_4fPoint* a0, ON_3fPoint* a1) => a0;
   public static ON_4fPoint* mcg(ON_4fPoint* a0, ON_3fVector* a1) => a0;
-  public static ON_4fPoint* mcg(ON_4fPoint* a0, float a1, float a2, float a3, float a4) => a0;
   public static double mde(ON_2fPoint* a0) => default;
   public static int mdf(ON_2fPoint* a0) => default;
   public static double mdg(ON_2fPoint* a0, ON_2fPoint* a1) => default;
-  public static bool mdi(ON_2fPoint* a0, ON_2fPoint* a1) => default;
-  public static bool mdj(ON_2fPoint* a0, ON_2fPoint* a1) => default;
-  public static bool mdk(ON_2fPoint* a0, ON_2fPoint* a1) => default;
-  public static bool mdl(ON_2fPoint* a0, ON_2fPoint* a1) => default;
-  public static bool mdm(ON_2fPoint* a0, ON_2fPoint* a1) => default;
   public static float mdo(ON_2fPoint* a0, ON_2fPoint* a1) => default;
   public static float mdo(ON_2fPoint* a0, ON_2fVector* a1) => default;
   public static void mds(ON_2fPoint* a0, System.IntPtr a1) { }
@@ -1391,7 +1384,6 @@ public unsafe partial class Module1
   public static ON_2fPoint* mdx(ON_2fPoint* a0, ON_2fVector* a1) => a0;
   public static ON_2fPoint* mdx(ON_2fPoint* a0, ON_3fPoint* a1) => a0;
   public static ON_2fPoint* mdx(ON_2fPoint* a0, ON_4fPoint* a1) => a0;
-  public static ON_2fPoint* mdx(ON_2fPoint* a0, float a1, float a2) => a0;
   public static int mdy(ON_Ellipse* a0, ON_NurbsCurve* a1) => default;
   public static double mec(ON_Ellipse* a0, ON_2dPoint* a1) => default;
   public static bool mei(ON_Ellipse* a0, ON_3dPoint* a1, ON_3dPoint* a2) => default;
@@ -1761,11 +1753,6 @@ public unsafe partial class UnsafeNativeMethods
   public static void BND_On2dPoint_op_AdditionAssignment(ON_2dPoint* a0, System.IntPtr a1) { }
   public static void BND_On2dPoint_op_AdditionAssignment(ON_2dPoint* a0, void* a1) { }
   public static void BND_On2dPoint_op_DivisionAssignment(ON_2dPoint* a0, double a1) { }
-  public static bool BND_On2dPoint_op_Equality(ON_2dPoint* a0, ON_2dPoint* a1) => default;
-  public static bool BND_On2dPoint_op_GreaterThan(ON_2dPoint* a0, ON_2dPoint* a1) => default;
-  public static bool BND_On2dPoint_op_GreaterThanOrEqual(ON_2dPoint* a0, ON_2dPoint* a1) => default;
-  public static bool BND_On2dPoint_op_LessThan(ON_2dPoint* a0, ON_2dPoint* a1) => default;
-  public static bool BND_On2dPoint_op_LessThanOrEqual(ON_2dPoint* a0, ON_2dPoint* a1) => default;
   public static double BND_On2dPoint_op_Multiplication(ON_2dPoint* a0, ON_2dPoint* a1) => default;
   public static double BND_On2dPoint_op_Multiplication(ON_2dPoint* a0, ON_2dVector* a1) => default;
   public static void BND_On2dPoint_op_MultiplicationAssignment(ON_2dPoint* a0, double a1) { }
@@ -2155,7 +2142,6 @@ public unsafe partial class UnsafeNativeMethods
   public static ON_2dPoint* ON_2dPoint_Construct(ON_2dPoint* a0, ON_2dVector* a1) => a0;
   public static ON_2dPoint* ON_2dPoint_Construct(ON_2dPoint* a0, ON_3dPoint* a1) => a0;
   public static ON_2dPoint* ON_2dPoint_Construct(ON_2dPoint* a0, ON_4dPoint* a1) => a0;
-  public static ON_2dPoint* ON_2dPoint_Construct(ON_2dPoint* a0, double a1, double a2) => a0;
   public static double ON_AngularDimension2_Angle(ON_AngularDimension2* a0) => default;
   public static char* ON_AngularDimension2_DefaultText() => default;
   public static bool ON_AngularDimension2_GetArc(ON_AngularDimension2* a0, ON_Arc* a1) => default;

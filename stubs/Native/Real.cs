@@ -66,6 +66,16 @@ namespace MIROZO
       p->plane_equation = new ON_PlaneEquation { x = Z.x, y = Z.y, z = Z.z, d = -(Z.x * o.x + Z.y * o.y + Z.z * o.z) };
       return p;
     }
+    // 2d, 2f and 4f points: constructing and comparing; the order is the dictionary order (x first, then y).
+    public static ON_2fPoint* mdx(ON_2fPoint* p, float x, float y) { p->x = x; p->y = y; return p; }
+    public static bool mdm(ON_2fPoint* a, ON_2fPoint* b) => a->x == b->x && a->y == b->y;
+    public static bool mdl(ON_2fPoint* a, ON_2fPoint* b) => Order(a->x, a->y, b->x, b->y) <= 0;
+    public static bool mdk(ON_2fPoint* a, ON_2fPoint* b) => Order(a->x, a->y, b->x, b->y) >= 0;
+    public static bool mdj(ON_2fPoint* a, ON_2fPoint* b) => Order(a->x, a->y, b->x, b->y) < 0;
+    public static bool mdi(ON_2fPoint* a, ON_2fPoint* b) => Order(a->x, a->y, b->x, b->y) > 0;
+    public static ON_4fPoint* mcg(ON_4fPoint* p, float x, float y, float z, float w) { p->x = x; p->y = y; p->z = z; p->w = w; return p; }
+    public static bool mbv(ON_4fPoint* a, ON_4fPoint* b) => a->x == b->x && a->y == b->y && a->z == b->z && a->w == b->w;
+    internal static int Order(double ax, double ay, double bx, double by) => ax != bx ? (ax < bx ? -1 : 1) : ay < by ? -1 : ay > by ? 1 : 0;
     static ON_3dVector Unit(ON_3dVector v) { double l = Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z); return l > 0 ? new ON_3dVector { x = v.x / l, y = v.y / l, z = v.z / l } : v; }
     static ON_3dVector Cross(ON_3dVector a, ON_3dVector b) => new ON_3dVector { x = a.y * b.z - a.z * b.y, y = a.z * b.x - a.x * b.z, z = a.x * b.y - a.y * b.x };
   }
@@ -75,6 +85,12 @@ namespace MIROZO
     public static void* @new(ulong n) => Module1.Allocate(n);
     public static void delete(void* p, ulong n) => Module1.delete(p, n);
     public enum shortcut_key { }
+    public static ON_2dPoint* ON_2dPoint_Construct(ON_2dPoint* p, double x, double y) { p->x = x; p->y = y; return p; }
+    public static bool BND_On2dPoint_op_Equality(ON_2dPoint* a, ON_2dPoint* b) => a->x == b->x && a->y == b->y;
+    public static bool BND_On2dPoint_op_LessThanOrEqual(ON_2dPoint* a, ON_2dPoint* b) => Module1.Order(a->x, a->y, b->x, b->y) <= 0;
+    public static bool BND_On2dPoint_op_GreaterThanOrEqual(ON_2dPoint* a, ON_2dPoint* b) => Module1.Order(a->x, a->y, b->x, b->y) >= 0;
+    public static bool BND_On2dPoint_op_LessThan(ON_2dPoint* a, ON_2dPoint* b) => Module1.Order(a->x, a->y, b->x, b->y) < 0;
+    public static bool BND_On2dPoint_op_GreaterThan(ON_2dPoint* a, ON_2dPoint* b) => Module1.Order(a->x, a->y, b->x, b->y) > 0;
   }
   public unsafe partial class NativeMethods
   {

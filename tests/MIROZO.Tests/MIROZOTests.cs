@@ -187,4 +187,15 @@ public class MIROZOTests
     IOnPlane plane = new OnPlane(new On3dPoint(0, 0, 2), new On3dVector(2, 0, 0), new On3dVector(1, 3, 0));
     Assert.Equal(new[] { 2.0, 0, 1, 0, 1 }, new[] { plane.origin.z, plane.yaxis.x, plane.yaxis.y, plane.zaxis.x, plane.zaxis.z });
   }
+
+  [Fact]
+  public void ReadOnlyPointViewsCompare()
+  {
+    // A read-only view holds no writable pointer; comparing must read through its read pointer.
+    var p2d = On2dPoint.WrapNativePointer(new On2dPoint(1, 2).InternalPointer, true, false);
+    Assert.True(p2d == new On2dPoint(1, 2) && p2d < new On2dPoint(1, 3) && p2d >= new On2dPoint(0, 9));
+    var p2f = On2fPoint.WrapNativePointer(new On2fPoint(1, 2).InternalPointer, true, false);
+    Assert.True(p2f == new On2fPoint(1, 2) && p2f > new On2fPoint(1, 1) && p2f <= new On2fPoint(2, 0));
+    Assert.True(On4fPoint.WrapNativePointer(new On4fPoint(1, 2, 3, 4).InternalPointer, true, false) == new On4fPoint(1, 2, 3, 4));
+  }
 }

@@ -490,7 +490,7 @@ namespace MIROZO.OpenNURBS
             // The result is a scalar product of the point's coordinates with the vector, not a new
             // point.
             ON_2dVector* cppArg2 = ((On2dVector)arg2).m_cptr;
-            return UnsafeNativeMethods.BND_On2dPoint_op_Multiplication(arg1.m_ptr, cppArg2);
+            return UnsafeNativeMethods.BND_On2dPoint_op_Multiplication(arg1.m_cptr, cppArg2);
         }
 
 
@@ -503,7 +503,7 @@ namespace MIROZO.OpenNURBS
         public static unsafe double operator *(On2dPoint arg1, IOn2dPoint arg2)
         {
             ON_2dPoint* cppArg2 = ((On2dPoint)arg2).m_cptr;
-            return UnsafeNativeMethods.BND_On2dPoint_op_Multiplication(arg1.m_ptr, cppArg2);
+            return UnsafeNativeMethods.BND_On2dPoint_op_Multiplication(arg1.m_cptr, cppArg2);
         }
 
 
@@ -521,7 +521,7 @@ namespace MIROZO.OpenNURBS
             if ((object)arg1 != null && (object)arg2 != null)
             {
                 ON_2dPoint* cppArg2 = ((On2dPoint)arg2).m_cptr;
-                return UnsafeNativeMethods.BND_On2dPoint_op_Equality(arg1.m_ptr, cppArg2);
+                return UnsafeNativeMethods.BND_On2dPoint_op_Equality(arg1.m_cptr, cppArg2);
             }
 
             return ((object)arg1 == null) && ((object)arg2 == null);
@@ -554,7 +554,7 @@ namespace MIROZO.OpenNURBS
             // There is no null check here, unlike ==. Both operands must be non-null On2dPoint
             // instances.
             ON_2dPoint* cppArg2 = ((On2dPoint)arg2).m_cptr;
-            return UnsafeNativeMethods.BND_On2dPoint_op_LessThanOrEqual(arg1.m_ptr, cppArg2);
+            return UnsafeNativeMethods.BND_On2dPoint_op_LessThanOrEqual(arg1.m_cptr, cppArg2);
         }
 
 
@@ -568,7 +568,7 @@ namespace MIROZO.OpenNURBS
         public static unsafe bool operator >=(On2dPoint arg1, IOn2dPoint arg2)
         {
             ON_2dPoint* cppArg2 = ((On2dPoint)arg2).m_cptr;
-            return UnsafeNativeMethods.BND_On2dPoint_op_GreaterThanOrEqual(arg1.m_ptr, cppArg2);
+            return UnsafeNativeMethods.BND_On2dPoint_op_GreaterThanOrEqual(arg1.m_cptr, cppArg2);
         }
 
 
@@ -582,7 +582,7 @@ namespace MIROZO.OpenNURBS
         public static unsafe bool operator <(On2dPoint arg1, IOn2dPoint arg2)
         {
             ON_2dPoint* cppArg2 = ((On2dPoint)arg2).m_cptr;
-            return UnsafeNativeMethods.BND_On2dPoint_op_LessThan(arg1.m_ptr, cppArg2);
+            return UnsafeNativeMethods.BND_On2dPoint_op_LessThan(arg1.m_cptr, cppArg2);
         }
 
 
@@ -596,7 +596,7 @@ namespace MIROZO.OpenNURBS
         public static unsafe bool operator >(On2dPoint arg1, IOn2dPoint arg2)
         {
             ON_2dPoint* cppArg2 = ((On2dPoint)arg2).m_cptr;
-            return UnsafeNativeMethods.BND_On2dPoint_op_GreaterThan(arg1.m_ptr, cppArg2);
+            return UnsafeNativeMethods.BND_On2dPoint_op_GreaterThan(arg1.m_cptr, cppArg2);
         }
         #endregion
 

@@ -241,7 +241,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Read-only view: m_ptr stays null, so the operators that write or read through m_ptr cannot
+    /// Read-only view: m_ptr stays null, so the operators that write through m_ptr cannot
     /// use this wrapper, and dispose never frees memory.
     /// </summary>
     internal unsafe On2fPoint (ON_2fPoint* ptr, object owner)
@@ -468,14 +468,14 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Uses m_ptr, not ConstPointer, so the left operand must be a wrapper that holds a mutable
-    /// pointer.
+    /// Reads the left operand through ConstPointer, so a read-only wrapper works on either
+    /// side.
     /// </summary>
     public static unsafe float operator * (On2fPoint arg1, IOn2fVector arg2)
     {
       float rc;
       ON_2fVector* tmp_arg2 = ((On2fVector)((object)arg2)) .m_cptr;
-      rc = Module1.mdo(arg1.m_ptr, tmp_arg2);
+      rc = Module1.mdo(arg1.ConstPointer, tmp_arg2);
       return rc;
     }
 
@@ -483,7 +483,7 @@ namespace MIROZO.OpenNURBS
     {
       float rc;
       ON_2fPoint* tmp_arg2 = ((On2fPoint)((object)arg2)) .ConstPointer;
-      rc = Module1.mdo(arg1.m_ptr, tmp_arg2);
+      rc = Module1.mdo(arg1.ConstPointer, tmp_arg2);
       return rc;
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -499,7 +499,7 @@ namespace MIROZO.OpenNURBS
       if (arg2 != null)
       {
         ON_2fPoint* tmp_arg2 = ((On2fPoint)((object)arg2)) .ConstPointer;
-        bool rc = Module1.mdm(arg1.m_ptr, tmp_arg2);
+        bool rc = Module1.mdm(arg1.ConstPointer, tmp_arg2);
       return rc;
       }
       else
@@ -520,7 +520,7 @@ namespace MIROZO.OpenNURBS
     {
       // Unlike ==, there is no null check here; a null operand raises NullReferenceException.
       ON_2fPoint* tmp_arg2 = ((On2fPoint)((object)arg2)) .ConstPointer;
-      bool rc = Module1.mdl(arg1.m_ptr, tmp_arg2);
+      bool rc = Module1.mdl(arg1.ConstPointer, tmp_arg2);
       return rc;
     }
 
@@ -528,21 +528,21 @@ namespace MIROZO.OpenNURBS
     public static unsafe bool operator >= (On2fPoint arg1, IOn2fPoint arg2)
     {
       ON_2fPoint* tmp_arg2 = ((On2fPoint)((object)arg2)) .ConstPointer;
-      bool rc = Module1.mdk(arg1.m_ptr, tmp_arg2);
+      bool rc = Module1.mdk(arg1.ConstPointer, tmp_arg2);
       return rc;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool operator < (On2fPoint arg1, IOn2fPoint arg2)
     {
       ON_2fPoint* tmp_arg2 = ((On2fPoint)((object)arg2)) .ConstPointer;
-      bool rc = Module1.mdj(arg1.m_ptr, tmp_arg2);
+      bool rc = Module1.mdj(arg1.ConstPointer, tmp_arg2);
       return rc;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool operator > (On2fPoint arg1, IOn2fPoint arg2)
     {
       ON_2fPoint* tmp_arg2 = ((On2fPoint)((object)arg2)) .ConstPointer;
-      bool rc = Module1.mdi(arg1.m_ptr, tmp_arg2);
+      bool rc = Module1.mdi(arg1.ConstPointer, tmp_arg2);
       return rc;
     }
 

@@ -341,9 +341,9 @@ namespace MIROZO.OpenNURBS
       if ((object)arg1 != null && (object)arg2 != null)
       {
         On4fPoint arg2_cast = (On4fPoint)arg2;
-        // The left side is read through m_ptr, so a const left operand passes null here even
-        // though Equals uses m_cptr.
-        return Module1.mbv(arg1.m_ptr, arg2_cast.m_cptr);
+        // Both sides are read through their read pointers, so a const left operand compares
+        // as Equals does.
+        return Module1.mbv(arg1.m_cptr, arg2_cast.m_cptr);
       }
       return false;
     }
