@@ -24,6 +24,7 @@ namespace Host
     {
       var path = AskFileName("File name to open");
       if (path == null) return Result.Cancel;
+      RhinoDoc.RaiseBeginOpenDocument(doc, path);
       foreach (var o in doc.Objects.List.ToArray()) doc.Objects.Delete(o, true);
       DocumentFile.Read(doc, path);
       return Result.Success;

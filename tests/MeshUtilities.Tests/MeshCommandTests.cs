@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using Rhino;
 using Rhino.DocObjects;
 using Rhino.Geometry;
@@ -132,19 +131,33 @@ public class MeshCommandTests
   }
 
   [Fact]
-  public void ExtrudeHandsDragToExtruder()
+  public void ExtrudeMovesFaceWithSideWallsAndAsksAgainForZero()
   {
-    var output = Run(Grid, "Extrude\n0:f0\n0,0,0\n0,0,2\n");
-    Assert.Contains("[MeshFace 0], move 0,0,2", output);
-    Assert.Contains("Failed extrude on 1 object(s)", output);
-    Assert.Equal(9, Meshes()[0].Vertices.Count);
+    var output = Run(Grid, "Extrude\n0:f0\n0,0,0\n0\n0,0,2\n");
+    Assert.Contains("Invalid answer: 0", output);
+    var m = Meshes()[0];
+    Assert.Equal(new[] { 13, 8 }, new[] { m.Vertices.Count, m.Faces.Count });
+    Assert.True(Has(m, 0, 0, 2) && Has(m, 1, 1, 2) && Has(m, 0, 0, 0) && !Has(m, 2, 2, 2));
   }
 
   [Fact]
-  public void ThickenHandsDragAmountToOffset()
+  public void ThickenMakesClosedShellOffsetAlongNormals()
   {
-    var output = Run(Grid, "Thicken\n0\n0,0,0\n0,0,1\n");
-    Assert.Equal(-1, double.Parse(Regex.Match(output, @"Offset \(not in this host\): distance (\S+),").Groups[1].Value), 6);
-    Assert.Contains("Failed thicken on 1 object(s)", output);
+    Run(Grid, "Thicken\n0\n0,0,0\n0,0,1\n");
+    var m = Meshes()[0];
+    Assert.Equal(new[] { 18, 16 }, new[] { m.Vertices.Count, m.Faces.Count });
+    Assert.True(Has(m, 2, 2, -1) && Has(m, 1, 1, 0));
+    Assert.All(Enumerable.Range(0, m.TopologyEdges.Count), e => Assert.Equal(2, m.TopologyEdges.GetConnectedFaces(e).Length));
+  }
+
+  [Fact]
+  public void OpenClearsRetopoObjects()
+  {
+    var other = Path.GetTempFileName();
+    File.WriteAllText(other, Grid);
+    Run(Grid + "mesh\nv -5 -5 1\nv 5 -5 1\nv 5 5 1\nv -5 5 1\nf 0 1 2 3\n", "RetopoSelect\n1\nOpen\n" + other + "\n");
+    File.Delete(other);
+    var settings = typeof(MeshUtilities.MeshUtilitiesPlugIn).Assembly.GetType("MeshUtilities.RetopoSettings").GetProperty("Instance").GetValue(null);
+    Assert.Empty((System.Collections.IList)settings.GetType().GetProperty("RetopoObjectIds").GetValue(settings));
   }
 }

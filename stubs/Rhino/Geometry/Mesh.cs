@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's Mesh: mesh data, topology, validity and brute-force queries; offset is kernel work (plain).
+// Stand-in for the CAD host's Mesh: mesh data, topology, validity, brute-force queries and offset.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -217,13 +217,36 @@ namespace Rhino.Geometry
     /// <summary>Unwelding is kernel work here: nothing is unwelded.</summary>
     public bool UnweldEdge(IEnumerable<int> edgeIndices, bool modifyNormals) => false;
 
-    /// <summary>Offsetting is kernel work: the stand-in prints the hand-off and gives null, as the host does when offsetting fails.</summary>
+    /// <summary>Each vertex moves by distance along its vertex normal, or along direction when that is set. With solidify
+    /// the source and the offset, one of them flipped so both face outwards, are joined by walls at the naked edges.</summary>
     public Mesh Offset(double distance) => Offset(distance, false);
     public Mesh Offset(double distance, bool solidify) => Offset(distance, solidify, Vector3d.Unset);
     public Mesh Offset(double distance, bool solidify, Vector3d direction)
     {
-      Console.WriteLine(FormattableString.Invariant($"Mesh.Offset (not in this host): distance {distance}, solidify {solidify}, direction {(direction.IsValid ? direction.ToString() : "vertex normals")}"));
-      return null;
+      var source = DuplicateMesh();
+      if (source.N.Count != V.Count) source.Normals.ComputeNormals();
+      var offset = source.DuplicateMesh();
+      direction.Unitize();
+      for (int i = 0; i < V.Count; i++) offset.V[i] = V[i] + (direction.IsValid ? direction : (Vector3d)source.N[i]) * distance;
+      if (!solidify) { offset.RebuildNormals(); return offset; }
+      bool offsetOutside = distance * (direction.IsValid ? direction * Enumerable.Range(0, F.Count).Aggregate(Vector3d.Zero, (s, fi) => s + FaceNormal(fi)) : 1) > 0;
+      var back = offsetOutside ? source : offset;
+      for (int fi = 0; fi < F.Count; fi++) back.F[fi] = back.F[fi].Flip();
+      source.Append(offset);
+      var tv = TopologyVertices;
+      for (int fi = 0; fi < F.Count; fi++)
+      {
+        var f = F[fi];
+        int n = f.IsQuad ? 4 : 3, vo = V.Count;
+        for (int k = 0; k < n; k++)
+        {
+          int a = f[k], b = f[(k + 1) % n];
+          if (TopologyEdges.GetConnectedFaces(TopologyEdges.GetEdgeIndex(tv.TopologyVertexIndex(a), tv.TopologyVertexIndex(b))).Length != 1) continue;
+          source.Faces.AddFace(offsetOutside ? new MeshFace(a, b, b + vo, a + vo) : new MeshFace(b, a, a + vo, b + vo));
+        }
+      }
+      source.RebuildNormals();
+      return source;
     }
   }
 }

@@ -9,14 +9,14 @@ namespace Rhino.Input.Custom
   {
     readonly List<CommandLineOption> _options = new List<CommandLineOption>();
     string _prompt = "";
-    bool _acceptNothing, _acceptNumber;
+    bool _acceptNothing, _acceptNumber, _acceptZero;
     CommandLineOption _option;
     internal double _number = RhinoMath.UnsetValue;
     GetResult _result = GetResult.NoResult;
 
     public void SetCommandPrompt(string prompt) { _prompt = prompt; }
     public void AcceptNothing(bool enable) { _acceptNothing = enable; }
-    public void AcceptNumber(bool enable, bool acceptZero) { _acceptNumber = enable; }
+    public void AcceptNumber(bool enable, bool acceptZero) { _acceptNumber = enable; _acceptZero = acceptZero; }
 
     public int AddOption(string englishOption) { return AddOption(englishOption, null); }
     public int AddOption(string englishOption, string englishOptionValue) { return Add(new CommandLineOption { EnglishName = englishOption, StringOptionValue = englishOptionValue }); }
@@ -56,7 +56,9 @@ namespace Rhino.Input.Custom
         if (line == null || line == "!") return _result = GetResult.Cancel;
         if (line.Length == 0) return _result = onEnter?.Invoke() ?? (_acceptNothing ? GetResult.Nothing : GetResult.Cancel);
         if (PickOption(line)) return _result = GetResult.Option;
-        if (_acceptNumber && double.TryParse(line, NumberStyles.Float, CultureInfo.InvariantCulture, out _number)) return _result = GetResult.Number;
+        if (_acceptNumber && double.TryParse(line, NumberStyles.Float, CultureInfo.InvariantCulture, out _number))
+          if (_number != 0 || _acceptZero) return _result = GetResult.Number;
+          else { RhinoApp.WriteLine("Invalid answer: " + line); continue; }
         if (parse != null && parse(line)) return _result = parsed;
         RhinoApp.WriteLine("Invalid answer: " + line);
       }
