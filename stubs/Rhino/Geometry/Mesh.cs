@@ -241,7 +241,8 @@ namespace Rhino.Geometry
         for (int k = 0; k < n; k++)
         {
           int a = f[k], b = f[(k + 1) % n];
-          if (TopologyEdges.GetConnectedFaces(TopologyEdges.GetEdgeIndex(tv.TopologyVertexIndex(a), tv.TopologyVertexIndex(b))).Length != 1) continue;
+          int e = TopologyEdges.GetEdgeIndex(tv.TopologyVertexIndex(a), tv.TopologyVertexIndex(b));
+          if (e < 0 || TopologyEdges.GetConnectedFaces(e).Length != 1) continue;
           source.Faces.AddFace(offsetOutside ? new MeshFace(a, b, b + vo, a + vo) : new MeshFace(b, a, a + vo, b + vo));
         }
       }
