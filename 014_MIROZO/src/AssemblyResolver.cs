@@ -12,7 +12,7 @@ internal abstract class AssemblyResolver
     if( rhcommon_assembly!=null )
     {
       AssemblyName rhcommon_assembly_name = rhcommon_assembly.GetName();
-      if (assembly_name.Name.Equals(rhcommon_assembly_name.Name,StringComparison.OrdinalIgnoreCase) &&
+      if (assembly_name.Name.Equals(rhcommon_assembly_name.Name,StringComparison.OrdinalIgnoreCase) && assembly_name.Version != null &&
         assembly_name.Version.Major == rhcommon_assembly_name.Version.Major &&
         assembly_name.Version.Build == rhcommon_assembly_name.Version.Build &&
         assembly_name.Version.Minor == rhcommon_assembly_name.Version.Minor )
@@ -29,7 +29,8 @@ internal abstract class AssemblyResolver
       rhino_path = Path.Combine(rhino_path, "RhinoCommon.dll");
       // Loads RhinoCommon.dll from the folder of the executing assembly, whatever version was
       // requested.
-      rc = Assembly.LoadFrom(rhino_path);
+      if (File.Exists(rhino_path))
+        rc = Assembly.LoadFrom(rhino_path);
     }
     return rc;
   }

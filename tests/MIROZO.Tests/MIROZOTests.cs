@@ -155,6 +155,9 @@ public class MIROZOTests
     Assert.Same(own, AssemblyResolver.ResolveHandler(null, new ResolveEventArgs(own.FullName)));
     Assert.Null(AssemblyResolver.ResolveHandler(null, new ResolveEventArgs("MIROZO, Version=8.0.0.0")));
     Assert.Null(AssemblyResolver.ResolveHandler(null, new ResolveEventArgs("RhinoCommon.resources, Version=1.0.0.0")));
+    // Without a version, or with no RhinoCommon.dll beside this assembly, nothing is found.
+    Assert.Null(AssemblyResolver.ResolveHandler(null, new ResolveEventArgs(own.GetName().Name)));
+    Assert.Null(AssemblyResolver.ResolveHandler(null, new ResolveEventArgs("RhinoCommon, Version=8.0.0.0")));
   }
 
   [Fact]
