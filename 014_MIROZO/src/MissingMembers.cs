@@ -271,7 +271,7 @@ namespace MIROZO.OpenNURBS { unsafe partial class OnLine {
   bool global::MIROZO.OpenNURBS.IOnLine.ClosestPointTo(global::MIROZO.OpenNURBS.IOn3dPoint test_point, ref double t) { throw new NotImplementedException(); }
 } }
 namespace MIROZO.OpenNURBS { unsafe partial class OnBoundingBox { 
-  global::MIROZO.OpenNURBS.IOn3dPoint global::MIROZO.OpenNURBS.IOnBoundingBox.m_max { get { throw new NotImplementedException(); } }
+  global::MIROZO.OpenNURBS.IOn3dPoint global::MIROZO.OpenNURBS.IOnBoundingBox.m_max => new On3dPoint(&m_cptr->m_max, this);
   global::MIROZO.OpenNURBS.On3dPoint global::MIROZO.OpenNURBS.IOnBoundingBox.Min() { throw new NotImplementedException(); }
   global::MIROZO.OpenNURBS.On3dPoint global::MIROZO.OpenNURBS.IOnBoundingBox.Max() { throw new NotImplementedException(); }
   global::MIROZO.OpenNURBS.On3dVector global::MIROZO.OpenNURBS.IOnBoundingBox.Diagonal() { throw new NotImplementedException(); }

@@ -564,21 +564,11 @@ public unsafe partial class Module1
   public static bool IsEqualViewTraceImage(ON_3dmViewTraceImage* a0, ON_3dmViewTraceImage* a1) => default;
   public static bool IsValid4dPoint(ON_4dPoint* a0) => default;
   public static bool IsValidRenderingAttributes(ON_RenderingAttributes* a0, ON_TextLog* a1) => default;
-  public static double LineDistanceTo(ON_Line* a0, ON_3dPoint a1) => default;
-  public static bool LineGetBoundingBox(ON_Line* a0, ON_BoundingBox* a1, int a2) => default;
-  public static bool LineGetTightBoundingBox(ON_Line* a0, ON_BoundingBox* a1, bool a2, ON_Xform* a3) => default;
   public static bool LineGetTightBoundingBox(ON_Line* a0, ON_BoundingBox* a1, bool a2, void* a3) => default;
   public static bool LineInPlane(ON_Line* a0, ON_Plane* a1, double a2) => default;
   public static bool LineInPlane(ON_Line* a0, ON_Plane* a1, int a2) => default;
   public static int LineIntersectSurface(ON_Line* a0, ON_Surface* a1, NativeIntersectionEvents* a2, double a3, double a4, ON_Interval* a5, ON_Interval* a6, ON_Interval* a7) => default;
   public static int LineIntersectSurface(ON_Line* a0, ON_Surface* a1, NativeIntersectionEvents* a2, double a3, double a4, ON_Interval* a5, ON_Interval* a6, void* a7) => default;
-  public static bool LineIsFartherThan(ON_Line* a0, double a1, ON_3dPoint* a2) => default;
-  public static bool LineIsFartherThan(ON_Line* a0, double a1, ON_Line* a2) => default;
-  public static bool LineIsValid(ON_Line* a0) => default;
-  public static double LineMaximumDistanceTo(ON_Line* a0, ON_3dPoint* a1) => default;
-  public static double LineMaximumDistanceTo(ON_Line* a0, ON_Line* a1) => default;
-  public static double LineMinimumDistanceTo(ON_Line* a0, ON_3dPoint* a1) => default;
-  public static double LineMinimumDistanceTo(ON_Line* a0, ON_Line* a1) => default;
   public static ON_ClippingPlaneInfo* MIROZO_OpenNURBS_ON_ClippingPlane_ClippingPlaneInfo(ON_ClippingPlane* a0, ON_ClippingPlaneInfo* a1) => default;
   public static void MIROZO_OpenNURBS_ON_ClippingPlane_Delete(ON_ClippingPlane* a0) { }
   public static ON_ClippingPlane* MIROZO_OpenNURBS_ON_ClippingPlane_New(ON_ClippingPlane* a0) => a0;
@@ -645,7 +635,6 @@ public unsafe partial class Module1
   public static ON_3fPoint* ON_3fPointArray_Array(void* a0) => default;
   public static ON_4dPoint* ON_4dPointArray_Array(System.IntPtr a0) => default;
   public static ON_4dPoint* ON_4dPointArray_Array(void* a0) => default;
-  public static void* ON_4dPoint_AsDoubleArray(ON_4dPoint* a0) => default;
   public static double ON_Arc_AngleDegrees(ON_Arc* a0) => default;
   public static double ON_Arc_AngleRadians(ON_Arc* a0) => default;
   public static void ON_Arc_Dump(ON_Arc* a0, ON_TextLog* a1) { }
@@ -864,15 +853,7 @@ public unsafe partial class Module1
   public static bool ON_MeshTopology_TopFaceIsHidden(ON_MeshTopology* a0, int a1) => default;
   public static int ON_MeshTopology_TopVertexCount(ON_MeshTopology* a0) => default;
   public static bool ON_MeshTopology_TopVertexIsHidden(ON_MeshTopology* a0, int a1) => default;
-  public static double ON_Plane_DistanceTo(ON_Plane* a0, ON_3dPoint* a1) => default;
-  public static bool ON_Plane_EqualsOperator(ON_Plane* a0, ON_Plane* a1) => default;
-  public static ON_3dPoint* ON_Plane_GetOrigin_const(ON_Plane* a0) => default;
-  public static ON_3dVector* ON_Plane_GetXaxis_const(ON_Plane* a0) => default;
-  public static ON_3dVector* ON_Plane_GetYaxis_const(ON_Plane* a0) => default;
-  public static bool ON_Plane_IsValid_const(ON_Plane* a0) => default;
-  public static ON_3dVector* ON_Plane_Normal_const(ON_Plane* a0) => default;
   public static void ON_Plane_dtor(ON_Plane* a0) { }
-  public static ON_Plane* ON_Plane_new(ON_Plane* a0) => a0;
   public static void ON_PlugInRef_Destructor(ON_PlugInRef* a0) { }
   public static void ON_PlugInRef_Dump(ON_PlugInRef* a0, ON_TextLog* a1) { }
   public static void* ON_PlugInRef_Set(ON_PlugInRef* a0) => default;
@@ -894,23 +875,14 @@ public unsafe partial class Module1
   public static bool ON_WindowsBitmap_WriteCompressed(ON_WindowsBitmap* a0, ON_BinaryArchive* a1) => default;
   public static bool ON_WindowsBitmap_WriteUncompressed(ON_WindowsBitmap* a0, ON_BinaryArchive* a1) => default;
   public static void ON_Xform_ActOnLeft(ON_Xform* a0, double a1, double a2, double a3, double a4, System.IntPtr a5) { }
-  public static void ON_Xform_ActOnLeft(ON_Xform* a0, double a1, double a2, double a3, double a4, void* a5) { }
   public static void ON_Xform_ActOnRight(ON_Xform* a0, double a1, double a2, double a3, double a4, System.IntPtr a5) { }
-  public static void ON_Xform_ActOnRight(ON_Xform* a0, double a1, double a2, double a3, double a4, void* a5) { }
-  public static double ON_Xform_Determinant(ON_Xform* a0, void* a1) => default;
   public static double ON_Xform_GetMappingXforms(ON_Xform* a0, ON_Xform* a1, ON_Xform* a2) => default;
   public static double ON_Xform_GetSurfaceNormalXform(ON_Xform* a0, ON_Xform* a1) => default;
-  public static bool ON_Xform_IsIdentity(ON_Xform* a0, double a1) => default;
-  public static bool ON_Xform_IsIdentity(ON_Xform* a0, int a1) => default;
   public static int ON_Xform_IsSimilarity(ON_Xform* a0) => default;
   public static bool ON_Xform_IsTranslation(ON_Xform* a0, double a1) => default;
-  public static bool ON_Xform_IsValid(ON_Xform* a0) => default;
   public static bool ON_Xform_IsZero(ON_Xform* a0) => default;
   public static int ON_Xform_Rank(ON_Xform* a0, void* a1) => default;
-  public static ON_Xform* ON_Xform_new(ON_Xform* a0) => a0;
-  public static ON_Xform* ON_Xform_new(ON_Xform* a0, ON_3dPoint* a1, ON_3dVector* a2, ON_3dVector* a3, ON_3dVector* a4) => a0;
   public static ON_Xform* ON_Xform_new(ON_Xform* a0, ON_Matrix* a1) => a0;
-  public static ON_Xform* ON_Xform_new(ON_Xform* a0, double a1) => a0;
   public static char* ON_wString_Array(ON_wString* a0) => default;
   public static char* ON_wString_ConstPointer(ON_wString* a0) => default;
   public static char* ON_wString_wchar(System.IntPtr a0) => default;
@@ -1019,7 +991,6 @@ public unsafe partial class Module1
   public static int ggn(CRhinoPageView* a0) => default;
   public static double ggo(CRhinoPageView* a0) => default;
   public static bool gka(ON_BoundingBox* a0, ON_3dPointArray* a1) => default;
-  public static bool gkb(ON_BoundingBox* a0) => default;
   public static int gml(ON_Color* a0) => default;
   public static int gmm(ON_Color* a0) => default;
   public static int gmn(ON_Color* a0) => default;
@@ -1034,8 +1005,6 @@ public unsafe partial class Module1
   public static int gna(CRhinoTextureMappingTable* a0, ON_MappingChannel* a1, bool a2) => default;
   public static int gnb(CRhinoTextureMappingTable* a0) => default;
   public static CRhinoDoc* gnc(CRhinoTextureMappingTable* a0) => default;
-  public static ON_BoundingBox* grp(ON_BoundingBox* a0) => a0;
-  public static ON_BoundingBox* grp(ON_BoundingBox* a0, ON_3dPoint* a1, ON_3dPoint* a2) => a0;
   public static CRhinoHatchPattern* hcj(CRhinoHatchPatternTable* a0) => default;
   public static CRhinoHatchPattern* hcl(CRhinoHatchPatternTable* a0, int a1) => default;
   public static int hcm(CRhinoHatchPatternTable* a0) => default;

@@ -181,12 +181,43 @@ public class MIROZOTests
   [Fact]
   public void LineAndPlaneWrappersGiveTheirValuesBack()
   {
-    IOnLine line = new OnLine(new On3dPoint(1, 2, 3), new On3dPoint(4, 6, 3));
-    Assert.Equal(5, ((OnLine)line).Length(), 9);
-    Assert.Equal(6, line.to.y);
+    var line = new OnLine(new On3dPoint(1, 2, 3), new On3dPoint(4, 6, 3));
+    Assert.Equal(5, line.Length(), 9);
+    Assert.Equal(6, ((IOnLine)line).to.y);
+    Assert.True(line.IsValid());
+    // (3, 13, 3) lies 5 off the line's extension beyond its end, sqrt(50) from the end itself.
+    Assert.Equal(new[] { 5, Math.Sqrt(50) }, new[] { line.DistanceTo(new On3dPoint(3, 13, 3)), line.MinimumDistanceTo(new On3dPoint(3, 13, 3)) });
+    IOnBoundingBox box = new OnBoundingBox();
+    var b = (OnBoundingBox)box;
+    line.GetBoundingBox(ref b);
+    Assert.Equal(new[] { 1.0, 6 }, new[] { box.m_min.x, box.m_max.y });
     // The y direction is made perpendicular to the x direction; the normal is their cross product.
     IOnPlane plane = new OnPlane(new On3dPoint(0, 0, 2), new On3dVector(2, 0, 0), new On3dVector(1, 3, 0));
     Assert.Equal(new[] { 2.0, 0, 1, 0, 1 }, new[] { plane.origin.z, plane.yaxis.x, plane.yaxis.y, plane.zaxis.x, plane.zaxis.z });
+    Assert.True(((OnPlane)plane).IsValid());
+    Assert.Equal(3, ((OnPlane)plane).DistanceTo(new On3dPoint(5, 5, 5)), 9);
+  }
+
+  [Fact]
+  public void TransformComputes()
+  {
+    var identity = new OnXform(1.0);
+    Assert.True(identity.IsValid() && identity.IsIdentity());
+    Assert.Equal(1, identity.Determinant());
+    // The axes and the origin are the matrix's columns.
+    var frame = new OnXform(new On3dPoint(1, 2, 3), new On3dVector(2, 0, 0), new On3dVector(0, 3, 0), new On3dVector(0, 0, 4));
+    Assert.False(frame.IsIdentity());
+    Assert.Equal(24, frame.Determinant(), 9);
+    var q = new On4dPoint();
+    frame.ActOnLeft(1, 1, 1, 1, ref q);
+    Assert.Equal(3, q.x);
+    frame.ActOnRight(1, 1, 1, 1, ref q);
+    Assert.Equal(2, q.x);
+    // The bounding box of the line (0,0,0)-(1,1,1) once moved by the frame transform.
+    IOnBoundingBox box = new OnBoundingBox();
+    var b = (OnBoundingBox)box;
+    new OnLine(new On3dPoint(0, 0, 0), new On3dPoint(1, 1, 1)).GetTightBoundingBox(ref b, 0, frame);
+    Assert.Equal(new[] { 1.0, 7 }, new[] { box.m_min.x, box.m_max.z });
   }
 
   [Fact]
