@@ -1,7 +1,7 @@
 using Xunit;
 
-/// <summary>Each case solves one division component line through the host start. Surfaces are single-face breps whose
-/// evaluation is plain, so the components take their own invalid-point and failed-frame branches.</summary>
+/// <summary>Each case solves one division component line through the host start. Surfaces are single-face breps (a flat
+/// box is one planar face).</summary>
 public class DivisionComponentsTests
 {
     [Theory]
@@ -12,11 +12,10 @@ public class DivisionComponentsTests
     [InlineData("\"Perp Frames [OBSOLETE]\" C=0,0,0,4,0,0 N=2", "F = O(4,0,0) X(0,1,0) Y(0,0,1) Z(1,0,0)\nt = 4")]
     [InlineData("PFrames C=0,0,0,4,0,0 N=2", "F = O(0,0,0) X(0,1,0) Y(0,0,1) Z(1,0,0) | O(2,0,0) X(0,1,0) Y(0,0,1) Z(1,0,0) | O(4,0,0) X(0,1,0) Y(0,0,1) Z(1,0,0)\nt = 0 | 2 | 4")]
     [InlineData("PFrame C=0,0,0,4,0,0 t=-1", "F = O(-1,0,0) X(0,1,0) Y(0,0,1) Z(1,0,0)\nWarning: Parameter is not within curve domain")]
-    // uv keeps one parameter per sample (it held an extra null for each point that failed to evaluate)
-    [InlineData("SDivide S=brep(0,0,0,2,1,0) U=2 V=1", "P = {0;0;0} <null> | <null> {0;0;1} <null> | <null> {0;0;2} <null> | <null>\nN = {0;0;0} <null> | <null> {0;0;1} <null> | <null> {0;0;2} <null> | <null>\nuv = {0;0;0} 0,0,0 | 0,1,0 {0;0;1} 1,0,0 | 1,1,0 {0;0;2} 2,0,0 | 2,1,0")]
-    [InlineData("\"Divide Surface [OBSOLETE]\" S=brep(0,0,0,2,1,0) U=2 V=1", "P = (none)\nN = (none)\nuv = (none)")]
-    [InlineData("SFrames S=brep(0,0,0,2,1,0) U=2 V=1", "F = (none)\nuv = (none)")]
-    [InlineData("\"Surface Frames [OBSOLETE]\" S=brep(0,0,0,2,1,0) U=2 V=1", "F = (none)\nuv = (none)")]
+    [InlineData("SDivide S=brep(0,0,0,2,1,0) U=2 V=1", "P = {0;0;0} 0,0,0 | 0,1,0 {0;0;1} 1,0,0 | 1,1,0 {0;0;2} 2,0,0 | 2,1,0\nN = {0;0;0} 0,0,1 | 0,0,1 {0;0;1} 0,0,1 | 0,0,1 {0;0;2} 0,0,1 | 0,0,1\nuv = {0;0;0} 0,0,0 | 0,1,0 {0;0;1} 1,0,0 | 1,1,0 {0;0;2} 2,0,0 | 2,1,0")]
+    [InlineData("\"Divide Surface [OBSOLETE]\" S=brep(0,0,0,2,1,0) U=2 V=1", "P = 0,0,0 | 0,1,0 | 1,0,0 | 1,1,0 | 2,0,0 | 2,1,0\nN = 0,0,1 | 0,0,1 | 0,0,1 | 0,0,1 | 0,0,1 | 0,0,1\nuv = 0,0,0 | 0,1,0 | 1,0,0")]
+    [InlineData("SFrames S=brep(0,0,0,2,1,0) U=2 V=1", "F = {0;0;0} O(0,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1) | O(0,1,0) X(1,0,0) Y(0,1,0) Z(0,0,1) {0;0;1} O(1,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1) | O(1,1,0) X(1,0,0) Y(0,1,0) Z(0,0,1) {0;0;2} O(2,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1) | O(2,1,0) X(1,0,0) Y(0,1,0) Z(0,0,1)\nuv = {0;0;0} 0,0,0 | 0,1,0 {0;0;1} 1,0,0 | 1,1,0 {0;0;2} 2,0,0 | 2,1,0")]
+    [InlineData("\"Surface Frames [OBSOLETE]\" S=brep(0,0,0,2,1,0) U=2 V=1", "F = O(0,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1) | O(0,1,0) X(1,0,0) Y(0,1,0) Z(0,0,1) | O(1,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1)")]
     public void Solves(string line, string expected)
     {
         Assert.Contains(expected, Solve.Run(line));

@@ -33,7 +33,7 @@ namespace Grasshopper.Kernel
 
     public override void CollectData()
     {
-      foreach (var p in Params.Input) { p.ClearRuntimeMessages(); p.CollectData(); }
+      foreach (var p in Params.Input) p.CollectData();
     }
     public override void ClearData()
     {

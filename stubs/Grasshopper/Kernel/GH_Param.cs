@@ -26,7 +26,7 @@ namespace Grasshopper.Kernel
     IGH_Structure IGH_Param.VolatileData => m_data;
     public int VolatileDataCount => m_data.DataCount;
     public Type Type => typeof(T);
-    public virtual string TypeName => typeof(T).Name;
+    public virtual string TypeName => typeof(T).IsAbstract ? typeof(T).Name : ((T)Activator.CreateInstance(typeof(T))).TypeName;
     public GH_ParamWireDisplay WireDisplay { get; set; }
     public void AddSource(IGH_Param source) { m_sources.Add(source); source.Recipients.Add(this); }
     public void RemoveAllSources() { foreach (var s in m_sources) s.Recipients.Remove(this); m_sources.Clear(); }

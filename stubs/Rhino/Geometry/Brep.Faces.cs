@@ -12,6 +12,7 @@ namespace Rhino.Geometry
       {
         var faces = m_corners.Length != 8 ? new System.Collections.Generic.List<BrepFace>()
           : Quads.Select(q => new BrepFace(q.Select(i => m_corners[i]).ToArray())).Where(f => f.IsValid).ToList();
+        if (faces.Count == 6) faces[0] = new BrepFace(new[] { 0, 3, 2, 1 }.Select(i => m_corners[i]).ToArray()); // a solid's bottom faces out too
         return new BrepFaceList(faces.Count == 6 ? faces : faces.Take(1).ToList());
       }
     }

@@ -1,5 +1,5 @@
 // Stand-in for the CAD host's BrepFace: one side of a stand-in brep, a quad of its corners. Its domain runs from 0 to
-// each edge length and it has no trims; evaluation (inherited from Surface) is kernel work, answered as on a failure.
+// each edge length and it has no trims; it is evaluated as a planar face (BrepFace.Evaluation.cs).
 using System;
 namespace Rhino.Geometry
 {

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's Surface: kernel geometry, no evaluation here (plain).
+// Stand-in for the CAD host's Surface: kernel geometry, no evaluation here (plain); BrepFace evaluates its planar face.
 using System;
 namespace Rhino.Geometry
 {
