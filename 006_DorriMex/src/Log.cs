@@ -122,12 +122,13 @@ namespace DorriMex
             }
             string message = entry.Message.Trim();
             // A message that already is a JSON object has all trailing braces removed so TimeUtc
-            // can be added inside it. Exactly two braces are then appended, which closes an object
-            // nested up to two levels deep.
+            // can be added inside its innermost object; as many braces are then appended.
+            int closing = 2;
             if (message.StartsWith("{") && message.EndsWith("}"))
             {
               // Message contains json code already
               sb.Append(message.TrimEnd('}'));
+              closing = message.Length - message.TrimEnd('}').Length;
             }
             else
             {
@@ -136,8 +137,7 @@ namespace DorriMex
               sb.Append("{\"UxEvent\":\"Unknown\",\"Data\":{\"Value\":").Append(ObjectToJson(message));
             }
             sb.Append(",\"TimeUtc\":").Append(ObjectToJson(entry.TimeGenerated.ToUniversalTime()));
-            sb.Append("}"); // Close Data value
-            sb.Append("}"); // End of event
+            sb.Append('}', closing); // Close Data value and end of event
             first = true;
           }
           sb.Append("],");
@@ -446,11 +446,10 @@ namespace DorriMex
         if (args != null)
         {
           string format = message;
-          // Wraps every numbered placeholder so each argument appears inside a pair of braces. For
-          // example, "{0}" becomes "{{{0}}}", which Format turns into "{x}" with braces kept
-          // when the argument is "x". Literal braces elsewhere in the text are doubled so they stay.
-          format = Regex.Replace(format, @"\{(\d+)\}|[{}]", m => m.Groups[1].Success ? "{{{" + m.Groups[1].Value + "}}}" : m.Value + m.Value);
-          message = String.Format(format, args);
+          // Formats every numbered placeholder (with its alignment and format string) on its own and
+          // keeps it inside a pair of braces: "{0:N2}" with 1.5 becomes "{1.50}". Literal braces
+          // elsewhere in the text stay as they are.
+          message = Regex.Replace(format, @"\{(\d+[^{}]*)\}", m => "{" + String.Format("{" + m.Groups[1].Value + "}", args) + "}");
           // Double quotes become apostrophes only on this path, and params always supplies an
           // array unless null is passed explicitly.
           message = message.Replace("\"", "'");

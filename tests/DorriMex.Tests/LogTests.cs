@@ -99,7 +99,10 @@ namespace DorriMex.Tests
     public void ExportsJsonSinceLastExport()
     {
       EventLog.WriteEntry(Program.EventLogSource + "App", "{\"UxEvent\":\"Open\",\"Data\":{\"N\":1}}");
-      var data = Json("a.json").Single();
+      EventLog.WriteEntry(Program.EventLogSource + "App", "{\"UxEvent\":\"Flat\"}");
+      var all = Json("a.json");
+      Assert.Equal("Flat", all[1]["UxEvent"]);
+      var data = all[0];
       Assert.Equal("Open", data["UxEvent"]);
       Assert.Equal(1, ((Dictionary<string, object>)data["Data"])["N"]);
       EventLog.WriteEntry(Program.EventLogSource + "App", "plain");
@@ -120,7 +123,8 @@ namespace DorriMex.Tests
     {
       Log.Error("got {0}", "x");
       Log.Error("{\"a\":1} {0}", 5);
-      Assert.Equal(new[] { "Error,got {x}" + V, "Error,{'a':1} {5}" + V }, Messages());
+      Log.Warning("pct {0:N2}", 1.5);
+      Assert.Equal(new[] { "Error,got {x}" + V, "Error,{'a':1} {5}" + V, "Warning,pct {1.50}" + V }, Messages());
     }
 
     [Fact]
