@@ -41,6 +41,10 @@ namespace FindReplace.Tests
 			control.findButton.PerformClick();
 			AssertSelected(1, 2);
 			Assert.Equal("Found.", control.infoLabel.Text);
+			control.patternBox.Text = "";
+			control.findButton.PerformClick();
+			AssertSelected(1, 2);
+			Assert.Equal("", control.infoLabel.Text);
 			form.Close();
 		}
 

@@ -102,6 +102,7 @@ namespace FindReplace
 			if (string.IsNullOrEmpty(settings.Pattern) && SearchPerformed != null)
 			{
 				SearchPerformed(SearchJourney.NothingPerformed, -1);
+				return;
 			}
 			Regex regex = settings.GetRegex();
 			FindRegex(regex, settings.Direction);
