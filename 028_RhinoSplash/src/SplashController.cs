@@ -44,14 +44,14 @@ namespace RhinoSplash
     }
 
     /// <summary>
-    /// The shell icon of an existing file; null (no icon) for anything else.
+    /// The small shell icon of an existing file, as a recent-file row holds it; null (no icon) for anything else.
     /// </summary>
     public virtual Image GetFileIcon(string path)
     {
       if (!File.Exists(path))
         return null;
       using (var icon = Icon.ExtractAssociatedIcon(path))
-        return icon == null ? null : icon.ToBitmap();
+        return icon == null ? null : new Bitmap(icon.ToBitmap(), SystemInformation.SmallIconSize);
     }
   }
 }

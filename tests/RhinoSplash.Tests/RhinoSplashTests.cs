@@ -85,7 +85,7 @@ public class RhinoSplashTests
       var links = view.Controls.Cast<LinkLabel>().ToList();
       Assert.Equal(new[] { "splash_test_model", "bridge" }, links.Select(l => l.Text));
       Assert.Equal(missing, links[1].Links[0].LinkData);
-      Assert.NotNull(links[0].Image);
+      Assert.Equal(SystemInformation.SmallIconSize, links[0].Image.Size);
       Assert.Null(links[1].Image);
       Assert.Equal(260, links[1].Width);
       Assert.Equal(Rectangle.FromLTRB(links[0].Left, links[0].Top, links[1].Right, links[1].Bottom), view.GetIconBounds());
