@@ -44,6 +44,8 @@ namespace RhinoWindowsExample
       timer.Start();
       var picked = dialogs.ShowListBox("Example", "Pick a colour", new[] { "Red", "Green", "Blue" }, "Green");
       Console.WriteLine("picked: " + picked);
+      var several = dialogs.ShowMultiListBox("Example", "Pick colours", new[] { "Red", "Green", "Blue" }, new[] { "Green" });
+      Console.WriteLine("picked: " + (several == null ? "nothing" : string.Join(", ", several)));
 
       panels.ClosePanel(id);
       Console.WriteLine("panel open: " + panels.IsPanelVisible(id));

@@ -91,6 +91,11 @@ public class RhinoWindowsTests
     Assert.Equal(new[] { true, true }, dialogs.ShowCheckListBox("t", "m", new[] { "a", "b" }, new[] { false, true }));
     OnModal(f => f.CancelButton.PerformClick());
     Assert.Null(dialogs.ShowComboListBox("t", "m", new[] { "a" }));
+    var stdin = Console.In;
+    Console.SetIn(new StringReader("2 0\n!\n"));
+    Assert.Equal(new[] { "c", "a" }, dialogs.ShowMultiListBox("t", "m", new[] { "a", "b", "c" }, new[] { "b" }));
+    Assert.Null(dialogs.ShowMultiListBox("t", "m", new[] { "a" }));
+    Console.SetIn(stdin);
   }
 
   [Fact]
