@@ -54,6 +54,9 @@ public class InstallLicenseTests : IDisposable
   {
     Assert.Equal(1, Run("/install", Id, "RH60-0000-1111-2222", "4-1111-2222", "Rhino", "Release", "Ann", "Org", "1"));
     Assert.Contains("The license key is not valid", output.ToString());
+    Assert.Equal(1, Run("/install", Id, "RH60-0000-1111-2222", "4-1111-2222", "Rhino", "Release", "Ann", "Org", "many"));
+    Assert.Equal(1, Run("/install", Id, "RH60-0000-1111-2222", "4-1111-2222", "Rhino", "Release", "Ann", "Org", "1", "someday"));
+    Assert.Equal(2, output.ToString().Split(new[] { "[COUNT [DATE]]]]; see /help install" }, StringSplitOptions.None).Length - 1);
     Assert.Equal(1, Run("/isinstalled", Id, "Release"));
   }
 

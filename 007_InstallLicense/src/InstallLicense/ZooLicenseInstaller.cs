@@ -69,9 +69,14 @@ namespace InstallLicense
         license.Data.SerialNumber = args[2];
         license.Data.RegisteredOwner = args.Length > 5 ? args[5] : null;
         license.Data.RegisteredOrganization = args.Length > 6 ? args[6] : null;
-        license.Data.LicenseCount = args.Length > 7 ? int.Parse(args[7], CultureInfo.InvariantCulture) : 1;
+        int count = 1;
+        DateTime date = default(DateTime);
+        if (args.Length > 7 && !int.TryParse(args[7], NumberStyles.Integer, CultureInfo.InvariantCulture, out count)
+          || args.Length > 8 && !DateTime.TryParse(args[8], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out date))
+          return Fail("Expected ID LICENSE SN TITLE BUILD [OWNER [ORG [COUNT [DATE]]]]; see /help install");
+        license.Data.LicenseCount = count;
         if (args.Length > 8)
-          license.Data.DateToExpire = DateTime.Parse(args[8], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
+          license.Data.DateToExpire = date;
         try
         {
           if (!new TelteRa.License.License { LicenseString = args[1] }.Key.IsValid())
