@@ -20,6 +20,20 @@ namespace Rhino
     public bool TryGetString(string key, out string value) { return TryGet(key, out value); }
     public bool TryGetDouble(string key, out double value) { return TryGet(key, out value); }
     public bool TryGetRectangle(string key, out Rectangle value) { return TryGet(key, out value); }
+    public bool GetBool(string key, bool defaultValue) { return Get(key, defaultValue); }
+    public void SetBool(string key, bool value) { _values[key] = value; }
+    public int GetInteger(string key, int defaultValue) { return Get(key, defaultValue); }
+    public void SetInteger(string key, int value) { _values[key] = value; }
+    public string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
+    public double GetDouble(string key, double defaultValue) { return Get(key, defaultValue); }
+    public Point GetPoint(string key, Point defaultValue) { return Get(key, defaultValue); }
+    public void SetPoint(string key, Point value) { _values[key] = value; }
+    public Size GetSize(string key, Size defaultValue) { return Get(key, defaultValue); }
+    public void SetSize(string key, Size value) { _values[key] = value; }
+    public Color GetColor(string key, Color defaultValue) { return Get(key, defaultValue); }
+    public void SetColor(string key, Color value) { _values[key] = value; }
+    public char GetChar(string key, char defaultValue) { return Get(key, defaultValue); }
+    T Get<T>(string key, T defaultValue) { T value; return TryGet(key, out value) ? value : defaultValue; }
     bool TryGet<T>(string key, out T value)
     {
       object o;

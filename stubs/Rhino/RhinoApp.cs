@@ -10,6 +10,9 @@ namespace Rhino
     public static void WriteLine(string message) { Console.WriteLine(message); }
     public static void WriteLine(string format, params object[] args) { Console.WriteLine(format, args); }
 
+    /// <summary>Runs a command-line script: this host has no script engine, so it prints the script it is handed.</summary>
+    public static bool RunScript(string script, bool echo) { Console.WriteLine(script); return true; }
+
     /// <summary>The host's input queue: the next line of standard input, null at its end.</summary>
     internal static string ReadLine() { return Console.In.ReadLine(); }
   }

@@ -10,7 +10,11 @@ namespace Rhino.Commands
     public virtual System.Guid Id => GetType().GUID;
     protected abstract Result RunCommand(RhinoDoc doc, RunMode mode);
 
-    internal Result Run(RhinoDoc doc, RunMode mode) { return RunCommand(doc, mode); }
+    internal Result Run(RhinoDoc doc, RunMode mode) { s_running.Add(this); try { return RunCommand(doc, mode); } finally { s_running.Remove(this); } }
+    static readonly System.Collections.Generic.List<Command> s_running = new System.Collections.Generic.List<Command>();
+    /// <summary>The ids of the commands running now, the first started first.</summary>
+    public static System.Guid[] GetCommandStack() { return s_running.ConvertAll(c => c.Id).ToArray(); }
+    public static bool InScriptRunnerCommand() { return s_running.Exists(c => (c.Styles & Style.ScriptRunner) != 0); }
     internal Style Styles => ((CommandStyleAttribute)System.Attribute.GetCustomAttribute(GetType(), typeof(CommandStyleAttribute)))?.Styles ?? Style.None;
   }
 }

@@ -8,6 +8,9 @@ namespace Rhino.PlugIns
   {
     PersistentSettings _window_positions;
     public Guid Id { get { var a = GetType().Assembly.GetCustomAttribute<GuidAttribute>(); return a == null ? GetType().GUID : new Guid(a.Value); } }
+    static readonly System.Collections.Generic.Dictionary<Guid, PersistentSettings> s_settings = new System.Collections.Generic.Dictionary<Guid, PersistentSettings>();
+    /// <summary>The plug-in's settings, kept by id for the life of the host.</summary>
+    public PersistentSettings Settings => s_settings.TryGetValue(Id, out var s) ? s : (s_settings[Id] = new PersistentSettings());
     public PersistentSettings WindowPositionSettings => _window_positions ?? (_window_positions = new PersistentSettings());
     /// <summary>The loaded plug-in whose class lives in the assembly; null when none does.</summary>
     public static PlugIn Find(Assembly pluginAssembly) { return Loaded.Find(p => p.GetType().Assembly == pluginAssembly); }

@@ -6,5 +6,14 @@ namespace Rhino.Runtime
   {
     public static bool RunningInRhino { get { return false; } }
     public static void ExceptionReport(Exception ex) { Console.Error.WriteLine(ex); }
+    /// <summary>Runs VBScript: this host has no script engine, so it prints the script it is handed.</summary>
+    public static bool RunRhinoScript(string script) { Console.WriteLine(script); return true; }
+    public static System.Reflection.Assembly LoadAssemblyFrom(string path) { return System.Reflection.Assembly.LoadFrom(path); }
+    /// <summary>The framework assemblies a script compiler references (from the running framework's folder).</summary>
+    public static System.Collections.Generic.IEnumerable<string> GetSystemReferenceAssemblies()
+    {
+      var dir = System.IO.Path.GetDirectoryName(typeof(object).Assembly.Location);
+      foreach (var name in new[] { "mscorlib", "System", "System.Core", "System.Drawing", "System.Windows.Forms", "System.Xml" }) yield return System.IO.Path.Combine(dir, name + ".dll");
+    }
   }
 }
