@@ -41,7 +41,8 @@ namespace Host
       {
         line = line.Trim();
         if (line.Length == 0 || line.StartsWith("#")) continue;
-        if (line.StartsWith(ComponentKeyword + " ") || line == ComponentKeyword) Components.Run(line.Substring(ComponentKeyword.Length).Trim());
+        if (line.StartsWith(">")) ScreenUser.Run(line.Substring(1));
+        else if (line.StartsWith(ComponentKeyword + " ") || line == ComponentKeyword) Components.Run(line.Substring(ComponentKeyword.Length).Trim());
         else RunCommand(doc, line);
       }
       return 0;

@@ -7,8 +7,6 @@ using Rhino;
 using Rhino.Commands;
 using ScriptEditor.Forms;
 using ScriptEditor.Model;
-using ScriptEditor.Syntax;
-using ScriptEditor.Utility;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,6 +21,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RhinoWindows.Forms;
 using RhinoWindows.Runtime;
+using Rhino.Runtime;
 using System.Drawing.Design;
 
 namespace ScriptEditor.Controls
@@ -270,7 +269,7 @@ namespace ScriptEditor.Controls
             // complete and no lines shift.
             for (int i = 0; i < tree.Source.Lines.Count; i++)
             {
-                if (Syntax.SyntaxTreeSwinger.IsValidBreakPointLine(syntaxTree, lines, i) == Alternet.Syntax.SyntaxNodeFlags.Valid)
+                if (Syntax.SyntaxTreeSwinger.IsValidBreakPointLine(syntaxTree, lines, i) == Syntax.SyntaxTreeSwinger.BreakPointObjection.NoObjection)
                 {
                     int style = tree.Source.LineStyles.GetLineStyle(i);
                     // Lines with style 0 or 2 always get a user breakpoint call. Every other
@@ -438,7 +437,7 @@ namespace ScriptEditor.Controls
             // is removed, and it is set to 2 when BreakPoint_PreventInvalid is on.
             if (style >= 0 && style <= 1)
             {
-                if (Syntax.SyntaxTreeSwinger.IsValidBreakPointLine(CurrentParser.SyntaxTree, Documents.ActiveDocument.m_source.Lines, iLine) != Alternet.Syntax.SyntaxNodeFlags.Valid)
+                if (Syntax.SyntaxTreeSwinger.IsValidBreakPointLine(CurrentParser.SyntaxTree, Documents.ActiveDocument.m_source.Lines, iLine) != Syntax.SyntaxTreeSwinger.BreakPointObjection.NoObjection)
                 {
                     Documents.ActiveDocument.m_source.LineStyles.RemoveLineStyle(iLine);
                     if (Utility.PersistentSettings.BreakPoint_PreventInvalid)

@@ -5,8 +5,6 @@ using System.Diagnostics;
 
 using Microsoft.Win32;
 
-using QWhale.Editor;
-using QWhale.Common;
 
 namespace ScriptEditor.Controls
 {

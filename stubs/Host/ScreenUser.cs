@@ -1,0 +1,124 @@
+// Stand-in for the user at the screen of the windows that commands leave open (WinForms): the host input line
+// ">text" clicks what shows that text (a button, check box, label, menu item, list entry; found by its text, name or
+// tool tip), ">text=value" types the value into the box found so, and ">?" prints what the windows show (labels,
+// boxes, lists, tabs, open menus). Open windows get their messages between input lines.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Rhino;
+
+namespace Host
+{
+  static class ScreenUser
+  {
+    internal static void Run(string line)
+    {
+      Application.DoEvents();
+      if (line == "?") Print();
+      else
+      {
+        int eq = line.IndexOf('=');
+        string name = eq < 0 ? line : line.Substring(0, eq), value = eq < 0 ? null : line.Substring(eq + 1);
+        if (!Act(name.Trim(), value)) RhinoApp.WriteLine("Nothing on screen shows: " + name);
+      }
+      Application.DoEvents();
+    }
+
+    /// <summary>Open menus and drop-downs: Mono keeps every tool strip in ToolStripManager's list.</summary>
+    static IEnumerable<ToolStripDropDown> DropDowns()
+    {
+      var list = typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as IEnumerable<WeakReference>;
+      return list == null ? Enumerable.Empty<ToolStripDropDown>() : list.Select(w => w.Target).OfType<ToolStripDropDown>().Where(d => d.Visible).ToList();
+    }
+
+    static IEnumerable<Control> Controls(Control c)
+    {
+      yield return c;
+      foreach (Control child in c.Controls.Cast<Control>().OrderBy(x => x.Top).ThenBy(x => x.Left))
+        if (child.Visible && !(c is ToolStrip) && !(c is UpDownBase))
+          foreach (var d in Controls(child)) yield return d;
+    }
+
+    static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+    {
+      foreach (ToolStripItem item in items)
+      {
+        yield return item;
+        if (item is ToolStripDropDownItem drop)
+          foreach (var sub in Items(drop.DropDownItems)) yield return sub;
+      }
+    }
+
+    static bool Shows(string shown, string name) { return shown != null && shown.Replace("&", "").TrimEnd('…', '.') == name.TrimEnd('…', '.'); }
+
+    static bool Act(string name, string value)
+    {
+      var forms = Application.OpenForms.Cast<Form>().ToList();
+      foreach (var drop in DropDowns())
+        foreach (var item in Items(drop.Items).Where(i => Shows(i.Text, name)))
+        {
+          item.PerformClick();
+          return true;
+        }
+      var controls = forms.SelectMany(Controls).ToList();
+      foreach (var c in controls)
+      {
+        if (c is ToolStrip strip)
+          foreach (var item in Items(strip.Items).Where(i => Shows(i.Text, name) || i.Name == name || Shows(i.ToolTipText, name)))
+          {
+            if (value != null) item.Text = value;
+            else item.PerformClick();
+            return true;
+          }
+        if (c is ListBox list && list.Items.Cast<object>().Any(o => Shows(list.GetItemText(o), name)))
+        {
+          list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(o => Shows(list.GetItemText(o), name));
+          return true;
+        }
+        if (value != null && (c is TextBoxBase || c is UpDownBase) && c.Name == name) { c.Text = value; return true; }
+        if (value == null && !(c is Form) && (Shows(c.Text, name) || c.Name == name))
+        {
+          Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+          Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+          Raise(c, "OnClick", EventArgs.Empty);
+          return true;
+        }
+      }
+      return false;
+    }
+
+    static void Raise(Control c, string method, EventArgs e)
+    {
+      c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+    }
+
+    static void Print()
+    {
+      foreach (Form form in Application.OpenForms)
+      {
+        RhinoApp.WriteLine("[" + form.Text + "]");
+        foreach (var c in Controls(form).Skip(1))
+        {
+          if (c is TabControl tabs) RhinoApp.WriteLine("  tabs: " + string.Join(" | ", tabs.TabPages.Cast<TabPage>().Select(t => (t == tabs.SelectedTab ? ">" : "") + t.Text)));
+          else if (c is ListBox list) RhinoApp.WriteLine("  list: " + string.Join(" | ", list.Items.Cast<object>().Select(o => (list.SelectedItem == o ? ">" : "") + list.GetItemText(o))));
+          else if (c is ListView view) foreach (ListViewItem row in view.Items) RhinoApp.WriteLine("  row: " + string.Join(" | ", row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
+          else if (c is ToolStrip strip) { foreach (var box in strip.Items.OfType<ToolStripTextBox>()) RhinoApp.WriteLine("  " + box.Name + ": " + box.Text); }
+          else if (c is CheckBox check) RhinoApp.WriteLine("  [" + (check.Checked ? "x" : " ") + "] " + check.Text + (check.Enabled ? "" : " (off)"));
+          else if (c is TextBoxBase || c is NumericUpDown) RhinoApp.WriteLine("  " + (c.Name.Length > 0 ? c.Name + ": " : "") + c.Text.Replace("\r\n", "\n").Replace("\n", "\n  | ") + (c.BackColor == System.Drawing.Color.Red ? " (invalid)" : ""));
+          else if (c.Controls.Count == 0 && !(c is ButtonBase) && !(c is TabPage) && !string.IsNullOrEmpty(c.Text)) RhinoApp.WriteLine("  " + c.Text);
+        }
+      }
+      foreach (var drop in DropDowns())
+      {
+        RhinoApp.WriteLine("[menu]");
+        foreach (ToolStripItem item in drop.Items)
+        {
+          RhinoApp.WriteLine("  " + item.Text);
+          if (item is ToolStripMenuItem sub) foreach (ToolStripItem s in sub.DropDownItems) RhinoApp.WriteLine("    " + s.Text);
+        }
+      }
+    }
+  }
+}
