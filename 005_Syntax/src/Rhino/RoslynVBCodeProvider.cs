@@ -111,14 +111,14 @@ namespace Rhino {
 
       foreach(var diag in compileresults.Diagnostics)
       {
-        // Warnings whose level is at or above options.WarningLevel are kept and those below it are
-        // dropped. Errors have level 0 and are always kept.
-        if(!(diag.WarningLevel > 0 && diag.WarningLevel < options.WarningLevel))
+        // As in CodeDom, warnings whose level is above options.WarningLevel are dropped. Errors have
+        // level 0 and are always kept.
+        if(!(diag.WarningLevel > 0 && options.WarningLevel >= 0 && diag.WarningLevel > options.WarningLevel))
         {
           var pos = diag.Location.GetLineSpan();
-          // Roslyn positions start at 0, so line and column are one less than the editor shows.
-          int line = pos.StartLinePosition.Line;
-          int col = pos.StartLinePosition.Character;
+          // Roslyn positions start at 0; CodeDom's, like the editor's, start at 1.
+          int line = pos.StartLinePosition.Line + 1;
+          int col = pos.StartLinePosition.Character + 1;
           var tree = diag.Location.SourceTree;
           string file = null;
           if(tree != null)

@@ -128,6 +128,9 @@ internal static class CustomSyntaxCompiler
                 log += string.Format(" Message: {0}", iMessage.ErrorText) + "\r\n";
             }
 
+        if (crs.Errors.HasErrors)
+            return false;
+
         // The version is recorded only for on-disk builds, because LoadShellObject reads only the
         // file at CompilePath.
         if (!memoryAssembly)

@@ -172,7 +172,7 @@ internal sealed class SyntaxTreeSwinger
         return IterationPropagation.Continue;
     }
 
-    private static List<string> s_FindGlobalVariables_iList;
+    private List<string> s_FindGlobalVariables_iList;
     public List<string> FindGlobalVariables()
     {
         if (s_FindGlobalVariables_iList != null)

@@ -601,7 +601,7 @@ namespace ScriptEditor.Controls
 
             for (int i = 0; i < lines.Length; i++)
             {
-                lines[i] = lines[i].TrimEnd(" ".ToCharArray());
+                lines[i] = lines[i].TrimEnd(" \r".ToCharArray());
             }
 
             text = string.Join("\n", lines);
