@@ -55,4 +55,15 @@ public class LibraryTests
     Assert.Equal("a\r\nb\r\nc", server.ActiveText);
     form.Close();
   }
+
+  [Fact]
+  public void EditorSettingsReadWhatTheOptionsWrite()
+  {
+    new EditScriptPlugIn();
+    Utility.PersistentSettings.ShowWhiteSpace = true;
+    Utility.PersistentSettings.Editor_SyntaxErrorsHints = false;
+    var editor = new Alternet.Editor.SyntaxEdit();
+    Utility.PersistentSettings.LoadEditorSettings(editor);
+    Assert.Equal(new[] { true, false }, new[] { editor.WhiteSpace.Visible, editor.SyntaxPaint.SyntaxErrorsHints });
+  }
 }

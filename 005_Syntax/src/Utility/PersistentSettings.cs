@@ -277,8 +277,8 @@ namespace Utility
 
     public static bool Editor_SyntaxErrorsHints
     {
-      get { return EditScriptPlugIn.ThePlugIn.Settings.GetBool("Editor_SyntaxErrorsHints", true); }
-      set { EditScriptPlugIn.ThePlugIn.Settings.SetBool("Editor_SyntaxErrorsHints", value); }
+      get { return EditScriptPlugIn.ThePlugIn.Settings.GetBool("SyntaxEdit_SyntaxErrorsHints", true); }
+      set { EditScriptPlugIn.ThePlugIn.Settings.SetBool("SyntaxEdit_SyntaxErrorsHints", value); }
     }
 
     public static bool Editor_Reformat
@@ -301,8 +301,8 @@ namespace Utility
 
     public static bool ShowWhiteSpace
     {
-      get { return EditScriptPlugIn.ThePlugIn.Settings.GetBool("ShowWhiteSpace", false); }
-      set { EditScriptPlugIn.ThePlugIn.Settings.SetBool("ShowWhiteSpace", value); }
+      get { return EditScriptPlugIn.ThePlugIn.Settings.GetBool("Editor.WhiteSpace.Visible", false); }
+      set { EditScriptPlugIn.ThePlugIn.Settings.SetBool("Editor.WhiteSpace.Visible", value); }
     }
 
     public static bool ShowLineNumbers
