@@ -129,7 +129,7 @@ namespace TelteRa.CloudZoo
       {
         using (var client = Proxy.CreateHttpClient())
         {
-          var request = new HttpRequestMessage(HttpMethod.Get, "https://accounts.rhino3d.com/oauth2/userinfo");
+          var request = new HttpRequestMessage(HttpMethod.Get, (Secrets.RhinoAccountsServer ?? "https://accounts.rhino3d.com") + "/oauth2/userinfo");
           request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", oauth2Token.RawToken);
           request.Headers.AcceptLanguage.Add(Utilities.AcceptLanguageHeader());
 
@@ -243,7 +243,7 @@ namespace TelteRa.CloudZoo
           queryString.Add("max_age", maxAge.ToString());
         }
 
-        var authUrl = "https://accounts.rhino3d.com/oauth2/auth?" + queryString.ToQueryString();
+        var authUrl = (Secrets.RhinoAccountsServer ?? "https://accounts.rhino3d.com") + "/oauth2/auth?" + queryString.ToQueryString();
 
         progress?.Report(new ProgressInfo(ProgressState.AwaitingLogin, new Dictionary<object, object>() { ["auth_url"] = authUrl }));
 
@@ -310,7 +310,7 @@ namespace TelteRa.CloudZoo
                   new KeyValuePair<string, string>("grant_type", "authorization_code")
                 });
 
-                var request = new HttpRequestMessage(HttpMethod.Post, "https://accounts.rhino3d.com/oauth2/token");
+                var request = new HttpRequestMessage(HttpMethod.Post, (Secrets.RhinoAccountsServer ?? "https://accounts.rhino3d.com") + "/oauth2/token");
                 request.Headers.Authorization = Utilities.BasicAuthenticationHeader(clientId, clientSecret);
                 request.Headers.AcceptLanguage.Add(Utilities.AcceptLanguageHeader());
                 request.Content = content;
@@ -612,7 +612,7 @@ namespace TelteRa.CloudZoo
             new KeyValuePair<string, string>("token", oauth2Token.RawToken)
           });
 
-          var request = new HttpRequestMessage(HttpMethod.Post, "https://accounts.rhino3d.com/oauth2/token");
+          var request = new HttpRequestMessage(HttpMethod.Post, (Secrets.RhinoAccountsServer ?? "https://accounts.rhino3d.com") + "/oauth2/token");
           request.Headers.AcceptLanguage.Add(Utilities.AcceptLanguageHeader());
           request.Content = content;
           var response = await client.SendAsync(request, cancelToken).ConfigureAwait(false);
