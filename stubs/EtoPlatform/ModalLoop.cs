@@ -1,7 +1,8 @@
 // Stand-in for a platform's UI loop: ShowModal runs it on the caller's thread until the window closes,
 // Application.Invoke / AsyncInvoke hand work to it, and the user's part is read from Platform.Input, one
 // line at a time: a line naming a shown control's text waits for it (and clicks it if it is a button or
-// link); "=text" types into the first shown empty text box; the end of the input closes the window.
+// link); "=text" types into the first shown empty text box; "[close]" closes the window as its title bar's
+// close box would; the end of the input closes the window (and stops waiting when the window refuses).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -47,6 +48,11 @@ namespace EtoPlatform
             if (line == null)
             {
               window.Close();
+              if (open())
+              {
+                Console.WriteLine("[still open] " + window.Title);
+                return;
+              }
               continue;
             }
           }
@@ -80,6 +86,12 @@ namespace EtoPlatform
 
     static bool Act(Window window, string line)
     {
+      if (line == "[close]")
+      {
+        Console.WriteLine("[close] " + window.Title);
+        window.Close();
+        return true;
+      }
       if (line.StartsWith("="))
       {
         var box = Shown(window).OfType<TextBox>().FirstOrDefault(b => string.IsNullOrEmpty(b.Text));

@@ -13,6 +13,9 @@ namespace ZooCommon
     Standalone,
 
     [EnumMember]
-    Network
+    Network,
+
+    [EnumMember]
+    CloudZoo
   }
 }

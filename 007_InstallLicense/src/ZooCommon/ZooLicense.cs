@@ -26,6 +26,37 @@ namespace ZooCommon
 
     public bool IsNetwork() { return NodeType == LicenseNodeType.Network; }
 
+    /// <summary>The computer the licence is installed on.</summary>
+    [DataMember] public string Owner { get; set; }
+
+    /// <summary>The product's name as the licence screens show it.</summary>
+    public string Product { get { return Header.ProductTitle; } }
+
+    /// <summary>
+    /// Takes the product's ids and title, and the licence its licence-key check accepted, into this licence.
+    /// </summary>
+    public void CopyPluginLicenseData(Rhino.PlugIns.LicenseData licenseData, Rhino.PlugIns.ZooClientParameters parameters)
+    {
+      Header.ProductId = parameters.LicenseGuid;
+      Header.PluginId = parameters.ProductGuid;
+      Header.ProductTitle = parameters.ProductTitle;
+      Data.ProductLicense = licenseData.ProductLicense;
+      Data.SerialNumber = licenseData.SerialNumber;
+      Data.LicenseTitle = licenseData.LicenseTitle;
+      Data.LicenseCount = licenseData.LicenseCount;
+      Data.DateToExpire = licenseData.LicenseExpires ? licenseData.DateToExpire : null;
+      Data.ProductIcon = licenseData.ProductIcon;
+    }
+
+    /// <summary>
+    /// True when the licence must be validated online, has no validation code, and the time by which it had
+    /// to be validated has come.
+    /// </summary>
+    public bool IsLicenseValidationGracePeriodExpired(DateTime now)
+    {
+      return Data.RequiresOnlineValidation && string.IsNullOrEmpty(Data.ValidationCode) && now >= Data.OnlineValidationRequiredBefore;
+    }
+
     /// <summary>
     /// Reads the licence file of Header.ProductId; false when there is none or it cannot be read.
     /// </summary>

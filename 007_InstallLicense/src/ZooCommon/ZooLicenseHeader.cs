@@ -17,5 +17,8 @@ namespace ZooCommon
 
     [DataMember]
     public string ProductTitle { get; set; }
+
+    [DataMember]
+    public Guid PluginId { get; set; }
   }
 }

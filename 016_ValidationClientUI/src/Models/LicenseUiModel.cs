@@ -8,6 +8,7 @@ using System;
 using System.Net;
 using ValidationClient.UI.ViewModels;
 using ZooCommon;
+using ValidationStatus = TelteRa.License.ValidationStatus;
 
 namespace ValidationClient.UI.Models
 {
@@ -18,7 +19,11 @@ namespace ValidationClient.UI.Models
   {
     Closed,
     ExitApplication,
-    Undefined
+    Undefined,
+    Standalone,
+    CloudZoo,
+    ZooAutoDetect,
+    StandaloneRemoveValidation
   }
 
   /// <summary>
@@ -208,7 +213,7 @@ namespace ValidationClient.UI.Models
     /// </summary>
     public void SetLicenseData(LicenseData licenseData)
     {
-      License.Header.BuildType = licenseData.BuildType;
+      License.Header.BuildType = (ZooCommon.LicenseBuildType)licenseData.BuildType;
       if (licenseData.LicenseExpires)
         License.Data.DateToExpire = licenseData.DateToExpire;
       ErrorMessage = licenseData.ErrorMessage;

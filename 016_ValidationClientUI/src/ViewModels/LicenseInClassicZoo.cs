@@ -7,6 +7,7 @@ using Rhino.PlugIns;
 using Rhino.UI;
 using ValidationClient.UI.Models;
 using ZooCommon;
+using LicenseCapabilities = Rhino.PlugIns.LicenseCapabilities;
 
 namespace ValidationClient.UI.ViewModels
 {

@@ -7,6 +7,7 @@ using Rhino.UI;
 using ValidationClient.UI.Views;
 using ValidationClient.UI.Models;
 using ZooCommon;
+using LicenseCapabilities = Rhino.PlugIns.LicenseCapabilities;
 
 namespace ValidationClient.UI.ViewModels
 {
@@ -75,7 +76,7 @@ namespace ValidationClient.UI.ViewModels
         mainLayout.Items.Add(new StackLayoutItem(new Label { Text = Localization.LocalizeString("or", 464) }, HorizontalAlignment.Center));
         var manageLicensesButton = new LinkButton { Text = Localization.LocalizeString("Manage your Rhino account licenses", 61) };
         mainLayout.Items.Add(new StackLayoutItem(manageLicensesButton, HorizontalAlignment.Center));
-        manageLicensesButton.Click += (object sender, EventArgs e) => System.Diagnostics.Process.Start("https://accounts.example/licenses");
+        manageLicensesButton.Click += (object sender, EventArgs e) => Application.Instance.Open("https://accounts.example/licenses");
       }
       return mainLayout;
     }

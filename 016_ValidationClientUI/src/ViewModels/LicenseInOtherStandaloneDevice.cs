@@ -42,7 +42,7 @@ namespace ValidationClient.UI.ViewModels
         panel.Items.Add(new StackLayoutItem(link, HorizontalAlignment.Center));
         // ExistingDeviceName is added to the query unencoded; it is empty unless set by the
         // caller.
-        link.Click += (sender, e) => Process.Start("https://www.licensing.example/licenses/from-standalone" + "?host=" + ExistingDeviceName);
+        link.Click += (sender, e) => Application.Instance.Open("https://www.licensing.example/licenses/from-standalone" + "?host=" + ExistingDeviceName);
       }
       return panel;
     }

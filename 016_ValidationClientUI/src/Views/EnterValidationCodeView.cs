@@ -18,7 +18,7 @@ namespace ValidationClient.UI.Views
       };
       // One way to source: typing updates the validation code, but an existing code is never shown
       // in the box.
-      codeField.TextBinding.BindDataContext<EnterValidationCode>((EnterValidationCode r) => r.UiModel.License.Data.ValidationCode, (r, val) => r.UiModel.License.Data.ValidationCode = val, DualBindingMode.OneWayToSource);
+      codeField.TextBinding.BindDataContext<EnterValidationCode>((EnterValidationCode r) => r.UiModel.License.Data.ValidationCode, (r, val) => r.UiModel.License.Data.ValidationCode = val, mode: DualBindingMode.OneWayToSource);
 
       var serverValidateButton = new LinkButton { Text = Rhino.UI.Localization.LocalizeString("Or, restart this validation wizard.", 426) };
       serverValidateButton.Click += onGetValidationCodeAutomatically;

@@ -83,7 +83,7 @@ namespace ValidationClient.UI.Views
     {
       // Yes is kept after opening the download page, so the dialog is not treated as a quit
       // request.
-      Process.Start("http://www.vendor.example/download/rhino/wip");
+      Application.Instance.Open("http://www.vendor.example/download/rhino/wip");
       Result = DialogResult.Yes;
       Close();
     }

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using ValidationClient.UI.Models;
 using ValidationClient.UI.ViewModels;
 using ZooCommon;
+using LicenseCapabilities = Rhino.PlugIns.LicenseCapabilities;
 
 namespace ValidationClient.UI.Views
 {
@@ -110,7 +111,7 @@ namespace ValidationClient.UI.Views
 
     void OnBuyLicenseClicked(object sender, EventArgs e)
     {
-      Process.Start("http://www.vendor.example/go/licenses/buy/" + m_step.UiModel.ZooClientParameters.LicenseGuid);
+      Application.Instance.Open("http://www.vendor.example/go/licenses/buy/" + m_step.UiModel.ZooClientParameters.LicenseGuid);
       // Opening the store does not close the wizard, so the user can come back and enter the key
       // they bought.
       m_step.UiModel.Result = LicenseUiModelResult.Undefined;

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using ValidationClient.UI.ViewModels;
 
-namespace ValidationClient.UI.Views
+namespace ValidationClient.UI
 {
   /// <summary>
   /// Table of labeled rows whose required text boxes are checked together by Validate.

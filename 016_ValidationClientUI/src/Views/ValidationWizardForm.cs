@@ -218,8 +218,8 @@ namespace ValidationClient.UI.Views
         {
           var warning = new ValidationIncompleteWarning(UiModel);
           warning.ShowModal(this);
-          // Ok on the warning keeps the wizard open; any other result lets it close.
-          if (warning.Result == DialogResult.Ok)
+          // Yes on the warning (Validate Now) keeps the wizard open; No (Ask me later) lets it close.
+          if (warning.Result == DialogResult.Yes)
           {
             e.Cancel = true;
           }

@@ -1,0 +1,9 @@
+namespace ValidationClient.UI.Views
+{
+  /// <summary>Which expired-licence notice RhinoExpiredMessage shows.</summary>
+  public enum Mode
+  {
+    ClassicProduction,
+    WipExpired
+  }
+}
