@@ -44,7 +44,7 @@ public class CloudZooTests : IDisposable
   void Settle()
   {
     var last = "";
-    for (var stable = 0; stable < 3; Thread.Sleep(300))
+    for (int stable = 0, i = 0; stable < 3 && i < 100; Thread.Sleep(300), i++)
     {
       var now = File.Exists(file) ? File.ReadAllLines(file)[0] : "";
       stable = now != "" && now == last ? stable + 1 : 0;
