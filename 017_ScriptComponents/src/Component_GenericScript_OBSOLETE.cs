@@ -18,11 +18,9 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Grasshopper.Kernel.Special;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Canvas;
 using Grasshopper.GUI.Script;
-using Grasshopper.GUI.Canvas.Interaction;
 
 using Microsoft.VisualBasic;
 

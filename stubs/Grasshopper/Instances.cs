@@ -5,6 +5,9 @@ namespace Grasshopper
   public static class Instances
   {
     public static GH_Canvas ActiveCanvas => null;
+    public static GUI.GH_CursorServer CursorServer { get; } = new GUI.GH_CursorServer();
+    public static Kernel.GH_DocumentServer DocumentServer { get; } = new Kernel.GH_DocumentServer();
+    public static System.Windows.Forms.Form DocumentEditor => null;
     public static void InvalidateCanvas() { }
     public static void RedrawAll() { }
   }

@@ -596,7 +596,7 @@ namespace ScriptComponents.Legacy
         protected override void AppendAdditionalComponentMenuItems(ToolStripDropDown menu)
         {
             ToolStripMenuItem item = Grasshopper.Kernel.GH_DocumentObject.Menu_AppendItem(menu, "Edit Source…", Menu_EditClicked);
-            item.Font = Grasshopper.Kernel.GH_FontServer.NewFont(item.Font, FontStyle.Bold);
+            item.Font = Grasshopper.GUI.GH_FontServer.NewFont(item.Font, FontStyle.Bold);
             Grasshopper.Kernel.GH_DocumentObject.Menu_AppendItem(menu, "Export Source…", Menu_SourceCodeClicked, (!string.IsNullOrEmpty(this.m_script._source) && (string.CompareOrdinal(this.m_script._source, this.DefaultCode) != 0)));
             Grasshopper.Kernel.GH_DocumentObject.Menu_AppendSeparator(menu);
             Grasshopper.Kernel.GH_DocumentObject.Menu_AppendItem(menu, "Referenced Assemblies…", Menu_RefAssembliesClicked);

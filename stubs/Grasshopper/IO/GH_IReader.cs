@@ -14,5 +14,9 @@ namespace GH_IO.Serialization
     bool TryGetInt32(string item_name, ref int value);
     bool TryGetDouble(string item_name, ref double value);
     bool TryGetString(string item_name, ref string value);
+    bool ItemExists(string name, int index);
+    string GetString(string item_name, int item_index);
+    System.Drawing.Point GetDrawingPoint(string item_name);
+    GH_Archive Archive { get; }
   }
 }

@@ -8,5 +8,7 @@ namespace GH_IO.Serialization
     void SetDouble(string item_name, double item_value);
     void SetString(string item_name, string item_value);
     GH_IWriter CreateChunk(string name);
+    void SetString(string item_name, int item_index, string item_value);
+    void SetDrawingPoint(string item_name, System.Drawing.Point item_value);
   }
 }

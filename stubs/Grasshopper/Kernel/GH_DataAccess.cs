@@ -86,5 +86,6 @@ namespace Grasshopper.Kernel
     }
     public void AbortComponentSolution() { Aborted = true; }
     public void DisableGapLogic() { }
+    public void DisableGapLogic(int paramIndex) { }
   }
 }

@@ -17,7 +17,7 @@ namespace Grasshopper.Kernel
     public string Description { get => m_tag.Description; set => m_tag.Description = value; }
     public string Category { get => m_tag.Category; set => m_tag.Category = value; }
     public string SubCategory { get => m_tag.SubCategory; set => m_tag.SubCategory = value; }
-    public string InstanceDescription => m_tag.Description;
+    public virtual string InstanceDescription => m_tag.Description;
     public Guid InstanceGuid { get; private set; }
     public void NewInstanceGuid() { InstanceGuid = Guid.NewGuid(); }
     public abstract Guid ComponentGuid { get; }

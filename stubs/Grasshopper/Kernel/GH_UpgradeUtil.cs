@@ -16,11 +16,11 @@ namespace Grasshopper.Kernel
       created.Params.Output.Clear(); created.Params.Output.AddRange(oldComponent.Params.Output);
       return created;
     }
-    public static T SwapComponents<T>(IGH_Component oldComponent, T newComponent) where T : IGH_Component
+    public static bool SwapComponents(IGH_Component oldComponent, IGH_Component newComponent)
     {
       newComponent.Params.Input.Clear(); newComponent.Params.Input.AddRange(oldComponent.Params.Input);
       newComponent.Params.Output.Clear(); newComponent.Params.Output.AddRange(oldComponent.Params.Output);
-      return newComponent;
+      return true;
     }
   }
 }

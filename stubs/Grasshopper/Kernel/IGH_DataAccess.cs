@@ -22,5 +22,6 @@ namespace Grasshopper.Kernel
     int ParameterTargetIndex(int paramIndex);
     void AbortComponentSolution();
     void DisableGapLogic();
+    void DisableGapLogic(int paramIndex);
   }
 }

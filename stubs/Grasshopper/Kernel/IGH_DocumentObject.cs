@@ -3,7 +3,7 @@ using System;
 using System.Drawing;
 namespace Grasshopper.Kernel
 {
-  public interface IGH_DocumentObject
+  public interface IGH_DocumentObject : IGH_InstanceDescription
   {
     string Name { get; set; }
     string NickName { get; set; }

@@ -1,0 +1,16 @@
+// Stand-in for the node-editor host's Param_ScriptVariable: a script input of any data, with its type hint.
+using System;
+using System.Collections.Generic;
+using Grasshopper.Kernel.Types;
+namespace Grasshopper.Kernel.Parameters
+{
+  public class Param_ScriptVariable : GH_PersistentParam<IGH_Goo>
+  {
+    public Param_ScriptVariable() : base("Script Variable", "x", "Script variable", "Params", "Util") { }
+    public override Guid ComponentGuid => new Guid("84fa917c-1ed8-4db3-8be1-7bdc4a6495a2");
+    public IGH_TypeHint TypeHint { get; set; }
+    public List<IGH_TypeHint> Hints { get; set; } = new List<IGH_TypeHint>();
+    public bool ShowHints { get; set; }
+    public bool AllowTreeAccess { get; set; }
+  }
+}
