@@ -640,7 +640,7 @@ namespace ScriptComponents
         Assembly compiler = null;
         // Microsoft.CSharp is needed for C# dynamic. If loading fails, the error is reported and
         // compilation goes ahead without it.
-        try { compiler = Assembly.Load("Microsoft.CSharp"); }
+        try { compiler = typeof(Microsoft.CSharp.RuntimeBinder.Binder).Assembly; }
         catch (Exception e)
         {
           Rhino.Runtime.HostUtils.ExceptionReport(e);

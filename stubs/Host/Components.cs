@@ -34,11 +34,11 @@ namespace Host
       if (obj == null) { RhinoApp.WriteLine("Unknown component: " + words[0]); return; }
       try
       {
-        foreach (var w in words.Skip(1).Where(w => w == "--upgrade")) obj = Upgrade(obj);
-        var inputs = words.Skip(1).Where(w => w != "--upgrade").ToList();
+        var inputs = Options(ref obj, words.Skip(1).ToList());
         if (obj is IGH_Component component) Solve(component, inputs);
         else if (obj is IGH_Param param) Collect(param, inputs);
         else { RhinoApp.WriteLine("Not a component: " + obj.Name); return; }
+        Written(obj);
       }
       catch (FormatException e) { RhinoApp.WriteLine("Bad input: " + e.Message); }
     }
