@@ -255,8 +255,8 @@ namespace ScriptComponents
         return @ref;
 
       var newpath = dlg.NewPathBox.Path;
-      // The chosen folder is remembered in upper case so later repairs search it first.
-      var newdirs = Path.GetDirectoryName(newpath).ToUpperInvariant();
+      // The chosen folder is remembered so later repairs search it first.
+      var newdirs = Path.GetDirectoryName(newpath);
       if (m_map == null)
         m_map = new List<string>();
       if (!m_map.Contains(newdirs))
@@ -268,7 +268,7 @@ namespace ScriptComponents
 
     /// <summary>
     /// Order is previously successful folders, given seeds, open document paths, then the desktop;
-    /// entries are upper-cased to deduplicate.
+    /// paths keep their case, as the file system may be case-sensitive.
     /// </summary>
     private List<string> CollectSeedFolders(IEnumerable<string> initialSeeds)
     {
@@ -281,8 +281,8 @@ namespace ScriptComponents
       {
         foreach (var seed in initialSeeds)
         {
-          if (!seeds.Contains(seed.ToUpperInvariant()))
-            seeds.Add(seed.ToUpperInvariant());
+          if (!seeds.Contains(seed))
+            seeds.Add(seed);
         }
       }
 
@@ -290,7 +290,7 @@ namespace ScriptComponents
       {
         try
         {
-          var path = DocumentServer.get_Document(i).FilePath.ToUpperInvariant();
+          var path = DocumentServer.get_Document(i).FilePath;
           if (path.Length == 0)
           {
             continue;
@@ -303,7 +303,7 @@ namespace ScriptComponents
       }
 
       // Desktop
-      string desktop = MyProject.Computer.FileSystem.SpecialDirectories.Desktop.ToUpperInvariant();
+      string desktop = MyProject.Computer.FileSystem.SpecialDirectories.Desktop;
       if (!seeds.Contains(desktop))
         seeds.Add(desktop);
 
@@ -330,7 +330,7 @@ namespace ScriptComponents
         if (files != null && files.Length > 0)
         {
           if (m_map == null) { m_map = new List<string>(); }
-          if (!m_map.Contains(folder.ToUpperInvariant())) { m_map.Add(folder.ToUpperInvariant()); }
+          if (!m_map.Contains(folder)) { m_map.Add(folder); }
           return files[0];
         }
       }

@@ -1,5 +1,6 @@
 // Stand-in for the node-editor host's editing of an object before and after it is solved (component line options):
-//   --set <item>=<text>  items of the host's file format that the object reads (a run of them is read as one chunk);
+//   --set <item>=<text>  items of the host's file format that the object reads (a run of them is read as one chunk;
+//                        <item>(<i>) is the item's i-th entry);
 //   --read <file>        reads the object from a file in the host's format (GH_Archive; its "Object" chunk);
 //   --write <file>       writes the object to such a file after solving;
 //   --upgrade            swaps an obsolete component for its upgrade;
@@ -34,15 +35,19 @@ namespace Host
         {
           Split(Next(words, ref i), out string item, out string text);
           if (pending == null) pending = new GH_Archive();
-          pending.GetRootNode.SetString(item, text.Replace("\\n", Environment.NewLine));
+          var indexed = System.Text.RegularExpressions.Regex.Match(item, @"^(.+)\((\d+)\)$");
+          text = text.Replace("\\n", Environment.NewLine);
+          if (indexed.Success) pending.GetRootNode.SetString(indexed.Groups[1].Value, int.Parse(indexed.Groups[2].Value), text);
+          else pending.GetRootNode.SetString(item, text);
           continue;
         }
-        if (pending != null) { Object(obj).Read(pending.GetRootNode); pending = null; }
+        var target = Object(obj);
+        if (pending != null) { var chunk = pending.GetRootNode; Screens.Run(() => target.Read(chunk)); pending = null; }
         switch (word)
         {
           case null: break;
           case "--upgrade": obj = Upgrade(obj); break;
-          case "--read": Read(obj, Next(words, ref i)); break;
+          case "--read": var file = Next(words, ref i); Screens.Run(() => Read(target, file)); break;
           case "--write": s_writes.Add(Next(words, ref i)); break;
           case "--menu": Menu(obj, Next(words, ref i)); break;
           default: var input = Modify(obj, word); if (input != null) inputs.Add(input); break;
@@ -66,12 +71,12 @@ namespace Host
     static string Next(List<string> words, ref int i) => ++i < words.Count ? words[i] : throw new FormatException(words[i - 1] + " needs an argument");
     static GH_DocumentObject Object(IGH_DocumentObject obj) => (GH_DocumentObject)obj;
 
-    static void Read(IGH_DocumentObject obj, string file)
+    static void Read(GH_DocumentObject obj, string file)
     {
       var archive = new GH_Archive();
       if (!archive.ReadFromFile(file)) throw new FormatException("no file " + file);
       var chunk = archive.GetRootNode.FindChunk("Object") ?? throw new FormatException("no object in " + file);
-      Object(obj).Read(chunk);
+      obj.Read(chunk);
     }
 
     static void Menu(IGH_DocumentObject obj, string text)
