@@ -930,11 +930,11 @@ namespace ScriptComponents
 
             string script = string.Empty;
             if (block1 != null)
-                script = string.Join(Environment.NewLine, new object[] { block1 });
+                script = string.Join(Environment.NewLine, block1);
 
             string additional = string.Empty;
             if (block2 != null)
-                additional = string.Join(Environment.NewLine, new object[] { block2 });
+                additional = string.Join(Environment.NewLine, block2);
 
             Control ctrl = (Control)sender;
             ctrl.Hide();

@@ -833,12 +833,12 @@ namespace ScriptComponents.Legacy
             string str = string.Empty;
             if (!ReferenceEquals(block, null))
             {
-                str = string.Join(Environment.NewLine, new object[] { block });
+                str = string.Join(Environment.NewLine, block);
             }
             string str2 = string.Empty;
             if (!ReferenceEquals(block2, null))
             {
-                str2 = string.Join(Environment.NewLine, new object[] { block2 });
+                str2 = string.Join(Environment.NewLine, block2);
             }
             sender.Hide();
             sender.Close();
