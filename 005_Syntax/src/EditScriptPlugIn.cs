@@ -5,6 +5,7 @@ using Rhino.PlugIns;
 
 [assembly: Guid("5b0f3c52-6e1d-4a4f-9d6b-2c7e8a41f3d9")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ScriptEditor.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ScriptComponents")]
 
 /// <summary>
 /// The script editor plug-in: its settings, its syntax server (one per plug-in) and its debug engine.

@@ -69,7 +69,7 @@ namespace ScriptComponents
 
         protected override CompilerResults CompileSource(string source)
         {
-            var codeProvider = new VBCodeProvider();
+            var codeProvider = new Rhino.RoslynVBCodeProvider();
             // Compiler options come from the base class, so referenced assemblies and output
             // settings are shared with the other script languages.
             var parameters = CompilerParams();

@@ -70,6 +70,14 @@ public class ScriptComponentsTests
     }
 
     [Fact]
+    public void VisualBasicScriptsRun()
+    {
+        var output = HostStart.Run(HostStart.Folder("vb"), "-component Component_VBNET_Script_OBSOLETE --set \"ScriptSource=A = x * 2 : Print(x.ToString())\" x=4",
+            "-component ComponentLegacyVbScript --set \"ScriptSource=A = x + 1\" x:Double=4");
+        Assert.Contains("out = 4\nA = 8\nout = (none)\nA = 5", output);
+    }
+
+    [Fact]
     public void ExportSourceWritesTheGeneratedFile()
     {
         var file = Path.Combine(HostStart.Folder("export"), "script.cs");

@@ -111,9 +111,10 @@ namespace Rhino {
 
       foreach(var diag in compileresults.Diagnostics)
       {
-        // As in CodeDom, warnings whose level is above options.WarningLevel are dropped. Errors have
-        // level 0 and are always kept.
-        if(!(diag.WarningLevel > 0 && options.WarningLevel >= 0 && diag.WarningLevel > options.WarningLevel))
+        // As in CodeDom, warnings whose level is above options.WarningLevel are dropped, and so are
+        // hidden diagnostics (unused imports), which the compiler never prints. Errors have level 0
+        // and are always kept.
+        if(diag.Severity != Microsoft.CodeAnalysis.DiagnosticSeverity.Hidden && !(diag.WarningLevel > 0 && options.WarningLevel >= 0 && diag.WarningLevel > options.WarningLevel))
         {
           var pos = diag.Location.GetLineSpan();
           // Roslyn positions start at 0; CodeDom's, like the editor's, start at 1.

@@ -58,7 +58,7 @@ namespace ScriptComponents.Legacy
 
     protected override CompilerResults CompileSource(string source)
     {
-      var compiler = new Microsoft.VisualBasic.VBCodeProvider();
+      var compiler = new Rhino.RoslynVBCodeProvider();
       // Compile errors come back in the CompilerResults rather than as exceptions.
       return compiler.CompileAssemblyFromSource(CompilerParams(), source);
     }
