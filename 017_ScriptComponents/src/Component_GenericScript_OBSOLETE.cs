@@ -18,11 +18,9 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Grasshopper.Kernel.Special;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Canvas;
 using Grasshopper.GUI.Script;
-using Grasshopper.GUI.Canvas.Interaction;
 
 using Microsoft.VisualBasic;
 
@@ -932,11 +930,11 @@ namespace ScriptComponents
 
             string script = string.Empty;
             if (block1 != null)
-                script = string.Join(Environment.NewLine, new object[] { block1 });
+                script = string.Join(Environment.NewLine, block1);
 
             string additional = string.Empty;
             if (block2 != null)
-                additional = string.Join(Environment.NewLine, new object[] { block2 });
+                additional = string.Join(Environment.NewLine, block2);
 
             Control ctrl = (Control)sender;
             ctrl.Hide();
