@@ -49,8 +49,12 @@ namespace EtoPlatform
       }
       switch (name)
       {
+        case "Show":
+          Raise("OnLoadComplete", EventArgs.Empty);
+          return null;
         case "ShowModal":
           closed = false;
+          Raise("OnLoadComplete", EventArgs.Empty);
           ModalLoop.Run((Window)Widget, () => !closed);
           return null;
         case "Close":

@@ -78,28 +78,62 @@ namespace EtoPlatform
           yield return child;
     }
 
-    static bool Act(Window window, string line)
+    /// <summary>
+    /// One line of the user's part on the shown controls under a root. "N:" before the line picks the N-th (from 0)
+    /// of the controls it names: "N:=text" types into the N-th shown text box or area, full or not; "N:Label" the N-th
+    /// control with that text. A check box named is ticked or cleared, a radio button or list item named is picked.
+    /// </summary>
+    internal static bool Act(Control root, string line)
     {
+      int index = -1;
+      var prefix = System.Text.RegularExpressions.Regex.Match(line, @"^(\d+):(.*)$");
+      if (prefix.Success)
+      {
+        index = int.Parse(prefix.Groups[1].Value);
+        line = prefix.Groups[2].Value;
+      }
       if (line.StartsWith("="))
       {
-        var box = Shown(window).OfType<TextBox>().FirstOrDefault(b => string.IsNullOrEmpty(b.Text));
+        var box = index >= 0 ? Shown(root).Where(c => c is TextBox || c is TextArea).Cast<TextControl>().ElementAtOrDefault(index)
+          : Shown(root).OfType<TextBox>().FirstOrDefault(b => string.IsNullOrEmpty(b.Text));
         if (box == null)
           return false;
         Console.WriteLine("[type] " + line.Substring(1));
         box.Text = line.Substring(1);
         return true;
       }
-      var matches = Shown(window).Where(c => c is TextControl && ((TextControl)c).Text == line).ToList();
-      var control = matches.FirstOrDefault(c => c is Button || c is LinkButton) ?? matches.FirstOrDefault();
+      var matches = Shown(root).Where(c => c is TextControl && ((TextControl)c).Text == line).ToList();
+      var control = index >= 0 ? matches.ElementAtOrDefault(index) : matches.FirstOrDefault(c => c is Button || c is LinkButton) ?? matches.FirstOrDefault();
       if (control == null)
-        return false;
+        return PickListItem(root, line, index);
       if (control is Button || control is LinkButton)
       {
         Console.WriteLine("[click] " + line);
         control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(control, new object[] { EventArgs.Empty });
       }
+      else if (control is CheckBox check)
+      {
+        check.Checked = check.Checked != true;
+        Console.WriteLine("[check] " + line + ": " + check.Checked);
+      }
+      else if (control is RadioButton radio)
+      {
+        radio.Checked = true;
+        Console.WriteLine("[pick] " + line);
+      }
       else
         Console.WriteLine("[seen] " + line);
+      return true;
+    }
+
+    static bool PickListItem(Control root, string line, int index)
+    {
+      var lists = Shown(root).OfType<ListControl>().Where(l => l.DataStore != null && l.DataStore.Any(i => l.ItemTextBinding.GetValue(i) == line)).ToList();
+      var list = index >= 0 ? lists.ElementAtOrDefault(index) : lists.FirstOrDefault();
+      if (list == null)
+        return false;
+      list.SelectedIndex = list.DataStore.ToList().FindIndex(i => list.ItemTextBinding.GetValue(i) == line);
+      Console.WriteLine("[pick] " + line);
       return true;
     }
 

@@ -18,6 +18,9 @@ namespace EtoPlatform
     /// <summary>Where the user's clicks and typing come from while a window is modal (see ModalLoop); null for none.</summary>
     public static System.IO.TextReader Input = Console.In;
 
+    /// <summary>Hands one line of the user's part (see ModalLoop) to the shown controls under a root; false when it names none.</summary>
+    public static bool Act(Control root, string line) { return ModalLoop.Act(root, line); }
+
     public Platform()
     {
       var eto = typeof(Widget).Assembly;

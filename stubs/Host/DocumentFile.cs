@@ -1,6 +1,8 @@
 // Stand-in for the CAD host's document file: a plain text format of the host start's own. One object per line:
 // "point x y z", "line x1 y1 z1 x2 y2 z2", "polyline x1 y1 z1 x2 y2 z2 ...", or "mesh" followed by lines "v x y z" and
 // "f a b c [d]" (0-based vertex indices). A trailing word "selected" marks a selected object; "#" starts a comment.
+// Also: "nurbs degree x1 y1 z1 ..." (control points), "plane ox oy oz nx ny nz u0 u1 v0 v1" (a plane surface),
+// "text x y z height words", "rtext x y z height words" (rich text) and "dot x y z words" (text dot).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,8 +38,14 @@ namespace Host
         selected = words.Last() == "selected";
         if (selected) words.RemoveAt(words.Count - 1);
         var pts = Points(words);
+        string Words(int from) => string.Join(" ", words.Skip(from));
         switch (words[0])
         {
+          case "nurbs": current = NurbsCurve.Create(false, int.Parse(words[1], Inv), Points(words.Skip(1).ToList())); break;
+          case "plane": current = new PlaneSurface(new Plane(pts[0], new Vector3d(pts[1])), new Interval(Number(words, 7), Number(words, 8)), new Interval(Number(words, 9), Number(words, 10))); break;
+          case "text": current = new TextEntity { Plane = new Plane(pts[0], Vector3d.ZAxis), TextHeight = Number(words, 4), PlainText = Words(5) }; break;
+          case "rtext": current = new RichText { Plane = new Plane(pts[0], Vector3d.ZAxis), TextHeight = Number(words, 4), PlainText = Words(5) }; break;
+          case "dot": current = new TextDot(Words(4), pts[0]); break;
           case "point": current = new Point(pts[0]); break;
           case "line": current = new LineCurve(pts[0], pts[1]); break;
           case "polyline": current = new PolylineCurve(pts); break;
@@ -81,6 +89,10 @@ namespace Host
           case Point p: w.WriteLine("point " + Xyz(p.Location) + tail); break;
           case LineCurve l: w.WriteLine("line " + Xyz(l.Line.From) + " " + Xyz(l.Line.To) + tail); break;
           case PolylineCurve pl: w.WriteLine("polyline " + string.Join(" ", Enumerable.Range(0, pl.PointCount).Select(i => Xyz(pl.Point(i)))) + tail); break;
+          case NurbsCurve nc: w.WriteLine("nurbs " + nc.Degree + " " + string.Join(" ", nc.ControlPoints.Select(Xyz)) + tail); break;
+          case RichText rt: w.WriteLine(string.Format(Inv, "rtext {0} {1} {2}", Xyz(rt.Plane.Origin), rt.TextHeight, rt.PlainText) + tail); break;
+          case TextEntity te: w.WriteLine(string.Format(Inv, "text {0} {1} {2}", Xyz(te.Plane.Origin), te.TextHeight, te.PlainText) + tail); break;
+          case TextDot td: w.WriteLine("dot " + Xyz(td.Point) + " " + td.Text + tail); break;
           case Mesh m:
             w.WriteLine("mesh" + tail);
             for (int i = 0; i < m.Vertices.Count; i++) w.WriteLine("v " + Xyz(m.Vertices.Point3dAt(i)));

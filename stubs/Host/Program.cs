@@ -30,6 +30,9 @@ namespace Host
       var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "librhcommon_c.so");
       if (File.Exists(native)) dlopen(native, 0x102);
       var doc = RhinoDoc.ActiveDoc = new RhinoDoc();
+      if (Eto.Forms.Application.Instance == null) new Eto.Forms.Application(new EtoPlatform.Platform());
+      RhinoApp.RunCommandLine = name => RunCommand(RhinoDoc.ActiveDoc, name);
+      PlugIn.HostLoad = path => Load(Path.GetFullPath(path));
       Register(typeof(Program).Assembly, null);
       for (int i = 0; i < args.Length; i++)
       {
@@ -42,12 +45,13 @@ namespace Host
         line = line.Trim();
         if (line.Length == 0 || line.StartsWith("#")) continue;
         if (line.StartsWith(ComponentKeyword + " ") || line == ComponentKeyword) Components.Run(line.Substring(ComponentKeyword.Length).Trim());
+        else if (line.StartsWith(">")) UserActions.Act(doc, line.Substring(1).Trim());
         else RunCommand(doc, line);
       }
       return 0;
     }
 
-    static void Load(string path)
+    static PlugIn Load(string path)
     {
       var assembly = Assembly.LoadFrom(path);
       Assemblies.Add(assembly);
@@ -62,7 +66,7 @@ namespace Host
         if (plugIn.Load(ref error) != LoadReturnCode.Success)
         {
           RhinoApp.WriteLine("Plug-in {0} failed to load: {1}", t.FullName, error);
-          return;
+          return null;
         }
         RhinoApp.WriteLine("Plug-in loaded: " + t.FullName);
         RegisterCreated(plugIn);
@@ -77,13 +81,16 @@ namespace Host
         }
       }
       Register(assembly, plugIn, types);
+      return plugIn;
     }
 
     static void Register(Assembly assembly, PlugIn plugIn, Type[] types = null)
     {
       foreach (var t in (types ?? assembly.GetTypes()).Where(t => !t.IsAbstract && typeof(Command).IsAssignableFrom(t)))
       {
+        Command.Creating = plugIn;
         var command = (Command)Activator.CreateInstance(t, true);
+        Command.Creating = null;
         command.PlugIn = plugIn;
         if (Commands.ContainsKey(command.EnglishName))
         {
@@ -96,14 +103,14 @@ namespace Host
     }
 
     /// <summary>Runs "Name", or "-Name" scripted; a leading "_" (English name) is allowed as the host allows it.</summary>
-    static void RunCommand(RhinoDoc doc, string line)
+    static Result RunCommand(RhinoDoc doc, string line)
     {
       var mode = line.TrimStart('_').StartsWith("-") ? RunMode.Scripted : RunMode.Interactive;
       var name = line.TrimStart('_', '-');
       if (!Commands.TryGetValue(name, out var command))
       {
         RhinoApp.WriteLine("Unknown command: " + name);
-        return;
+        return Result.UnknownCommand;
       }
       Result result;
       try { result = command.Run(doc, mode); }
@@ -113,6 +120,7 @@ namespace Host
         result = Result.Failure;
       }
       RhinoApp.WriteLine(command.EnglishName + " result: " + result);
+      return result;
     }
 
     /// <summary>Saves to a file type a plug-in registered through its writer, else in the host's own text format.</summary>

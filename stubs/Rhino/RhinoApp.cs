@@ -11,6 +11,6 @@ namespace Rhino
     public static void WriteLine(string format, params object[] args) { Console.WriteLine(format, args); }
 
     /// <summary>The host's input queue: the next line of standard input, null at its end.</summary>
-    internal static string ReadLine() { return Console.In.ReadLine(); }
+    internal static string ReadLine() { return Pending.Count > 0 ? Pending.Dequeue() : Console.In.ReadLine(); }
   }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the CAD host's RhinoDoc: an object table and the document settings, kept in memory.
 using Rhino.DocObjects.Tables;
+// (the commands plug-in's tables and events are the last members below)
 namespace Rhino
 {
   public partial class RhinoDoc
@@ -12,5 +13,26 @@ namespace Rhino
     public string Name => Path == null ? null : System.IO.Path.GetFileName(Path);
     public double ModelAbsoluteTolerance { get; set; } = 0.001;
     public double ModelAngleToleranceRadians { get; set; } = RhinoMath.ToRadians(1.0);
+    DimStyleTable _dimStyles;
+    public DimStyleTable DimStyles => _dimStyles ?? (_dimStyles = new DimStyleTable(this));
+    public FontTable Fonts { get; } = new FontTable();
+    public InstanceDefinitionTable InstanceDefinitions { get; } = new InstanceDefinitionTable();
+    public int DistanceDisplayPrecision { get; set; } = 3;
+    uint _undoRecord;
+    /// <summary>Opens an undo record (the host stand-in keeps no undo history; the serial numbers are real).</summary>
+    public uint BeginUndoRecord(string description) { return ++_undoRecord; }
+    public bool EndUndoRecord(uint undoRecordSerialNumber) { return undoRecordSerialNumber > 0 && undoRecordSerialNumber <= _undoRecord; }
+    public DocObjects.ObjectAttributes CreateDefaultAttributes() { return new DocObjects.ObjectAttributes(); }
+    public static event System.EventHandler<DocObjects.RhinoReplaceObjectEventArgs> ReplaceRhinoObject;
+    public static event System.EventHandler<DocObjects.RhinoObjectSelectionEventArgs> SelectObjects;
+    public static event System.EventHandler<DocObjects.RhinoObjectSelectionEventArgs> DeselectObjects;
+    public static event System.EventHandler<DocObjects.RhinoDeselectAllObjectsEventArgs> DeselectAllObjects;
+    internal static void RaiseReplace(DocObjects.RhinoReplaceObjectEventArgs e) { ReplaceRhinoObject?.Invoke(e.Document, e); }
+    internal static void RaiseSelect(DocObjects.RhinoObject o, bool selected)
+    {
+      var e = new DocObjects.RhinoObjectSelectionEventArgs(o, selected);
+      (selected ? SelectObjects : DeselectObjects)?.Invoke(o.Document, e);
+    }
+    internal static void RaiseDeselectAll(RhinoDoc doc, int count) { DeselectAllObjects?.Invoke(doc, new DocObjects.RhinoDeselectAllObjectsEventArgs(doc, count)); }
   }
 }

@@ -8,7 +8,6 @@ using Rhino.DocObjects;
 using Rhino.Input.Custom;
 using Rhino.Geometry;
 using Rhino.UI;
-using Rhino.UI.Gumball;
 using Rhino.Collections;
 
 namespace Commands.Commands

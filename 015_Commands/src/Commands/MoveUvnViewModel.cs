@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Commands.Helpers;
 using Rhino;
 using Rhino.Display;
 using Rhino.DocObjects;

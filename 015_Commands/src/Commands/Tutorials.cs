@@ -8,7 +8,7 @@ using Rhino.UI.ViewModels;
 
 namespace Commands.Commands
 {
-  public class Tutorials : Command
+  public class Tutorials : Rhino.Commands.Command
   {
     public override string EnglishName => LOC.COMMANDNAME("Tutorials");
 

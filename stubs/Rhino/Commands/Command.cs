@@ -7,10 +7,18 @@ namespace Rhino.Commands
     public abstract string EnglishName { get; }
     public virtual string LocalName => EnglishName;
     public PlugIn PlugIn { get; internal set; }
+    /// <summary>The plug-in whose commands the host is creating; a command's constructor belongs to it.</summary>
+    internal static PlugIn Creating;
+    internal static readonly System.Collections.Generic.List<Command> Created = new System.Collections.Generic.List<Command>();
+    static int g_running;
+    PersistentSettings m_settings;
+    protected Command() { PlugIn = Creating; Created.Add(this); }
+    public PersistentSettings Settings => m_settings ?? (m_settings = PlugIn != null ? PlugIn.Settings.AddChild(EnglishName) : new PersistentSettings());
+    public static bool InCommand() { return g_running > 0; }
     public virtual System.Guid Id => GetType().GUID;
     protected abstract Result RunCommand(RhinoDoc doc, RunMode mode);
 
-    internal Result Run(RhinoDoc doc, RunMode mode) { return RunCommand(doc, mode); }
+    internal Result Run(RhinoDoc doc, RunMode mode) { g_running++; try { return RunCommand(doc, mode); } finally { g_running--; } }
     internal Style Styles => ((CommandStyleAttribute)System.Attribute.GetCustomAttribute(GetType(), typeof(CommandStyleAttribute)))?.Styles ?? Style.None;
   }
 }

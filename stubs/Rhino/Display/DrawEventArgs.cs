@@ -6,5 +6,6 @@ namespace Rhino.Display
   {
     internal DrawEventArgs(DisplayPipeline display) { Display = display; }
     public DisplayPipeline Display { get; }
+    public RhinoViewport Viewport { get; internal set; }
   }
 }

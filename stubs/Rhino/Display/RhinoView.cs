@@ -1,9 +1,15 @@
-// Stand-in for the CAD host's view window; the host stand-in opens no views.
+// Stand-in for the CAD host's view window: a viewport with its camera, kept in the document's view table; no window opens.
 namespace Rhino.Display
 {
   public partial class RhinoView
   {
     public uint RuntimeSerialNumber { get; internal set; }
     public static RhinoView FromRuntimeSerialNumber(uint serialNumber) { return null; }
+    internal RhinoView() { ActiveViewport = new RhinoViewport { ParentView = this }; }
+    public RhinoViewport ActiveViewport { get; }
+    public RhinoViewport MainViewport => ActiveViewport;
+    public bool Maximized { get; set; }
+    public bool Floating { get; set; }
+    public void Redraw() { }
   }
 }

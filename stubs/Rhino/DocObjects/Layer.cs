@@ -4,6 +4,7 @@ namespace Rhino.DocObjects
   public partial class Layer
   {
     public string Name { get; set; }
+    public System.Drawing.Color Color { get; set; } = System.Drawing.Color.Black;
     public int LayerIndex { get; internal set; } = -1;
   }
 }

@@ -14,5 +14,7 @@ namespace Rhino.DocObjects
     public Point Point() { return Geometry() as Point; }
     public Curve Curve() { return Geometry() as Curve; }
     public Mesh Mesh() { return Geometry() as Mesh; }
+    public TextEntity TextEntity() { return Geometry() as TextEntity; }
+    public PointCloud PointCloud() { return Geometry() as PointCloud; }
   }
 }

@@ -6,5 +6,6 @@ namespace Rhino.DocObjects
   {
     public ObjectColorSource ColorSource { get; set; }
     public Color ObjectColor { get; set; } = Color.Black;
+    public Color DrawColor(RhinoDoc document) { return ColorSource == ObjectColorSource.ColorFromObject || document == null || LayerIndex < 0 || LayerIndex >= document.Layers.Count ? ObjectColor : document.Layers[LayerIndex].Color; }
   }
 }

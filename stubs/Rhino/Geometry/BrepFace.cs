@@ -19,5 +19,6 @@ namespace Rhino.Geometry
     public override bool IsValid => Area > 0;
     public override GeometryBase Duplicate() => new BrepFace(m_corners);
     public override BoundingBox GetBoundingBox(bool accurate) => new BoundingBox(m_corners);
+    public int SurfaceIndex => 0;
   }
 }

@@ -212,6 +212,7 @@ namespace Rhino.Geometry
     public virtual NurbsCurve ToNurbsCurve() => null;
     public Curve DuplicateCurve() => (Curve)Duplicate();
     public virtual bool Reverse() => false;
+    public bool RemoveShortSegments(double tolerance) => false;
     public bool IsLinear() => IsLinear(RhinoMath.ZeroTolerance);
     public bool IsLinear(double tolerance)
     {

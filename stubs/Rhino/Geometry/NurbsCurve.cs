@@ -25,6 +25,7 @@ namespace Rhino.Geometry
     public int Order => m_degree + 1;
     public int SpanCount => m_knots.Distinct().Count() - 1;
     public IReadOnlyList<Point3d> ControlPoints => m_cv;
+    internal void SetControlPoint(int index, Point3d point) { m_cv[index] = point; }
     protected override Interval NativeDomain => new Interval(m_knots[m_degree], m_knots[m_cv.Count]);
     int Span(double s, bool below)
     {

@@ -3,6 +3,6 @@ namespace Rhino.Geometry
 {
   public abstract partial class Surface
   {
-    public bool ClosestPoint(Point3d testPoint, out double u, out double v) { u = v = RhinoMath.UnsetValue; return false; }
+    public virtual bool ClosestPoint(Point3d testPoint, out double u, out double v) { u = v = RhinoMath.UnsetValue; return false; }
   }
 }

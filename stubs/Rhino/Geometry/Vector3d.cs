@@ -29,6 +29,7 @@ namespace Rhino.Geometry
     public bool IsUnitVector => Math.Abs(Length - 1) <= RhinoMath.SqrtEpsilon;
     public double Length => Math.Sqrt(SquareLength);
     public double SquareLength => X * X + Y * Y + Z * Z;
+    public double MaximumCoordinate => Math.Max(Math.Abs(X), Math.Max(Math.Abs(Y), Math.Abs(Z)));
     public bool Unitize()
     {
       double l = Length;

@@ -5,5 +5,6 @@ namespace Rhino.Runtime
   public static partial class HostUtils
   {
     public static bool RunningOnOSX { get { return RuntimeInformation.IsOSPlatform(OSPlatform.OSX); } }
+    public static bool RunningOnWindows { get { return RuntimeInformation.IsOSPlatform(OSPlatform.Windows); } }
   }
 }

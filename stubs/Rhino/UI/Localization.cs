@@ -4,6 +4,9 @@ namespace Rhino.UI
   public static class Localization
   {
     public static string LocalizeString(string english, int contextId) { return english; }
+    public static string LocalizeString(string english, System.Reflection.Assembly assembly, int contextId) { return english; }
+    public static LocalizeStringPair LocalizeCommandOptionName(string english, int contextId) { return new LocalizeStringPair(english, english); }
+    public static LocalizeStringPair LocalizeCommandOptionValue(string english, int contextId) { return new LocalizeStringPair(english, english); }
 
     /// <summary>Sets the language the host localizes to (a Windows locale id, e.g. 1033).</summary>
     public static void SetLanguageId(int id) { Rhino.ApplicationSettings.AppearanceSettings.LanguageIdentifier = id; }

@@ -6,5 +6,6 @@ namespace Rhino.UI
   {
     protected OptionsDialogPage(string englishPageTitle) : base(englishPageTitle) { }
     public virtual Result RunScript(RhinoDoc doc, RunMode mode) { return Result.Nothing; }
+    public virtual System.Drawing.Image PageImage => null;
   }
 }

@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using Rhino.Input.Custom;
 using Rhino.UI;
 using Rhino.UI.ViewModels;
-using Commands.UI.DimstyleEdit;
+using static Commands.UI.DimstyleEdit;
 
 namespace Commands.Commands.Developer {
 	[CommandStyle(Style.Hidden)]

@@ -10,5 +10,7 @@ namespace Rhino.DocObjects.Tables
     public int Count => _layers.Count;
     public Layer this[int index] => _layers[index];
     public int Add(Layer layer) { layer.LayerIndex = _layers.Count; _layers.Add(layer); return layer.LayerIndex; }
+    /// <summary>Adds a layer; -1 when the name is taken.</summary>
+    public int Add(string layerName, System.Drawing.Color layerColor) { return _layers.Exists(l => l.Name == layerName) ? -1 : Add(new Layer { Name = layerName, Color = layerColor }); }
   }
 }

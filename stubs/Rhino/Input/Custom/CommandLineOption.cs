@@ -6,6 +6,7 @@ namespace Rhino.Input.Custom
     internal OptionToggle Toggle;
     internal OptionDouble Double;
     internal OptionInteger Integer;
+    internal OptionColor Color;
     internal string[] List;
     public int Index { get; internal set; }
     public string EnglishName { get; internal set; }

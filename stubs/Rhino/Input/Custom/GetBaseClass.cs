@@ -34,6 +34,13 @@ namespace Rhino.Input.Custom
       return option.Index = _options.Count;
     }
     public void ClearCommandOptions() { _options.Clear(); }
+    public int AddOptionList(UI.LocalizeStringPair optionName, IEnumerable<UI.LocalizeStringPair> listValues, int listCurrentIndex) { return AddOptionList(optionName.English, System.Linq.Enumerable.Select(listValues, v => v.English), listCurrentIndex); }
+    public int AddOptionColor(string englishName, ref OptionColor colorValue) { return Add(new CommandLineOption { EnglishName = englishName, Color = colorValue }); }
+    string _default;
+    public void SetDefaultString(string defaultValue) { _default = defaultValue; }
+    public void SetCommandPromptDefault(string defaultValue) { _default = defaultValue; }
+    /// <summary>Gets reading their answers now; the host runs one at a time.</summary>
+    internal static int Reading;
 
     public CommandLineOption Option() { return _result == GetResult.Option ? _option : null; }
     public int OptionIndex() { return _result == GetResult.Option ? _option.Index : -1; }
@@ -48,10 +55,16 @@ namespace Rhino.Input.Custom
     /// <summary>Reads answers until one is accepted: an option, a number when accepted, or what <paramref name="parse"/> takes.</summary>
     internal GetResult Read(Func<string, bool> parse, GetResult parsed, Func<GetResult?> onEnter = null)
     {
+      Reading++;
+      try { return ReadAnswer(parse, parsed, onEnter); }
+      finally { Reading--; }
+    }
+    GetResult ReadAnswer(Func<string, bool> parse, GetResult parsed, Func<GetResult?> onEnter)
+    {
       while (true)
       {
         string line = RhinoApp.ReadLine();
-        RhinoApp.WriteLine(_prompt + ": " + line);
+        RhinoApp.WriteLine(_prompt + (_default != null ? " <" + _default + ">" : "") + ": " + line);
         line = line?.Trim();
         if (line == null || line == "!") return _result = GetResult.Cancel;
         if (line.Length == 0) return _result = onEnter?.Invoke() ?? (_acceptNothing ? GetResult.Nothing : GetResult.Cancel);
@@ -73,6 +86,11 @@ namespace Rhino.Input.Custom
         o.Toggle.CurrentValue = value == null ? !o.Toggle.CurrentValue : string.Equals(value, o.Toggle.OnValue, StringComparison.OrdinalIgnoreCase) || value == "1" || string.Equals(value, "true", StringComparison.OrdinalIgnoreCase);
       else if (o.Double != null && value != null)
         o.Double.CurrentValue = Math.Max(o.Double.Lower, Math.Min(o.Double.Upper, double.Parse(value, inv)));
+      else if (o.Color != null && value != null)
+      {
+        var rgb = value.Split(',');
+        o.Color.CurrentValue = rgb.Length == 3 ? System.Drawing.Color.FromArgb(int.Parse(rgb[0], inv), int.Parse(rgb[1], inv), int.Parse(rgb[2], inv)) : System.Drawing.Color.FromName(value);
+      }
       else if (o.Integer != null && value != null)
         o.Integer.CurrentValue = Math.Max(o.Integer.Lower, Math.Min(o.Integer.Upper, int.Parse(value, inv)));
       else if (o.List != null)

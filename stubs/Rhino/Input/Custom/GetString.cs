@@ -6,5 +6,7 @@ namespace Rhino.Input.Custom
     string _value;
     public GetResult Get() { return Read(s => { _value = s; return true; }, GetResult.String); }
     public string StringResult() { return _value; }
+    /// <summary>The answer line is the string (spaces included).</summary>
+    public GetResult GetLiteralString() { return Get(); }
   }
 }

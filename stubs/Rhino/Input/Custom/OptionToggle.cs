@@ -1,8 +1,9 @@
 // Stand-in for the CAD host's on/off command-line option value.
 namespace Rhino.Input.Custom
 {
-  public class OptionToggle
+  public class OptionToggle : System.IDisposable
   {
+    public void Dispose() { }
     public OptionToggle(bool initialValue, string offValue, string onValue) { CurrentValue = initialValue; OffValue = offValue; OnValue = onValue; }
     public bool CurrentValue { get; set; }
     internal string OffValue { get; }

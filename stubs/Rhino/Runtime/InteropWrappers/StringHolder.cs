@@ -13,6 +13,7 @@ namespace Rhino.Runtime.InteropWrappers
     public IntPtr NonConstPointer() { return _ptr; }
     public IntPtr ConstPointer() { return _ptr; }
     public override string ToString() { return Value ?? string.Empty; }
+    public static string GetString(IntPtr pStringHolder) { StringHolder h; return Live.TryGetValue(pStringHolder, out h) ? h.Value : null; }
     public void Dispose() { Live.Remove(_ptr); }
   }
 }

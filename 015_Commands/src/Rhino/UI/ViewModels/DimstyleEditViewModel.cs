@@ -915,6 +915,7 @@ namespace Rhino.UI.ViewModels
         // owned by this view model like the constructor argument.
         Document.DimStyles.SetCurrentDimensionStyleIndex(value, false);
         CurrentDimStyle = Document.DimStyles.CurrentDimensionStyle;
+        RaisePropertyChanged(() => CurrentStyleIndex);
       }
     }
     public int AppendStyle(DimensionStyle dimstyle)

@@ -1,0 +1,8 @@
+// Stand-in for the CAD host's cage (morph control) object.
+namespace Rhino.DocObjects
+{
+  public class MorphControlObject : RhinoObject
+  {
+    public override ObjectType ObjectType => ObjectType.MorphControl;
+  }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the CAD host's native layer that its own plug-ins reach: the insert command's entry points. The insert
+// itself (reading the file into the document) is host work: the stand-in answers Nothing, as when nothing was inserted.
+// The file-drop callback a plug-in hands in is kept here, and the host start calls it when a file is dropped.
+using System;
+internal static class UnsafeNativeMethods
+{
+  internal static IntPtr DropFileCallback;
+  internal static void CRhinoInsertCommand_SetDropFileCallback(IntPtr callback) { DropFileCallback = callback; }
+  internal static int CRhinoInsertCommand_Run(IntPtr pInsertCommandArguments, bool interactive)
+  {
+    return Rhino.Commands.InsertCommandArguments.Live.ContainsKey(pInsertCommandArguments) ? (int)Rhino.Commands.Result.Nothing : (int)Rhino.Commands.Result.Failure;
+  }
+}
