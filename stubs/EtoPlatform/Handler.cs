@@ -14,7 +14,7 @@ namespace EtoPlatform
   public class Handler : DispatchProxy
   {
     static readonly MethodInfo create = typeof(DispatchProxy).GetMethod("Create");
-    readonly Dictionary<string, object> values = new Dictionary<string, object> { { "Enabled", true }, { "Visible", true } };
+    readonly Dictionary<string, object> values = new Dictionary<string, object> { { "Enabled", true }, { "Visible", true }, { "RecurseToChildren", true } };
     bool closed;
 
     public static object Create(Type handlerType)
@@ -30,6 +30,17 @@ namespace EtoPlatform
     protected override object Invoke(MethodInfo method, object[] args)
     {
       var name = method.Name;
+      // Fonts are the machine's: a family made by name keeps it; the families on offer are those installed.
+      if (name == "Create" && method.DeclaringType == typeof(FontFamily.IHandler))
+      {
+        values["Name"] = values["LocalizedName"] = args[0];
+        return null;
+      }
+      // A container shows its logical children, so loading reaches them.
+      if (name == "get_VisualControls")
+        return (Widget as Eto.Forms.Container)?.Controls ?? Enumerable.Empty<Control>();
+      if (name == "get_AvailableFontFamilies")
+        return System.Drawing.FontFamily.Families.Select(f => f.Name).Distinct().Select(n => new FontFamily(n)).ToList();
       if (name.StartsWith("set_") && args.Length == 1)
       {
         var property = name.Substring(4);

@@ -1,7 +1,8 @@
 // Stand-in for a platform's UI loop: ShowModal runs it on the caller's thread until the window closes,
 // Application.Invoke / AsyncInvoke hand work to it, and the user's part is read from Platform.Input, one
 // line at a time: a line naming a shown control's text waits for it (and clicks it if it is a button or
-// link); "=text" types into the first shown empty text box; the end of the input closes the window.
+// link); "=text" types into the first shown empty text box; an empty line is a click outside the window (it loses the
+// focus); the end of the input closes the window.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -85,6 +86,12 @@ namespace EtoPlatform
     /// </summary>
     internal static bool Act(Control root, string line)
     {
+      if (line.Length == 0 && root is Window)
+      {
+        Console.WriteLine("[click outside]");
+        root.GetType().GetMethod("OnLostFocus", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(EventArgs) }, null).Invoke(root, new object[] { EventArgs.Empty });
+        return true;
+      }
       int index = -1;
       var prefix = System.Text.RegularExpressions.Regex.Match(line, @"^(\d+):(.*)$");
       if (prefix.Success)

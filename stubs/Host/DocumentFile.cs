@@ -37,7 +37,7 @@ namespace Host
         Add(doc, current, selected);
         selected = words.Last() == "selected";
         if (selected) words.RemoveAt(words.Count - 1);
-        var pts = Points(words);
+        var pts = Points(words[0] == "text" || words[0] == "rtext" || words[0] == "dot" ? words.Take(4).ToList() : words);
         string Words(int from) => string.Join(" ", words.Skip(from));
         switch (words[0])
         {
@@ -93,6 +93,7 @@ namespace Host
           case RichText rt: w.WriteLine(string.Format(Inv, "rtext {0} {1} {2}", Xyz(rt.Plane.Origin), rt.TextHeight, rt.PlainText) + tail); break;
           case TextEntity te: w.WriteLine(string.Format(Inv, "text {0} {1} {2}", Xyz(te.Plane.Origin), te.TextHeight, te.PlainText) + tail); break;
           case TextDot td: w.WriteLine("dot " + Xyz(td.Point) + " " + td.Text + tail); break;
+          case PlaneSurface ps: w.WriteLine(string.Format(Inv, "plane {0} {1} {2} {3} {4} {5}", Xyz(ps.PointAt(0, 0)), Xyz(new Point3d(ps.NormalAt(0, 0))), ps.Domain(0).T0, ps.Domain(0).T1, ps.Domain(1).T0, ps.Domain(1).T1) + tail); break;
           case Mesh m:
             w.WriteLine("mesh" + tail);
             for (int i = 0; i < m.Vertices.Count; i++) w.WriteLine("v " + Xyz(m.Vertices.Point3dAt(i)));

@@ -51,11 +51,12 @@ namespace Host
         Console.WriteLine("[drop] no plug-in takes dropped files");
         return;
       }
-      var callback = (DropFileCallback)Marshal.GetDelegateForFunctionPointer(UnsafeNativeMethods.DropFileCallback, typeof(DropFileCallback));
+      // (Mono hands back the plug-in's own delegate for a pointer it made, so the call goes through Delegate.)
+      var callback = Marshal.GetDelegateForFunctionPointer(UnsafeNativeMethods.DropFileCallback, typeof(DropFileCallback));
       using (var name = new StringHolder())
       {
         StringWrapper.SetStringOnPointer(name.NonConstPointer(), path);
-        Console.WriteLine("[drop] " + path + ": " + (Rhino.Commands.Result)callback(doc.RuntimeSerialNumber, name.ConstPointer()));
+        Console.WriteLine("[drop] " + path + ": " + (Rhino.Commands.Result)(int)callback.DynamicInvoke(doc.RuntimeSerialNumber, name.ConstPointer()));
       }
     }
   }

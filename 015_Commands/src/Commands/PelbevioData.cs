@@ -594,31 +594,34 @@ namespace Commands.Commands
         var crv = rh_obj.Geometry as Curve;
         if (null != brep)
         {
-          foreach (var pt in Points)
+          for (int j = 0; j < Points.Count; j++)
           {
+            var pt = Points[j];
             var hair = new PointOnGeometry{ObjInd = i};
             // A Brep reports which face, edge or vertex is closest through Ci, which
             // EvaluateGeometry later uses to re-evaluate the point.
             brep.ClosestPoint(pt, out hair.ClosestPoint, out hair.Ci, out hair.S, out hair.T, 0.0, out hair.Normal);
-            Hairs.Add(hair);
+            KeepNearest(j, hair);
           }
         }
         else if (null != srf)
         {
-          foreach (var pt in Points)
+          for (int j = 0; j < Points.Count; j++)
           {
+            var pt = Points[j];
             var hair = new PointOnGeometry { ObjInd = i };
             srf.ClosestPoint(pt, out hair.S, out hair.T);
             hair.ClosestPoint = srf.PointAt(hair.S, hair.T);
             hair.Ci = new ComponentIndex();
             hair.Normal = pt - hair.ClosestPoint;
-            Hairs.Add(hair);
+            KeepNearest(j, hair);
           }
         }
         else if (null != crv)
         {
-          foreach (var pt in Points)
+          for (int j = 0; j < Points.Count; j++)
           {
+            var pt = Points[j];
             var hair = new PointOnGeometry { ObjInd = i };
             crv.ClosestPoint(pt, out hair.S);
             hair.ClosestPoint = crv.PointAt(hair.S);
@@ -626,10 +629,21 @@ namespace Commands.Commands
             hair.Normal = pt - hair.ClosestPoint;
             // Curves use only S, so T is marked unset.
             hair.T = RhinoMath.UnsetValue;
-            Hairs.Add(hair);
+            KeepNearest(j, hair);
           }
         }
       }
+    }
+
+    /// <summary>
+    /// Hairs[j] belongs to Points[j]: each point keeps the hair to the nearest of the tested objects.
+    /// </summary>
+    void KeepNearest(int pointIndex, PointOnGeometry hair)
+    {
+      if (Hairs.Count <= pointIndex)
+        Hairs.Add(hair);
+      else if (hair.ClosestPoint.IsValid && (!Hairs[pointIndex].ClosestPoint.IsValid || hair.ClosestPoint.DistanceTo(Points[pointIndex]) < Hairs[pointIndex].ClosestPoint.DistanceTo(Points[pointIndex])))
+        Hairs[pointIndex] = hair;
     }
 
     double[] GetColorDistances()

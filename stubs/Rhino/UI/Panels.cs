@@ -35,6 +35,7 @@ namespace Rhino.UI
       var window = Window(panelId, true);
       if (window == null || window.Visible && window.Loaded) return;
       window.Show();
+      RhinoApp.WriteLine("[panel] " + window.Title + " shown");
       OnShowPanel(panelId, true);
       (window.Content as IPanel)?.PanelShown(ActiveDocument, ShowPanelReason.Show);
     }
@@ -45,6 +46,7 @@ namespace Rhino.UI
       if (window == null || !window.Visible) return;
       (window.Content as IPanel)?.PanelClosing(ActiveDocument, false);
       window.Visible = false;
+      RhinoApp.WriteLine("[panel] " + window.Title + " hidden");
       OnShowPanel(panelId, false);
       (window.Content as IPanel)?.PanelHidden(ActiveDocument, ShowPanelReason.Hide);
     }
