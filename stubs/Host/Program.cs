@@ -31,6 +31,7 @@ namespace Host
       if (File.Exists(native)) dlopen(native, 0x102);
       var doc = RhinoDoc.ActiveDoc = new RhinoDoc();
       if (Eto.Forms.Application.Instance == null) new Eto.Forms.Application(new EtoPlatform.Platform());
+      EtoPlatform.Platform.Input = Console.In;
       RhinoApp.RunCommandLine = name => RunCommand(RhinoDoc.ActiveDoc, name);
       PlugIn.HostLoad = path => Load(Path.GetFullPath(path));
       Register(typeof(Program).Assembly, null);
@@ -92,6 +93,8 @@ namespace Host
         var command = (Command)Activator.CreateInstance(t, true);
         Command.Creating = null;
         command.PlugIn = plugIn;
+        // A plug-in loaded again (the host start run again in one process) takes its commands over.
+        if (Commands.TryGetValue(command.EnglishName, out var registered) && registered.GetType() == t) Commands.Remove(command.EnglishName);
         if (Commands.ContainsKey(command.EnglishName))
         {
           RhinoApp.WriteLine("Command {0} already registered; {1} skipped", command.EnglishName, t.FullName);

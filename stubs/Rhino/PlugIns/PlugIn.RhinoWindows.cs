@@ -7,7 +7,8 @@ namespace Rhino.PlugIns
   public abstract partial class PlugIn
   {
     PersistentSettings _window_positions;
-    public Guid Id { get { var a = GetType().Assembly.GetCustomAttribute<GuidAttribute>(); return a == null ? GetType().GUID : new Guid(a.Value); } }
+    // Without an assembly Guid the id comes from the class name (Mono gives classes without a Guid attribute an empty one).
+    public Guid Id { get { var a = GetType().Assembly.GetCustomAttribute<GuidAttribute>(); return a == null ? new Guid(System.Security.Cryptography.MD5.Create().ComputeHash(System.Text.Encoding.UTF8.GetBytes(GetType().FullName))) : new Guid(a.Value); } }
     public PersistentSettings WindowPositionSettings => _window_positions ?? (_window_positions = new PersistentSettings());
     /// <summary>The loaded plug-in whose class lives in the assembly; null when none does.</summary>
     public static PlugIn Find(Assembly pluginAssembly) { return Loaded.Find(p => p.GetType().Assembly == pluginAssembly); }
