@@ -223,4 +223,13 @@ public class CommandsTests
     Assert.Contains("Average distance: 0.1025", output);
     Assert.Contains("Median distance: 0.045", output);
   }
+
+  [Fact]
+  public void AlternateZeroSuppressionLeavesThePrimaryOne()
+  {
+    // the third zero-suppression list is the alternate units' (primary, angular, alternate)
+    Run("", "TestEditDimstyle\nUse alternate units\n2:Suppress leading zeros\nOK\n");
+    var style = RhinoDoc.ActiveDoc.DimStyles[0];
+    Assert.Equal(new[] { DimensionStyle.ZeroSuppression.None, DimensionStyle.ZeroSuppression.Leading }, new[] { style.ZeroSuppress, style.AlternateZeroSuppress });
+  }
 }

@@ -47,6 +47,7 @@ namespace Rhino.DocObjects
     public AngleDisplayFormat AngleFormat { get; set; }
     public int AngleResolution { get; set; } = 2;
     public ZeroSuppression AngleZeroSuppress { get; set; }
+    public ZeroSuppression AlternateZeroSuppress { get; set; }
     public ToleranceDisplayFormat ToleranceFormat { get; set; }
     public int ToleranceResolution { get; set; } = 4;
     public double ToleranceUpperValue { get; set; }

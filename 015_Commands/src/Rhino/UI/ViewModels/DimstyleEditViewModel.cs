@@ -886,19 +886,15 @@ namespace Rhino.UI.ViewModels
         RaisePropertyChanged(() => AltSuffix);
       }
     }
-    /// <summary>
-    /// Reads and writes the same ZeroSuppress field as the primary ZeroSuppress property, and its
-    /// setter raises ZeroSuppress.
-    /// </summary>
     public int AltZeroSuppress
     {
-      get { return (int)CurrentDimStyle.ZeroSuppress; }
+      get { return (int)CurrentDimStyle.AlternateZeroSuppress; }
       set
       {
-        if (value == (int)CurrentDimStyle.ZeroSuppress)
+        if (value == (int)CurrentDimStyle.AlternateZeroSuppress)
           return;
-        CurrentDimStyle.ZeroSuppress = (DimensionStyle.ZeroSuppression)(byte)value;
-        RaisePropertyChanged(() => ZeroSuppress);
+        CurrentDimStyle.AlternateZeroSuppress = (DimensionStyle.ZeroSuppression)(byte)value;
+        RaisePropertyChanged(() => AltZeroSuppress);
       }
     }
     public int CurrentStyleIndex
