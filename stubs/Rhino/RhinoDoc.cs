@@ -1,6 +1,5 @@
 // Stand-in for the CAD host's RhinoDoc: an object table and the document settings, kept in memory.
 using Rhino.DocObjects.Tables;
-// (the commands plug-in's tables and events are the last members below)
 namespace Rhino
 {
   public partial class RhinoDoc

@@ -156,16 +156,17 @@ public class CommandsTests
   [Fact]
   public void PointDeviationMeasuresPointsAndAddsHairs()
   {
-    var output = Run(Deviation, "-PointDeviation\n2 3 4 5\n0\nDeviations\nGoodPoint=0.01\nBadPoint=0.1\nIgnore=1\n\nMakeHairPermanent=Yes\n\n");
-    Assert.Contains("Close point count: 4", output);
-    Assert.Contains("Average distance: 0.09375", output);
-    Assert.Contains("Median distance: 0.035", output);
-    Assert.Contains("Standard deviation: 0.1387669", output);
-    var hairs = Objects.Skip(8).ToArray();
-    // on surface (0.005), good (0.02), middle (0.05), ignore (0.3); each hair is 10 times its distance
-    Assert.Equal(new[] { 0, 1, 2, 4 }, hairs.Select(h => h.Attributes.LayerIndex));
+    // four points and the three vertices of a mesh (0.01, 0.5 and 0.03 off the line) against the line
+    var output = Run(Deviation + "mesh\nv 5 0.01 0\nv 6 0.5 0\nv 7 -0.03 0\nf 0 1 2\n", "-PointDeviation\n2 3 4 5 8\n0\nDeviations\nGoodPoint=0.01\nBadPoint=0.1\nIgnore=1\n\nMakeHairPermanent=Yes\n\n");
+    Assert.Contains("Close point count: 7", output);
+    Assert.Contains("Average distance: 0.1307143", output);
+    Assert.Contains("Median distance: 0.03", output);
+    Assert.Contains("Standard deviation: 0.1933569", output);
+    var hairs = Objects.Skip(9).ToArray();
+    // bands up to 0.01 on surface, 0.04 good, 0.07 middle, 0.1 bad, 1 ignore; each hair is 10 times its distance
+    Assert.Equal(new[] { 0, 1, 2, 4, 0, 4, 1 }, hairs.Select(h => h.Attributes.LayerIndex));
     Assert.Equal("Point Test (ignore)", RhinoDoc.ActiveDoc.Layers[4].Name);
-    Assert.Equal(3, ((LineCurve)hairs[3].Geometry).Line.Length, 6);
+    Assert.Equal(new Line(4, 0, 0, 4, 3, 0), ((LineCurve)hairs[3].Geometry).Line);
   }
 
   [Fact]

@@ -148,7 +148,7 @@ namespace Rhino.Geometry
       return frames;
     }
     public bool ClosestPoint(Point3d testPoint, out double t) => ClosestPoint(testPoint, out t, 0);
-    public bool ClosestPoint(Point3d testPoint, out double t, double maximumDistance)
+    public virtual bool ClosestPoint(Point3d testPoint, out double t, double maximumDistance)
     {
       var cuts = new List<double> { m_domain.T0 };
       cuts.AddRange(NativeBreaks.Select(FromNative));

@@ -17,6 +17,11 @@ namespace Rhino.Geometry
     protected override IEnumerable<Point3d> ShapePoints => new[] { m_line.From, m_line.To };
     protected override double SpanLength(double a, double b) => PointAt(a).DistanceTo(PointAt(b));
     public override bool IsClosed => false;
+    public override bool ClosestPoint(Point3d testPoint, out double t, double maximumDistance)
+    {
+      t = Domain.ParameterAt(Math.Max(0, Math.Min(1, m_line.ClosestParameter(testPoint))));
+      return maximumDistance <= 0 || PointAt(t).DistanceTo(testPoint) <= maximumDistance;
+    }
     public override bool IsValid => m_line.IsValid;
     public override GeometryBase Duplicate() => CopyDomain(new LineCurve(m_line));
     public override bool Transform(Transform xform) => m_line.Transform(xform);
