@@ -7,6 +7,13 @@ namespace Rhino.Commands
     public abstract string EnglishName { get; }
     public virtual string LocalName => EnglishName;
     public PlugIn PlugIn { get; internal set; }
+    /// <summary>The plug-in whose commands the host is creating; a command's constructor belongs to it.</summary>
+    internal static PlugIn Creating;
+    internal static readonly System.Collections.Generic.List<Command> Created = new System.Collections.Generic.List<Command>();
+    PersistentSettings m_settings;
+    protected Command() { PlugIn = Creating; Created.Add(this); }
+    public PersistentSettings Settings => m_settings ?? (m_settings = PlugIn != null ? PlugIn.Settings.AddChild(EnglishName) : new PersistentSettings());
+    public static bool InCommand() { return s_running.Count > 0; }
     public virtual System.Guid Id => GetType().GUID;
     protected abstract Result RunCommand(RhinoDoc doc, RunMode mode);
 

@@ -148,7 +148,7 @@ namespace Rhino.Geometry
       return frames;
     }
     public bool ClosestPoint(Point3d testPoint, out double t) => ClosestPoint(testPoint, out t, 0);
-    public bool ClosestPoint(Point3d testPoint, out double t, double maximumDistance)
+    public virtual bool ClosestPoint(Point3d testPoint, out double t, double maximumDistance)
     {
       var cuts = new List<double> { m_domain.T0 };
       cuts.AddRange(NativeBreaks.Select(FromNative));
@@ -212,6 +212,7 @@ namespace Rhino.Geometry
     public virtual NurbsCurve ToNurbsCurve() => null;
     public Curve DuplicateCurve() => (Curve)Duplicate();
     public virtual bool Reverse() => false;
+    public bool RemoveShortSegments(double tolerance) => false;
     public bool IsLinear() => IsLinear(RhinoMath.ZeroTolerance);
     public bool IsLinear(double tolerance)
     {

@@ -1,12 +1,21 @@
-// Stand-in for the CAD host's message dialog: the host stand-in has no user to answer it, so the message goes to the
-// command line.
+// Stand-in for the CAD host's standard dialogs: a message box is shown through the Eto platform (which logs it and answers).
+using Eto.Forms;
 namespace Rhino.UI
 {
   public static partial class Dialogs
   {
-    public static void ShowMessage(string message, string title, ShowMessageButton buttons, ShowMessageIcon icon)
+    public static ShowMessageResult ShowMessage(string message, string title, ShowMessageButton buttons, ShowMessageIcon icon)
     {
-      RhinoApp.WriteLine(title + ": " + message);
+      var b = buttons == ShowMessageButton.OKCancel ? MessageBoxButtons.OKCancel : buttons == ShowMessageButton.YesNo ? MessageBoxButtons.YesNo
+        : buttons == ShowMessageButton.YesNoCancel ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.OK;
+      switch (MessageBox.Show(message, title, b))
+      {
+        case DialogResult.Ok: return ShowMessageResult.OK;
+        case DialogResult.Yes: return ShowMessageResult.Yes;
+        case DialogResult.No: return ShowMessageResult.No;
+        case DialogResult.Cancel: return ShowMessageResult.Cancel;
+        default: return ShowMessageResult.None;
+      }
     }
   }
 }
