@@ -18,13 +18,6 @@ namespace Rhino
     public void SetDouble(string key, double value) { _values[key] = value; }
     public void SetRectangle(string key, Rectangle value) { _values[key] = value; }
     public bool TryGetString(string key, out string value) { return TryGet(key, out value); }
-    public void SetBool(string key, bool value) { _values[key] = value; }
-    public void SetInteger(string key, int value) { _values[key] = value; }
-    public void SetColor(string key, Color value) { _values[key] = value; }
-    public double GetDouble(string key, double defaultValue) { return TryGet(key, out double v) ? v : defaultValue; }
-    public bool GetBool(string key, bool defaultValue) { return TryGet(key, out bool v) ? v : defaultValue; }
-    public int GetInteger(string key, int defaultValue) { return TryGet(key, out int v) ? v : defaultValue; }
-    public Color GetColor(string key, Color defaultValue) { return TryGet(key, out Color v) ? v : defaultValue; }
     public bool TryGetDouble(string key, out double value) { return TryGet(key, out value); }
     public bool TryGetRectangle(string key, out Rectangle value) { return TryGet(key, out value); }
     public bool GetBool(string key, bool defaultValue) { return Get(key, defaultValue); }

@@ -1,5 +1,6 @@
 // Stand-in for the CAD host's scripting: a script is a command name followed by the answers to its prompts (words;
-// "_Enter" is Enter). The answers go to the head of the input queue and the host start runs the command.
+// "_Enter" is Enter). The answers go to the head of the input queue and the host start runs the command. There is no
+// script engine: a script that starts with "!" (cancel, then what follows) is only printed when echoed.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -15,6 +16,7 @@ namespace Rhino
 
     public static bool RunScript(string script, bool echo)
     {
+      if (echo) WriteLine(script);
       var words = Regex.Matches(script ?? "", "\"[^\"]*\"|\\S+").Cast<Match>().Select(m => m.Value.Trim('"')).ToList();
       // "!" cancels the command that is running; between commands there is none.
       if (words.Count == 0 || words[0] == "!" || RunCommandLine == null) return words.Count > 0 && words[0] == "!";
@@ -22,7 +24,6 @@ namespace Rhino
       var outer = Pending.ToList();
       Pending.Clear();
       foreach (var w in words.Skip(1)) Pending.Enqueue(string.Equals(w, "_Enter", System.StringComparison.OrdinalIgnoreCase) ? "" : w);
-      if (echo) WriteLine(script);
       var result = RunCommandLine(words[0]);
       Pending.Clear();
       foreach (var a in outer) Pending.Enqueue(a);
