@@ -619,7 +619,7 @@ public partial class MRhinoUiDockBar : System.IDisposable
   protected MRhinoUiDockBar(System.ValueType s) { }
   public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
   protected virtual void Dispose(bool disposing) { unsafe { m_ptr = m_cptr = null; } }
-  public enum DockLocation {  } public enum DockStyle {  } public enum caption_button {  } public enum control_bar_flags {  } 
+  public enum DockLocation { cdlTop, cdlBottom, cdlLeft, cdlRight, cdlFloating } public enum DockStyle { cdsDocked } public enum CalcDynamicLayoutOptions : uint { cdlSaveFloatSize = 1 } public enum caption_button {  } public enum control_bar_flags {  } 
 }
 public interface IRhinoUiDib {  }
 }

@@ -18,6 +18,8 @@ namespace Host
     /// <summary>Lines starting with this word go to the node-editor host's component runner.</summary>
     internal const string ComponentKeyword = "-component";
     internal static readonly List<Assembly> Assemblies = new List<Assembly>();
+    /// <summary>Plug-ins this run loaded; the host calls their shutdown when its input ends.</summary>
+    static readonly List<PlugIn> LoadedPlugIns = new List<PlugIn>();
     internal static readonly Dictionary<string, Command> Commands = new Dictionary<string, Command>(StringComparer.OrdinalIgnoreCase);
     internal static readonly List<Tuple<FileExportPlugIn, int, string, string[]>> ExportTypes = new List<Tuple<FileExportPlugIn, int, string, string[]>>();
 
@@ -26,14 +28,18 @@ namespace Host
 
     static int Main(string[] args)
     {
-      // The host process holds its native library (rhcommon_c) before plug-ins load, so their DllImports find it.
-      var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "librhcommon_c.so");
-      if (File.Exists(native)) dlopen(native, 0x102);
+      // The host process holds its native libraries (rhcommon_c, the user32 menu stand-in) before plug-ins load, so their DllImports find them.
+      foreach (var name in new[] { "librhcommon_c.so", "libuser32.so" })
+      {
+        var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+        if (File.Exists(native)) dlopen(native, 0x102);
+      }
       var doc = RhinoDoc.ActiveDoc = new RhinoDoc();
       Register(typeof(Program).Assembly, null);
       for (int i = 0; i < args.Length; i++)
       {
         if (args[i] == "--doc" && i + 1 < args.Length) DocumentFile.Read(doc, args[++i]);
+        else if (args[i] == "--data" && i + 1 < args.Length) Rhino.ApplicationSettings.FileSettings.DataFolder = Path.GetFullPath(args[++i]);
         else Load(Path.GetFullPath(args[i]));
       }
       string line;
@@ -44,6 +50,8 @@ namespace Host
         if (line.StartsWith(ComponentKeyword + " ") || line == ComponentKeyword) Components.Run(line.Substring(ComponentKeyword.Length).Trim());
         else RunCommand(doc, line);
       }
+      foreach (var plugIn in LoadedPlugIns) plugIn.Shutdown();
+      LoadedPlugIns.Clear();
       return 0;
     }
 
@@ -65,6 +73,7 @@ namespace Host
           return;
         }
         RhinoApp.WriteLine("Plug-in loaded: " + t.FullName);
+        LoadedPlugIns.Add(plugIn);
         RegisterCreated(plugIn);
         if (plugIn is FileExportPlugIn export)
         {

@@ -299,10 +299,16 @@ namespace Rhino.UI
     // Finds parent's HMENU and position of sub menu
     internal bool ParentHMenuAndSubMenuIndex(out IntPtr hMenuParent, out int iSubMenuIndex)
     {
+      return ParentHMenuAndSubMenuIndex(ExtendRhinoMenu, File.ID, ID, Guid.Empty, out hMenuParent, out iSubMenuIndex);
+    }
+
+    // Finds the HMENU holding an added entry (a menu or submenu by its id, an item by menu and item id) and its position
+    internal static bool ParentHMenuAndSubMenuIndex(string sExtendRhinoMenu, Guid idFile, Guid idMenu, Guid idMenuItem, out IntPtr hMenuParent, out int iSubMenuIndex)
+    {
       iSubMenuIndex = -1;
       // Succeeds only when a parent handle is found and the index is above zero; position 0 counts
       // as not found.
-      hMenuParent = MIROZO.UI.RuiManager.FindExtendMenuItem(ExtendRhinoMenu, File.ID, ID, Guid.Empty, ref iSubMenuIndex);
+      hMenuParent = MIROZO.UI.RuiManager.FindExtendMenuItem(sExtendRhinoMenu, idFile, idMenu, idMenuItem, ref iSubMenuIndex);
       return IntPtr.Zero != hMenuParent && iSubMenuIndex > 0;
     }
     /// <summary>

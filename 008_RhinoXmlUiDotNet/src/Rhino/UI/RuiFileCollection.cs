@@ -305,7 +305,7 @@ namespace Rhino.UI
               Int32 nIndex;
               // For a submenu, the whole submenu entry is deleted, found by the submenu's id with
               // an empty item id; plain items are found by the menu id and the item id instead.
-              if (menuItem.SubMenu.ExtendRhinoMenu.ParentHMenuAndSubMenuIndex(oFile.ID, menuItem.SubMenu.ID, Guid.Empty, out hMenu,
+              if (Menu.ParentHMenuAndSubMenuIndex(menuItem.SubMenu.ExtendRhinoMenu, oFile.ID, menuItem.SubMenu.ID, Guid.Empty, out hMenu,
                                                                       out nIndex))
               {
                 // DeleteMenu is called by position, so the index from ParentHMenuAndSubMenuIndex
@@ -321,7 +321,7 @@ namespace Rhino.UI
             {
               IntPtr hMenu;
               Int32 nIndex;
-              if (menuItem.ExtendRhinoMenu.ParentHMenuAndSubMenuIndex(oFile.ID, menu.ID, menuItem.ID,
+              if (Menu.ParentHMenuAndSubMenuIndex(menuItem.ExtendRhinoMenu, oFile.ID, menu.ID, menuItem.ID,
                                                                       out hMenu,
                                                                       out nIndex))
               {

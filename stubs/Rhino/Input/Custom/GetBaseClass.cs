@@ -42,7 +42,7 @@ namespace Rhino.Input.Custom
     internal GetResult SetResult(GetResult result) { return _result = result; }
     public Commands.Result CommandResult()
     {
-      return _result == GetResult.Cancel || _result == GetResult.NoResult ? Commands.Result.Cancel : _result == GetResult.Nothing ? Commands.Result.Nothing : Commands.Result.Success;
+      return _result == GetResult.Cancel || _result == GetResult.NoResult ? Commands.Result.Cancel : Commands.Result.Success;
     }
 
     /// <summary>Reads answers until one is accepted: an option, a number when accepted, or what <paramref name="parse"/> takes.</summary>
@@ -51,7 +51,7 @@ namespace Rhino.Input.Custom
       while (true)
       {
         string line = RhinoApp.ReadLine();
-        RhinoApp.WriteLine(_prompt + ": " + line);
+        RhinoApp.WriteLine(_prompt + (string.IsNullOrEmpty(_defaultString) ? "" : " <" + _defaultString + ">") + ": " + line);
         line = line?.Trim();
         if (line == null || line == "!") return _result = GetResult.Cancel;
         if (line.Length == 0) return _result = onEnter?.Invoke() ?? (_acceptNothing ? GetResult.Nothing : GetResult.Cancel);

@@ -1,0 +1,18 @@
+// Stand-in for the CAD host's plug-in settings (kept in memory), plug-in lookup by id and shutdown call.
+using System;
+namespace Rhino.PlugIns
+{
+  public abstract partial class PlugIn
+  {
+    PersistentSettings _settings;
+    public PersistentSettings Settings => _settings ?? (_settings = new PersistentSettings());
+    /// <summary>True when a plug-in with the id is installed here; only loaded plug-ins are, and none is load-protected.</summary>
+    public static bool PlugInExists(Guid id, out bool loaded, out bool loadProtected)
+    {
+      loaded = Loaded.Exists(p => p.Id == id);
+      loadProtected = false;
+      return loaded;
+    }
+    internal void Shutdown() { OnShutdown(); }
+  }
+}
