@@ -28,8 +28,8 @@ namespace Host
 
     static int Main(string[] args)
     {
-      // The host process holds its native libraries (rhcommon_c, the user32 menu stand-in) before plug-ins load, so their DllImports find them.
-      foreach (var name in new[] { "librhcommon_c.so", "libuser32.so" })
+      // The host process holds its native libraries (rhcommon_c, the user32 and gdi32 stand-ins) before plug-ins load, so their DllImports find them.
+      foreach (var name in new[] { "librhcommon_c.so", "libuser32.so", "libgdi32.so" })
       {
         var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
         if (File.Exists(native)) dlopen(native, 0x102);

@@ -27,6 +27,10 @@ namespace MIROZO.UI
     public bool IsVisible() { return m_bVisible; }
     public bool IsFloating() { return m_bFloating; }
     public DockLocation GetDockLocation() { return m_bFloating ? DockLocation.cdlFloating : m_DockLocation; }
+    public bool IsDockedTop() { return GetDockLocation() == DockLocation.cdlTop; }
+    public bool IsDockedBottom() { return GetDockLocation() == DockLocation.cdlBottom; }
+    public bool IsDockedLeft() { return GetDockLocation() == DockLocation.cdlLeft; }
+    public bool IsDockedRight() { return GetDockLocation() == DockLocation.cdlRight; }
     public bool ToggleDocking() { m_bFloating = !m_bFloating; return true; }
 
     /// <summary>Size the bar asks for: its content control's size.</summary>

@@ -7,6 +7,7 @@ using Rhino;
 using Rhino.DocObjects;
 using Rhino.UI;
 using Rhino.UI.Controls.Drawing;
+using ToolBar = Rhino.UI.ToolBar;
 
 namespace RhinoXmlUiDotNet
 {

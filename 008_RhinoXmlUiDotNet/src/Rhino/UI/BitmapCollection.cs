@@ -259,7 +259,7 @@ namespace Rhino.UI
     internal void Write(XmlWriter writer, string sElement)
     {
       writer.WriteStartElement(sElement);
-      writer.WriteAttributeString("item_size", StringFormat.SizeToString(m_ItemSize));
+      writer.WriteAttributeString("item_size", XML.StringFormat.SizeToString(m_ItemSize));
       foreach (var pair in m_IDList.OrderBy(p => p.Value.Index))
       {
         writer.WriteStartElement("bitmap_item");

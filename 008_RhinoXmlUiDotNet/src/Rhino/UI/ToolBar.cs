@@ -282,8 +282,8 @@ namespace Rhino.UI
     {
       bool rc = true;
 
-      // Only items with LinkStyle NotALink can be floated to the top; any other item is ignored.
-      if ( float_to_top != null && float_to_top.LinkStyle != ToolBarItem.kLinkStyle.NotALink )
+      // Only items with LinkStyle FloatToTop can be floated to the top; any other item is ignored.
+      if ( float_to_top != null && float_to_top.LinkStyle != ToolBarItem.kLinkStyle.FloatToTop )
         float_to_top = null;
 
       try

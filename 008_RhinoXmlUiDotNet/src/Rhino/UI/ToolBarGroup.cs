@@ -523,9 +523,7 @@ namespace Rhino.UI
     {
       get
       {
-        // Read from global settings, not from this group's field; the setter only stores the
-        // per-group value for saving.
-        return RuiSettings.HideSingleTab;
+        return m_bHideSingleTab;
       }
       set
       {

@@ -3,6 +3,7 @@ using System.Xml;
 using MIROZO.Rhinoceros;
 using MIROZO.UI;
 using Rhino.UI.XML;
+using StringFormat = Rhino.UI.XML.StringFormat;
 
 namespace Rhino.UI
 {  

@@ -11,6 +11,7 @@ using Rhino.UI.Help;
 using RhinoXmlUiDotNet;
 using Rhino.Input;
 using Rhino.Input.Custom;
+using ToolBar = Rhino.UI.ToolBar;
 
 namespace Toolbars.Commands
 {

@@ -60,8 +60,6 @@ namespace Rhino.UI.Controls
     public static double DragOpacity { get; set; } = 0.5;
     /// <summary>Pixels the mouse moves before a drag starts.</summary>
     public static int ToolBarGroupDragTol { get; set; } = 4;
-    /// <summary>A group with one tab shows no tab strip.</summary>
-    public static bool HideSingleTab { get; set; } = true;
 
     /// <summary>The file and group the first sidebar showed, as read from the files.</summary>
     public static SidebarSaveSettings m_SideBar1;

@@ -853,11 +853,11 @@ namespace Rhino.UI.Controls
               //float to top item of the containing pop up.
               if (null != s)
               {
-                // When the containing popup shows a MainMenuContainer item floated to the top,
+                // When the containing popup shows a FloatToTop item floated to the top,
                 // that item takes over the clicked button's macros. Re-opening the menu then shows
                 // the last used command.
                 ToolBarItem tbi_floater = (null == ToolBarPopUp) ? null : ToolBarPopUp.FloatToTop;
-                if ((null != tbi_floater) && (ToolBarItem.kLinkStyle.MainMenuContainer == tbi_floater.LinkStyle))
+                if ((null != tbi_floater) && (ToolBarItem.kLinkStyle.FloatToTop == tbi_floater.LinkStyle))
                 {
                   ToolBarItem tbi_macro_copy = new ToolBarItem(tbi_floater);
                   tbi_macro_copy.LeftMacroID = tbi.LeftMacroID;
@@ -1952,7 +1952,7 @@ namespace Rhino.UI.Controls
               if (RuiSettings.CascadeToolBarAsMenu)
               {
                 ToolBarAndGroupMenu.MainMenu.DisplayToolBarControlMenu(true, null, this, cascadeToolBar,
-                                                                       (null != tbi && (ToolBarItem.kLinkStyle.MainMenuContainer == tbi.LinkStyle)) ? tbi : null,
+                                                                       (null != tbi && (ToolBarItem.kLinkStyle.FloatToTop == tbi.LinkStyle)) ? tbi : null,
                                                                        ItemRectangles[item], 0);
               }
               else
@@ -2001,7 +2001,7 @@ namespace Rhino.UI.Controls
                       false,
                       popUpToolBarPosition,
                       ptTopLeft,
-                      this, (ToolBarItem.kLinkStyle.MainMenuContainer == tbi.LinkStyle) ? tbi : null) ? item : InvalidItemIndex;
+                      this, (ToolBarItem.kLinkStyle.FloatToTop == tbi.LinkStyle) ? tbi : null) ? item : InvalidItemIndex;
                     if (0 <= m_iCascadeToolBarPoppedUp)
                     {
                       tbi = EmbeddedToolBar.ItemFrom(m_iCascadeToolBarPoppedUp);
@@ -2087,7 +2087,7 @@ namespace Rhino.UI.Controls
             m_ToolTipIndex = InvalidItemIndex;
 
             bool bHideToolTip = true;
-            if (ItemType.Button == tbi.ButtonType)
+            if (ToolBarItem.kButtonType.Bitmap == tbi.ButtonType)
             {
               // Over the drop-down triangle of a linked button, the tooltip names the flyout
               // toolbar instead of the macros.
@@ -2227,18 +2227,18 @@ namespace Rhino.UI.Controls
     private void DrawNoBitmap(Graphics g, Rectangle r)
     {
       System.Drawing.Image image = global::RhinoXmlUiDotNet.Properties.Resources.empty_normal;
-      if (RuiSettings.ToolBarBitmap == Rhino.UI.Controls.BitmapCollections.BitmapCollectionID.Small)
+      if (RuiSettings.ToolBarBitmap == Rhino.UI.BitmapCollections.BitmapCollectionID.Small)
         image = global::RhinoXmlUiDotNet.Properties.Resources.empty_small;
-      else if (RuiSettings.ToolBarBitmap == Rhino.UI.Controls.BitmapCollections.BitmapCollectionID.Large)
+      else if (RuiSettings.ToolBarBitmap == Rhino.UI.BitmapCollections.BitmapCollectionID.Large)
         image = global::RhinoXmlUiDotNet.Properties.Resources.empty_large;
       g.DrawImage(image, r.Location);
     }
     private void DrawErrorBitmap(Graphics g, Rectangle r)
     {
       System.Drawing.Image image = global::RhinoXmlUiDotNet.Properties.Resources.error_normal;
-      if (RuiSettings.ToolBarBitmap == Rhino.UI.Controls.BitmapCollections.BitmapCollectionID.Small)
+      if (RuiSettings.ToolBarBitmap == Rhino.UI.BitmapCollections.BitmapCollectionID.Small)
         image = global::RhinoXmlUiDotNet.Properties.Resources.error_small;
-      else if (RuiSettings.ToolBarBitmap == Rhino.UI.Controls.BitmapCollections.BitmapCollectionID.Large)
+      else if (RuiSettings.ToolBarBitmap == Rhino.UI.BitmapCollections.BitmapCollectionID.Large)
         image = global::RhinoXmlUiDotNet.Properties.Resources.error_large;
       g.DrawImage(image, r.Location);
     }
@@ -2449,8 +2449,8 @@ namespace Rhino.UI.Controls
             }
             else
             {
-              r_string.X -= Rhino.UI.Controls.ToolBar.ButtonBorders.Width;
-              r_string.Width += 2 * Rhino.UI.Controls.ToolBar.ButtonBorders.Width;
+              r_string.X -= Rhino.UI.ToolBar.ButtonBorders.Width;
+              r_string.Width += 2 * Rhino.UI.ToolBar.ButtonBorders.Width;
             }
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             g.DrawString(sButtonText, Font, RhUiBrushes.TabText, r_string, DrawTextStringFormat);
