@@ -176,4 +176,201 @@ public class ToolbarsTests
     Assert.True(restored.ToolBarGroups[0].Visible);
     Close(restored);
   }
+
+  [Fact]
+  public void FilesOfOneNameGetFolderAliasesAndAreFoundByThem()
+  {
+    RuiFile first = NewFile("alias1", "tools"), second = NewFile("alias2", "tools");
+    try
+    {
+      Assert.Equal(new[] { "tools", "alias2.tools" }, new[] { first.FileAlias, second.FileAlias });
+      second.ToolBars[0].TextString = "Mesh";
+      Assert.Same(second.ToolBars[0], RuiEnvironment.FileCollection.ToolBarFromString("alias2.tools.Mesh"));
+      Assert.Same(first.ToolBarGroups[0], RuiEnvironment.FileCollection.ToolBarGroupFromString("tools." + first.ToolBarGroups[0].TextString));
+      Assert.Same(second.ToolBarGroups[0], RuiEnvironment.FileCollection.ToolBarGroupFromString("Mesh"));
+    }
+    finally
+    {
+      Close(second);
+      Close(first);
+    }
+  }
+
+  [Fact]
+  public void ToolbarImportBringsLinkedToolbarsMacrosAndBitmaps()
+  {
+    RuiFile source = NewFile("import", "source"), target = NewFile("import", "target");
+    try
+    {
+      ToolBar draw = source.ToolBars[0];
+      draw.TextString = "Draw";
+      ToolBar sub = source.ToolBars.ItemFrom(source.ToolBars.CreateNewToolBar());
+      AddButton(sub, AddMacro(source, "Circle", "_Circle", Color.Blue));
+      ToolBarItem link = AddButton(draw, AddMacro(source, "Line", "_Line", Color.Red));
+      using (ToolBarItem edit = link.Clone())
+      {
+        edit.LinkedToolBarID = sub.ID;
+        edit.LinkStyle = ToolBarItem.kLinkStyle.Normal;
+        draw.ModifyItem(link.ID, edit);
+      }
+
+      ToolBar imported = target.ImportToolBarFromOtherFile(draw);
+      Assert.Equal("Draw", imported.TextString);
+      ToolBarItem button = imported.ItemFrom(imported.Count - 1);
+      Assert.NotEqual(source.Macros.ItemFrom("Line").ID, button.LeftMacroID);
+      Assert.Equal("_Line", button.LeftMacro.Script);
+      Assert.Same(target, button.LeftMacro.File);
+      Assert.Equal(Color.Red.ToArgb(), SmallPixel(target, button.LeftMacro.BitmapID).ToArgb());
+      ToolBar linked = button.LinkedToolBar;
+      Assert.Equal("_Circle", linked.ItemFrom(1).LeftMacro.Script);
+      Assert.Equal(Color.Blue.ToArgb(), SmallPixel(target, linked.ItemFrom(1).LeftMacro.BitmapID).ToArgb());
+      Assert.Equal(imported.Count, target.ToolBarGroups[0].AddToolBarAtIndex(draw, 1).ToolBar().Count);
+    }
+    finally
+    {
+      Close(target);
+      Close(source);
+    }
+  }
+
+  [Fact]
+  public void ClickedButtonsAreKeptInTheMRUToolbarFile()
+  {
+    RuiFile file = NewFile("mru", "clicks");
+    MRURuiFile mru = RuiEnvironment.MRUToolBarFile;
+    ToolBarItem line = AddButton(file.ToolBars[0], AddMacro(file, "Line", "_Line", Color.Green));
+    ToolBarItem arc = AddButton(file.ToolBars[0], AddMacro(file, "Arc", "_Arc", Color.Yellow));
+    int before = mru.MRUToolBar.Count;
+    mru.AddMRUToolbarItem(line);
+    mru.AddMRUToolbarItem(arc);
+    mru.AddMRUToolbarItem(line);
+    Assert.Equal(before + 2, mru.MRUToolBar.Count);
+    ToolBarItem front = mru.MRUToolBar[0];
+    Assert.Equal("_Line", front.LeftMacro.Script);
+    Assert.Equal(Color.Green.ToArgb(), SmallPixel(mru, front.LeftMacro.BitmapID).ToArgb());
+    file.SaveFile(true);
+    mru.MRUSave();
+    mru.MRUInitialize();
+    Assert.Equal("_Line", mru.MRUToolBar[0].LeftMacro.Script);
+    Assert.Equal("_Arc", mru.MRUToolBar[1].LeftMacro.Script);
+    Close(file);
+  }
+
+  [Fact]
+  public void MenusGoIntoTheHostMenuBarAndLeaveItOnClose()
+  {
+    RuiFile file = NewFile("menus", "menus");
+    Macro line = AddMacro(file, "Line", "_Line", Color.Red);
+    using (var menu = new Menu())
+    using (var item = NewMenuItem("Line", line.ID))
+    {
+      menu.CreateID();
+      menu.TextString = "&Curves";
+      menu.AddItem(item);
+      file.Menus.AddItem(menu);
+    }
+    using (MenuItem extend = NewMenuItem("Line tool", line.ID))
+    {
+      extend.ExtendRhinoMenu = "&Tools";
+      file.ExtendRhinoMenus.ExtendRhinoMenusTopMenu.AddItem(extend);
+    }
+    file.SaveFile(true);
+    Close(file);
+
+    IntPtr bar = Toolbars.ToolbarsPlugIn.ThePlugIn.RuiManager.MainMenu(), tools = SubMenu(bar, 3);
+    string[] before = HostMenu(bar);
+    int index = RuiEnvironment.FileCollection.LoadFile(file.FileName, true, true, false);
+    Assert.Equal(before.Concat(new[] { "&Curves" }), HostMenu(bar));
+    Assert.Equal(new[] { "Line" }, HostMenu(SubMenu(bar, before.Length)));
+    Assert.Equal(new[] { "Line tool" }, HostMenu(tools));
+    RuiEnvironment.FileCollection.CloseFile(index, false, true);
+    Assert.Equal(before, HostMenu(bar));
+    Assert.Empty(HostMenu(tools));
+  }
+
+  static string Captured(Action action)
+  {
+    var output = new StringWriter();
+    TextWriter old = Console.Out;
+    Console.SetOut(output);
+    try { action(); }
+    finally { Console.SetOut(old); }
+    return output.ToString();
+  }
+
+  static string WithoutDockBarIds(string path)
+  {
+    return Regex.Replace(File.ReadAllText(path), " dock_bar_guid(32|64)=\"[^\"]*\"", "");
+  }
+
+  [Fact]
+  public void RoundTripKeepsMenusToolbarsGroupsMacrosAndBitmaps()
+  {
+    RuiFile file = NewFile("roundtrip", "full");
+    Macro line = AddMacro(file, "Line", "_Line", Color.Red), arc = AddMacro(file, "Arc", "_Arc", Color.Blue);
+    ToolBar main = file.ToolBars[0];
+    ToolBar sub = file.ToolBars.ItemFrom(file.ToolBars.CreateNewToolBar());
+    AddButton(sub, arc);
+    ToolBarItem link = AddButton(main, line);
+    using (ToolBarItem edit = link.Clone())
+    {
+      edit.LinkedToolBarID = sub.ID;
+      edit.LinkStyle = ToolBarItem.kLinkStyle.FloatToTop;
+      main.ModifyItem(link.ID, edit);
+    }
+    file.ToolBarGroups[0].AddToolBarAtIndex(sub, 1);
+    using (var menu = new Menu())
+    using (var more = new Menu())
+    using (var separator = new MenuItem { ItemType = MenuItem.kItemType.separator })
+    using (var holder = new MenuItem { SetSubMenu = more })
+    {
+      menu.CreateID();
+      menu.TextString = "&Curves";
+      more.CreateID();
+      more.TextString = "More";
+      more.AddItem(NewMenuItem("Arc", arc.ID));
+      menu.AddItem(NewMenuItem("Line", line.ID));
+      menu.AddItem(separator);
+      menu.AddItem(holder);
+      file.Menus.AddItem(menu);
+    }
+    string path = file.FileName;
+    file.SaveFile(true);
+    string written = WithoutDockBarIds(path);
+    Close(file);
+
+    RuiFile loaded = RuiEnvironment.FileCollection.File(RuiEnvironment.FileCollection.LoadFile(path, false, true, false));
+    Assert.False(loaded.IsModified);
+    loaded.SaveFile(true);
+    Assert.Equal(written, WithoutDockBarIds(path));
+    Macro loadedArc = loaded.Macros.ItemFrom("Arc");
+    Assert.Equal(Color.Blue.ToArgb(), SmallPixel(loaded, loadedArc.BitmapID).ToArgb());
+    Assert.Equal("Arc Tipp", loadedArc.ToolTip.LocaleText(1031, false));
+    ToolBarItem loadedLink = loaded.ToolBars.ItemFrom(main.ID)[1];
+    Assert.Equal(ToolBarItem.kLinkStyle.FloatToTop, loadedLink.LinkStyle);
+    Assert.Same(loaded.ToolBars.ItemFrom(sub.ID), loadedLink.LinkedToolBar);
+    Assert.Equal(2, loaded.ToolBarGroups[0].Count);
+    Menu loadedMenu = loaded.Menus[0];
+    Assert.True(loadedMenu[1].IsSeparator);
+    Assert.Equal("_Arc", loadedMenu[2].SubMenu[0].Macro.Script);
+    Close(loaded);
+  }
+
+  [Fact]
+  public void HandWrittenFilesKeepPlainTextsAndEarlyScriptsAndOtherVersionsAreRefused()
+  {
+    Assert.NotNull(Started.Value);
+    string path = PathOf("handwritten", "plain");
+    File.WriteAllText(path, "<RhinoUI major_ver=\"2\" minor_ver=\"0\"><scripts>_Echo loaded</scripts>" +
+      "<tool_bars><tool_bar guid=\"" + Guid.NewGuid() + "\"><text>Plain name</text></tool_bar></tool_bars></RhinoUI>");
+    int index = -1;
+    Assert.Contains("RunScript: NoEcho ! RunScript (_Echo loaded)", Captured(() => index = RuiEnvironment.FileCollection.LoadFile(path, false, true, false)));
+    RuiFile file = RuiEnvironment.FileCollection.File(index);
+    Assert.Equal("Plain name", file.ToolBars[0].TextString);
+    Close(file);
+
+    File.WriteAllText(path, "<RhinoUI major_ver=\"3\" minor_ver=\"0\"/>");
+    Assert.Contains("Invalid file version", Captured(() => index = RuiEnvironment.FileCollection.LoadFile(path, false, true, false)));
+    Assert.True(index < 0);
+  }
 }

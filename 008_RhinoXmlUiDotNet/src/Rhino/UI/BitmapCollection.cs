@@ -58,8 +58,7 @@ namespace Rhino.UI
       if (needed <= Capacity)
         return true;
       Bitmap strip = NewStrip(needed);
-      using (Graphics g = Graphics.FromImage(strip))
-        g.DrawImageUnscaled(m_Strip, 0, 0);
+      CopyPixels(m_Strip, new Rectangle(Point.Empty, m_Strip.Size), strip, 0);
       m_Strip.Dispose();
       m_Strip = strip;
       return true;
@@ -174,15 +173,11 @@ namespace Rhino.UI
       int index = item.Index;
       int count = m_IDList.Count;
       Bitmap strip = NewStrip(count);
-      using (Graphics g = Graphics.FromImage(strip))
-      {
-        g.CompositingMode = CompositingMode.SourceCopy;
-        int w = m_ItemSize.Width, h = m_ItemSize.Height;
-        if (index > 0)
-          g.DrawImage(m_Strip, new Rectangle(0, 0, index * w, h), new Rectangle(0, 0, index * w, h), GraphicsUnit.Pixel);
-        if (index < count)
-          g.DrawImage(m_Strip, new Rectangle(index * w, 0, (count - index) * w, h), new Rectangle((index + 1) * w, 0, (count - index) * w, h), GraphicsUnit.Pixel);
-      }
+      int w = m_ItemSize.Width, h = m_ItemSize.Height;
+      if (index > 0)
+        CopyPixels(m_Strip, new Rectangle(0, 0, index * w, h), strip, 0);
+      if (index < count)
+        CopyPixels(m_Strip, new Rectangle((index + 1) * w, 0, (count - index) * w, h), strip, index * w);
       m_Strip.Dispose();
       m_Strip = strip;
       foreach (BitmapItem other in m_IDList.Values)
@@ -231,14 +226,16 @@ namespace Rhino.UI
         {
           using (var stream = new MemoryStream(Convert.FromBase64String(child.InnerText.Trim())))
           using (var image = new Bitmap(stream))
-            strip = new Bitmap(image);
+            strip = image.Clone(new Rectangle(Point.Empty, image.Size), PixelFormat.Format32bppArgb);
         }
       }
       if (items.Count > 0 && (null == strip || fileItemSize.Width < 1 || fileItemSize.Height < 1))
         return false;
       int cells = items.Count == 0 ? 0 : items.Values.Max(item => item.Index) + 1;
       Bitmap scaled = NewStrip(cells);
-      if (null != strip)
+      if (null != strip && fileItemSize == m_ItemSize)
+        CopyPixels(strip, new Rectangle(0, 0, Math.Min(strip.Width, scaled.Width), Math.Min(strip.Height, scaled.Height)), scaled, 0);
+      else if (null != strip)
       {
         using (Graphics g = Graphics.FromImage(scaled))
         {
@@ -247,13 +244,37 @@ namespace Rhino.UI
           for (int i = 0; i < cells && (i + 1) * fileItemSize.Width <= strip.Width; i++)
             g.DrawImage(strip, new Rectangle(i * m_ItemSize.Width, 0, m_ItemSize.Width, m_ItemSize.Height), new Rectangle(i * fileItemSize.Width, 0, fileItemSize.Width, fileItemSize.Height), GraphicsUnit.Pixel);
         }
-        strip.Dispose();
       }
+      if (null != strip)
+        strip.Dispose();
       ClearCache();
       m_Strip.Dispose();
       m_Strip = scaled;
       m_IDList = items;
       return true;
+    }
+
+    /// <summary>Copies pixels unchanged (drawing would round colors of partly transparent pixels) to a column of the target.</summary>
+    static void CopyPixels(Bitmap source, Rectangle area, Bitmap target, int targetX)
+    {
+      if (area.Width < 1 || area.Height < 1)
+        return;
+      BitmapData from = source.LockBits(area, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+      BitmapData to = target.LockBits(new Rectangle(targetX, 0, area.Width, area.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+      try
+      {
+        var row = new byte[area.Width * 4];
+        for (int y = 0; y < area.Height; y++)
+        {
+          System.Runtime.InteropServices.Marshal.Copy(from.Scan0 + y * from.Stride, row, 0, row.Length);
+          System.Runtime.InteropServices.Marshal.Copy(row, 0, to.Scan0 + y * to.Stride, row.Length);
+        }
+      }
+      finally
+      {
+        source.UnlockBits(from);
+        target.UnlockBits(to);
+      }
     }
 
     internal void Write(XmlWriter writer, string sElement)

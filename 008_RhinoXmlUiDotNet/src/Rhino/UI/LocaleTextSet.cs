@@ -181,7 +181,7 @@ namespace Rhino.UI
         #region Methods.Outside
         internal void Parse(XmlNode node)
         {
-            if (null == node.FirstChild && !string.IsNullOrEmpty(node.InnerText))
+            if (node.FirstChild is XmlText && !string.IsNullOrEmpty(node.InnerText))
                 Text = node.InnerText;
 
             XmlNode first = node.FirstChild;

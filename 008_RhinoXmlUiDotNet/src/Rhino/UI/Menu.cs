@@ -306,10 +306,9 @@ namespace Rhino.UI
     internal static bool ParentHMenuAndSubMenuIndex(string sExtendRhinoMenu, Guid idFile, Guid idMenu, Guid idMenuItem, out IntPtr hMenuParent, out int iSubMenuIndex)
     {
       iSubMenuIndex = -1;
-      // Succeeds only when a parent handle is found and the index is above zero; position 0 counts
-      // as not found.
+      // Succeeds only when a parent handle and a position are found.
       hMenuParent = MIROZO.UI.RuiManager.FindExtendMenuItem(sExtendRhinoMenu, idFile, idMenu, idMenuItem, ref iSubMenuIndex);
-      return IntPtr.Zero != hMenuParent && iSubMenuIndex > 0;
+      return IntPtr.Zero != hMenuParent && iSubMenuIndex >= 0;
     }
     /// <summary>
     /// Always returns false, whatever the host call did.

@@ -700,7 +700,7 @@ namespace Rhino.UI
       int iMinor = -1;
       StringParse.GetNodeAttributeInt(node, "major_ver", ref iMajor);
       StringParse.GetNodeAttributeInt(node, "minor_ver", ref iMinor);
-      if (iMajor != 2 && iMinor < 0)
+      if (iMajor != 2 || iMinor < 0)
       {
         throw new Exception(Localization.LocalizeString("Invalid file version", 141));
       }
@@ -776,7 +776,6 @@ namespace Rhino.UI
 
     void ParseMainCollectionNodes(XmlNode node)
     {
-      m_LoadScript = null;
       if (string.IsNullOrEmpty(node.Name)) return;
       bool rc = true;
       if (string.Compare(node.Name, Macros.RuiTag, true) == 0)

@@ -157,8 +157,8 @@ namespace Rhino.UI
       int idx;
       if (iLastDot < 0)
       {
-        // Without a dot, the toolbar is found by name and its group is looked up by the toolbar's
-        // ID. So the group is found only where its ID equals that toolbar's ID.
+        // Without a dot, the toolbar is found by name and the group is the one showing only that
+        // toolbar.
         for (int i = 0; i < m_Files.Count; i++)
         {
           idx = m_Files[i].ToolBars.IndexOf(groupName);
@@ -167,7 +167,7 @@ namespace Rhino.UI
             toolBar = m_Files[i].ToolBars[idx];
             if (toolBar != null)
             {
-              toolBarGroup = m_Files[i].ToolBarGroups.ItemFrom(toolBar.ID);
+              toolBarGroup = m_Files[i].ToolBarGroups.TearOffToolBarExists(toolBar.ID);
               if (null != toolBarGroup)
                 break;
 
