@@ -1,5 +1,5 @@
 // Stand-in for the host's dock-bar manager of the legacy SDK: registered dock bars, found by their current id; show,
-// dock and float change each bar's kept state. Layout recalculations are counted, nothing is drawn.
+// dock and float change each bar's kept state; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -12,9 +12,6 @@ namespace MIROZO.UI
 
     /// <summary>Dock bars the host holds now.</summary>
     public static IList<MRhinoUiDockBar> DockBars => g_bars.AsReadOnly();
-    /// <summary>How often a caller asked the host to lay out its dock bars again.</summary>
-    public static int RecalcLayoutCount { get; private set; }
-
     static MRhinoUiDockBar Find(Guid id) { return g_bars.Find(b => b.DockBarID == id); }
 
     public static bool CreateRhinoDockBar(IntPtr plugIn, MRhinoUiDockBar dockBar, bool show, MRhinoUiDockBar.DockLocation location, MRhinoUiDockBar.DockStyle style, Point floatPoint)
@@ -55,7 +52,8 @@ namespace MIROZO.UI
       return true;
     }
 
-    public static void RecalcLayout() { RecalcLayoutCount++; }
+    /// <summary>Nothing to lay out: the host stand-in draws no frames.</summary>
+    public static void RecalcLayout() { }
 
     public static bool UnhookDeleteAndDestroyDockBar(Guid id)
     {

@@ -114,6 +114,8 @@ public class ToolbarsTests
   static extern int MenuItemCount(IntPtr menu);
   [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetSubMenu")]
   static extern IntPtr SubMenu(IntPtr menu, int pos);
+  [System.Runtime.InteropServices.DllImport("user32.dll")]
+  static extern int MenuBarRedrawCount();
 
   [Fact]
   public void StringListSettingsPrintWhatWasStored()
@@ -283,9 +285,11 @@ public class ToolbarsTests
     Assert.Equal(before.Concat(new[] { "&Curves" }), HostMenu(bar));
     Assert.Equal(new[] { "Line" }, HostMenu(SubMenu(bar, before.Length)));
     Assert.Equal(new[] { "Line tool" }, HostMenu(tools));
+    int redraws = MenuBarRedrawCount();
     RuiEnvironment.FileCollection.CloseFile(index, false, true);
     Assert.Equal(before, HostMenu(bar));
     Assert.Empty(HostMenu(tools));
+    Assert.Equal(redraws + 1, MenuBarRedrawCount());
   }
 
   static string Captured(Action action)
