@@ -8,6 +8,7 @@ using Rhino.DocObjects;
 using Rhino.UI;
 using Rhino.UI.Controls.Drawing;
 using ToolBar = Rhino.UI.ToolBar;
+using Font = System.Drawing.Font;
 
 namespace RhinoXmlUiDotNet
 {

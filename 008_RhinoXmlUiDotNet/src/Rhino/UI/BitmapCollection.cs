@@ -71,7 +71,7 @@ namespace Rhino.UI
       return InternalAddItem(id, bitmap) ? id : Guid.Empty;
     }
 
-    /// <summary>Stores the bitmap in the next cell under the given id (an id already stored gets its cell replaced).</summary>
+    /// <summary>Stores the bitmap in the next cell under the given id; an id already stored gets its cell replaced.</summary>
     internal bool InternalAddItem(Guid id, Bitmap bitmap)
     {
       if (Guid.Empty == id || null == bitmap)
@@ -120,7 +120,7 @@ namespace Rhino.UI
     public Bitmap ExtractBitmap(Guid id, bool bCopy)
     {
       BitmapItem item;
-      if (!m_IDList.TryGetValue(id, out item) || item.Index >= Capacity)
+      if (!m_IDList.TryGetValue(id, out item))
         return null;
       return m_Strip.Clone(Cell(item), PixelFormat.Format32bppArgb);
     }
@@ -156,7 +156,7 @@ namespace Rhino.UI
     public bool DrawItem(Graphics g, Rectangle rDestination, Guid id)
     {
       BitmapItem item;
-      if (null == g || !m_IDList.TryGetValue(id, out item) || item.Index >= Capacity)
+      if (null == g || !m_IDList.TryGetValue(id, out item))
         return false;
       g.DrawImage(m_Strip, rDestination, Cell(item), GraphicsUnit.Pixel);
       return true;
@@ -254,7 +254,9 @@ namespace Rhino.UI
       return true;
     }
 
-    /// <summary>Copies pixels unchanged (drawing would round colors of partly transparent pixels) to a column of the target.</summary>
+    /// <summary>
+    /// Copies pixels unchanged to a column of the target; drawing would round the colors of partly transparent pixels.
+    /// </summary>
     static void CopyPixels(Bitmap source, Rectangle area, Bitmap target, int targetX)
     {
       if (area.Width < 1 || area.Height < 1)

@@ -109,7 +109,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
     /// every nested submenu. The event hooks are cleared before they are re-added, so reloading
     /// never subscribes twice.
     /// </summary>
-    public void LoadMenu(RuiFile rui_file, EditMenuItem parent_item, MRuiCreateMenu create_menu, bool bAddItemPlaceHolder)
+    public void LoadMenu(RuiFile rui_file, EditMenuItem parent_item, MRuiCreateMenu create_menu, bool bAddItemPlaceHolder = false)
     {
       ClearEventHooks();
       m_RuiFile = rui_file;
@@ -305,13 +305,13 @@ namespace RhinoXmlUiDotNet.Menu_Editor
               else
               {
                 g.DrawString(emi.MenuItemTextString, font, emi.MenuItemTextBrush, rString, sf);
-                if (emi.IsSubMenu && RhUiBitmaps.SubMenuBitmap != null)
+                if (emi.IsSubMenu && RhUiBitmaps.SubmenuBitmap != null)
                 {
                   Rectangle rBmp = emi.Rect;
                   rBmp.X = rBmp.Right - rBmp.Height;
                   rBmp.Width = rBmp.Height;
-                  rBmp.Inflate((-(rBmp.Width - RhUiBitmaps.SubMenuBitmap.Width) / 2), (-(rBmp.Height - RhUiBitmaps.SubMenuBitmap.Height) / 2));
-                  g.DrawImageUnscaled(RhUiBitmaps.SubMenuBitmap, rBmp.Location);
+                  rBmp.Inflate((-(rBmp.Width - RhUiBitmaps.SubmenuBitmap.Width) / 2), (-(rBmp.Height - RhUiBitmaps.SubmenuBitmap.Height) / 2));
+                  g.DrawImageUnscaled(RhUiBitmaps.SubmenuBitmap, rBmp.Location);
                 }
               }
 

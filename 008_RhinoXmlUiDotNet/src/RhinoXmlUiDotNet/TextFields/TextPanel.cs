@@ -8,6 +8,7 @@ using Rhino.DocObjects;
 using Rhino.Commands;
 using Rhino.Input.Custom;
 using Rhino.UI;
+using MenuItem = System.Windows.Forms.MenuItem;
 
 namespace RhinoXmlUiDotNet.TextFields
 {

@@ -39,7 +39,7 @@ namespace Toolbars.NewButtonWizard
     /// </summary>
     void radioButton_CheckedChanged(object sender, EventArgs e)
     {
-      ButtonType = radioButtonSeparator.Checked ? ToolBarItem.kButtonType.Separator : ToolBarItem.kButtonType.Normal;
+      ButtonType = radioButtonSeparator.Checked ? ToolBarItem.kButtonType.Separator : ToolBarItem.kButtonType.Bitmap;
       OnSetPageActive(MainForm);
     }
 
