@@ -24,21 +24,9 @@ namespace Rhino.UI
     public override string RuiTag { get { return m_bExtend ? "extend_rhino_menus" : "menus"; } }
     public override string RuiItemTag { get { return "menu"; } }
 
-    /// <summary>Replaces a menu's content but keeps its id; it then no longer counts as imported.</summary>
     public override bool ModifyItem(Guid guidItemToModify, Menu itemToModify)
     {
-      Menu item = ItemFrom(guidItemToModify);
-      if (null == item)
-        return false;
-      Guid id = item.ID;
-      Menu oldItem = item.Clone();
-      item.CopyFrom(itemToModify);
-      item.m_Guid = id;
-      item.m_ImportedFromFile = Guid.Empty;
-      item.m_ImportedFromItem = Guid.Empty;
-      if (null != ItemModified)
-        ItemModified(this, oldItem, item);
-      return true;
+      return ModifyItemKeepingID(guidItemToModify, itemToModify);
     }
 
     /// <summary>A menu of this collection or a submenu in one of them, by id; null when none has it.</summary>

@@ -18,21 +18,9 @@ namespace Rhino.UI
     public override string RuiTag { get { return "tool_bar_groups"; } }
     public override string RuiItemTag { get { return "tool_bar_group"; } }
 
-    /// <summary>Replaces a group's content but keeps its id; it then no longer counts as imported.</summary>
     public override bool ModifyItem(Guid guidItemToModify, ToolBarGroup itemToModify)
     {
-      ToolBarGroup item = ItemFrom(guidItemToModify);
-      if (null == item)
-        return false;
-      Guid id = item.ID;
-      ToolBarGroup oldItem = item.Clone();
-      item.CopyFrom(itemToModify);
-      item.m_Guid = id;
-      item.m_ImportedFromFile = Guid.Empty;
-      item.m_ImportedFromItem = Guid.Empty;
-      if (null != ItemModified)
-        ItemModified(this, oldItem, item);
-      return true;
+      return ModifyItemKeepingID(guidItemToModify, itemToModify);
     }
 
     /// <summary>The group that shows only this toolbar (its tear-off), or null when there is none.</summary>

@@ -37,6 +37,25 @@ namespace Rhino.UI.Generic
     public abstract string RuiTag { get; }
     public abstract string RuiItemTag { get; }
 
+    /// <summary>
+    /// Replaces an item's content but keeps its id; it then no longer counts as imported. Raises ItemModified with a
+    /// copy of the item as it was. False when no item has the id.
+    /// </summary>
+    protected bool ModifyItemKeepingID(Guid guidItemToModify, T itemToModify)
+    {
+      T item = ItemFrom(guidItemToModify);
+      if (null == item)
+        return false;
+      T oldItem = item.Clone();
+      item.CopyFrom(itemToModify);
+      item.m_Guid = guidItemToModify;
+      item.m_ImportedFromFile = Guid.Empty;
+      item.m_ImportedFromItem = Guid.Empty;
+      if (null != ItemModified)
+        ItemModified(this, oldItem, item);
+      return true;
+    }
+
     public int Count { get { return m_Items.Count; } }
 
     public T this[int index] { get { return ItemFrom(index); } }
