@@ -18,6 +18,8 @@ namespace Host
     /// <summary>Lines starting with this word go to the node-editor host's component runner.</summary>
     internal const string ComponentKeyword = "-component";
     internal static readonly List<Assembly> Assemblies = new List<Assembly>();
+    /// <summary>Plug-ins this run loaded; the host calls their shutdown when its input ends.</summary>
+    static readonly List<PlugIn> LoadedPlugIns = new List<PlugIn>();
     internal static readonly Dictionary<string, Command> Commands = new Dictionary<string, Command>(StringComparer.OrdinalIgnoreCase);
     internal static readonly List<Tuple<FileExportPlugIn, int, string, string[]>> ExportTypes = new List<Tuple<FileExportPlugIn, int, string, string[]>>();
 
@@ -26,9 +28,12 @@ namespace Host
 
     static int Main(string[] args)
     {
-      // The host process holds its native library (rhcommon_c) before plug-ins load, so their DllImports find it.
-      var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "librhcommon_c.so");
-      if (File.Exists(native)) dlopen(native, 0x102);
+      // The host process holds its native libraries (rhcommon_c, the user32 and gdi32 stand-ins) before plug-ins load, so their DllImports find them.
+      foreach (var name in new[] { "librhcommon_c.so", "libuser32.so", "libgdi32.so" })
+      {
+        var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+        if (File.Exists(native)) dlopen(native, 0x102);
+      }
       var doc = RhinoDoc.ActiveDoc = new RhinoDoc();
       if (Eto.Forms.Application.Instance == null) new Eto.Forms.Application(new EtoPlatform.Platform());
       EtoPlatform.Platform.Input = Console.In;
@@ -38,6 +43,7 @@ namespace Host
       for (int i = 0; i < args.Length; i++)
       {
         if (args[i] == "--doc" && i + 1 < args.Length) DocumentFile.Read(doc, args[++i]);
+        else if (args[i] == "--data" && i + 1 < args.Length) Rhino.ApplicationSettings.FileSettings.DataFolder = Path.GetFullPath(args[++i]);
         else Load(Path.GetFullPath(args[i]));
       }
       string line;
@@ -49,6 +55,8 @@ namespace Host
         else if (line.StartsWith(">")) UserActions.Act(doc, line.Substring(1).Trim());
         else RunCommand(doc, line);
       }
+      foreach (var plugIn in LoadedPlugIns) plugIn.Shutdown();
+      LoadedPlugIns.Clear();
       return 0;
     }
 
@@ -70,6 +78,7 @@ namespace Host
           return null;
         }
         RhinoApp.WriteLine("Plug-in loaded: " + t.FullName);
+        LoadedPlugIns.Add(plugIn);
         RegisterCreated(plugIn);
         if (plugIn is FileExportPlugIn export)
         {

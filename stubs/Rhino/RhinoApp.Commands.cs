@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's scripting: a script is a command name followed by the answers to its prompts (words;
-// "_Enter" is Enter). The answers go to the head of the input queue and the host start runs the command. There is no
-// script engine: a script that starts with "!" (cancel, then what follows) is only printed when echoed.
+// "_Enter" is Enter). The answers go to the head of the input queue and the host start runs the command. Every script
+// handed in is written to the command line; there is no script engine, so one that starts with "!" (cancel, then what
+// follows) runs nothing.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -16,7 +17,7 @@ namespace Rhino
 
     public static bool RunScript(string script, bool echo)
     {
-      if (echo) WriteLine(script);
+      WriteLine("RunScript: " + script);
       var words = Regex.Matches(script ?? "", "\"[^\"]*\"|\\S+").Cast<Match>().Select(m => m.Value.Trim('"')).ToList();
       // "!" cancels the command that is running; between commands there is none.
       if (words.Count == 0 || words[0] == "!" || RunCommandLine == null) return words.Count > 0 && words[0] == "!";

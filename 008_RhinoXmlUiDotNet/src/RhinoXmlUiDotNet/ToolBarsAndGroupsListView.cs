@@ -7,6 +7,8 @@ using Rhino;
 using Rhino.DocObjects;
 using Rhino.UI;
 using Rhino.UI.Controls.Drawing;
+using ToolBar = Rhino.UI.ToolBar;
+using Font = System.Drawing.Font;
 
 namespace RhinoXmlUiDotNet
 {

@@ -157,8 +157,8 @@ namespace Rhino.UI
       int idx;
       if (iLastDot < 0)
       {
-        // Without a dot, the toolbar is found by name and its group is looked up by the toolbar's
-        // ID. So the group is found only where its ID equals that toolbar's ID.
+        // Without a dot, the toolbar is found by name and the group is the one showing only that
+        // toolbar.
         for (int i = 0; i < m_Files.Count; i++)
         {
           idx = m_Files[i].ToolBars.IndexOf(groupName);
@@ -167,7 +167,7 @@ namespace Rhino.UI
             toolBar = m_Files[i].ToolBars[idx];
             if (toolBar != null)
             {
-              toolBarGroup = m_Files[i].ToolBarGroups.ItemFrom(toolBar.ID);
+              toolBarGroup = m_Files[i].ToolBarGroups.TearOffToolBarExists(toolBar.ID);
               if (null != toolBarGroup)
                 break;
 
@@ -305,7 +305,7 @@ namespace Rhino.UI
               Int32 nIndex;
               // For a submenu, the whole submenu entry is deleted, found by the submenu's id with
               // an empty item id; plain items are found by the menu id and the item id instead.
-              if (menuItem.SubMenu.ExtendRhinoMenu.ParentHMenuAndSubMenuIndex(oFile.ID, menuItem.SubMenu.ID, Guid.Empty, out hMenu,
+              if (Menu.ParentHMenuAndSubMenuIndex(menuItem.SubMenu.ExtendRhinoMenu, oFile.ID, menuItem.SubMenu.ID, Guid.Empty, out hMenu,
                                                                       out nIndex))
               {
                 // DeleteMenu is called by position, so the index from ParentHMenuAndSubMenuIndex
@@ -321,7 +321,7 @@ namespace Rhino.UI
             {
               IntPtr hMenu;
               Int32 nIndex;
-              if (menuItem.ExtendRhinoMenu.ParentHMenuAndSubMenuIndex(oFile.ID, menu.ID, menuItem.ID,
+              if (Menu.ParentHMenuAndSubMenuIndex(menuItem.ExtendRhinoMenu, oFile.ID, menu.ID, menuItem.ID,
                                                                       out hMenu,
                                                                       out nIndex))
               {
