@@ -4,6 +4,7 @@ namespace Rhino.UI
   public static class Localization
   {
     public static string LocalizeString(string english, int contextId) { return english; }
+    public static string LocalizeString(string english, object assemblyOrObject, int contextId) { return english; }
 
     /// <summary>Sets the language the host localizes to (a Windows locale id, e.g. 1033).</summary>
     public static void SetLanguageId(int id) { Rhino.ApplicationSettings.AppearanceSettings.LanguageIdentifier = id; }

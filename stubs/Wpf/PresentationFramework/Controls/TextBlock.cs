@@ -1,0 +1,7 @@
+// Run-time stand-in for WPF's TextBlock (WPF does not run on Mono): lets Mono load types that name it.
+namespace System.Windows.Controls
+{
+  public class TextBlock : FrameworkElement
+  {
+  }
+}
