@@ -21,8 +21,39 @@ namespace ZooCommon
     [DataMember] public ZooLicenseHeader Header { get; set; } = new ZooLicenseHeader();
     [DataMember] public ZooLicenseData Data { get; set; } = new ZooLicenseData();
     [DataMember] public LicenseNodeType NodeType { get; set; }
+    [DataMember] public ZooLicenseStatus Status { get; set; } = new ZooLicenseStatus();
 
-    public string FilePath { get { return Path.Combine(LicenseFolder, Header.ProductId.ToString("D") + ".lic"); } }
+    public ZooLicense() { }
+
+    /// <summary>
+    /// A copy that shares nothing with the original.
+    /// </summary>
+    public ZooLicense(ZooLicense license)
+    {
+      var serializer = new DataContractSerializer(typeof(ZooLicense));
+      using (var stream = new MemoryStream())
+      {
+        serializer.WriteObject(stream, license);
+        stream.Position = 0;
+        var copy = (ZooLicense)serializer.ReadObject(stream);
+        Header = copy.Header;
+        Data = copy.Data;
+        NodeType = copy.NodeType;
+        Status = copy.Status;
+      }
+    }
+
+    /// <summary>
+    /// A checked-out licence is kept in its own file (ZooClientSettings.LicenseCheckoutPath).
+    /// </summary>
+    public string FilePath { get { return Status.StateType == LicenseStateType.CheckedOut ? ZooClientSettings.LicenseCheckoutPath(Header) : Path.Combine(LicenseFolder, Header.ProductId.ToString("D") + ".lic"); } }
+
+    /// <summary>
+    /// A licence with a product and a product licence.
+    /// </summary>
+    public static bool IsValid(ZooLicense license) { return license != null && license.Header.ProductId != Guid.Empty && !string.IsNullOrEmpty(license.Data.ProductLicense); }
+
+    public static bool IsNotValid(ZooLicense license) { return !IsValid(license); }
 
     public bool IsNetwork() { return NodeType == LicenseNodeType.Network; }
 
@@ -53,6 +84,10 @@ namespace ZooCommon
       Data.LicenseCount = int.Parse(get("LicenseCount") ?? "0", CultureInfo.InvariantCulture);
       Data.DateToExpire = get("DateToExpire") == null ? (DateTime?)null : DateTime.Parse(get("DateToExpire"), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
       Data.ZooServer = get("ZooServer");
+      Data.LicenseTitle = get("LicenseTitle");
+      Status.StateType = (LicenseStateType)Enum.Parse(typeof(LicenseStateType), get("StateType") ?? "Available");
+      Status.DateUpdated = get("DateUpdated") == null ? default(DateTime) : DateTime.Parse(get("DateUpdated"), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
+      Status.DateToExpireCheckOut = get("DateToExpireCheckOut") == null ? (DateTime?)null : DateTime.Parse(get("DateToExpireCheckOut"), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
       return true;
     }
 
@@ -73,11 +108,15 @@ namespace ZooCommon
         "RegisteredOrganization=" + Data.RegisteredOrganization,
         "LicenseCount=" + Data.LicenseCount.ToString(CultureInfo.InvariantCulture),
         "DateToExpire=" + (Data.DateToExpire == null ? "" : Data.DateToExpire.Value.ToString("o", CultureInfo.InvariantCulture)),
-        "ZooServer=" + Data.ZooServer
+        "ZooServer=" + Data.ZooServer,
+        "LicenseTitle=" + Data.LicenseTitle,
+        "StateType=" + Status.StateType,
+        "DateUpdated=" + (Status.DateUpdated == default(DateTime) ? "" : Status.DateUpdated.ToString("o", CultureInfo.InvariantCulture)),
+        "DateToExpireCheckOut=" + (Status.DateToExpireCheckOut == null ? "" : Status.DateToExpireCheckOut.Value.ToString("o", CultureInfo.InvariantCulture))
       };
       try
       {
-        Directory.CreateDirectory(LicenseFolder);
+        Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
         File.WriteAllLines(FilePath, lines);
         return true;
       }
@@ -95,6 +134,17 @@ namespace ZooCommon
       if (!File.Exists(FilePath))
         return false;
       File.Delete(FilePath);
+      return true;
+    }
+
+    /// <summary>
+    /// Removes a licence file; false when there was none.
+    /// </summary>
+    public static bool Delete(string path)
+    {
+      if (!File.Exists(path))
+        return false;
+      File.Delete(path);
       return true;
     }
   }

@@ -17,5 +17,6 @@ namespace ZooCommon
     [DataMember] public int LicenseCount { get; set; }
     [DataMember] public DateTime? DateToExpire { get; set; }
     [DataMember] public string ZooServer { get; set; }
+    [DataMember] public string LicenseTitle { get; set; }
   }
 }

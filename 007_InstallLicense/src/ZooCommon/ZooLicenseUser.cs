@@ -8,5 +8,7 @@ namespace ZooCommon
   [DataContract]
   public class ZooLicenseUser
   {
+    [DataMember] public string UserName { get; set; }
+    [DataMember] public string ComputerName { get; set; }
   }
 }

@@ -276,22 +276,22 @@ namespace Zoo5Client
     public string DieMsgComputerName
     {
       [return: MarshalAs(UnmanagedType.BStr)]
-      get { return string.Empty; }
-      set { }
+      get { return _dieComputerName ?? string.Empty; }
+      set { _dieComputerName = value; }
     }
 
     public string DieMsgUserName
     {
       [return: MarshalAs(UnmanagedType.BStr)]
-      get { return string.Empty; }
-      set { }
+      get { return _dieUserName ?? string.Empty; }
+      set { _dieUserName = value; }
     }
 
     public string DieMsgSerialNumber
     {
       [return: MarshalAs(UnmanagedType.BStr)]
-      get { return string.Empty; }
-      set { }
+      get { return _dieSerialNumber ?? string.Empty; }
+      set { _dieSerialNumber = value; }
     }
 
     public string DieMsgUUID
@@ -322,9 +322,9 @@ namespace Zoo5Client
         Marshal.ThrowExceptionForHR(NativeMethods.CLASS_E_NOAGGREGATION);
       }
 
-      // Besides the class id, IID_IDispatch and IID_IUnknown are accepted, and all three hand back
-      // the IRhinoLicense pointer. Any other riid throws E_NOINTERFACE.
-      if (riid == new Guid(RhinoLicense.ClassId) ||
+      // Besides IID_IRhinoLicense, IID_IDispatch and IID_IUnknown are accepted, and all three hand
+      // back the IRhinoLicense pointer. Any other riid throws E_NOINTERFACE.
+      if (riid == new Guid(RhinoLicense.InterfaceId) ||
           riid == new Guid("00020400-0000-0000-C000-000000000046") ||
           riid == new Guid("00000000-0000-0000-C000-000000000046"))
       {
