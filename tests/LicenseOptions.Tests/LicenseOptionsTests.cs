@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using LicenseOptions.ViewModels;
 using Rhino.PlugIns;
 using Xunit;
@@ -106,5 +108,18 @@ public class LicenseOptionsTests : IDisposable
     Assert.Equal(new[] { "a.IsSelected", "a.IsSelected" }, changes);
     b.IsSelected = false;
     Assert.Null(rows.SelectedLicense);
+  }
+
+  // WPF does not run here: the view is followed through its XAML, whose row bindings must name the
+  // row's properties (a wrong name binds nothing, silently).
+  [Fact]
+  public void TheListBindsTheRowsProperties()
+  {
+    string xaml;
+    using (var reader = new StreamReader(typeof(LicenseOptionsTests).Assembly.GetManifestResourceStream("LicenseOptionsUserControl.xaml")))
+      xaml = reader.ReadToEnd();
+    var paths = Regex.Matches(xaml, @"\{Binding (\w+)").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+    Assert.Equal(23, paths.Count);
+    Assert.All(paths, p => Assert.NotNull(typeof(License).GetProperty(p)));
   }
 }
