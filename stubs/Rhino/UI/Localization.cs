@@ -4,7 +4,7 @@ namespace Rhino.UI
   public static class Localization
   {
     public static string LocalizeString(string english, int contextId) { return english; }
-    public static string LocalizeString(string english, System.Reflection.Assembly assembly, int contextId) { return english; }
+    public static string LocalizeString(string english, object assemblyOrObject, int contextId) { return english; }
     public static LocalizeStringPair LocalizeCommandOptionName(string english, int contextId) { return new LocalizeStringPair(english, english); }
     public static LocalizeStringPair LocalizeCommandOptionValue(string english, int contextId) { return new LocalizeStringPair(english, english); }
 
