@@ -18,6 +18,10 @@ public class InstallLicenseTests : IDisposable
   {
     ZooLicense.LicenseFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
     Console.SetOut(output);
+    // The host's proxy setting points the server probe's public sites at this machine, where nothing answers.
+    Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
+    Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:9");
+    Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
   }
 
   public void Dispose()
