@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Rhino.PlugIns;
 using Rhino.UI;
+using Rhino.UI.Controls;
 using Commands.Commands;
 using Commands.UI;
 
@@ -12,8 +13,9 @@ namespace Commands
 {
   /// <summary>
   /// The plug-in that holds the commands of this assembly. Its load hands the Insert command's file-drop
-  /// callback to the host's native code, starts the OneView mouse hook, and it gives the host the Plug-ins
-  /// options page. Icons and images are read from the assembly's embedded resources; art the assembly does
+  /// callback to the host's native code, starts the OneView mouse hook, registers the bump textures and the
+  /// render sections and view models (dot texture, render settings, sun) with the host, and it gives the host
+  /// the Plug-ins options page. Icons and images are read from the assembly's embedded resources; art the assembly does
   /// not carry comes back as a blank placeholder of the usual size.
   /// </summary>
   public class CommandsPlugIn : PlugIn
@@ -35,6 +37,13 @@ namespace Commands
       // kept alive by InsertCommand.DropFileOnRhino.
       UnsafeNativeMethods.CRhinoInsertCommand_SetDropFileCallback(Marshal.GetFunctionPointerForDelegate(InsertCommand.DropFileOnRhino));
       m_one_view_mouse = new IxvatecModeMouseCallback { Enabled = true };
+      Rhino.Render.RenderContent.RegisterContent(this);
+      CollapsibleSectionImpl.RegisterFactory(new RDK.RenderContent.DotTexture.TextureSectionFactory());
+      CollapsibleSectionImpl.RegisterFactory(new RDK.Rendering.RenderingSectionFactory());
+      CollapsibleSectionImpl.RegisterFactory(new RDK.Sun.SunSectionFactory());
+      RdkViewModel.RegisterFactory(new RDK.RenderContent.DotTexture.TextureViewModelFactory());
+      RdkViewModel.RegisterFactory(new RDK.Rendering.RenderingViewModelFactory());
+      RdkViewModel.RegisterFactory(new RDK.Sun.SunViewModelFactory());
       return LoadReturnCode.Success;
     }
 

@@ -14,7 +14,7 @@ namespace EtoPlatform
   public class Handler : DispatchProxy
   {
     static readonly MethodInfo create = typeof(DispatchProxy).GetMethod("Create");
-    readonly Dictionary<string, object> values = new Dictionary<string, object> { { "Enabled", true }, { "Visible", true }, { "RecurseToChildren", true } };
+    readonly Dictionary<string, object> values = new Dictionary<string, object> { { "Enabled", true }, { "Visible", true }, { "RecurseToChildren", true }, { "SelectedIndex", -1 } };
     bool closed;
 
     public static object Create(Type handlerType)
@@ -39,6 +39,11 @@ namespace EtoPlatform
       // A container shows its logical children, so loading reaches them.
       if (name == "get_VisualControls")
         return (Widget as Eto.Forms.Container)?.Controls ?? Enumerable.Empty<Control>();
+      // A control's client area is its size; a bitmap has the size it is made with or read from.
+      if (name == "get_ClientSize" && !values.ContainsKey("ClientSize") && values.TryGetValue("Size", out var size))
+        return size;
+      if (name == "Create" && method.DeclaringType == typeof(Bitmap.IHandler))
+        values["Size"] = BitmapSize(args);
       if (name == "get_AvailableFontFamilies")
         return System.Drawing.FontFamily.Families.Select(f => f.Name).Distinct().Select(n => new FontFamily(n)).ToList();
       if (name.StartsWith("set_") && args.Length == 1)
@@ -91,6 +96,24 @@ namespace EtoPlatform
           return DialogResult.Ok;
       }
       return Default(method.ReturnType);
+    }
+
+    static Size BitmapSize(object[] args)
+    {
+      if (args.Length >= 2 && args[0] is int width && args[1] is int height)
+        return new Size(width, height);
+      if (args.Length >= 3 && args[1] is int w && args[2] is int h)
+        return new Size(w, h);
+      if (args.Length >= 1 && args[0] is System.IO.Stream stream)
+      {
+        try
+        {
+          var position = stream.Position;
+          using (var image = System.Drawing.Image.FromStream(stream)) { stream.Position = position; return new Size(image.Width, image.Height); }
+        }
+        catch (Exception) { }
+      }
+      return Size.Empty;
     }
 
     void Raise(string method, EventArgs e)

@@ -3,7 +3,9 @@
 // line at a time: a line naming a shown control's text waits for it (and clicks it if it is a button or
 // link); "=text" types into the first shown empty text box; an empty line is a click outside the window (it loses the
 // focus); "[close]" closes the window as its title bar's close box would; the end of the input closes the window (and
-// stops waiting when the window refuses).
+// stops waiting when the window refuses). "N:#=value" sets the N-th shown number box, "N:[]" ticks or clears the N-th
+// shown check box, "N:@x,y" clicks the N-th shown drawable at that point (a disabled one takes none of these); "?"
+// prints what the shown controls show.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -111,6 +113,50 @@ namespace EtoPlatform
         index = int.Parse(prefix.Groups[1].Value);
         line = prefix.Groups[2].Value;
       }
+      if (line == "?")
+      {
+        foreach (var shown in Shown(root))
+          if (Describe(shown) is string text) Console.WriteLine("[shows] " + text);
+        return true;
+      }
+      if (line == "[]" || line.StartsWith("#=") || line.StartsWith("@"))
+      {
+        var kind = line == "[]" ? typeof(CheckBox) : line.StartsWith("#") ? typeof(NumericStepper) : typeof(Drawable);
+        var target = Shown(root).Where(kind.IsInstanceOfType).ElementAtOrDefault(Math.Max(index, 0));
+        if (target == null)
+          return false;
+        if (!target.Enabled)
+        {
+          Console.WriteLine("[disabled] " + line);
+          return true;
+        }
+      }
+      if (line == "[]")
+      {
+        var check = Shown(root).OfType<CheckBox>().ElementAt(Math.Max(index, 0));
+        check.Checked = check.Checked != true;
+        Console.WriteLine("[check] " + check.Checked);
+        return true;
+      }
+      if (line.StartsWith("#="))
+      {
+        var number = Shown(root).OfType<NumericStepper>().ElementAt(Math.Max(index, 0));
+        Console.WriteLine("[number] " + line.Substring(2));
+        number.Value = double.Parse(line.Substring(2), System.Globalization.CultureInfo.InvariantCulture);
+        return true;
+      }
+      if (line.StartsWith("@"))
+      {
+        var drawable = Shown(root).OfType<Drawable>().ElementAt(Math.Max(index, 0));
+        var xy = line.Substring(1).Split(',');
+        if (xy.Length != 2)
+          return false;
+        Console.WriteLine("[mouse] " + drawable.GetType().Name + " " + line.Substring(1));
+        var e = new MouseEventArgs(MouseButtons.Primary, Keys.None, new Eto.Drawing.PointF(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture)));
+        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+          typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drawable, new object[] { e });
+        return true;
+      }
       if (line.StartsWith("="))
       {
         var box = index >= 0 ? Shown(root).Where(c => c is TextBox || c is TextArea).Cast<TextControl>().ElementAtOrDefault(index)
@@ -145,6 +191,20 @@ namespace EtoPlatform
       return true;
     }
 
+    /// <summary>A shown control's text or value as the user sees it; null for containers and controls that show none.</summary>
+    static string Describe(Control control)
+    {
+      switch (control)
+      {
+        case CheckBox check: return check.Text + " [" + (check.Checked == true ? "x" : check.Checked == false ? " " : "-") + "]";
+        case NumericStepper number: return "#" + number.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        case DateTimePicker picker: return picker.Value?.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+        case ListControl list: return "<" + (list.SelectedIndex >= 0 && list.DataStore != null ? list.ItemTextBinding.GetValue(list.DataStore.ElementAt(list.SelectedIndex)) : "") + ">";
+        case TextControl text: return string.IsNullOrEmpty(text.Text) ? null : text.Text;
+      }
+      return null;
+    }
+
     static bool PickListItem(Control root, string line, int index)
     {
       var lists = Shown(root).OfType<ListControl>().Where(l => l.DataStore != null && l.DataStore.Any(i => l.ItemTextBinding.GetValue(i) == line)).ToList();
@@ -152,6 +212,9 @@ namespace EtoPlatform
       if (list == null)
         return false;
       list.SelectedIndex = list.DataStore.ToList().FindIndex(i => list.ItemTextBinding.GetValue(i) == line);
+      // A combo box shows the picked item in its box.
+      if (list is ComboBox combo)
+        combo.Text = line;
       Console.WriteLine("[pick] " + line);
       return true;
     }

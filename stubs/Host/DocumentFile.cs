@@ -2,7 +2,8 @@
 // "point x y z", "line x1 y1 z1 x2 y2 z2", "polyline x1 y1 z1 x2 y2 z2 ...", or "mesh" followed by lines "v x y z" and
 // "f a b c [d]" (0-based vertex indices). A trailing word "selected" marks a selected object; "#" starts a comment.
 // Also: "nurbs degree x1 y1 z1 ..." (control points), "plane ox oy oz nx ny nz u0 u1 v0 v1" (a plane surface),
-// "text x y z height words", "rtext x y z height words" (rich text) and "dot x y z words" (text dot).
+// "text x y z height words", "rtext x y z height words" (rich text) and "dot x y z words" (text dot). The document's
+// sun, render settings and textures: see DocumentFile.Render.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,7 +14,7 @@ using Rhino.Geometry;
 
 namespace Host
 {
-  static class DocumentFile
+  static partial class DocumentFile
   {
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -50,6 +51,7 @@ namespace Host
           case "line": current = new LineCurve(pts[0], pts[1]); break;
           case "polyline": current = new PolylineCurve(pts); break;
           case "mesh": current = new Mesh(); break;
+          case "sun": case "render": case "texture": ReadRender(doc, words); current = null; break;
           default: throw new InvalidDataException("Unknown object in " + path + ": " + raw);
         }
       }
@@ -79,6 +81,7 @@ namespace Host
 
     public static void Write(RhinoDoc doc, TextWriter w, bool selectedOnly)
     {
+      if (!selectedOnly) WriteRender(doc, w);
       foreach (var o in doc.Objects)
       {
         bool sel = o.IsSelected(false) != 0;

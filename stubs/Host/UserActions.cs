@@ -2,8 +2,9 @@
 //   > rightdrag x,y,z   drags with the right button in the active view, turning its camera to look along x,y,z; the
 //                       view mouse hooks hear the drag;
 //   > drop <file>       drops a file on the host window: the file-drop callback a plug-in handed the host gets it;
-//   > <text>, > =<text>, > N:<...>
-//                       clicks, types or picks in the open panels, as in a modal window (see stubs/EtoPlatform);
+//   > <text>, > =<text>, > N:<...>, > N:#=<number>, > N:@x,y, > ?
+//                       clicks, types, picks, sets numbers or clicks drawables in the open panels, as in a modal window
+//                       (see stubs/EtoPlatform); "?" prints what the panels show;
 //                       what no panel shows goes to the windows that commands leave open (ScreenUser).
 using System;
 using System.Globalization;
@@ -26,6 +27,12 @@ namespace Host
         RightDrag(doc, line.Substring(10).Trim());
       else if (line.StartsWith("drop "))
         Drop(doc, line.Substring(5).Trim());
+      else if (line == "?")
+      {
+        // what every open panel shows, then the windows
+        foreach (var panel in Panels.OpenPanels) EtoPlatform.Platform.Act(panel, line);
+        ScreenUser.Run(line);
+      }
       else if (!Panels.OpenPanels.Any(panel => EtoPlatform.Platform.Act(panel, line)))
         ScreenUser.Run(line);
     }

@@ -379,7 +379,7 @@ namespace Commands.UI
           var publisherList = new DropDown();
 
           // Populate the list with fonts.
-          publisherList.DataStore = Fonts.AvailableFontFamilies.OrderBy(r => r.Name);
+          publisherList.DataStore = Eto.Drawing.Fonts.AvailableFontFamilies.OrderBy(r => r.Name);
           // The key is the family name, and that is what gets matched against the model's
           // FontName, so a font the system lacks selects nothing.
           publisherList.ItemKeyBinding = Binding.Delegate<FontFamily, string>(m => m.Name);

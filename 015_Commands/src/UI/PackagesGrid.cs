@@ -59,7 +59,7 @@ namespace Commands.UI
         //DataContext = PackageInfo
         public PackageStack()
         {
-            var namelabel = new Label {Font = Rhino.UI.EtoExtensions.ToEto(Fonts.BoldHeadingFont)};
+            var namelabel = new Label {Font = Rhino.UI.EtoExtensions.ToEto(Rhino.UI.Fonts.BoldHeadingFont)};
             namelabel.BindDataContext(c => c.Text, (PackageInfo m) => m.Name, DualBindingMode.OneWay);
 
             // The fixed 75x35 size with word wrap keeps the description to a short block, so rows

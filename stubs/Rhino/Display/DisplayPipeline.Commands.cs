@@ -11,6 +11,7 @@ namespace Rhino.Display
     public static event EventHandler<DrawEventArgs> DrawForeground;
     public DisplayPipelineAttributes DisplayPipelineAttributes { get; } = new DisplayPipelineAttributes();
     public void DrawLine(Point3d from, Point3d to, Color color) { }
+    public void DrawCurve(Curve curve, Color color) { }
     public void DrawPoint(Point3d point, PointStyle style, int radius, Color color) { }
     public void DrawPoint(Point3d point, PointStyle style, Color strokeColor, Color fillColor, float radius, float strokeWidth, float secondarySize, float rotationRadians, bool diameterIsInPixels, bool autoScaleForDpi) { }
     public void DrawPolygon(IEnumerable<Point3d> points, Color color, bool filled) { }

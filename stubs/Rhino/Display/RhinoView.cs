@@ -9,6 +9,8 @@ namespace Rhino.Display
     public RhinoViewport ActiveViewport { get; }
     public RhinoViewport MainViewport => ActiveViewport;
     public bool Maximized { get; set; }
+    /// <summary>The view window's client area (no window opens here: the host's default view size).</summary>
+    public System.Drawing.Rectangle ClientRectangle { get; set; } = new System.Drawing.Rectangle(0, 0, 800, 600);
     public bool Floating { get; set; }
     public void Redraw() { }
   }

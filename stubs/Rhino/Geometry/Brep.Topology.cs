@@ -1,5 +1,5 @@
 // Stand-in for the CAD host's Brep topology and sweeps: kernel work. Stand-in breps hold no edges, trims or vertices,
-// and a sweep gives no breps, as the host answers a failed sweep.
+// and a sweep gives no breps, as the host answers a failed sweep; curvature-analysis meshes are none.
 using System.Collections.Generic;
 using Rhino.Geometry.Collections;
 namespace Rhino.Geometry
@@ -11,5 +11,6 @@ namespace Rhino.Geometry
     public BrepTopologyList<BrepVertex> Vertices => new BrepTopologyList<BrepVertex>(new List<BrepVertex>());
     public BrepTopologyList<Surface> Surfaces => new BrepTopologyList<Surface>(new List<Surface>(Faces));
     public static Brep[] CreateFromSweep(Curve rail1, Curve rail2, IEnumerable<Curve> shapes, bool closed, double tolerance) => null;
+    public static Mesh[] CreateCurvatureAnalysisMesh(Brep brep, ApplicationSettings.CurvatureAnalysisSettingsState state) => new Mesh[0];
   }
 }

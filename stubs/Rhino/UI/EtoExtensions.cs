@@ -15,6 +15,12 @@ namespace Rhino.UI
       }
     }
 
+    public static Eto.Drawing.Font ToEto(this System.Drawing.Font font)
+    {
+      var style = (font.Bold ? Eto.Drawing.FontStyle.Bold : 0) | (font.Italic ? Eto.Drawing.FontStyle.Italic : 0);
+      return new Eto.Drawing.Font(font.FontFamily.Name, font.SizeInPoints, style);
+    }
+
     public static T ShowSemiModal<T>(this Eto.Forms.Dialog<T> dialog, RhinoDoc document, Eto.Forms.Window parent) { return dialog.ShowModal(parent); }
   }
 }

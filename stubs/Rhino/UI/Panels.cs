@@ -13,7 +13,10 @@ namespace Rhino.UI
 
     static readonly Dictionary<Guid, Tuple<Type, string>> g_registered = new Dictionary<Guid, Tuple<Type, string>>
     {
-      { DialogPanels.TutorialsPanel.Id, Tuple.Create(typeof(DialogPanels.TutorialsPanel), "Tutorials") }
+      { DialogPanels.TutorialsPanel.Id, Tuple.Create(typeof(DialogPanels.TutorialsPanel), "Tutorials") },
+      { Render.UI.SunPanel.Id, Tuple.Create(typeof(Render.UI.SunPanel), "Sun") },
+      { Render.UI.RenderingPanel.Id, Tuple.Create(typeof(Render.UI.RenderingPanel), "Rendering") },
+      { Render.UI.TexturePanel.Id, Tuple.Create(typeof(Render.UI.TexturePanel), "Texture") }
     };
     static readonly Dictionary<Tuple<Guid, uint>, Eto.Forms.Form> g_windows = new Dictionary<Tuple<Guid, uint>, Eto.Forms.Form>();
 
@@ -50,6 +53,9 @@ namespace Rhino.UI
       OnShowPanel(panelId, false);
       (window.Content as IPanel)?.PanelHidden(ActiveDocument, ShowPanelReason.Hide);
     }
+
+    /// <summary>The panel of this class made for a document; null until it was opened.</summary>
+    public static T GetPanel<T>(uint documentSerialNumber) where T : class { return g_windows.TryGetValue(Tuple.Create(typeof(T).GUID, documentSerialNumber), out var w) ? w.Content as T : null; }
 
     public static bool IsPanelVisible(Guid panelId) { var w = Window(panelId, false); return w != null && w.Visible && w.Loaded; }
     public static bool IsPanelVisible(Guid panelId, bool isSelectedTab) { return IsPanelVisible(panelId); }

@@ -6,7 +6,6 @@ using Rhino;
 using Rhino.DocObjects;
 using Rhino.Geometry;
 using Rhino.Render;
-using Rhino.Render.CustomMaterials;
 using Rhino.UI;
 
 namespace Commands.Commands.Developer

@@ -14,9 +14,7 @@ using Rhino.DocObjects;
 using Rhino.Display;
 using Rhino.Geometry;
 using Rhino.Render;
-using Rhino.Render.Fields;
 using Rhino.UI.Controls;
-using Rhino.UI.Dialogs;
 
 using Size = System.Drawing.Size;
 using Color = Eto.Drawing.Color;
@@ -65,8 +63,8 @@ namespace Commands.RDK.Rendering
     List<Size> CustomRenderSizesReader => GetData(DataSource.ProviderIds.CustomRenderSizes) as List<Size>;
     RenderSettings RenderSettingsDocReader => GetData(DataSource.ProviderIds.Settings) as RenderSettings;
     RenderSettings RenderSettingsDocWriter => GetData(DataSource.ProviderIds.Settings, true) as RenderSettings;
-    Sun SunReader => GetData(DataSource.ProviderIds.Sun) as Sun;
-    Sun SunWriter => GetData(DataSource.ProviderIds.Sun, true) as Sun;
+    Rhino.Render.Sun SunReader => GetData(DataSource.ProviderIds.Sun) as Rhino.Render.Sun;
+    Rhino.Render.Sun SunWriter => GetData(DataSource.ProviderIds.Sun, true) as Rhino.Render.Sun;
     RhinoView RhinoViewReader => GetData(DataSource.ProviderIds.RhinoView) as RhinoView;
     Skylight SkyLightReader => GetData(DataSource.ProviderIds.Skylight) as Skylight;
     Skylight SkyLightWriter => GetData(DataSource.ProviderIds.Skylight, true) as Skylight;

@@ -9,7 +9,6 @@ using Rhino.Input.Custom;
 using Rhino.UI;
 using Rhino.UI.Controls;
 using Rhino.Display;
-using Rhino.UI.Gumball;
 using Rhino.Render;
 
 using Eto.Forms;

@@ -139,7 +139,7 @@ namespace Commands.RDK.Sun
         // For the disabled look the colour is first blended halfway to white and then reduced to
         // its lightness, so the grey strip stays pale.
         col4 = col4.BlendTo(0.5f, new Color4f(1,1,1,1));
-        ColorHSL colhls=new ColorHSL(col4.AsSystemColor());
+        Rhino.Display.ColorHSL colhls=new Rhino.Display.ColorHSL(col4.AsSystemColor());
         float lum = (float)colhls.L;
 
         return new Color(lum,lum,lum,1);

@@ -13,7 +13,7 @@ namespace Commands.RDK.Sun
   /// Implements a collapsible section.
   /// </summary>
   [Guid("45C51524-99C5-433F-9DC9-25D471A3D8C6")]
-  public class SunOptionsSection : Rhino.UI.Controls.Section
+  public class SunOptionsSection : Section
   {
     private CheckBox m_check_on;
     private CheckBox m_check_manual_control;

@@ -11,7 +11,7 @@ namespace Commands.RDK.Sun
   /// Implements a collapsible section.
   /// </summary>
   [Guid("32BB6935-0762-4022-AE7B-0AA75B8C4B80")]
-  public class SunPositionSection : Rhino.UI.Controls.Section
+  public class SunPositionSection : Section
   {
     private Label m_static_azimuth;
     private Label m_static_altitude;

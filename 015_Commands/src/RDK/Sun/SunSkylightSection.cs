@@ -11,7 +11,7 @@ namespace Commands.RDK.Sun
   /// Implements a collapsible section.
   /// </summary>
   [Guid("79CCF58B-FC81-4030-B944-FB08D72532E7")]
-  public class SunSkylightSection : Rhino.UI.Controls.Section
+  public class SunSkylightSection : Section
   {
     // ---------------------------------------------------------------------
     private CheckBox m_check_skylight;

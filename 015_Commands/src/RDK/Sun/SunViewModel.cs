@@ -6,7 +6,6 @@ using Rhino.Geometry;
 using Rhino.UI;
 using Rhino.DocObjects;
 using Rhino.Render;
-using Rhino.Render.ChangeQueue;
 using Rhino.UI.Controls;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

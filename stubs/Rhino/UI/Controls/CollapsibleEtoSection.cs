@@ -18,7 +18,11 @@ namespace Rhino.UI.Controls
     public virtual Guid Id => GetType().GUID;
     public virtual string SettingsTag => GetType().FullName;
     public virtual bool Collapsible => true;
-    public virtual IRdkViewModel ViewModel => null;
+    IRdkViewModel _viewModel;
+    public virtual IRdkViewModel ViewModel => _viewModel;
+    /// <summary>Raised when the host hands the section its view model.</summary>
+    public event EventHandler ViewModelActivated;
+    internal void ActivateViewModel(IRdkViewModel viewModel) { _viewModel = viewModel; ViewModelActivated?.Invoke(this, EventArgs.Empty); }
     int ICollapsibleSection.Height => SectionHeight;
     System.Drawing.Color ICollapsibleSection.BackgroundColor { get; set; }
     IntPtr IWindow.Parent { set { } }

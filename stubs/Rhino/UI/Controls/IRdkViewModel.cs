@@ -1,7 +1,7 @@
-// Stand-in for the CAD host's RDK view-model marker.
+// Stand-in for the CAD host's RDK view-model contract: a view model with its native counterpart.
 namespace Rhino.UI.Controls
 {
-  public interface IRdkViewModel
+  public interface IRdkViewModel : IHasCppImplementation
   {
   }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Commands.RDK.RenderContent.Textures;
 using Eto.Drawing;
 using Eto.Forms;
 using Rhino.UI;

@@ -11,10 +11,6 @@ using Rhino.Input.Custom;
 
 
 using Rhino.Render;
-using Rhino.Render.ChangeQueue;
-using Rhino.Render.FrameBuffer;
-using Rhino.Render.Materials;
-using Rhino.Render.Fields;
 
 
 

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using Utilities = Commands.RDK.Sun.Utilities;
 
 namespace Commands.RDK.RenderContent.DotTexture
 {

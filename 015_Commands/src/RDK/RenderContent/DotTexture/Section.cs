@@ -1,5 +1,4 @@
 using System;
-using Commands.RDK.RenderContent.Textures;
 
 namespace Commands.RDK.RenderContent.DotTexture
 {
