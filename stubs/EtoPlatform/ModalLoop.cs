@@ -167,7 +167,8 @@ namespace EtoPlatform
         box.Text = line.Substring(1);
         return true;
       }
-      var matches = Shown(root).Where(c => c is TextControl && ((TextControl)c).Text == line).ToList();
+      // (a button that shows only an image is named by its tool tip)
+      var matches = Shown(root).Where(c => c is TextControl && ((TextControl)c).Text == line || c is Button && string.IsNullOrEmpty(((Button)c).Text) && c.ToolTip == line).ToList();
       var control = index >= 0 ? matches.ElementAtOrDefault(index) : matches.FirstOrDefault(c => c is Button || c is LinkButton) ?? matches.FirstOrDefault();
       if (control == null)
         return PickListItem(root, line, index);

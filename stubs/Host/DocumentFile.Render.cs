@@ -1,6 +1,6 @@
 // Stand-in for the CAD host's document file, its render part: one line for the sun ("sun name=value ..."), one for the
 // render settings ("render name=value ..."), each written when it differs from a new document's, and one per texture
-// ("texture <class> name=value ..." with the texture's parameters).
+// ("texture <class> name=value ..." with the texture's parameters). A line read may leave names out.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -38,27 +38,28 @@ namespace Host
     static void ReadRender(RhinoDoc doc, List<string> words)
     {
       var v = words.Skip(words[0] == "texture" ? 2 : 1).Select(x => x.Split(new[] { '=' }, 2)).ToDictionary(x => x[0], x => x.Length > 1 ? x[1] : "");
-      double D(string k) => double.Parse(v[k], Inv);
-      bool B(string k) => bool.Parse(v[k]);
+      void Set(string k, Action<string> set) { if (v.TryGetValue(k, out var x)) set(x); }
+      double D(string x) => double.Parse(x, Inv);
       if (words[0] == "sun")
       {
         var s = doc.Lights.Sun;
-        s.Enabled = B("on"); s.ManualControl = B("manual"); s.North = D("north"); s.TimeZone = D("timezone");
-        s.DaylightSaving = B("daylight"); s.DaylightSavingMinutes = int.Parse(v["daylightminutes"], Inv); s.SkylightOn = B("skylight");
-        s.SetPosition(D("azimuth"), D("altitude"));
-        s.SetDateTime(DateTime.Parse(v["time"], Inv, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal), DateTimeKind.Utc);
-        s.Latitude = D("latitude"); s.Longitude = D("longitude");
+        Set("on", x => s.Enabled = bool.Parse(x)); Set("manual", x => s.ManualControl = bool.Parse(x)); Set("north", x => s.North = D(x));
+        Set("timezone", x => s.TimeZone = D(x)); Set("daylight", x => s.DaylightSaving = bool.Parse(x));
+        Set("daylightminutes", x => s.DaylightSavingMinutes = int.Parse(x, Inv)); Set("skylight", x => s.SkylightOn = bool.Parse(x));
+        Set("azimuth", x => s.SetPosition(D(x), s.Altitude)); Set("altitude", x => s.SetPosition(s.Azimuth, D(x)));
+        Set("time", x => s.SetDateTime(DateTime.Parse(x, Inv, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal), DateTimeKind.Utc));
+        Set("latitude", x => s.Latitude = D(x)); Set("longitude", x => s.Longitude = D(x));
       }
       else if (words[0] == "render")
       {
         var r = doc.RenderSettings;
-        var size = v["imagesize"].Split('x');
-        var ambient = v["ambient"].Split(',').Select(c => int.Parse(c, Inv)).ToArray();
-        r.UseViewportSize = B("viewport"); r.ImageSize = new Size(int.Parse(size[0], Inv), int.Parse(size[1], Inv));
-        r.ImageUnitSystem = (UnitSystem)Enum.Parse(typeof(UnitSystem), v["units"]); r.ImageDpi = D("dpi");
-        r.AntialiasLevel = (AntialiasLevel)Enum.Parse(typeof(AntialiasLevel), v["antialias"]);
-        r.RenderPoints = B("points"); r.RenderCurves = B("curves"); r.RenderIsoparams = B("isoparams"); r.RenderAnnotations = B("annotations");
-        r.AmbientLight = Color.FromArgb(ambient[0], ambient[1], ambient[2]);
+        Set("viewport", x => r.UseViewportSize = bool.Parse(x));
+        Set("imagesize", x => r.ImageSize = new Size(int.Parse(x.Split('x')[0], Inv), int.Parse(x.Split('x')[1], Inv)));
+        Set("units", x => r.ImageUnitSystem = (UnitSystem)Enum.Parse(typeof(UnitSystem), x)); Set("dpi", x => r.ImageDpi = D(x));
+        Set("antialias", x => r.AntialiasLevel = (AntialiasLevel)Enum.Parse(typeof(AntialiasLevel), x));
+        Set("points", x => r.RenderPoints = bool.Parse(x)); Set("curves", x => r.RenderCurves = bool.Parse(x));
+        Set("isoparams", x => r.RenderIsoparams = bool.Parse(x)); Set("annotations", x => r.RenderAnnotations = bool.Parse(x));
+        Set("ambient", x => { var c = x.Split(',').Select(n => int.Parse(n, Inv)).ToArray(); r.AmbientLight = Color.FromArgb(c[0], c[1], c[2]); });
       }
       else
       {

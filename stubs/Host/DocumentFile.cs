@@ -38,6 +38,7 @@ namespace Host
         Add(doc, current, selected);
         selected = words.Last() == "selected";
         if (selected) words.RemoveAt(words.Count - 1);
+        if (words[0] == "sun" || words[0] == "render" || words[0] == "texture") { ReadRender(doc, words); current = null; continue; }
         var pts = Points(words[0] == "text" || words[0] == "rtext" || words[0] == "dot" ? words.Take(4).ToList() : words);
         string Words(int from) => string.Join(" ", words.Skip(from));
         switch (words[0])
@@ -51,7 +52,6 @@ namespace Host
           case "line": current = new LineCurve(pts[0], pts[1]); break;
           case "polyline": current = new PolylineCurve(pts); break;
           case "mesh": current = new Mesh(); break;
-          case "sun": case "render": case "texture": ReadRender(doc, words); current = null; break;
           default: throw new InvalidDataException("Unknown object in " + path + ": " + raw);
         }
       }

@@ -10,7 +10,7 @@ using Rhino.DocObjects;
 using Rhino.Geometry;
 using Xunit;
 
-public class CommandsTests
+public partial class CommandsTests
 {
   const string Square = "polyline 0 0 0 2 0 0 2 1 0 0 1 0 0 0 0 selected\nline 5 0 0 5 3 0 selected\n";
   const string Texts = "dot 1 2 0 Hello dot\ntext 0 0 0 2 First text\nrtext 0 5 0 1 Rich one\n";

@@ -411,7 +411,7 @@ namespace Commands.RDK.Rendering
 
       if (selectedIndex == 1)
       {
-        string customComboItemText = m_custom_resolution + " " + m_sizeCustom.Width + " x " + m_sizeCustom.Height;
+        string customComboItemText = m_custom_resolution + " (" + m_sizeCustom.Width + " x " + m_sizeCustom.Height + ")";
         ResolutionList.RemoveAt(1);
         ResolutionList.Insert(1, customComboItemText);
         // The list is edited in place, so the ResolutionList setter would see the same reference
