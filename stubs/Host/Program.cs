@@ -72,12 +72,15 @@ namespace Host
       {
         plugIn = (PlugIn)Activator.CreateInstance(t, true);
         string error = "";
+        var contents = Rhino.Render.RenderContent.RegisteredTypes.Count;
         if (plugIn.Load(ref error) != LoadReturnCode.Success)
         {
           RhinoApp.WriteLine("Plug-in {0} failed to load: {1}", t.FullName, error);
           return null;
         }
         RhinoApp.WriteLine("Plug-in loaded: " + t.FullName);
+        foreach (var content in Rhino.Render.RenderContent.RegisteredTypes.Skip(contents))
+          RhinoApp.WriteLine("Render content: " + ((Rhino.Render.RenderContent)Activator.CreateInstance(content)).TypeName);
         LoadedPlugIns.Add(plugIn);
         RegisterCreated(plugIn);
         if (plugIn is FileExportPlugIn export)

@@ -57,9 +57,10 @@ namespace Host
       doc.SelectedRenderContents.Add(texture);
       var simulation = new SimulatedTexture();
       texture.SimulateTexture(ref simulation, TextureGeneration.Allow);
-      RhinoApp.WriteLine("[texture] {0} ({1}): repeat {2}, rotation {3}, projection {4}, {5} x {6} pixels; simulation {7}, repeat {8}, rotation {9}, projection {10}",
-        texture.TypeName, texture.TypeDescription, texture.GetRepeat(), texture.GetRotation(), texture.GetProjectionMode(),
+      var image = simulation.Filename.Length == 0 ? "" : string.Format(", {0} x {1} pixels; simulation {2}, repeat {3}, rotation {4}, projection {5}",
         texture.GetParameter("pixel-width"), texture.GetParameter("pixel-height"), simulation.Filename, simulation.Repeat, simulation.Rotation, simulation.ProjectionMode);
+      RhinoApp.WriteLine("[texture] {0} ({1}): repeat {2}, rotation {3}, projection {4}{5}",
+        texture.TypeName, texture.TypeDescription, texture.GetRepeat(), texture.GetRotation(), texture.GetProjectionMode(), image);
       if (texture is DotTexture)
       {
         (Panels.GetPanel<TexturePanel>(doc.RuntimeSerialNumber)?.ViewModel as Rhino.UI.Controls.RdkViewModel)?.Commit();
