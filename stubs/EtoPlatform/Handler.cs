@@ -14,7 +14,7 @@ namespace EtoPlatform
   public class Handler : DispatchProxy
   {
     static readonly MethodInfo create = typeof(DispatchProxy).GetMethod("Create");
-    readonly Dictionary<string, object> values = new Dictionary<string, object> { { "Enabled", true }, { "Visible", true }, { "RecurseToChildren", true }, { "SelectedIndex", -1 } };
+    readonly Dictionary<string, object> values = new Dictionary<string, object> { { "Enabled", true }, { "Visible", true }, { "RecurseToChildren", true }, { "SelectedIndex", -1 }, { "Checked", false } };
     bool closed;
 
     public static object Create(Type handlerType)

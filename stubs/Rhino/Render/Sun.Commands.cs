@@ -61,8 +61,8 @@ namespace Rhino.Render
     /// <summary>UTC, or the local time at the sun's place.</summary>
     public DateTime GetDateTime(DateTimeKind kind) { return kind == DateTimeKind.Utc ? m_utc : DateTime.SpecifyKind(m_utc.AddHours(LocalOffsetHours), DateTimeKind.Local); }
 
-    /// <summary>The time as a DateTime of the given kind (Local: this computer's time zone).</summary>
-    public void SetDateTime(DateTime time, DateTimeKind kind) { m_utc = DateTime.SpecifyKind(time, kind).ToUniversalTime(); }
+    /// <summary>The time as it stands: the host keeps the sun's time apart from this computer's time zone.</summary>
+    public void SetDateTime(DateTime time, DateTimeKind kind) { m_utc = DateTime.SpecifyKind(time, DateTimeKind.Utc); }
 
     /// <summary>The Julian day of a local date and time of day (hours) in a time zone, with daylight-saving minutes.</summary>
     public static double JulianDay(double timezoneHours, int daylightMinutes, DateTime dateTime, double hours)
