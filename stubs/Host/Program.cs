@@ -35,6 +35,7 @@ namespace Host
         if (File.Exists(native)) dlopen(native, 0x102);
       }
       var doc = RhinoDoc.ActiveDoc = new RhinoDoc();
+      ModalWindows.Start();
       if (Eto.Forms.Application.Instance == null) new Eto.Forms.Application(new EtoPlatform.Platform());
       EtoPlatform.Platform.Input = Console.In;
       RhinoApp.RunCommandLine = name => RunCommand(RhinoDoc.ActiveDoc, name);

@@ -1,7 +1,10 @@
 // Stand-in for the user at the screen of the windows that commands leave open (WinForms): the host input line
-// ">text" clicks what shows that text (a button, check box, label, menu item, list entry; found by its text, name or
-// tool tip), ">text=value" types the value into the box found so, and ">?" prints what the windows show (labels,
-// boxes, lists, tabs, open menus). Open windows get their messages between input lines.
+// ">text" clicks what shows that text (a button, check box, label, menu item, list entry or list-view row; found by its
+// text, name or tool tip; a menu with entries opens; an entry of a control's right-click menu is clicked through that
+// menu), ">text=value" types the value into the box found so (or into the box after the label showing that text),
+// ">text@x,y" clicks at that point of the window (or control) showing that text, ">~text" moves the pointer over a
+// list-view row (menu-like lists select the row under the pointer), and ">?" prints what the windows show
+// (labels, boxes, lists, tabs, open menus). Open windows get their messages between input lines.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,7 +24,13 @@ namespace Host
       {
         int eq = line.IndexOf('=');
         string name = eq < 0 ? line : line.Substring(0, eq), value = eq < 0 ? null : line.Substring(eq + 1);
-        if (!Act(name.Trim(), value)) RhinoApp.WriteLine("Nothing on screen shows: " + name);
+        var at = System.Text.RegularExpressions.Regex.Match(line, @"^(.*)@(\d+),(\d+)$");
+        if (at.Success && eq < 0)
+        {
+          if (!ClickAt(at.Groups[1].Value.Trim(), new System.Drawing.Point(int.Parse(at.Groups[2].Value), int.Parse(at.Groups[3].Value))))
+            RhinoApp.WriteLine("Nothing on screen shows: " + at.Groups[1].Value);
+        }
+        else if (!Act(name.Trim(), value)) RhinoApp.WriteLine("Nothing on screen shows: " + name);
       }
       Application.DoEvents();
     }
@@ -55,11 +64,11 @@ namespace Host
 
     static bool Act(string name, string value)
     {
-      var forms = Application.OpenForms.Cast<Form>().ToList();
+      var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
       foreach (var drop in DropDowns())
         foreach (var item in Items(drop.Items).Where(i => Shows(i.Text, name)))
         {
-          item.PerformClick();
+          Click(item);
           return true;
         }
       var controls = forms.SelectMany(Controls).ToList();
@@ -69,7 +78,7 @@ namespace Host
           foreach (var item in Items(strip.Items).Where(i => Shows(i.Text, name) || i.Name == name || Shows(i.ToolTipText, name)))
           {
             if (value != null) item.Text = value;
-            else item.PerformClick();
+            else Click(item);
             return true;
           }
         if (c is ListBox list && list.Items.Cast<object>().Any(o => Shows(list.GetItemText(o), name)))
@@ -77,7 +86,20 @@ namespace Host
           list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(o => Shows(list.GetItemText(o), name));
           return true;
         }
-        if (value != null && (c is TextBoxBase || c is UpDownBase) && c.Name == name) { c.Text = value; return true; }
+        if (value == null && c is ListView view && view.Items.Cast<ListViewItem>().FirstOrDefault(i => Shows(i.Text, name.TrimStart('~'))) is ListViewItem row)
+        {
+          var r = row.GetBounds(ItemBoundsPortion.Entire);
+          bool hover = name.StartsWith("~");
+          var e = new MouseEventArgs(hover ? MouseButtons.None : MouseButtons.Left, hover ? 0 : 1, r.Left + 2, r.Top + r.Height / 2, 0);
+          Raise(c, "OnMouseMove", e);
+          if (!hover)
+          {
+            row.Selected = row.Focused = true;
+            foreach (var method in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Raise(c, method, e);
+          }
+          return true;
+        }
+        if (value != null && (c is TextBoxBase || c is UpDownBase || c is ComboBox) && (c.Name == name || Labels(c, name))) { c.Text = value; return true; }
         if (value == null && !(c is Form) && (Shows(c.Text, name) || c.Name == name))
         {
           Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
@@ -86,7 +108,48 @@ namespace Host
           return true;
         }
       }
+      // An entry of a right-click menu: the menu opens at its control, then the entry is clicked.
+      foreach (var c in controls.Where(c => c.ContextMenuStrip != null))
+        foreach (var item in Items(c.ContextMenuStrip.Items).Where(i => Shows(i.Text, name)))
+        {
+          c.ContextMenuStrip.Show(c, System.Drawing.Point.Empty);
+          Click(item);
+          c.ContextMenuStrip.Close();
+          return true;
+        }
       return false;
+    }
+
+    /// <summary>A menu with entries opens; any other item is clicked.</summary>
+    static void Click(ToolStripItem item)
+    {
+      if (item is ToolStripDropDownItem drop && drop.HasDropDownItems) drop.ShowDropDown();
+      else item.PerformClick();
+    }
+
+    /// <summary>Whether the label in front of a box (the one before it in tab order) shows this text.</summary>
+    static bool Labels(Control box, string name)
+    {
+      var parent = box.Parent;
+      var label = parent?.Controls.OfType<Label>().FirstOrDefault(l => l.TabIndex == box.TabIndex - 1 || parent.GetNextControl(l, true) == box);
+      return label != null && Shows(label.Text.TrimEnd(':'), name);
+    }
+
+    /// <summary>Clicks at a point of the window (or control) showing the text: the innermost control there gets the click.</summary>
+    static bool ClickAt(string name, System.Drawing.Point point)
+    {
+      var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+      var target = forms.FirstOrDefault(f => Shows(f.Text, name)) ?? forms.SelectMany(Controls).FirstOrDefault(c => Shows(c.Text, name) || c.Name == name);
+      if (target == null) return false;
+      for (var child = target.GetChildAtPoint(point); child != null; child = target.GetChildAtPoint(point))
+      {
+        point = child.PointToClient(target.PointToScreen(point));
+        target = child;
+      }
+      var e = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+      foreach (var method in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Raise(target, method, e);
+      Raise(target, "OnClick", EventArgs.Empty);
+      return true;
     }
 
     static void Raise(Control c, string method, EventArgs e)
@@ -96,7 +159,7 @@ namespace Host
 
     static void Print()
     {
-      foreach (Form form in Application.OpenForms)
+      foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible))
       {
         RhinoApp.WriteLine("[" + form.Text + "]");
         foreach (var c in Controls(form).Skip(1))

@@ -16,16 +16,24 @@ namespace Host
     static bool s_hooked;
     static readonly HashSet<Form> s_seen = new HashSet<Form>();
 
+    /// <summary>While set, this class answers modal windows (not ModalWindows).</summary>
+    internal static bool Answering { get; private set; }
+
     /// <summary>Runs an action that may open windows, and answers them until every window is closed.</summary>
     internal static void Run(Action action)
     {
-      if (!s_hooked) { Application.Idle += (s, e) => { var f = Top(); if (f != null && f.Modal) Answer(f); }; s_hooked = true; }
-      action();
-      for (var f = Top(); f != null; f = Top())
+      if (!s_hooked) { Application.Idle += (s, e) => { var f = Top(); if (Answering && f != null && f.Modal) Answer(f); }; s_hooked = true; }
+      Answering = true;
+      try
       {
-        Answer(f);
-        Application.DoEvents();
+        action();
+        for (var f = Top(); f != null; f = Top())
+        {
+          Answer(f);
+          Application.DoEvents();
+        }
       }
+      finally { Answering = false; }
     }
 
     static Form Top() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);

@@ -1,5 +1,5 @@
 // Stand-in for the host's dock-bar manager of the legacy SDK: registered dock bars, found by their current id; show,
-// dock and float change each bar's kept state; nothing is drawn.
+// dock and float change each bar's kept state, which its window (DockBarFrames) follows.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -22,6 +22,7 @@ namespace MIROZO.UI
       if (!dockBar.m_bFloating) dockBar.m_DockLocation = location;
       dockBar.m_ptFloat = floatPoint;
       g_bars.Add(dockBar);
+      DockBarFrames.Sync(dockBar);
       return true;
     }
 
@@ -31,6 +32,7 @@ namespace MIROZO.UI
     {
       var bar = Find(id);
       if (null != bar) bar.m_bVisible = show;
+      if (null != bar) DockBarFrames.Sync(bar);
       return null != bar;
     }
 
@@ -40,6 +42,7 @@ namespace MIROZO.UI
       if (null == bar) return false;
       bar.m_bFloating = false;
       bar.m_DockLocation = (MRhinoUiDockBar.DockLocation)location;
+      DockBarFrames.Sync(bar);
       return true;
     }
 
@@ -49,17 +52,19 @@ namespace MIROZO.UI
       if (null == bar) return false;
       bar.m_bFloating = true;
       bar.m_ptFloat = point;
+      DockBarFrames.Sync(bar);
       return true;
     }
 
-    /// <summary>Nothing to lay out: the host stand-in draws no frames.</summary>
-    public static void RecalcLayout() { }
+    /// <summary>Each bar's window follows its state.</summary>
+    public static void RecalcLayout() { foreach (var bar in g_bars) DockBarFrames.Sync(bar); }
 
     public static bool UnhookDeleteAndDestroyDockBar(Guid id)
     {
       var bar = Find(id);
       if (null == bar) return false;
       g_bars.Remove(bar);
+      DockBarFrames.Close(bar);
       bar.Dispose();
       return true;
     }

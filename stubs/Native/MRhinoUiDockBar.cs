@@ -1,6 +1,6 @@
 // Stand-in for the host's dock bar of the legacy SDK: a managed dock bar keeps its id, name, content control, visibility,
 // dock side, float state and float position; the host's dock-bar manager (MRhinoDockBarManager) changes them, so what
-// the code sets reads back. No window frame is made: the host stand-in draws no dock bars.
+// the code sets reads back; a visible bar shows in a window of its own (DockBarFrames).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -31,15 +31,19 @@ namespace MIROZO.UI
     public bool IsDockedBottom() { return GetDockLocation() == DockLocation.cdlBottom; }
     public bool IsDockedLeft() { return GetDockLocation() == DockLocation.cdlLeft; }
     public bool IsDockedRight() { return GetDockLocation() == DockLocation.cdlRight; }
-    public bool ToggleDocking() { m_bFloating = !m_bFloating; return true; }
+    public bool ToggleDocking() { m_bFloating = !m_bFloating; DockBarFrames.Sync(this); return true; }
 
     /// <summary>Size the bar asks for: its content control's size.</summary>
     public Size CalcDynamicLayout(int length, uint mode) { return null == m_Control ? Size.Empty : m_Control.Size; }
     public void ForceOnScreen() { }
+    /// <summary>Smallest size the bar floats at: its content's minimum size.</summary>
+    public Size MinFloat { get { return null == m_Control ? Size.Empty : m_Control.MinimumSize; } }
+    /// <summary>Gives the floating bar's content this size.</summary>
+    public bool ResizeFloating(Size size) { if (null == m_Control) return false; m_Control.Size = size; return true; }
     public bool IsDelayFloat() { return false; }
     public bool GetDelayFloatInfo(ref MRhinoUiDockBarInfo info) { return false; }
-    /// <summary>The frame a floating bar sits in; the host stand-in makes none.</summary>
-    public IWin32Window GetDockingFrame() { return null; }
+    /// <summary>The window the bar shows in, or null while it has none.</summary>
+    public IWin32Window GetDockingFrame() { return DockBarFrames.Frame(this); }
 
     public bool GetBarInfo(ref MRhinoUiDockBarInfo info)
     {
@@ -60,6 +64,7 @@ namespace MIROZO.UI
       m_bFloating = info.m_bFloating;
       m_DockLocation = info.m_MRUDockID;
       m_ptFloat = info.m_ptMRUFloatPos;
+      DockBarFrames.Sync(this);
       return true;
     }
 

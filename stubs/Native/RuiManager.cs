@@ -131,5 +131,63 @@ namespace MIROZO.UI
       }
       return IntPtr.Zero;
     }
+
+    /// <summary>
+    /// The host's menu bar as a menu tree: one entry per top menu with its items and submenus. Entries a plug-in added
+    /// carry its file, menu and item ids and the workspace-menu type (6); the host's own keep the default type.
+    /// </summary>
+    public void GetRhinoMainMenus(ref MRuiCreateMenu root)
+    {
+      if (null == root) root = new MRuiCreateMenu();
+      root.m_hMenu = HostMainMenu;
+      root.m_MenuItems = MenuTree(HostMainMenu);
+    }
+
+    static List<MRuiCreateMenu> MenuTree(IntPtr menu)
+    {
+      var items = new List<MRuiCreateMenu>();
+      for (int i = 0; i < GetMenuItemCount(menu); i++)
+      {
+        var item = new MRuiCreateMenu { m_sMenuString = MenuString(menu, i), m_hMenu = menu, m_iMenuItemIndex = i };
+        IntPtr sub = GetSubMenu(menu, i);
+        uint id = GetMenuItemID(menu, i);
+        foreach (var entry in g_entries)
+        {
+          if (entry.Value.Item1 == menu && (IntPtr.Zero != sub ? entry.Value.Item2 == sub : IntPtr.Zero == entry.Value.Item2 && entry.Value.Item3 == id))
+          {
+            item.m_idFile = entry.Key.Item1;
+            item.m_idMenu = entry.Key.Item2;
+            item.m_idMenuItem = entry.Key.Item3;
+            item.m_iCustomMenuType = 6;
+          }
+        }
+        if (IntPtr.Zero != sub)
+        {
+          item.m_SubMenu = new MRuiCreateMenu { m_sMenuString = item.m_sMenuString, m_hMenu = sub, m_idFile = item.m_idFile, m_idMenu = item.m_idMenu, m_iCustomMenuType = item.m_iCustomMenuType };
+          item.m_SubMenu.m_MenuItems = MenuTree(sub);
+          item.m_MenuItems = item.m_SubMenu.m_MenuItems;
+        }
+        else
+        {
+          item.m_RuntimeMenuItemID = id;
+          item.m_bIsSeporator = string.IsNullOrEmpty(item.m_sMenuString) && 0 == id;
+        }
+        items.Add(item);
+      }
+      return items;
+    }
+
+    /// <summary>The host puts the bitmaps the file names on its menu items: recorded (printed); the stand-in draws no menus.</summary>
+    public bool AssignMacroBitmapsToRhinoMenus(string fileName)
+    {
+      Console.WriteLine("[menus] bitmaps assigned from " + fileName);
+      return System.IO.File.Exists(fileName);
+    }
+
+    /// <summary>The host's toolbar reset, which takes effect at the next start: recorded (printed).</summary>
+    public void ToolBarResetCommand(string ruiFile)
+    {
+      Console.WriteLine("[toolbars] reset to " + (ruiFile ?? "the default workspace") + " at the next start");
+    }
   }
 }

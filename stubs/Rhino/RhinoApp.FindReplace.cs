@@ -1,9 +1,11 @@
-// Stand-in for the CAD host's main window handle: this host has no main window, so dialogs have no owner.
+// Stand-in for the CAD host's main window: the host start sets a hidden window that owns dialogs; without it (a library
+// example) dialogs have no owner.
 using System.Windows.Forms;
 namespace Rhino
 {
   public static partial class RhinoApp
   {
-    public static IWin32Window MainWindow() { return null; }
+    internal static IWin32Window HostMainWindow;
+    public static IWin32Window MainWindow() { return HostMainWindow; }
   }
 }

@@ -31,6 +31,17 @@ namespace RhinoXmlUiDotNet
     public static bool SavingFilesOnShutdown { get; set; }
     public static bool ToolbarResetPending { get; set; }
 
+    /// <summary>The host's menu file (its menus, each item with the macro it takes its bitmap from), in the UI folder.</summary>
+    public static string RhinoMenuBitmapsFromMacroFileName
+    {
+      get
+      {
+        string folder;
+        Rhino.UI.Controls.Internal.Utilities.RhinoRoamingProfileToolBarFolder(out folder);
+        return System.IO.Path.Combine(folder, "RhinoMenuBitmapsFromMacros.xml");
+      }
+    }
+
     /// <summary>Makes the two sidebars as hidden dock bars on the left of the host window, once.</summary>
     public static void CreateSidebars()
     {

@@ -10,6 +10,7 @@ using Rhino.Runtime;
 using Rhino.UI;
 using Rhino.UI.Controls;
 using Rhino.UI.Help;
+using HelpComponent = RhinoWindows.Forms.Help.HelpComponent;
 using ToolBar = Rhino.UI.ToolBar;
 
 namespace RhinoXmlUiDotNet

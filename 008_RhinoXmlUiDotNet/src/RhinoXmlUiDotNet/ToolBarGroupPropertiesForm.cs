@@ -10,7 +10,7 @@ namespace RhinoXmlUiDotNet
 
         #region Properties.Outside
         private readonly Rhino.UI.ToolBarGroup m_Group = null;
-        private readonly Rhino.UI.Help.HelpComponent m_HelpComponent;
+        private readonly RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
         #endregion
         #region Methods.Outside
         /// <summary>
@@ -86,7 +86,7 @@ namespace RhinoXmlUiDotNet
             if (null == components)
                 components = new System.ComponentModel.Container();
 
-            m_HelpComponent = Rhino.UI.Help.HelpComponent.New(
+            m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(
               this,
               "IDH_TOOLBARS_GROUP_PROPERTIES",
               true,

@@ -9,6 +9,7 @@ using Rhino.UI;
 using Rhino.UI.Controls.Drawing;
 using ToolBar = Rhino.UI.ToolBar;
 using Font = System.Drawing.Font;
+using ApplicationSettings = Rhino.ApplicationSettings;
 
 namespace RhinoXmlUiDotNet
 {

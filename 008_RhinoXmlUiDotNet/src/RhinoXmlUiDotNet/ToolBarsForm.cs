@@ -9,6 +9,7 @@ using MIROZO.WinForms;
 using Rhino;
 using Rhino.UI;
 using Rhino.UI.Help;
+using HelpComponent = RhinoWindows.Forms.Help.HelpComponent;
 using Rhino.Commands;
 using Rhino.Runtime;
 using RhinoXmlUiDotNet.Menu_Editor;

@@ -8,6 +8,7 @@ using Rhino.Commands;
 using Rhino.Runtime;
 using Rhino.UI;
 using Rhino.UI.Help;
+using HelpComponent = RhinoWindows.Forms.Help.HelpComponent;
 using RhinoXmlUiDotNet.Menu_Editor;
 using Rhino.UI.Controls.Internal;
 using System.IO;
@@ -18,7 +19,7 @@ namespace RhinoXmlUiDotNet
   internal partial class ToolBarsUserControl : UserControl
   {
     protected Rhino.UI.InitializeFormOrUserControlComponent m_InitializeFormOrUserControlComponent;
-    private Rhino.UI.Help.HelpComponent m_HelpComponent;
+    private RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
 
     public ToolBarsUserControl()
     {

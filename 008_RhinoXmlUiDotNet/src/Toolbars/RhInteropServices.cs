@@ -100,6 +100,23 @@ namespace Toolbars
       return true;
     }
 
+    /// <summary>The window that holds one of this application's windows; zero for a top window or an unknown handle.</summary>
+    public static IntPtr GetParent(IntPtr hWnd)
+    {
+      Control control = Control.FromHandle(hWnd);
+      return null == control || null == control.Parent ? IntPtr.Zero : control.Parent.Handle;
+    }
+
+    /// <summary>Brings one of this application's windows to the front; false for an unknown handle.</summary>
+    public static bool BringWindowToTop(IntPtr hWnd)
+    {
+      Control control = Control.FromHandle(hWnd);
+      if (null == control)
+        return false;
+      control.BringToFront();
+      return true;
+    }
+
     static float g_dpi_scale;
 
     /// <summary>Screen dots per inch over 96.</summary>

@@ -1,10 +1,11 @@
-// Stand-in for the CAD host's HostUtils: the host's native core is not running; exceptions are written to the console.
+// Stand-in for the CAD host's HostUtils: code runs in the host when the host start loaded it; the host's native core is
+// not running; exceptions are written to the console.
 using System;
 namespace Rhino.Runtime
 {
   public static partial class HostUtils
   {
-    public static bool RunningInRhino { get { return false; } }
+    public static bool RunningInRhino { get; internal set; }
     public static void ExceptionReport(Exception ex) { Console.Error.WriteLine(ex); }
     /// <summary>Runs VBScript: this host has no script engine, so it prints the script it is handed.</summary>
     public static bool RunRhinoScript(string script) { Console.WriteLine(script); return true; }

@@ -10,7 +10,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
     internal class MenuEditorFormEx : Form
     {
         protected Rhino.UI.RuiFile m_RuiFile;
-        Rhino.UI.Help.HelpComponent m_HelpComponent;
+        RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
         protected Rhino.UI.InitializeFormOrUserControlComponent m_InitializeFormOrUserControlComponent;
 
         #region Designer Code
@@ -58,7 +58,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
             // Both helpers are registered in components, so Dispose(bool) releases them with the
             // form.
             m_InitializeFormOrUserControlComponent = new Rhino.UI.InitializeFormOrUserControlComponent(components, this);
-            m_HelpComponent = Rhino.UI.Help.HelpComponent.New(this, "IDH_MENU_EDITOR", true, components);
+            m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(this, "IDH_MENU_EDITOR", true, components);
         }
 
         protected override void OnLoad(System.EventArgs e)

@@ -5,6 +5,7 @@ using Rhino.UI.Controls;
 using Rhino.UI.Controls.Drawing;
 using Rhino.UI.Controls.Internal;
 using Rhino.UI.Help;
+using HelpComponent = RhinoWindows.Forms.Help.HelpComponent;
 using RhinoXmlUiDotNet.Properties;
 using System;
 using System.Collections.Generic;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Rhino;
 using Rhino.UI;
 using Rhino.UI.Help;
+using HelpComponent = RhinoWindows.Forms.Help.HelpComponent;
 
 namespace RhinoXmlUiDotNet.Menu_Editor
 {

@@ -19,7 +19,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 			if (components == null)
 				components = new System.ComponentModel.Container();
 			m_InitializeFormOrUserControlComponent = new InitializeFormOrUserControlComponent(components, this);
-			m_HelpComponent = Rhino.UI.Help.HelpComponent.New(this, "IDH_MENU_ITEM_EDITOR", true, components);
+			m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(this, "IDH_MENU_ITEM_EDITOR", true, components);
 
 			m_HelpComponent.AddHelpRequest(buttonBitmap,		"MENU_ITEM_EDITOR_BITMAP"); 
 			m_HelpComponent.AddHelpRequest(linkLabelBitmap,		"MENU_ITEM_EDITOR_BITMAP");
@@ -29,7 +29,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 			m_HelpComponent.AddHelpRequest(textBoxScript,		"MENU_ITEM_EDITOR_SCRIPT");
 		}
 		private readonly InitializeFormOrUserControlComponent m_InitializeFormOrUserControlComponent;
-		private readonly Rhino.UI.Help.HelpComponent m_HelpComponent;
+		private readonly RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
 
 		protected override void Dispose(bool disposing)
 		{

@@ -5,6 +5,7 @@ using RhinoXmlUiDotNet;
 using Rhino;
 using Rhino.UI;
 using Rhino.UI.Help;
+using HelpComponent = RhinoWindows.Forms.Help.HelpComponent;
 using Rhino.UI.Controls;
 using Rhino.Runtime;
 
@@ -53,7 +54,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 
             m_InitializeFormOrUserControlComponent = new InitializeFormOrUserControlComponent(this.components, this);
 
-            m_HelpComponent = Rhino.UI.Help.HelpComponent.New(this, "IDH_MENU_EDITOR_PLUGIN_CODE", true, this.components);
+            m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(this, "IDH_MENU_EDITOR_PLUGIN_CODE", true, this.components);
 
             m_HelpComponent.AddHelpRequest(this.textBoxCode, "MENU_EDITOR_PLUGIN_CODE");
             m_HelpComponent.AddHelpRequest(this.buttonClipboard, "MENU_EDITOR_PLUGIN_CODE_COPY_TO_CLIPBOARD");

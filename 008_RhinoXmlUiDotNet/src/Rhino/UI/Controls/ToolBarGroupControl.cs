@@ -154,8 +154,21 @@ namespace Rhino.UI.Controls
       int width = toolbar.Width;
       foreach (ItemRectangle r in m_ItemRects)
         width = Math.Max(width, r.m_r.Right);
-      ClientSize = new Size(width, toolbar.Height + tabs);
+      Size size = new Size(width, toolbar.Height + tabs);
+      // Filling a dock bar's content, the content takes the size.
+      if (DockStyle.Fill == Dock && null != Parent)
+        Parent.ClientSize = size;
+      else
+        ClientSize = size;
       RecalcLayout(true);
+    }
+
+    /// <summary>Sidebar 1 shows the group a group item names as its sidebar group (nothing when it names none).</summary>
+    public static void SetSidebars(ToolBarGroupItem groupItem, ToolBarGroupDockBar sidebar, Guid idSidebarGroup)
+    {
+      if (null == groupItem || null == sidebar || null == sidebar.GroupControl || null == groupItem.File)
+        return;
+      sidebar.GroupControl.EmbeddedToolBarGroup = groupItem.File.ToolBarGroups.ItemFrom(idSidebarGroup);
     }
 
     public void ShowContextMenu(ContextMenuStrip menu, Rectangle rScreen, bool bAtCursor)

@@ -18,7 +18,7 @@ namespace RhinoXmlUiDotNet.Commands.FindDuplicateMacros
     protected Rhino.UI.InitializeFormOrUserControlComponent m_InitializeFormOrUserControlComponent = null;
 
     // Help Impelment
-    Rhino.UI.Help.HelpComponent m_HelpComponent;
+    RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
 
     private readonly Dictionary<string, Macro> m_Macros = new Dictionary<string, Macro>();
     private readonly Dictionary<string, List<Macro>> m_DuplicateMacros = new Dictionary<string, List<Macro>>();
@@ -84,7 +84,7 @@ namespace RhinoXmlUiDotNet.Commands.FindDuplicateMacros
       m_InitializeFormOrUserControlComponent = new Rhino.UI.InitializeFormOrUserControlComponent(components, this);
 
       // HelpBtn
-      m_HelpComponent = Rhino.UI.Help.HelpComponent.New(this, "IDH_RUI_FIND_DUPLICATE_MACROS", true, components);
+      m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(this, "IDH_RUI_FIND_DUPLICATE_MACROS", true, components);
     }
 
     protected override void OnLoad(EventArgs e)
