@@ -1,6 +1,7 @@
 // Stand-in for the user at the host's windows while one that hosted code opened is modal (WinForms): each input line
 // acts on the open windows as a "> …" line does (the ">" may be left out; see ScreenUser); end of input closes the modal
-// window. Also the host's hidden main window, which owns the dialogs, and the flag that code runs in the host.
+// window. Also the host's hidden main window, which owns the dialogs, the flag that code runs in the host, and the
+// pop-ups closed when the host quits.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +25,13 @@ namespace Host
       // Idle comes after the messages a line caused; the timer's ticks make sure there are some.
       s_wake = new Timer { Interval = 50, Enabled = true };
       Application.Idle += OnIdle;
+    }
+
+    /// <summary>When the host quits: open drop-downs (pop-ups) close.</summary>
+    internal static void CloseDropDowns()
+    {
+      foreach (var drop in ScreenUser.DropDowns()) drop.Close();
+      Application.DoEvents();
     }
 
     static void OnIdle(object sender, EventArgs e)

@@ -58,6 +58,7 @@ namespace Host
       }
       foreach (var plugIn in LoadedPlugIns) plugIn.Shutdown();
       LoadedPlugIns.Clear();
+      ModalWindows.CloseDropDowns();
       return 0;
     }
 

@@ -36,7 +36,7 @@ namespace Host
     }
 
     /// <summary>Open menus and drop-downs: Mono keeps every tool strip in ToolStripManager's list.</summary>
-    static IEnumerable<ToolStripDropDown> DropDowns()
+    internal static IEnumerable<ToolStripDropDown> DropDowns()
     {
       var list = typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null) as IEnumerable<WeakReference>;
       return list == null ? Enumerable.Empty<ToolStripDropDown>() : list.Select(w => w.Target).OfType<ToolStripDropDown>().Where(d => d.Visible).ToList();
@@ -65,6 +65,9 @@ namespace Host
     static bool Act(string name, string value)
     {
       var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+      // While a window is modal, only it takes the user's part.
+      var modal = forms.LastOrDefault(f => f.Modal);
+      if (modal != null) forms = new List<Form> { modal };
       foreach (var drop in DropDowns())
         foreach (var item in Items(drop.Items).Where(i => Shows(i.Text, name)))
         {
@@ -127,12 +130,12 @@ namespace Host
       else item.PerformClick();
     }
 
-    /// <summary>Whether the label in front of a box (the one before it in tab order) shows this text.</summary>
+    /// <summary>Whether a label in front of a box (left of it on its row, or just before it in tab order) shows this text.</summary>
     static bool Labels(Control box, string name)
     {
       var parent = box.Parent;
-      var label = parent?.Controls.OfType<Label>().FirstOrDefault(l => l.TabIndex == box.TabIndex - 1 || parent.GetNextControl(l, true) == box);
-      return label != null && Shows(label.Text.TrimEnd(':'), name);
+      return parent != null && parent.Controls.OfType<Label>().Any(l => Shows(l.Text.TrimEnd(':'), name) &&
+        (l.Right <= box.Left + 4 && l.Bottom > box.Top && l.Top < box.Bottom || parent.GetNextControl(l, true) == box));
     }
 
     /// <summary>Clicks at a point of the window (or control) showing the text: the innermost control there gets the click.</summary>
@@ -169,6 +172,7 @@ namespace Host
           else if (c is ListView view) foreach (ListViewItem row in view.Items) RhinoApp.WriteLine("  row: " + string.Join(" | ", row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
           else if (c is ToolStrip strip) { foreach (var box in strip.Items.OfType<ToolStripTextBox>()) RhinoApp.WriteLine("  " + box.Name + ": " + box.Text); }
           else if (c is CheckBox check) RhinoApp.WriteLine("  [" + (check.Checked ? "x" : " ") + "] " + check.Text + (check.Enabled ? "" : " (off)"));
+          else if (c is RadioButton radio) RhinoApp.WriteLine("  (" + (radio.Checked ? "o" : " ") + ") " + radio.Text + (radio.Enabled ? "" : " (off)"));
           else if (c is TextBoxBase || c is NumericUpDown) RhinoApp.WriteLine("  " + (c.Name.Length > 0 ? c.Name + ": " : "") + c.Text.Replace("\r\n", "\n").Replace("\n", "\n  | ") + (c.BackColor == System.Drawing.Color.Red ? " (invalid)" : ""));
           else if (c.Controls.Count == 0 && !(c is ButtonBase) && !(c is TabPage) && !string.IsNullOrEmpty(c.Text)) RhinoApp.WriteLine("  " + c.Text);
         }

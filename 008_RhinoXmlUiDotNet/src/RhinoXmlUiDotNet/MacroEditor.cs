@@ -14,6 +14,7 @@ namespace RhinoXmlUiDotNet
   {
     readonly MacroCollection m_Macros;
     readonly string m_Filter;
+    readonly SplitContainer m_Split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
     readonly MacroListBox m_List = new MacroListBox { Dock = DockStyle.Fill, DrawMode = DrawMode.OwnerDrawFixed, IntegralHeight = false };
     readonly TextBox m_Name = new TextBox { Name = "Name" }, m_ButtonText = new TextBox { Name = "ButtonText" }, m_ToolTip = new TextBox { Name = "ToolTip" },
                      m_HelpText = new TextBox { Name = "HelpText" }, m_MenuText = new TextBox { Name = "MenuText" },
@@ -43,11 +44,10 @@ namespace RhinoXmlUiDotNet
       actions.Controls.Add(NewButton(Localization.LocalizeString("Apply", 503), (s, e) => Apply()));
       fields.Controls.Add(actions, 1, fields.RowCount++);
 
-      var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 200 };
-      split.Panel1.Controls.Add(m_List);
-      split.Panel2.Controls.Add(fields);
+      m_Split.Panel1.Controls.Add(m_List);
+      m_Split.Panel2.Controls.Add(fields);
       var close = new Button { Text = Localization.LocalizeString("Close", 504), DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
-      Controls.Add(split);
+      Controls.Add(m_Split);
       Controls.Add(close);
       CancelButton = close;
 
@@ -60,6 +60,12 @@ namespace RhinoXmlUiDotNet
       control.Dock = DockStyle.Fill;
       layout.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, 0, layout.RowCount);
       layout.Controls.Add(control, 1, layout.RowCount++);
+    }
+
+    protected override void OnLoad(EventArgs e)
+    {
+      base.OnLoad(e);
+      m_Split.SplitterDistance = 200;
     }
 
     static Button NewButton(string text, EventHandler click)

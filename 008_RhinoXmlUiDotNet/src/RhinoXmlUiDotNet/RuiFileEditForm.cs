@@ -15,6 +15,7 @@ namespace RhinoXmlUiDotNet
   sealed class RuiFileEditForm : Form
   {
     readonly RuiFile m_File;
+    readonly SplitContainer m_Split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
     readonly ListBox m_ToolBars = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
     readonly ListBox m_Buttons = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
 
@@ -26,18 +27,17 @@ namespace RhinoXmlUiDotNet
       ShowInTaskbar = MinimizeBox = false;
       ClientSize = new Size(520, 340);
 
-      var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 220 };
-      split.Panel1.Controls.Add(m_ToolBars);
-      split.Panel1.Controls.Add(new Label { Text = Localization.LocalizeString("Toolbars", 511), Dock = DockStyle.Top });
-      split.Panel2.Controls.Add(m_Buttons);
-      split.Panel2.Controls.Add(new Label { Text = Localization.LocalizeString("Buttons", 512), Dock = DockStyle.Top });
+      m_Split.Panel1.Controls.Add(m_ToolBars);
+      m_Split.Panel1.Controls.Add(new Label { Text = Localization.LocalizeString("Toolbars", 511), Dock = DockStyle.Top });
+      m_Split.Panel2.Controls.Add(m_Buttons);
+      m_Split.Panel2.Controls.Add(new Label { Text = Localization.LocalizeString("Buttons", 512), Dock = DockStyle.Top });
       var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
       var close = new Button { Text = Localization.LocalizeString("Close", 513), DialogResult = DialogResult.Cancel };
       buttons.Controls.Add(NewButton(Localization.LocalizeString("New button", 514), (s, e) => NewToolBarButton()));
       buttons.Controls.Add(NewButton(Localization.LocalizeString("Edit button", 515), (s, e) => EditToolBarButton()));
       buttons.Controls.Add(NewButton(Localization.LocalizeString("Delete button", 516), (s, e) => DeleteToolBarButton()));
       buttons.Controls.Add(close);
-      Controls.Add(split);
+      Controls.Add(m_Split);
       Controls.Add(buttons);
       CancelButton = close;
 
@@ -47,6 +47,12 @@ namespace RhinoXmlUiDotNet
           m_ToolBars.Items.Add(toolBar);
       if (m_ToolBars.Items.Count > 0)
         m_ToolBars.SelectedIndex = 0;
+    }
+
+    protected override void OnLoad(EventArgs e)
+    {
+      base.OnLoad(e);
+      m_Split.SplitterDistance = 220;
     }
 
     static Button NewButton(string text, EventHandler click)

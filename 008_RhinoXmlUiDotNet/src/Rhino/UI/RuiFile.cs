@@ -604,7 +604,7 @@ namespace Rhino.UI
       }
       else
       {
-        gs.AcceptNothing(false);
+        gs.AcceptNothing(true);
         gs.SetDefaultString(sDefFileName);
       }
       gs.Get();

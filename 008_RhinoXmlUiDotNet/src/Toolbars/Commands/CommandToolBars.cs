@@ -397,7 +397,7 @@ namespace Toolbars.Commands
         {
           ToolBar tbar = new ToolBar();
           tbar.CreateID();
-          tbar.TextString = file.ToolBarGroups.NewItemName(str);
+          tbar.TextString = file.ToolBars.NewItemName(str);
           file.ToolBars.AddItem(tbar);
         }
       }
@@ -739,8 +739,8 @@ namespace Toolbars.Commands
         {
           if (getString.Result() == GetResult.Option)
           {
-            for (int i = 0; i < file.ToolBarGroups.Count; i++)
-              RhinoApp.WriteLine(file.ToolBarGroups.InternalFastItemFrom(i).TextString);
+            for (int i = 0; i < file.ToolBars.Count; i++)
+              RhinoApp.WriteLine(file.ToolBars.InternalFastItemFrom(i).TextString);
           }
           else
           {

@@ -44,8 +44,8 @@ namespace Toolbars.NewButtonWizard
       StartPosition = FormStartPosition.CenterParent;
       ShowInTaskbar = MinimizeBox = MaximizeBox = false;
       ClientSize = new Size(460, 360);
-      m_Back.Text = Localization.LocalizeString("< Back", 506);
-      m_Next.Text = Localization.LocalizeString("Next >", 507);
+      m_Back.Text = Localization.LocalizeString("Back", 506);
+      m_Next.Text = Localization.LocalizeString("Next", 507);
       m_Finish.Text = Localization.LocalizeString("Finish", 508);
       m_Cancel.Text = Localization.LocalizeString("Cancel", 509);
       m_Cancel.DialogResult = DialogResult.Cancel;

@@ -60,7 +60,8 @@ namespace Rhino.UI.Generic
     public Guid ImportedFromFile { get { return m_ImportedFromFile; } }
     public Guid ImportedFromItem { get { return m_ImportedFromItem; } }
 
-    public LocaleTextSet Text { get { return m_Text; } }
+    /// <summary>The item's texts by language (an empty set on a new item, which callers fill).</summary>
+    public LocaleTextSet Text { get { return m_Text ?? (m_Text = new LocaleTextSet()); } }
 
     /// <summary>The name in the current language; setting it changes only that language's text.</summary>
     public string TextString
