@@ -1,8 +1,9 @@
 // Stand-in for the user at the screen of the windows that commands leave open (WinForms): the host input line
-// ">text" clicks what shows that text (a button, check box, label, menu item, list entry or list-view row; found by its
+// ">text" clicks what shows that text (a button, check box, label, menu item, list entry, tree node or list-view row; found by its
 // text, name or tool tip; a menu with entries opens; an entry of a control's right-click menu is clicked through that
 // menu), ">text=value" types the value into the box found so (or into the box after the label showing that text),
-// ">text@x,y" clicks at that point of the window (or control) showing that text, ">~text" moves the pointer over a
+// ">text@x,y" clicks at that point of the window (or control) showing that text (">right text@x,y" with the right
+// button), ">key Enter" presses a key in the focused box of the window on top, ">~text" moves the pointer over a
 // list-view row (menu-like lists select the row under the pointer), and ">?" prints what the windows show
 // (labels, boxes, lists, tabs, open menus). Open windows get their messages between input lines.
 using System;
@@ -24,11 +25,12 @@ namespace Host
       {
         int eq = line.IndexOf('=');
         string name = eq < 0 ? line : line.Substring(0, eq), value = eq < 0 ? null : line.Substring(eq + 1);
-        var at = System.Text.RegularExpressions.Regex.Match(line, @"^(.*)@(\d+),(\d+)$");
-        if (at.Success && eq < 0)
+        var at = System.Text.RegularExpressions.Regex.Match(line, @"^(right )?(.*)@(\d+),(\d+)$");
+        if (line.StartsWith("key ")) Key((Keys)Enum.Parse(typeof(Keys), line.Substring(4).Trim(), true));
+        else if (at.Success && eq < 0)
         {
-          if (!ClickAt(at.Groups[1].Value.Trim(), new System.Drawing.Point(int.Parse(at.Groups[2].Value), int.Parse(at.Groups[3].Value))))
-            RhinoApp.WriteLine("Nothing on screen shows: " + at.Groups[1].Value);
+          if (!ClickAt(at.Groups[2].Value.Trim(), new System.Drawing.Point(int.Parse(at.Groups[3].Value), int.Parse(at.Groups[4].Value)), at.Groups[1].Success ? MouseButtons.Right : MouseButtons.Left))
+            RhinoApp.WriteLine("Nothing on screen shows: " + at.Groups[2].Value);
         }
         else if (!Act(name.Trim(), value)) RhinoApp.WriteLine("Nothing on screen shows: " + name);
       }
@@ -75,10 +77,12 @@ namespace Host
           return true;
         }
       var controls = forms.SelectMany(Controls).ToList();
+      // Entries of closed menus come after what shows (a button of the same text first).
+      Func<ToolStripItem, bool> named = i => Shows(i.Text, name) || i.Name == name || Shows(i.ToolTipText, name);
       foreach (var c in controls)
       {
         if (c is ToolStrip strip)
-          foreach (var item in Items(strip.Items).Where(i => Shows(i.Text, name) || i.Name == name || Shows(i.ToolTipText, name)))
+          foreach (var item in strip.Items.Cast<ToolStripItem>().Where(named))
           {
             if (value != null) item.Text = value;
             else Click(item);
@@ -87,6 +91,11 @@ namespace Host
         if (c is ListBox list && list.Items.Cast<object>().Any(o => Shows(list.GetItemText(o), name)))
         {
           list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(o => Shows(list.GetItemText(o), name));
+          return true;
+        }
+        if (value == null && c is TreeView tree && Nodes(tree.Nodes).FirstOrDefault(n => Shows(n.Text, name)) is TreeNode node)
+        {
+          tree.SelectedNode = node;
           return true;
         }
         if (value == null && c is ListView view && view.Items.Cast<ListViewItem>().FirstOrDefault(i => Shows(i.Text, name.TrimStart('~'))) is ListViewItem row)
@@ -111,6 +120,13 @@ namespace Host
           return true;
         }
       }
+      foreach (var strip in controls.OfType<ToolStrip>())
+        foreach (var item in Items(strip.Items).Where(named))
+        {
+          if (value != null) item.Text = value;
+          else Click(item);
+          return true;
+        }
       // An entry of a right-click menu: the menu opens at its control, then the entry is clicked.
       foreach (var c in controls.Where(c => c.ContextMenuStrip != null))
         foreach (var item in Items(c.ContextMenuStrip.Items).Where(i => Shows(i.Text, name)))
@@ -123,6 +139,15 @@ namespace Host
       return false;
     }
 
+    static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+    {
+      foreach (TreeNode node in nodes)
+      {
+        yield return node;
+        foreach (var sub in Nodes(node.Nodes)) yield return sub;
+      }
+    }
+
     /// <summary>A menu with entries opens; any other item is clicked.</summary>
     static void Click(ToolStripItem item)
     {
@@ -130,26 +155,39 @@ namespace Host
       else item.PerformClick();
     }
 
-    /// <summary>Whether a label in front of a box (left of it on its row, or just before it in tab order) shows this text.</summary>
+    /// <summary>Whether a label in front of a box (left of it on its row, or just above it) shows this text.</summary>
     static bool Labels(Control box, string name)
     {
       var parent = box.Parent;
       return parent != null && parent.Controls.OfType<Label>().Any(l => Shows(l.Text.TrimEnd(':'), name) &&
-        (l.Right <= box.Left + 4 && l.Bottom > box.Top && l.Top < box.Bottom || parent.GetNextControl(l, true) == box));
+        (l.Right <= box.Left + 4 && l.Bottom > box.Top && l.Top < box.Bottom ||
+         l.Bottom <= box.Top + 2 && box.Top - l.Bottom < 12 && l.Left < box.Right && l.Right > box.Left));
     }
 
     /// <summary>Clicks at a point of the window (or control) showing the text: the innermost control there gets the click.</summary>
-    static bool ClickAt(string name, System.Drawing.Point point)
+    /// <summary>A key pressed in the focused control of the window on top.</summary>
+    static void Key(Keys key)
+    {
+      var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+      Control c = forms.LastOrDefault(f => f.Modal) ?? forms.LastOrDefault();
+      while (c is ContainerControl container && container.ActiveControl != null) c = container.ActiveControl;
+      if (c == null) return;
+      var e = new KeyEventArgs(key);
+      Raise(c, "OnKeyDown", e);
+      if (!e.SuppressKeyPress) Raise(c, "OnKeyUp", new KeyEventArgs(key));
+    }
+
+    static bool ClickAt(string name, System.Drawing.Point point, MouseButtons button)
     {
       var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
       var target = forms.FirstOrDefault(f => Shows(f.Text, name)) ?? forms.SelectMany(Controls).FirstOrDefault(c => Shows(c.Text, name) || c.Name == name);
       if (target == null) return false;
-      for (var child = target.GetChildAtPoint(point); child != null; child = target.GetChildAtPoint(point))
+      for (var child = target.GetChildAtPoint(point, GetChildAtPointSkip.Invisible); child != null; child = target.GetChildAtPoint(point, GetChildAtPointSkip.Invisible))
       {
         point = child.PointToClient(target.PointToScreen(point));
         target = child;
       }
-      var e = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+      var e = new MouseEventArgs(button, 1, point.X, point.Y, 0);
       foreach (var method in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Raise(target, method, e);
       Raise(target, "OnClick", EventArgs.Empty);
       return true;
@@ -170,6 +208,7 @@ namespace Host
           if (c is TabControl tabs) RhinoApp.WriteLine("  tabs: " + string.Join(" | ", tabs.TabPages.Cast<TabPage>().Select(t => (t == tabs.SelectedTab ? ">" : "") + t.Text)));
           else if (c is ListBox list) RhinoApp.WriteLine("  list: " + string.Join(" | ", list.Items.Cast<object>().Select(o => (list.SelectedItem == o ? ">" : "") + list.GetItemText(o))));
           else if (c is ListView view) foreach (ListViewItem row in view.Items) RhinoApp.WriteLine("  row: " + string.Join(" | ", row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
+          else if (c is TreeView tree) foreach (TreeNode node in Nodes(tree.Nodes)) RhinoApp.WriteLine("  node: " + new string(' ', 2 * node.Level) + (node == tree.SelectedNode ? ">" : "") + node.Text);
           else if (c is ToolStrip strip) { foreach (var box in strip.Items.OfType<ToolStripTextBox>()) RhinoApp.WriteLine("  " + box.Name + ": " + box.Text); }
           else if (c is CheckBox check) RhinoApp.WriteLine("  [" + (check.Checked ? "x" : " ") + "] " + check.Text + (check.Enabled ? "" : " (off)"));
           else if (c is RadioButton radio) RhinoApp.WriteLine("  (" + (radio.Checked ? "o" : " ") + ") " + radio.Text + (radio.Enabled ? "" : " (off)"));

@@ -77,6 +77,10 @@ namespace RhinoXmlUiDotNet
       m_Writer.WriteLine("Initialization log:");
       if (!DesignMode)
       {
+        // The list copies images as they are added once its handle exists (as it does when the tree shows it), so
+        // the separator bitmaps below can be disposed after adding them.
+        if (IntPtr.Zero == imageList1.Handle)
+          m_Writer.WriteLine("No image list");
         // The Guid.Empty key is the default blank image used by AssignTreeNodeBitmap.
         imageList1.Images.Add(Guid.Empty.ToString(), Resources.blank_16x16);
         imageList1.Images.Add(MenuKey, Resources.menu_toolbar);
@@ -86,7 +90,7 @@ namespace RhinoXmlUiDotNet
         {
           using (Graphics g = Graphics.FromImage(bmp16Separator))
           {
-            if (VisualStyleRenderer.IsElementDefined(VisualStyleElement.MenuBand.Separator.Normal))
+            if (VisualStyleRenderer.IsSupported && VisualStyleRenderer.IsElementDefined(VisualStyleElement.MenuBand.Separator.Normal))
             {
               VisualStyleRenderer vsr = new VisualStyleRenderer(VisualStyleElement.MenuBand.Separator.Normal);
               vsr.DrawBackground(g, new Rectangle(0, 0, bmp16Separator.Width, bmp16Separator.Height));
@@ -107,7 +111,7 @@ namespace RhinoXmlUiDotNet
         bmp16Separator = new Bitmap(100, 16, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         using (Graphics g = Graphics.FromImage(bmp16Separator))
         {
-          if (VisualStyleRenderer.IsElementDefined(VisualStyleElement.MenuBand.Separator.Normal))
+          if (VisualStyleRenderer.IsSupported && VisualStyleRenderer.IsElementDefined(VisualStyleElement.MenuBand.Separator.Normal))
           {
             VisualStyleRenderer vsr = new VisualStyleRenderer(VisualStyleElement.MenuBand.Separator.Normal);
             vsr.DrawBackground(g, new Rectangle(0, 0, bmp16Separator.Width, bmp16Separator.Height));

@@ -22,8 +22,22 @@ namespace Toolbars
     [DllImport("user32.dll")]
     public static extern bool DrawMenuBar(IntPtr hWnd);
 
-    [DllImport("gdi32.dll")]
-    public static extern bool DeleteObject(IntPtr hObject);
+    [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+    static extern bool Gdi32DeleteObject(IntPtr hObject);
+
+    [DllImport("gdiplus.dll")]
+    static extern int GdipDisposeImage(IntPtr image);
+
+    /// <summary>
+    /// Releases a bitmap handle made by Bitmap.GetHbitmap: the graphics library on Windows; elsewhere (Mono, where that
+    /// library maps to GDI+) the handle is a GDI+ image, which GDI+ releases.
+    /// </summary>
+    public static bool DeleteObject(IntPtr hObject)
+    {
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        return Gdi32DeleteObject(hObject);
+      return 0 == GdipDisposeImage(hObject);
+    }
 
     /// <summary>Whether a key or mouse button is down now.</summary>
     public struct KeyStateInfo

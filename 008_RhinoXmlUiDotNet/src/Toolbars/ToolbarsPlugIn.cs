@@ -8,7 +8,8 @@ namespace Toolbars
   /// <summary>
   /// The toolbar and menu plug-in. Its load makes the sidebars, opens the default workspace file (a new one with
   /// one toolbar in one group when there is none yet) with its menus and dock bars, and reads the most recently
-  /// used toolbar file; at shutdown it saves what changed, closes the files and saves the MRU toolbar file.
+  /// used toolbar file; at shutdown it saves what changed, closes the files and saves the MRU toolbar file. It gives
+  /// the host's Options dialog its Toolbars page.
   /// </summary>
   public class ToolbarsPlugIn : PlugIn
   {
@@ -40,6 +41,12 @@ namespace Toolbars
       RuiEnvironment.MRUToolBarFile.MRUInitialize();
       MIROZO.UI.MRhinoDockBarManager.RecalcLayout();
       return LoadReturnCode.Success;
+    }
+
+    /// <summary>The plug-in's page of the host's Options dialog.</summary>
+    protected override void OptionsDialogPages(System.Collections.Generic.List<OptionsDialogPage> pages)
+    {
+      pages.Add(new ToolBarsOptionsPage());
     }
 
     protected override void OnShutdown()

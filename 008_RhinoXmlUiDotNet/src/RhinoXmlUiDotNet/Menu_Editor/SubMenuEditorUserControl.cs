@@ -374,7 +374,11 @@ namespace RhinoXmlUiDotNet.Menu_Editor
       // this row.
       if (ptMouse.X > m_iDropDownLeftEdge && ptMouse.Y >= rItem.Top && ptMouse.Y <= rItem.Bottom)
         state = System.Windows.Forms.VisualStyles.ComboBoxState.Hot;
-      ComboBoxRenderer.DrawDropDownButton(g, r, state);
+      // Without visual styles (Mono) the classic combo button is drawn.
+      if (ComboBoxRenderer.IsSupported)
+        ComboBoxRenderer.DrawDropDownButton(g, r, state);
+      else
+        ControlPaint.DrawComboButton(g, r, ButtonState.Normal);
     }
     protected override void OnMouseMove(MouseEventArgs e)
     {

@@ -156,7 +156,8 @@ namespace RhinoXmlUiDotNet.Commands.FindDuplicateMacros
     {
       // Remove special characters from macro scripts before comparing to the macro scripts in the file
       string key = "";
-      s = s.Replace('\n', ' ');
+      // A macro without a script compares as an empty one.
+      s = (s ?? string.Empty).Replace('\n', ' ');
       foreach (char c in s)
         if (c != '_' && c != '-' && c != '!' && c != '\r' && c != '\'')
           key += c;
