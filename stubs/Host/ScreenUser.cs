@@ -62,7 +62,7 @@ namespace Host
       }
     }
 
-    static bool Shows(string shown, string name) { return shown != null && shown.Replace("&", "").TrimEnd('…', '.') == name.TrimEnd('…', '.'); }
+    static bool Shows(string shown, string name) { return shown != null && shown.Replace("&", "").TrimEnd('…', '.', ':') == name.TrimEnd('…', '.', ':'); }
 
     static bool Act(string name, string value)
     {
@@ -180,7 +180,8 @@ namespace Host
     static bool ClickAt(string name, System.Drawing.Point point, MouseButtons button)
     {
       var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
-      var target = forms.FirstOrDefault(f => Shows(f.Text, name)) ?? forms.SelectMany(Controls).FirstOrDefault(c => Shows(c.Text, name) || c.Name == name);
+      Control target = forms.FirstOrDefault(f => Shows(f.Text, name)) ?? DropDowns().FirstOrDefault(d => Shows(d.Text, name)) as Control ??
+        forms.SelectMany(Controls).FirstOrDefault(c => Shows(c.Text, name) || c.Name == name);
       if (target == null) return false;
       for (var child = target.GetChildAtPoint(point, GetChildAtPointSkip.Invisible); child != null; child = target.GetChildAtPoint(point, GetChildAtPointSkip.Invisible))
       {
@@ -218,7 +219,7 @@ namespace Host
       }
       foreach (var drop in DropDowns())
       {
-        RhinoApp.WriteLine("[menu]");
+        RhinoApp.WriteLine("[" + (string.IsNullOrEmpty(drop.Text) ? "menu" : drop.Text) + "]");
         foreach (ToolStripItem item in drop.Items)
         {
           RhinoApp.WriteLine("  " + item.Text);

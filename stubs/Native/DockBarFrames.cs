@@ -1,6 +1,7 @@
-// Stand-in for the host's dock-bar frames: a visible dock bar shows its content in a tool window of its own, at its
-// float position when floating, else at its side of the screen (the host stand-in has no main window to dock into);
-// the window's close box hides the bar.
+// Stand-in for the host's dock-bar frames: a visible dock bar shows its content in a window of its own, at its float
+// position when floating, else at its side of the screen (the host stand-in has no main window to dock into). The
+// window is no WinForms form (the host's frames are its own windows): a drop-down that stays open, titled with the
+// bar's name.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,18 +10,18 @@ namespace MIROZO.UI
 {
   static class DockBarFrames
   {
-    static readonly Dictionary<MRhinoUiDockBar, Form> g_frames = new Dictionary<MRhinoUiDockBar, Form>();
+    static readonly Dictionary<MRhinoUiDockBar, ToolStripDropDown> g_frames = new Dictionary<MRhinoUiDockBar, ToolStripDropDown>();
 
-    internal static Form Frame(MRhinoUiDockBar bar)
+    internal static ToolStripDropDown Frame(MRhinoUiDockBar bar)
     {
-      Form frame;
+      ToolStripDropDown frame;
       return g_frames.TryGetValue(bar, out frame) ? frame : null;
     }
 
     /// <summary>Shows or hides the bar's window as the bar's state says.</summary>
     internal static void Sync(MRhinoUiDockBar bar)
     {
-      Form frame = Frame(bar);
+      ToolStripDropDown frame = Frame(bar);
       if (!bar.m_bVisible || null == bar.m_Control)
       {
         if (null != frame) frame.Hide();
@@ -28,40 +29,44 @@ namespace MIROZO.UI
       }
       if (null == frame)
       {
-        frame = new Form { FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
-        frame.FormClosing += (s, e) =>
-        {
-          if (e.CloseReason != CloseReason.UserClosing) return;
-          e.Cancel = true;
-          MRhinoDockBarManager.ShowDockBar(bar.DockBarID, false, false);
-        };
+        frame = new ToolStripDropDown { AutoClose = false, Padding = Padding.Empty, DropShadowEnabled = false };
+        // Back from a modal window (which disables the others) the frame draws again.
+        frame.EnabledChanged += (s, e) => ((Control)s).Invalidate(true);
         g_frames[bar] = frame;
       }
       frame.Text = bar.DockBarName;
-      if (bar.m_Control.Parent != frame)
-        frame.Controls.Add(bar.m_Control);
-      bar.m_Control.Location = Point.Empty;
-      Size size = bar.m_Control.Size;
-      frame.ClientSize = new Size(System.Math.Max(size.Width, 40), System.Math.Max(size.Height, 16));
+      if (0 == frame.Items.Count || ((ToolStripControlHost)frame.Items[0]).Control != bar.m_Control)
+      {
+        frame.Items.Clear();
+        var host = new ToolStripControlHost(bar.m_Control) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
+        frame.Items.Add(host);
+        // The window follows its content's size.
+        bar.m_Control.SizeChanged += (s, e) => { if (host.Size != ((Control)s).Size) host.Size = ((Control)s).Size; };
+      }
+      frame.Items[0].Size = new Size(System.Math.Max(bar.m_Control.Width, 16), System.Math.Max(bar.m_Control.Height, 16));
       Rectangle screen = Screen.PrimaryScreen.WorkingArea;
+      Point location;
       switch (bar.GetDockLocation())
       {
-        case MRhinoUiDockBar.DockLocation.cdlFloating: frame.Location = bar.m_ptFloat; break;
-        case MRhinoUiDockBar.DockLocation.cdlBottom: frame.Location = new Point(screen.Left, screen.Bottom - frame.Height); break;
-        case MRhinoUiDockBar.DockLocation.cdlRight: frame.Location = new Point(screen.Right - frame.Width, screen.Top); break;
-        default: frame.Location = screen.Location; break;
+        case MRhinoUiDockBar.DockLocation.cdlFloating: location = bar.m_ptFloat; break;
+        case MRhinoUiDockBar.DockLocation.cdlBottom: location = new Point(screen.Left, screen.Bottom - bar.m_Control.Height); break;
+        case MRhinoUiDockBar.DockLocation.cdlRight: location = new Point(screen.Right - bar.m_Control.Width, screen.Top); break;
+        default: location = screen.Location; break;
       }
-      if (!frame.Visible) frame.Show();
+      if (!frame.Visible) frame.Show(location);
+      else frame.Location = location;
     }
 
-    /// <summary>Closes the bar's window, keeping its content for the bar's owner.</summary>
+    /// <summary>Destroys the bar's window with its content.</summary>
     internal static void Close(MRhinoUiDockBar bar)
     {
-      Form frame = Frame(bar);
+      ToolStripDropDown frame = Frame(bar);
       if (null == frame) return;
       g_frames.Remove(bar);
-      frame.Controls.Clear();
+      Control content = ((ToolStripControlHost)frame.Items[0]).Control;
+      frame.Close();
       frame.Dispose();
+      content.Dispose();
     }
   }
 }
