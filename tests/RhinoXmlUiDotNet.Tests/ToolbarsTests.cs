@@ -13,7 +13,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class ToolbarsTests
+public partial class ToolbarsTests
 {
   static readonly string Data = Path.Combine(Path.GetTempPath(), "rui-tests-" + Guid.NewGuid().ToString("N"));
   static readonly Lazy<string> Started = new Lazy<string>(() => Run(""));

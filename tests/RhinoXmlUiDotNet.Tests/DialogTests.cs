@@ -1,0 +1,189 @@
+// The toolbar plug-in's dialogs (008 step 2) as the host starts them: the Toolbars dialog from testFancyToolBars, the
+// options page from the host's Options, the duplicate-macro and menu-bitmap commands; the user's part comes as ">"
+// lines, and each result is read from the saved file or the host's output.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Rhino.UI;
+using Rhino.UI.Controls;
+using Xunit;
+using Menu = Rhino.UI.Menu;
+using ToolBar = Rhino.UI.ToolBar;
+
+public partial class ToolbarsTests
+{
+  /// <summary>A new file, closed again: the host run that follows opens it first (the dialogs act on it).</summary>
+  static string FreshFile(string name, Action<RuiFile> fill = null)
+  {
+    RuiFile file = NewFile("dialogs", name);
+    fill?.Invoke(file);
+    file.SaveFile(true);
+    Close(file);
+    return file.FileName;
+  }
+
+  /// <summary>The host run: the file is opened (it is then the first one listed), then the input runs.</summary>
+  static string RunOn(string path, string input)
+  {
+    RuiEnvironment.FileCollection.LoadFile(path, true, true, false);
+    return Run(input);
+  }
+
+  static XElement Named(string path, string element, string name)
+  {
+    return XDocument.Load(path).Descendants(element).FirstOrDefault(e => (string)e.Element("text")?.Element("locale_1033") == name);
+  }
+
+  static RuiFile Reload(string path)
+  {
+    return RuiEnvironment.FileCollection.File(RuiEnvironment.FileCollection.LoadFile(path, true, true, false));
+  }
+
+  [Fact]
+  public void ScriptedToolbarsCommandMakesSavesAndFindsFiles()
+  {
+    Assert.NotNull(Started.Value);
+    string path = PathOf("scripted", "work_tb");
+    string output = Run("-testFancyToolBars\nCollection\nNew\n" + path + "\n\nToolbar\nwork\nNew\nToolbar group 1\nShow\nList\nToolbar 1\nNo\n\n" +
+      "Group\nwork_tb.rui\nNew\nSide\nToggle\nSide\n\nCollection\nSaveAs\nwork_tb\n\nClose\n" + path + "\nOpen\n" + path + "\nList\n\n\n");
+    Assert.Matches(@"Toolbar name: List\r?\nToolbar 1\r?\nToolbar group 1\r?\n", output);
+    Assert.Contains("\twork_tb\t" + path, output);
+    Assert.NotNull(Named(path, "tool_bar", "Toolbar group 1"));
+    Assert.Equal("False", (string)Named(path, "tool_bar_group", "Toolbar group 1").Element("dock_bar_info").Attribute("visible"));
+    Assert.Equal("False", (string)Named(path, "tool_bar_group", "Side").Element("dock_bar_info").Attribute("visible"));
+  }
+
+  [Fact]
+  public void ToolbarsDialogMakesFilesGroupsAndToolbarsImportsAndExports()
+  {
+    string lib = FreshFile("lib", file => file.ToolBars[0].TextString = "Library");
+    string work = PathOf("dialogs", "work"), exported = PathOf("dialogs", "exported");
+    string output = Run("testFancyToolBars\n>File\n>New\n>File name=" + work + "\n>Save\n>Toolbar\n>New Group\n>textBoxName=Tools\n>OK\n" +
+      ">Toolbar\n>New Toolbar\n>textBoxName=Curves\n>OK\n>Toolbar group 1\n>~Curves\n>Toolbar\n>Delete\n>Yes\n" +
+      ">File\n>Import\n>File name=" + lib + "\n>Open\n>OK\n>File\n>Export\n>File name=" + exported + "\n>Save\n>OK\n>File\n>Save\n>Close\n");
+    Assert.Contains("testFancyToolBars result: Success", output);
+    Assert.Equal("False", (string)Named(work, "tool_bar_group", "Toolbar group 1").Element("dock_bar_info").Attribute("visible"));
+    Assert.NotNull(Named(work, "tool_bar_group", "Tools"));
+    Assert.Null(Named(work, "tool_bar_group", "Curves"));
+    Assert.Null(Named(work, "tool_bar", "Curves"));
+    Assert.NotNull(Named(work, "tool_bar_group", "Imported From lib"));
+    Assert.NotNull(Named(work, "tool_bar", "Library"));
+    Assert.NotNull(Named(exported, "tool_bar_group", "Tools"));
+    Assert.NotNull(Named(exported, "tool_bar", "Library"));
+  }
+
+  [Fact]
+  public void OptionsPageMakesGroupsAndItsDefaultsAskTheHostToReset()
+  {
+    string path = FreshFile("options");
+    string output = RunOn(path, "Options\nToolbars\n>Toolbar\n>New Group\n>textBoxName=Page\n>OK\n>Defaults\n>OK\n>OK\n");
+    Assert.Contains("[toolbars] reset to the default workspace at the next start", output);
+    Assert.Contains("Options result: Success", output);
+    Assert.NotNull(Named(path, "tool_bar_group", "Page"));
+  }
+
+  [Fact]
+  public void MenuEditorInsertsRenamesAndDeletesAndOKWritesTheMenus()
+  {
+    string path = FreshFile("menus");
+    RunOn(path, "testFancyToolBars\n>Menu Editor\n>Menu Editor@180,13\n>Menu Editor@180,13\n>textBoxMenu=Curves\n>key Enter\n" +
+      ">Menu Editor@197,37\n>Menu Item\n>Menu text=Circle\n>Command=_Circle\n>OK\n>Menu Editor@197,57\n>Menu Item\n>Menu text=Line\n>OK\n" +
+      ">Menu Editor@239,57\n>Delete\n>OK\n>Close\n");
+    RuiFile file = Reload(path);
+    try
+    {
+      Menu menu = file.Menus[0];
+      Assert.Equal("Curves", menu.TextString);
+      Assert.Equal(new[] { "Circle" }, menu.Select(item => item.TextString).ToArray());
+      Assert.Equal("_Circle", menu[0].Macro.Script);
+      Assert.Contains("Curves", HostMenu(Toolbars.ToolbarsPlugIn.ThePlugIn.RuiManager.MainMenu()));
+    }
+    finally { Close(file); }
+  }
+
+  [Fact]
+  public void GroupPropertiesRenameAndHideTheSingleTab()
+  {
+    string path = FreshFile("group");
+    RunOn(path, "testFancyToolBars\n>~Toolbar group 1\n>Toolbar\n>Properties\n>textBoxName=Renamed\n>Hide tab when the group has a single toolbar\n>OK\n>Close\n");
+    Assert.Equal("True", (string)Named(path, "tool_bar_group", "Renamed").Attribute("hide_single_tab"));
+  }
+
+  [Fact]
+  public void NewToolbarGetsItsNameAndABitmapGrabbedFromTheScreen()
+  {
+    string path = FreshFile("toolbar");
+    RunOn(path, "testFancyToolBars\n>Toolbar\n>New Toolbar\n>textBoxName=Curves\n>Bitmap\n>Grab from screen\n>ScreenGrabTrackingForm@330,150\n>OK\n>OK\n>Close\n");
+    RuiFile file = Reload(path);
+    try { Assert.Equal(255, SmallPixel(file, file.ToolBars.ItemFrom("Curves").BitmapID).A); }
+    finally { Close(file); }
+  }
+
+  [Fact]
+  public void DuplicateMacrosAreFoundAndMergedAlsoWithScriptlessMacrosAround()
+  {
+    string path = FreshFile("duplicates");
+    string output = RunOn(path, "testFancyToolBars\n>Macro Editor\n>New\n>New\n>Script=_Line\n>Apply\n>New\n>Script=!_line\n>Apply\n>Close\n>Close\n" +
+      "TestFindDuplicateMacros\n>LINE\n>Use this macro\n>Close\n");
+    Assert.DoesNotContain("Nothing on screen shows", output);
+    Assert.Equal(new[] { "Macro 1", "Macro 2" }, XDocument.Load(path).Descendants("macro_item").Select(m => (string)m.Element("text").Element("locale_1033")).ToArray());
+  }
+
+  [Fact]
+  public void MenuBitmapsDialogAssignsAMacroToAHostMenuItem()
+  {
+    Guid macro = Guid.Empty;
+    string path = FreshFile("bitmaps", file => macro = AddMacro(file, "Line macro", "_Line", System.Drawing.Color.Red).ID);
+    string menus = RhinoXmlUiDotNet.RhinoXmlUiRuiManager.RhinoMenuBitmapsFromMacroFileName;
+    File.WriteAllText(menus, "<rhino_menus><menu text=\"Curve\"><item text=\"Line\" runtime_id=\"201\"/></menu></rhino_menus>");
+    string output = RunOn(path, "TestAssignRhinoMenuBitmaps\n>Line\n>comboBoxMacros=Line macro\n>OK\n");
+    Assert.Contains("[menus] bitmaps assigned from " + menus, output);
+    Assert.Equal(macro.ToString(), (string)XDocument.Load(menus).Descendants("item").Single().Attribute("macro"));
+  }
+
+  [Fact]
+  public void NewButtonWizardAddsButtonsWithNewExistingOrNoMacros()
+  {
+    string path = FreshFile("wizard");
+    RunOn(path, "testFancyToolBars\n>Tools\n>Edit Buttons\n>New button\n>Next\n>New macro\n>Next\n>textBoxName=Circle\n>textBoxScript=_Circle\n>Next\n" +
+      ">textBoxTooltip=Draws a circle\n>Next\n>Finish\n>New button\n>Next\n>Circle\n>Finish\n>New button\n>Separator\n>Finish\n>Close\n>Close\n");
+    RuiFile file = Reload(path);
+    try
+    {
+      ToolBar toolbar = file.ToolBars[0];
+      Assert.Equal(4, toolbar.Count);
+      Assert.Equal("_Circle", toolbar[1].LeftMacro.Script);
+      Assert.Equal("Draws a circle", toolbar[1].LeftMacro.ToolTipString);
+      Assert.Equal(toolbar[1].LeftMacroID, toolbar[2].LeftMacroID);
+      Assert.True(toolbar[3].IsSeparator);
+    }
+    finally { Close(file); }
+  }
+
+  [Fact]
+  public void DockBarShowsItsGroupAndAClickedButtonRunsItsMacro()
+  {
+    RuiFile file = NewFile("dialogs", "dock");
+    try
+    {
+      AddButton(file.ToolBars[0], AddMacro(file, "Circle", "_Circle", System.Drawing.Color.Red));
+      ToolBarGroupControl group = file.ToolBarGroups[0].DockBar.GroupControl;
+      Assert.True(group.Visible);
+      Assert.Null(group.ParentForm);
+      ToolBarControl toolbar = group.ToolBarControl;
+      toolbar.RecalcLayout(true);
+      System.Drawing.Rectangle r = toolbar.ItemRectangles[1];
+      var e = new MouseEventArgs(MouseButtons.Left, 1, r.Left + r.Width / 2, r.Top + r.Height / 2, 0);
+      string output = Captured(() =>
+      {
+        foreach (string method in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+          typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toolbar, new object[] { e });
+      });
+      Assert.Contains("RunScript: _Circle", output);
+    }
+    finally { Close(file); }
+  }
+}
