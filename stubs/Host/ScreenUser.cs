@@ -32,9 +32,21 @@ namespace Host
           if (!ClickAt(at.Groups[2].Value.Trim(), new System.Drawing.Point(int.Parse(at.Groups[3].Value), int.Parse(at.Groups[4].Value)), at.Groups[1].Success ? MouseButtons.Right : MouseButtons.Left))
             RhinoApp.WriteLine("Nothing on screen shows: " + at.Groups[2].Value);
         }
-        else if (!Act(name.Trim(), value)) RhinoApp.WriteLine("Nothing on screen shows: " + name);
+        else if (!Act(name.Trim(), value) && !Waited(() => Act(name.Trim(), value))) RhinoApp.WriteLine("Nothing on screen shows: " + name);
       }
       Application.DoEvents();
+    }
+
+    /// <summary>What is not on screen yet may come (a list filled in the background): the user waits up to two seconds.</summary>
+    static bool Waited(Func<bool> act)
+    {
+      for (int i = 0; i < 40; i++)
+      {
+        System.Threading.Thread.Sleep(50);
+        Application.DoEvents();
+        if (act()) return true;
+      }
+      return false;
     }
 
     /// <summary>Open menus and drop-downs: Mono keeps every tool strip in ToolStripManager's list.</summary>
