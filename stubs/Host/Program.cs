@@ -28,13 +28,14 @@ namespace Host
 
     static int Main(string[] args)
     {
-      // The host process holds its native libraries (rhcommon_c, the user32 and gdi32 stand-ins) before plug-ins load, so their DllImports find them.
-      foreach (var name in new[] { "librhcommon_c.so", "libuser32.so", "libgdi32.so" })
+      // The host process holds its native libraries (rhcommon_c, the user32 stand-in) before plug-ins load, so their DllImports find them.
+      foreach (var name in new[] { "librhcommon_c.so", "libuser32.so" })
       {
         var native = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
         if (File.Exists(native)) dlopen(native, 0x102);
       }
       var doc = RhinoDoc.ActiveDoc = new RhinoDoc();
+      ModalWindows.Start();
       if (Eto.Forms.Application.Instance == null) new Eto.Forms.Application(new EtoPlatform.Platform());
       EtoPlatform.Platform.Input = Console.In;
       RhinoApp.RunCommandLine = name => RunCommand(RhinoDoc.ActiveDoc, name);
@@ -57,6 +58,7 @@ namespace Host
       }
       foreach (var plugIn in LoadedPlugIns) plugIn.Shutdown();
       LoadedPlugIns.Clear();
+      ModalWindows.CloseDropDowns();
       return 0;
     }
 

@@ -22,8 +22,22 @@ namespace Toolbars
     [DllImport("user32.dll")]
     public static extern bool DrawMenuBar(IntPtr hWnd);
 
-    [DllImport("gdi32.dll")]
-    public static extern bool DeleteObject(IntPtr hObject);
+    [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+    static extern bool Gdi32DeleteObject(IntPtr hObject);
+
+    [DllImport("gdiplus.dll")]
+    static extern int GdipDisposeImage(IntPtr image);
+
+    /// <summary>
+    /// Releases a bitmap handle made by Bitmap.GetHbitmap: the graphics library on Windows; elsewhere (Mono, where that
+    /// library maps to GDI+) the handle is a GDI+ image, which GDI+ releases.
+    /// </summary>
+    public static bool DeleteObject(IntPtr hObject)
+    {
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        return Gdi32DeleteObject(hObject);
+      return 0 == GdipDisposeImage(hObject);
+    }
 
     /// <summary>Whether a key or mouse button is down now.</summary>
     public struct KeyStateInfo
@@ -97,6 +111,23 @@ namespace Toolbars
       if (null == control)
         return false;
       rect = null == control.Parent ? control.Bounds : control.Parent.RectangleToScreen(control.Bounds);
+      return true;
+    }
+
+    /// <summary>The window that holds one of this application's windows; zero for a top window or an unknown handle.</summary>
+    public static IntPtr GetParent(IntPtr hWnd)
+    {
+      Control control = Control.FromHandle(hWnd);
+      return null == control || null == control.Parent ? IntPtr.Zero : control.Parent.Handle;
+    }
+
+    /// <summary>Brings one of this application's windows to the front; false for an unknown handle.</summary>
+    public static bool BringWindowToTop(IntPtr hWnd)
+    {
+      Control control = Control.FromHandle(hWnd);
+      if (null == control)
+        return false;
+      control.BringToFront();
       return true;
     }
 
