@@ -3,12 +3,15 @@
 // "f a b c [d]" (0-based vertex indices). A trailing word "selected" marks a selected object; "#" starts a comment.
 // Also: "nurbs degree x1 y1 z1 ..." (control points), "plane ox oy oz nx ny nz u0 u1 v0 v1" (a plane surface),
 // "text x y z height words", "rtext x y z height words" (rich text) and "dot x y z words" (text dot).
+// "block name [updatetype file]" adds a block definition (update type static, embedded, linked or linkedandembedded;
+// linked ones name their file).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using Rhino;
+using Rhino.DocObjects;
 using Rhino.Geometry;
 
 namespace Host
@@ -32,6 +35,14 @@ namespace Host
         {
           int[] f = words.Skip(1).Select(w => int.Parse(w, Inv)).ToArray();
           mesh.Faces.AddFace(f.Length == 4 ? new MeshFace(f[0], f[1], f[2], f[3]) : new MeshFace(f[0], f[1], f[2]));
+          continue;
+        }
+        if (words[0] == "block")
+        {
+          Add(doc, current, selected);
+          current = null;
+          var type = words.Count > 2 ? (InstanceDefinitionUpdateType)Enum.Parse(typeof(InstanceDefinitionUpdateType), words[2], true) : InstanceDefinitionUpdateType.Static;
+          doc.InstanceDefinitions.Add(words[1], type, words.Count > 3 ? string.Join(" ", words.Skip(3)) : null);
           continue;
         }
         Add(doc, current, selected);
@@ -79,6 +90,9 @@ namespace Host
 
     public static void Write(RhinoDoc doc, TextWriter w, bool selectedOnly)
     {
+      if (!selectedOnly)
+        foreach (var idef in doc.InstanceDefinitions)
+          w.WriteLine("block " + idef.Name + (idef.UpdateType == InstanceDefinitionUpdateType.Static && idef.SourceArchive == null ? "" : " " + idef.UpdateType.ToString().ToLowerInvariant() + (idef.SourceArchive == null ? "" : " " + idef.SourceArchive)));
       foreach (var o in doc.Objects)
       {
         bool sel = o.IsSelected(false) != 0;

@@ -55,6 +55,8 @@ namespace Host
         else if (line.StartsWith(">")) UserActions.Act(doc, line.Substring(1).Trim());
         else RunCommand(doc, line);
       }
+      // The host closes its document as it exits, then shuts its plug-ins down.
+      RhinoDoc.OnCloseDocument(doc);
       foreach (var plugIn in LoadedPlugIns) plugIn.Shutdown();
       LoadedPlugIns.Clear();
       return 0;

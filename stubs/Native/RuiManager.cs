@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 
 namespace MIROZO.UI
 {
-  public class RuiManager
+  public partial class RuiManager
   {
     const uint MF_POPUP = 0x10, MF_SEPARATOR = 0x800, MF_CHECKED = 0x8, MF_GRAYED = 0x1;
     static readonly string[] g_host_menus = { "&File", "&Edit", "&View", "&Tools", "&Help" };

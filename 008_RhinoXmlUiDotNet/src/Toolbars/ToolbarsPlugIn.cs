@@ -26,6 +26,7 @@ namespace Toolbars
 
     protected override LoadReturnCode OnLoad(ref string errorMessage)
     {
+      Analytics.RegisterEventListeners();
       RhinoXmlUiRuiManager.CreateSidebars();
       RhinoXmlUiRuiManager.LoadingToolBars = true;
       string sDefault = Rhino.ApplicationSettings.FileSettings.DefaultRuiFile;

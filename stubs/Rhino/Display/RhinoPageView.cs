@@ -3,5 +3,6 @@ namespace Rhino.Display
 {
   public class RhinoPageView : RhinoView
   {
+    public int PageNumber { get; internal set; }
   }
 }

@@ -5,7 +5,7 @@ namespace Rhino.Runtime
   public static partial class HostUtils
   {
     public static bool RunningInRhino { get { return false; } }
-    public static void ExceptionReport(Exception ex) { Console.Error.WriteLine(ex); }
+    public static void ExceptionReport(Exception ex) { Console.Error.WriteLine(ex); OnExceptionReport?.Invoke(null, ex); }
     /// <summary>Runs VBScript: this host has no script engine, so it prints the script it is handed.</summary>
     public static bool RunRhinoScript(string script) { Console.WriteLine(script); return true; }
     public static System.Reflection.Assembly LoadAssemblyFrom(string path) { return System.Reflection.Assembly.LoadFrom(path); }

@@ -16,7 +16,7 @@ namespace RhinoXmlUiDotNet.InsertCommand
     public readonly InsertCommandArgs InsertCommandArgs;
 
     readonly InitializeFormOrUserControlComponent m_InitializeFormOrUserControlComponent;
-    readonly HelpComponent m_HelpComponent;
+    readonly RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
 
     private System.ComponentModel.IContainer components;
     private TableLayoutPanel tableLayoutPanelMain;
@@ -59,7 +59,7 @@ namespace RhinoXmlUiDotNet.InsertCommand
       // Gives the URL box at least the height of one text-box line in both directions.
       richTextBoxUrl.MinimumSize = new System.Drawing.Size(textBoxUrlDescription.Height, textBoxUrlDescription.Height);
       m_InitializeFormOrUserControlComponent = new InitializeFormOrUserControlComponent(components, this);
-      m_HelpComponent = HelpComponent.New(this, "IDH_BLOCKMANAGER_COMMAND", true, components);
+      m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(this, "IDH_BLOCKMANAGER_COMMAND", true, components);
     }
 
     private void BlockPropertiesForm_Load(object sender, EventArgs e)

@@ -342,7 +342,7 @@ namespace RhinoXmlUiDotNet.InsertCommand
     private System.Windows.Forms.RichTextBox richTextBoxUrl;
 
     private readonly Rhino.UI.InitializeFormOrUserControlComponent m_InitializeFormOrUserControlComponent;
-    private readonly Rhino.UI.Help.HelpComponent m_HelpComponent;
+    private readonly RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
 
     private readonly Rhino.DocObjects.InstanceDefinition[] ExistingInstanceDefinitions;
     public readonly InsertCommandArgs CommandArgs;
@@ -375,7 +375,7 @@ namespace RhinoXmlUiDotNet.InsertCommand
       richTextBoxUrl.MinimumSize = new Size(textBoxUrlDescription.Height, textBoxUrlDescription.Height);
 
       m_InitializeFormOrUserControlComponent = new Rhino.UI.InitializeFormOrUserControlComponent(components, this);
-      m_HelpComponent = Rhino.UI.Help.HelpComponent.New(
+      m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(
         this, "IDH_INSERT_COMMAND", true, components);
     }
 

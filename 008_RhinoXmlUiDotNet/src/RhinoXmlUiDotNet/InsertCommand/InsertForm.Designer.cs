@@ -20,7 +20,7 @@ namespace RhinoXmlUiDotNet.InsertCommand
     partial class InsertForm
     {
         private readonly InitializeFormOrUserControlComponent m_InitializeFormOrUserControlComponent;
-        private readonly HelpComponent m_HelpComponent;
+        private readonly RhinoWindows.Forms.Help.HelpComponent m_HelpComponent;
         private readonly ComboBoxKeySearchHelper m_BlockComboSearchHelper;
 
         public readonly InsertCommandArgs InsertCommandArgs;

@@ -45,7 +45,7 @@ namespace RhinoXmlUiDotNet.InsertCommand
             m_BlockComboSearchHelper.ComboBox = comboBoxName;
 
             m_InitializeFormOrUserControlComponent = new InitializeFormOrUserControlComponent(components, this);
-            m_HelpComponent = HelpComponent.New(this, "IDH_INSERT_COMMAND", true, components);
+            m_HelpComponent = RhinoWindows.Forms.Help.HelpComponent.New(this, "IDH_INSERT_COMMAND", true, components);
         }
 
         /// <summary>

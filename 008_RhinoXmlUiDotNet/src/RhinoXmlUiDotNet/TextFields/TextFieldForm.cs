@@ -16,6 +16,7 @@ using Rhino.Input.Custom;
 using Rhino.UI;
 using Rhino.Geometry.Intersect;
 using Visibility=Rhino.DocObjects.ObjectMode;
+using Point = System.Drawing.Point;
 using System.IO;
 using Rhino.Display;
 
@@ -428,13 +429,13 @@ namespace RhinoXmlUiDotNet.TextFields
       {
         TextFieldType t = tfd.Style;
         if (t == TextFieldType.area)
-          Rhino.UI.Dialogs.PushPickButton(this, GetObjectForArea);
+          RhinoWindows.Forms.FormUtilities.PushPickButton(this, GetObjectForArea);
         else if (t == TextFieldType.curvelength)
-          Rhino.UI.Dialogs.PushPickButton(this, GetObjectForCurveLength);
+          RhinoWindows.Forms.FormUtilities.PushPickButton(this, GetObjectForCurveLength);
         else if (t == TextFieldType.usertext)
-          Rhino.UI.Dialogs.PushPickButton(this, GetObjectForUserText);
+          RhinoWindows.Forms.FormUtilities.PushPickButton(this, GetObjectForUserText);
         else if (t == TextFieldType.objectname)
-          Rhino.UI.Dialogs.PushPickButton(this, GetObjectForName);
+          RhinoWindows.Forms.FormUtilities.PushPickButton(this, GetObjectForName);
 
         if (m_doc != null)
         {

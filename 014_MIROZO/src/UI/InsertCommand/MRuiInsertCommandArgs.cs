@@ -208,15 +208,15 @@ namespace MIROZO.UI.InsertCommand
 			}
 		}
 
-		/// <summary>
-		/// UpdateType and LayerStyle have no setters; outside this class they change only through
-		/// CopyFrom.
-		/// </summary>
 		public InstanceDefinitionUpdateType UpdateType
 		{
 			get
 			{
 				return m_UpdateType;
+			}
+			set
+			{
+				m_UpdateType = value;
 			}
 		}
 
@@ -225,6 +225,10 @@ namespace MIROZO.UI.InsertCommand
 			get
 			{
 				return m_LayerStyle;
+			}
+			set
+			{
+				m_LayerStyle = value;
 			}
 		}
 

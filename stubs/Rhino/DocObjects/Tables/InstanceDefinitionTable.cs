@@ -1,4 +1,5 @@
-// Stand-in for the CAD host's block definition table: definitions kept in a list (documents made here hold none).
+// Stand-in for the CAD host's block definition table: definitions kept in a list (the host start adds those its
+// document file names).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +11,23 @@ namespace Rhino.DocObjects.Tables
     public int Count => m_definitions.Count;
     public InstanceDefinition Find(Guid id, bool ignoreDeleted) { return m_definitions.Find(d => d.Id == id && !(ignoreDeleted && d.IsDeleted)); }
     public InstanceDefinition Find(string name, bool ignoreDeleted) { return m_definitions.Find(d => d.Name == name && !(ignoreDeleted && d.IsDeleted)); }
+    public InstanceDefinition[] GetList(bool ignoreDeleted) { return m_definitions.FindAll(d => !(ignoreDeleted && d.IsDeleted)).ToArray(); }
+    /// <summary>The root (default "Block") with the first number that no definition has: "Block 01", "Block 02", ...</summary>
+    public string GetUnusedInstanceDefinitionName(string root)
+    {
+      for (int i = 1; ; i++)
+      {
+        string name = string.Format("{0} {1:00}", root, i);
+        if (null == Find(name, false)) return name;
+      }
+    }
+    public string GetUnusedInstanceDefinitionName() { return GetUnusedInstanceDefinitionName("Block"); }
+    internal InstanceDefinition Add(string name, InstanceDefinitionUpdateType updateType, string sourceArchive)
+    {
+      var idef = new InstanceDefinition { Name = name, UpdateType = updateType, SourceArchive = sourceArchive };
+      m_definitions.Add(idef);
+      return idef;
+    }
     public IEnumerator<InstanceDefinition> GetEnumerator() { return m_definitions.GetEnumerator(); }
     IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
   }
