@@ -11,7 +11,7 @@ using Xunit;
 
 public class HostedLibraryTests
 {
-  static readonly string Home = Path.Combine(Path.GetTempPath(), "rui-hosted-" + Guid.NewGuid().ToString("N"));
+  static readonly string Home = ToolbarsTests.Data;
 
   static HostedLibraryTests()
   {
@@ -20,26 +20,7 @@ public class HostedLibraryTests
     Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
   }
 
-  /// <summary>One host run with the plug-in and the example: load, the input's commands, shutdown.</summary>
-  static string Run(string input)
-  {
-    var output = new StringWriter();
-    TextReader oldIn = Console.In;
-    TextWriter oldOut = Console.Out;
-    Console.SetIn(new StringReader(input));
-    Console.SetOut(output);
-    try
-    {
-      var main = Type.GetType("Host.Program, Host", true).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-      main.Invoke(null, new object[] { new[] { "--data", Path.Combine(Home, "ui"), typeof(Toolbars.ToolbarsPlugIn).Assembly.Location, typeof(RhinoXmlUiDotNetExample.FormBitmapsCommand).Assembly.Location } });
-    }
-    finally
-    {
-      Console.SetIn(oldIn);
-      Console.SetOut(oldOut);
-    }
-    return output.ToString();
-  }
+  static string Run(string input) { return ToolbarsTests.Run(input); }
 
   [Fact]
   public void LoadLogsUsageEventsAndTheUploadAtCloseIsReported()

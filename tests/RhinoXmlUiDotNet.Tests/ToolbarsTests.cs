@@ -15,11 +15,11 @@ using Xunit;
 
 public class ToolbarsTests
 {
-  static readonly string Data = Path.Combine(Path.GetTempPath(), "rui-tests-" + Guid.NewGuid().ToString("N"));
+  internal static readonly string Data = Path.Combine(Path.GetTempPath(), "rui-tests-" + Guid.NewGuid().ToString("N"));
   static readonly Lazy<string> Started = new Lazy<string>(() => Run(""));
 
-  /// <summary>One host run with the plug-in: load, the input's commands, shutdown.</summary>
-  static string Run(string input)
+  /// <summary>One host run with the plug-in and the example beside it: load, the input's commands, shutdown.</summary>
+  internal static string Run(string input)
   {
     var output = new StringWriter();
     TextReader oldIn = Console.In;
@@ -29,7 +29,7 @@ public class ToolbarsTests
     try
     {
       var main = Type.GetType("Host.Program, Host", true).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-      main.Invoke(null, new object[] { new[] { "--data", Data, typeof(Toolbars.ToolbarsPlugIn).Assembly.Location } });
+      main.Invoke(null, new object[] { new[] { "--data", Data, typeof(Toolbars.ToolbarsPlugIn).Assembly.Location, typeof(RhinoXmlUiDotNetExample.FormBitmapsCommand).Assembly.Location } });
     }
     finally
     {

@@ -13,17 +13,19 @@ namespace RhinoXmlUiDotNet.InsertCommand
   /// <summary>
   /// The arguments of the host's Insert command as the insert dialogs edit them: a block definition of the document,
   /// or a file to insert, with its insertion options. Each entry of the dialogs' block list is one of these, with an
-  /// id of its own; the defaults are those the host's command hands in with its arguments.
+  /// id of its own; the defaults are those the host's command sets on the arguments it hands in.
   /// </summary>
   class InsertCommandArgs : MRuiInsertCommandArgs, IDisposable
   {
     public InsertCommandArgs(MRuiInsertCommandArgs other)
     {
       CopyFrom(other);
-      m_Defaults = other.m_Defaults;
       var args = other as InsertCommandArgs;
       if (null != args)
+      {
+        Defaults = args.Defaults;
         NeedToDisplayOptionsForm = args.NeedToDisplayOptionsForm;
+      }
     }
 
     public InsertCommandArgs(InstanceDefinition idef, int documentId)
@@ -35,12 +37,8 @@ namespace RhinoXmlUiDotNet.InsertCommand
     /// <summary>This entry's own id, kept by copies of other entries.</summary>
     public Guid Id { get; } = Guid.NewGuid();
 
-    /// <summary>The insert options the host's command starts from.</summary>
-    public MRuiInsertCommandArgs Defaults
-    {
-      get { return m_Defaults; }
-      set { m_Defaults = value; }
-    }
+    /// <summary>The insert options the host's command starts from; copies of an entry share them.</summary>
+    public MRuiInsertCommandArgs Defaults { get; set; }
 
     /// <summary>True for a file whose block options have not been chosen yet.</summary>
     public bool NeedToDisplayOptionsForm { get; set; }
