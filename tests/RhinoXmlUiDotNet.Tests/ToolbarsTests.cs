@@ -19,7 +19,7 @@ public class ToolbarsTests
   static readonly Lazy<string> Started = new Lazy<string>(() => Run(""));
 
   /// <summary>One host run with the plug-in and the example beside it: load, the input's commands, shutdown.</summary>
-  internal static string Run(string input)
+  internal static string Run(string input, string doc = null)
   {
     var output = new StringWriter();
     TextReader oldIn = Console.In;
@@ -29,7 +29,8 @@ public class ToolbarsTests
     try
     {
       var main = Type.GetType("Host.Program, Host", true).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-      main.Invoke(null, new object[] { new[] { "--data", Data, typeof(Toolbars.ToolbarsPlugIn).Assembly.Location, typeof(RhinoXmlUiDotNetExample.FormBitmapsCommand).Assembly.Location } });
+      var args = new[] { "--data", Data, typeof(Toolbars.ToolbarsPlugIn).Assembly.Location, typeof(RhinoXmlUiDotNetExample.FormBitmapsCommand).Assembly.Location };
+      main.Invoke(null, new object[] { null == doc ? args : new[] { "--doc", doc }.Concat(args).ToArray() });
     }
     finally
     {
