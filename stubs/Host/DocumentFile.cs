@@ -2,7 +2,8 @@
 // "point x y z", "line x1 y1 z1 x2 y2 z2", "polyline x1 y1 z1 x2 y2 z2 ...", or "mesh" followed by lines "v x y z" and
 // "f a b c [d]" (0-based vertex indices). A trailing word "selected" marks a selected object; "#" starts a comment.
 // Also: "nurbs degree x1 y1 z1 ..." (control points), "plane ox oy oz nx ny nz u0 u1 v0 v1" (a plane surface),
-// "text x y z height words", "rtext x y z height words" (rich text) and "dot x y z words" (text dot).
+// "text x y z height words", "rtext x y z height words" (rich text) and "dot x y z words" (text dot). The document's
+// sun, render settings and textures: see DocumentFile.Render.cs.
 // "block name [updatetype file]" adds a block definition (update type static, embedded, linked or linkedandembedded;
 // linked ones name their file).
 using System;
@@ -16,7 +17,7 @@ using Rhino.Geometry;
 
 namespace Host
 {
-  static class DocumentFile
+  static partial class DocumentFile
   {
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -48,6 +49,7 @@ namespace Host
         Add(doc, current, selected);
         selected = words.Last() == "selected";
         if (selected) words.RemoveAt(words.Count - 1);
+        if (words[0] == "sun" || words[0] == "render" || words[0] == "texture") { ReadRender(doc, words); current = null; continue; }
         var pts = Points(words[0] == "text" || words[0] == "rtext" || words[0] == "dot" ? words.Take(4).ToList() : words);
         string Words(int from) => string.Join(" ", words.Skip(from));
         switch (words[0])
@@ -90,6 +92,7 @@ namespace Host
 
     public static void Write(RhinoDoc doc, TextWriter w, bool selectedOnly)
     {
+      if (!selectedOnly) WriteRender(doc, w);
       if (!selectedOnly)
         foreach (var idef in doc.InstanceDefinitions)
           w.WriteLine("block " + idef.Name + (idef.UpdateType == InstanceDefinitionUpdateType.Static && idef.SourceArchive == null ? "" : " " + idef.UpdateType.ToString().ToLowerInvariant() + (idef.SourceArchive == null ? "" : " " + idef.SourceArchive)));
