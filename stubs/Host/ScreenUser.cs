@@ -123,7 +123,13 @@ namespace Host
           }
           return true;
         }
-        if (value != null && (c is TextBoxBase || c is UpDownBase || c is ComboBox) && (c.Name == name || Labels(c, name))) { c.Text = value; return true; }
+        if (value != null && (c is TextBoxBase || c is UpDownBase || c is ComboBox) && (c.Name == name || Labels(c, name)))
+        {
+          c.Text = value;
+          // A number box takes the typed text as its value when the user leaves it.
+          if (c is UpDownBase) c.GetType().GetMethod("ValidateEditText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
+          return true;
+        }
         if (value == null && !(c is Form) && (Shows(c.Text, name) || c.Name == name))
         {
           Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
