@@ -1,6 +1,6 @@
-// The toolbar plug-in's analytics (registered by its load, through the host start), and the form-bitmap utility and the
-// insert, block-properties and text-field dialogs through the example that plays the host's part, on a document, a
-// desktop and a local data folder the tests make.
+// The toolbar plug-in's analytics (registered by its load, through the host start), and the form-bitmap utility, the
+// insert, block-properties and text-field dialogs and the plug-in list box through the example that plays the host's
+// part, on a document, a desktop and a local data folder the tests make.
 using System;
 using System.Drawing;
 using System.IO;
@@ -131,5 +131,15 @@ public class HostedLibraryTests
     Assert.Contains("Text field: %<documenttext(\"Client\")>%", output);
     Assert.Contains("Text field: %<blockinstancecount(\"Bolt\")>%", output);
     Assert.Contains("Text field: %<modelunits>%", output);
+  }
+
+  [Fact]
+  public void PlugInListListsTheInstalledPlugInsAfterItsSelectEntryAndHandsBackThePick()
+  {
+    string output = Run("PlugInList\nRhinoXmlUiDotNetExample\nOK\nPlugInList\nOK\n");
+    Match listed = Regex.Match(output, @"\[plug-in\] 0{8}(-0{4}){3}-0{12} Select plug-in\r?\n\[plug-in\] \S+ RhinoXmlUiDotNet\r?\n\[plug-in\] (\S+) RhinoXmlUiDotNetExample\r?\n");
+    Assert.True(listed.Success, output);
+    Assert.Contains("Plug-in picked: " + listed.Groups[2].Value + " RhinoXmlUiDotNetExample", output);
+    Assert.Contains("Plug-in picked: " + Guid.Empty + " Select plug-in", output);
   }
 }
