@@ -1,12 +1,14 @@
 // The toolbar plug-in's dialogs (008 step 2) as the host starts them: the Toolbars dialog from testFancyToolBars, the
-// options page from the host's Options, the duplicate-macro and menu-bitmap commands; the user's part comes as ">"
-// lines, and each result is read from the saved file or the host's output.
+// options pages (Toolbars, Updates and Statistics) from the host's Options, the duplicate-macro and menu-bitmap
+// commands; the user's part comes as ">" lines, and each result is read from the saved file, the registry or the host's
+// output.
 using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Microsoft.Win32;
 using Rhino.UI;
 using Rhino.UI.Controls;
 using Xunit;
@@ -83,6 +85,29 @@ public partial class ToolbarsTests
     Assert.Contains("[toolbars] reset to the default workspace at the next start", output);
     Assert.Contains("Options result: Success", output);
     Assert.NotNull(Named(path, "tool_bar_group", "Page"));
+  }
+
+  [Fact]
+  public void UpdatesPageWritesItsSettingsReadsThemBackAndChecksNothing()
+  {
+    const string box = ">Use the update service (updates and usage statistics)\n";
+    var keys = new[] { Tuple.Create("Software\\TelteRa\\TelteRaUpdate", "Enabled"), Tuple.Create("Software\\TelteRa\\TelteRaUpdate", "MinimumStabilityLevel"), Tuple.Create("Software\\TelteRa", "email") };
+    object[] before = keys.Select(k => Registry.CurrentUser.OpenSubKey(k.Item1)?.GetValue(k.Item2)).ToArray();
+    try
+    {
+      string output = Run("Options\nUpdates and Statistics\n>comboStabilityLevel=Service Release Candidate\n>textEmailAddress=page@example.com\n" +
+        ">Check Now...\n" + box + ">OK\nOptions\nUpdates and Statistics\n>?\n" + box + ">OK\n");
+      Assert.Contains("[update] The TelteRa Update service is unavailable", output);
+      Assert.Matches(@"\[ \] Use the update service.*\r?\n  The TelteRa Update Service is unavailable\r?\n(.*\r?\n){2}  Service Release Candidate\r?\n", output);
+      Assert.Contains("textEmailAddress: page@example.com", output);
+      Assert.Equal(new object[] { "True", "ServiceReleaseCandidate", "page@example.com" }, keys.Select(k => Registry.CurrentUser.OpenSubKey(k.Item1).GetValue(k.Item2)).ToArray());
+    }
+    finally
+    {
+      for (int i = 0; i < keys.Length; i++)
+        using (var key = Registry.CurrentUser.CreateSubKey(keys[i].Item1))
+          if (null == before[i]) key.DeleteValue(keys[i].Item2, false); else key.SetValue(keys[i].Item2, before[i]);
+    }
   }
 
   [Fact]

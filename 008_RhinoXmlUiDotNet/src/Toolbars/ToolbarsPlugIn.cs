@@ -9,7 +9,7 @@ namespace Toolbars
   /// The toolbar and menu plug-in. Its load makes the sidebars, opens the default workspace file (a new one with
   /// one toolbar in one group when there is none yet) with its menus and dock bars, and reads the most recently
   /// used toolbar file; at shutdown it saves what changed, closes the files and saves the MRU toolbar file. It gives
-  /// the host's Options dialog its Toolbars page.
+  /// the host's Options dialog its Toolbars page and its Updates and Statistics page.
   /// </summary>
   public class ToolbarsPlugIn : PlugIn
   {
@@ -44,10 +44,11 @@ namespace Toolbars
       return LoadReturnCode.Success;
     }
 
-    /// <summary>The plug-in's page of the host's Options dialog.</summary>
+    /// <summary>The plug-in's pages of the host's Options dialog.</summary>
     protected override void OptionsDialogPages(System.Collections.Generic.List<OptionsDialogPage> pages)
     {
       pages.Add(new ToolBarsOptionsPage());
+      pages.Add(new Updates.UpdatesAndStatisticsOptions());
     }
 
     protected override void OnShutdown()

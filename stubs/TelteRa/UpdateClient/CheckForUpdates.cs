@@ -1,6 +1,7 @@
 // Stands in for the update client's settings and checks. The settings are kept in the registry
-// (HKCU Software\TelteRa\TelteRaUpdate); no update service runs here, so there is no update status to read and a
-// check only says so.
+// (HKCU Software\TelteRa\TelteRaUpdate; the service's on/off switch is its Enabled value, which the toolbar plug-in's
+// analytics reads as the usage-statistics opt-in); no update service runs here, so there is no update status to read
+// and a check only says so.
 using System;
 using Microsoft.Win32;
 
@@ -24,8 +25,8 @@ namespace TelteRaUpdateClient
 
     public static bool UseNewUpdateSystem
     {
-      get { return Get("UseNewUpdateSystem") != "False"; }
-      set { Set("UseNewUpdateSystem", value.ToString()); }
+      get { return Get("Enabled") != "False"; }
+      set { Set("Enabled", value.ToString()); }
     }
 
     public static bool DailyBuildsEnabled

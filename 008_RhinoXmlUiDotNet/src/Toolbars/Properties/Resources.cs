@@ -16,5 +16,9 @@ namespace Toolbars.Properties
     internal static Bitmap SmallCloseButton2Normal { get { return Image("SmallCloseButton2Normal"); } }
     internal static Bitmap SmallCloseButton2Hot { get { return Image("SmallCloseButton2Hot"); } }
     internal static Bitmap SmallCloseButton2Pressed { get { return Image("SmallCloseButton2Pressed"); } }
+    internal static Bitmap UpToDate { get { return Image("UpToDate"); } }
+    internal static Bitmap UpdateAvailable { get { return Image("UpdateAvailable"); } }
+    internal static Bitmap UpdateDownloading { get { return Image("UpdateDownloading"); } }
+    internal static Bitmap UpdateError { get { return Image("UpdateError"); } }
   }
 }
