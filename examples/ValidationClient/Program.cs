@@ -22,10 +22,12 @@ namespace ValidationClientExample
     public static int Main(string[] args)
     {
       var screen = args.Length > 0 ? args[0] : "wizard";
-      // The host's settings: network time and the web proxy point at this machine, where nothing answers.
+      // The host's settings: network time and, unless the user sets one (http_proxy), the web proxy point at this
+      // machine, where nothing answers.
       if (Environment.GetEnvironmentVariable("TELTERA_NTP_SERVER") == null)
         Environment.SetEnvironmentVariable("TELTERA_NTP_SERVER", "127.0.0.1");
-      WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9", true);
+      if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("http_proxy") ?? Environment.GetEnvironmentVariable("HTTP_PROXY")))
+        WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9", true);
       if (Application.Instance == null)
         new Application(new EtoPlatform.Platform());
 

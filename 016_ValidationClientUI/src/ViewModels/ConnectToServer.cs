@@ -51,13 +51,15 @@ namespace ValidationClient.UI.ViewModels
         client.Timeout = new System.TimeSpan(0, 0, 10);
         var google_task = IsServerReachable("http://www.google.com", client);
         var baidu_ping = IsServerReachable("http://www.baidu.com", client);
-        var api_https_ping = IsServerReachable("https://api.licensing.example/ping", client);
+        // The "ValidationServer" setting points the licensing API elsewhere, e.g. at this machine.
+        var api = Settings.GetSetting("ValidationServer") ?? "https://api.licensing.example";
+        var api_https_ping = IsServerReachable(api + "/ping", client);
         var api_http_ping = IsServerReachable("http://api.licensing.example/ping", client);
         bool google_available = await google_task, baidu_available = await baidu_ping;
         bool api_https_available = await api_https_ping, api_http_available = await api_http_ping;
 
         if (api_https_available)
-          return "https://api.licensing.example";
+          return api;
         if (api_http_available)
           return "http://api.licensing.example";
         if (google_available)
@@ -88,7 +90,11 @@ namespace ValidationClient.UI.ViewModels
       }
 
       UiModel.ValidationServer = server;
-      Controller.Push(new Registration1(UiModel));
+      // Without a saved e-mail address it is asked for before the registration pages.
+      if (string.IsNullOrWhiteSpace(UiModel.Registration.EmailAddress))
+        Controller.Push(new EnterEmail(UiModel) { NextStep = new Registration1(UiModel) });
+      else
+        Controller.Push(new Registration1(UiModel));
     }
 
     public override Control GetMainContent()

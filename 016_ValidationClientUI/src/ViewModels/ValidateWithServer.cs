@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
 using Eto.Forms;
 using InstallLicense.ViewModels.Step4;
@@ -42,16 +42,7 @@ namespace ValidationClient.UI.ViewModels
         using (var client = TelteRa.Network.Proxy.CreateHttpClient())
         {
           client.Timeout = TimeSpan.FromSeconds(30);
-          var post = new FormUrlEncodedContent(new Dictionary<string, string>
-          {
-            { "cdkey", UiModel.License.Data.ProductLicense ?? "" },
-            { "email", Registration.EmailAddress ?? "" },
-            { "name", Registration.Name ?? "" },
-            { "organization", Registration.Organization ?? "" },
-            { "country", Registration.CountryId.ToString() },
-            { "called_from_zoo", UiModel.CalledFromZoo ? "1" : "0" },
-            { "locale", UiModel.Locale.ToString() }
-          });
+          var post = new StringContent(Registration.GetPostData(UiModel.License.Data.ProductLicense, UiModel.CalledFromZoo), Encoding.UTF8, "application/x-www-form-urlencoded");
           var response = await client.PostAsync(UiModel.ValidationUrl, post);
           reply = JsonConvert.DeserializeObject<ValidationResponse>(await response.Content.ReadAsStringAsync());
         }
@@ -61,11 +52,13 @@ namespace ValidationClient.UI.ViewModels
           return new ErrorStep(UiModel, Localization.LocalizeString("The validation server sent an invalid response.", 50), ErrorStep.DefaultSupportContact);
 
         LicenseData licenseData;
-        UiModel.License.Data.ValidationCode = reply.success.validation_code;
-        UiModel.License.Data.ValidationCodeInstallDate = Time.NtpDateTimeNow();
-        var result = UiModel.ZooClientParameters.VerifyLicenseKey(UiModel.License.Data.ProductLicense, UiModel.License.Data.ValidationCode, UiModel.License.Data.ValidationCodeInstallDate, true, out licenseData);
+        var installDate = Time.NtpDateTimeNow();
+        var result = UiModel.ZooClientParameters.VerifyLicenseKey(UiModel.License.Data.ProductLicense, reply.success.validation_code, installDate, true, out licenseData);
         if (result != ValidateResult.Success)
           return new ErrorStep(UiModel, licenseData.ErrorMessage, ErrorStep.DefaultSupportContact);
+        // The code and its install date are kept only once the check accepts them.
+        UiModel.License.Data.ValidationCode = reply.success.validation_code;
+        UiModel.License.Data.ValidationCodeInstallDate = installDate;
         UiModel.SetLicenseData(licenseData);
         return new CompleteStep(UiModel);
       }

@@ -152,9 +152,14 @@ namespace InstallLicense.Model
         /// whose value is null or empty are left out entirely.
         /// </summary>
         public string GetPostData(ValidateData validateData) {
+            return GetPostData (validateData.CdKey, validateData.CalledFromZoo);
+        }
+
+        /// <summary>The same form body for a caller without ValidateData (016's wizard).</summary>
+        public string GetPostData(string cdKey, bool calledFromZoo) {
             var dict = new Dictionary<string, string> ();
             var sb = new StringBuilder ();
-            dict.Add ("cdkey", validateData.CdKey);
+            dict.Add ("cdkey", cdKey);
             dict.Add ("email", EmailAddress);
             try {
                 // A blank or malformed upgrade key throws BadKeyException, which only skips the
@@ -164,7 +169,7 @@ namespace InstallLicense.Model
             } catch (BadKeyException) {
 
             }
-            if (validateData.CalledFromZoo) {
+            if (calledFromZoo) {
                 dict.Add ("called_from_zoo", "1");
             }
             dict.Add ("locale", Rhino.ApplicationSettings.AppearanceSettings.LanguageIdentifier.ToString ());
