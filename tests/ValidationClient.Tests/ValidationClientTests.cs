@@ -10,11 +10,14 @@ public class ValidationClientTests
 {
   static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
 
-  static string Run(string args, string script)
+  // With server, the example runs under the validation-server stand-in's start (stubs/ValidationServer), which
+  // serves on a free loopback port and points the licence validation setting at it.
+  static string Run(string args, string script, bool server = false)
   {
     var home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
     Directory.CreateDirectory(home);
-    var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "ValidationClientExample.exe") + "\" " + args)
+    var example = "\"" + Path.Combine(Bin, "ValidationClientExample.exe") + "\" " + args;
+    var psi = new ProcessStartInfo("mono", (server ? "\"" + Path.Combine(Bin, "ValidationServer.exe") + "\" mono " : "") + example)
     { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true, WorkingDirectory = Bin };
     psi.EnvironmentVariables["HOME"] = home;
     psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(home, "registry");
@@ -40,6 +43,19 @@ public class ValidationClientTests
   public void NoServerLeadsToManualValidationWhereTheCodeIsRefused()
   {
     var output = Run("wizard", "Welcome to License Validation|Continue|Unable to connect to the Validation Server|Get Validation Code Manually|Get Validation Code Manually|Continue|=ABCD-EFGH|Continue|The license key is not valid.|Close");
+    Assert.Contains("Result: Closed", output);
+  }
+
+  // A first-time user is asked for the e-mail address once the server answers; the post carries it and the
+  // registration pages' fields, and the server's refusal ends the route.
+  [Fact]
+  public void OnlineValidationPostsTheTypedEmailAndRegistrationAndIsRefused()
+  {
+    var output = Run("wizard", "Welcome to License Validation|Continue|Enter your email Address|=ann@example.com|=ann@example.com|Continue|" +
+      "Validate Your Rhino License|0:=Ann Example|1:=Example Ltd|2:=1 Main Street|4:=Springfield|6:=12345|Albania|7:=555 0100|Continue|" +
+      "About You|Educator|Art/Sculpture|Continue|Other programs you use:|Alibre|Continue|This license cannot be validated.|Close", true);
+    Assert.Contains("POST /license/validate cdkey=RH70-0000-1111-2222&email=ann%40example.com&locale=1033&name=Ann%20Example&organization=Example%20Ltd&" +
+      "address1=1%20Main%20Street&city=Springfield&zip=12345&country=2&phone=555%200100&p=22&profession=2&s=30&", output);
     Assert.Contains("Result: Closed", output);
   }
 

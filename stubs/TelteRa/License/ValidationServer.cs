@@ -1,5 +1,5 @@
 // Stand-in for the vendor's online licence validation server, run on this machine: it answers the
-// reachability ping and refuses every validation with an error reply.
+// reachability ping and refuses every validation with an error reply; it prints what each request sent.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -38,6 +38,9 @@ namespace TelteRa.License
           response.StatusCode = 200;
         else
         {
+          // What the client sent, for the run to read.
+          using (var sent = new System.IO.StreamReader(context.Request.InputStream))
+            Console.WriteLine("[validation server] " + context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + sent.ReadToEnd());
           response.StatusCode = 403;
           response.ContentType = "application/json";
           var body = Encoding.UTF8.GetBytes("{\"error\":{\"code\":403,\"description\":\"This license cannot be validated.\",\"contact\":null}}");
