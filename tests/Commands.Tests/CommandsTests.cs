@@ -103,9 +103,13 @@ public partial class CommandsTests
   [Fact]
   public void TestEditDimstyleAddsANewStyle()
   {
-    var output = Run("", "TestEditDimstyle\nNew style\n0:=Wide\nOK\nWide\nOK\n");
+    // a cancelled new style adds nothing; picking the new style in the list changes none of its values (the angular
+    // zero suppression set on Default stays Default's)
+    var output = Run("", "TestEditDimstyle\nNew style\n0:=Narrow\nCancel\nNew style\n0:=Wide\nOK\n1:Suppress leading zeros\nWide\nOK\n");
     Assert.Equal(new[] { "Default", "Wide" }, RhinoDoc.ActiveDoc.DimStyles.Select(s => s.Name));
     Assert.Equal(1, RhinoDoc.ActiveDoc.DimStyles.CurrentDimensionStyleIndex);
+    Assert.Equal(new[] { DimensionStyle.ZeroSuppression.Leading, DimensionStyle.ZeroSuppression.None }, RhinoDoc.ActiveDoc.DimStyles.Select(s => s.AngleZeroSuppress).ToArray());
+    Assert.Equal("Arial", RhinoDoc.ActiveDoc.DimStyles[1].Font.FaceName);
   }
 
   [Fact]

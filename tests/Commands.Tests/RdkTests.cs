@@ -72,6 +72,10 @@ public partial class CommandsTests
     int h = 0, m = 0, s = 0;
     Utilities.DecimalHoursToHms(25.5, ref h, ref m, ref s);
     Assert.Equal(new[] { 1, 30, 0 }, new[] { h, m, s });
+    Utilities.DecimalHoursToHms(1.5125, ref h, ref m, ref s);
+    Assert.Equal(new[] { 1, 30, 45 }, new[] { h, m, s });
+    Utilities.DecimalHoursToHms(10.508333, ref h, ref m, ref s);
+    Assert.Equal(new[] { 10, 30, 30 }, new[] { h, m, s });
     Assert.Equal(1.5125, Utilities.DecimalHoursFromHms(1, 30, 45), 12);
     Assert.True(Utilities.Equals4DigitPrecision(1.0, 1.00005) && !Utilities.Equals3DigitPrecision(1.0, 1.002));
     Assert.True(Utilities.nearlyEqual(100f, 101f, 0.01f) && !Utilities.nearlyEqual(0f, 0.02f, 0.01f));
@@ -84,8 +88,24 @@ public partial class CommandsTests
   {
     // lengths 10 and 20: four spans of equal length; a fixed ruling at (5, 2) takes the density by length
     var output = Run("line 0 0 0 10 0 0\nline 0 5 0 20 5 0\n", "TestDevLoft\n> 0:#=4\n> Select rails\n0 1\n> Add ruling\n5,0,0\n2,5,0\n");
-    var rulings = output.Split('\n').Where(l => l.StartsWith("Rulings: ")).Select(l => l.Substring(9).Trim().Split(' ').Select(p => p.Split(',').Select(x => Math.Round(double.Parse(x, CultureInfo.InvariantCulture), 6)).ToArray()).ToArray()).ToArray();
-    Assert.Equal(new[] { 0, 0, 2.5, 5, 5, 10, 7.5, 15, 10, 20 }, rulings[0].SelectMany(r => r));
-    Assert.Equal(new[] { 0, 0, 5, 2, 6.666667, 8, 8.333333, 14, 10, 20 }, rulings[1].SelectMany(r => r));
+    var rulings = Rulings(output);
+    Assert.Equal(new[] { 0, 0, 2.5, 5, 5, 10, 7.5, 15, 10, 20 }, rulings[0]);
+    Assert.Equal(new[] { 0, 0, 5, 2, 6.666667, 8, 8.333333, 14, 10, 20 }, rulings[1]);
   }
+
+  [Fact]
+  public void DevLoftKeepsTheRulingOrderAndTheDensityAndSpacingThePanelShows()
+  {
+    // a ruling at (6, 9) after a density change goes between the ends; cleared and picked again, the rails take the
+    // density of 5 and (below) the spacing the panel still shows
+    var output = Run("line 0 0 0 8 0 0\nline 0 5 0 12 5 0\n", "TestDevLoft\n> Select rails\n0 1\n> 0:#=5\n> Add ruling\n6,0,0\n9,5,0\n> Clear rails\n> Select rails\n0 1\n");
+    var rulings = Rulings(output);
+    Assert.Equal(new double[] { 0, 0, 2, 3, 4, 6, 6, 9, 8, 12 }, rulings[1]);
+    Assert.Equal(new[] { 0, 0, 1.6, 2.4, 3.2, 4.8, 4.8, 7.2, 6.4, 9.6, 8, 12 }, rulings[2]);
+    // spacing by parameters on a rail of two unequal spans
+    output = Run("polyline 0 0 0 1 0 0 8 0 0\nline 0 5 0 12 5 0\n", "TestDevLoft\n> Parameters\n> Clear rails\n> Select rails\n0 1\n");
+    Assert.Equal(new[] { 0, 0, 0.666667, 4, 1.333333, 8, 2, 12 }, Rulings(output)[0]);
+  }
+
+  static double[][] Rulings(string output) => output.Split('\n').Where(l => l.StartsWith("Rulings: ")).Select(l => l.Substring(9).Trim().Split(' ').SelectMany(p => p.Split(',').Select(x => Math.Round(double.Parse(x, CultureInfo.InvariantCulture), 6))).ToArray()).ToArray();
 }

@@ -37,7 +37,7 @@ namespace Commands.UI
           {
             // Pushes model values into the controls; without it, controls bound before the index
             // changed would keep showing the old style's settings.
-            UpdateBindings(BindingUpdateMode.Source);
+            UpdateBindings(BindingUpdateMode.Destination);
           }
         };
         // The style table is written only when the dialog closes with Success; any other close

@@ -59,8 +59,8 @@ namespace Commands.UI
 
     void OnClosing(object sender, CancelEventArgs args)
     {
-      // A close already cancelled by another handler is left alone, so no style is appended.
-      if (args.Cancel)
+      // A close already cancelled by another handler, or one without OK, appends no style.
+      if (args.Cancel || Result != Rhino.Commands.Result.Success)
         return;
       var dialog = sender as NewDimstyleDialog;
       var model = (dialog.DataContext as DimstyleEditViewModel);

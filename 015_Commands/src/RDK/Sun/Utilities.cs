@@ -31,13 +31,11 @@ namespace Commands.RDK.Sun
             dHours -= 24.0;
           while ((double) dHours < 0.0)
             dHours += 24.0;
-          // Each part is truncated, not rounded; 1.5125 hours gives 1 h, 30.75 min and then 45 s.
-          // Floating-point error can drop a second.
-          iHour = (int) dHours;
-          double d = ((double) dHours - (double) iHour) * 60.0;
-          iMinute = (int) d;
-          double num = (d - (double) iMinute) * 60.0;
-          iSecond = (int) num;
+          // Rounded to the nearest second; 1.5125 hours gives 1 h 30 min 45 s.
+          int seconds = (int) Math.Round(dHours * 3600.0) % 86400;
+          iHour = seconds / 3600;
+          iMinute = seconds / 60 % 60;
+          iSecond = seconds % 60;
         }
 
         public static double DecimalHoursFromHms(int iHour, int iMinute, int iSecond)

@@ -37,9 +37,7 @@ namespace Commands.Commands.Developer.Galrivel
 
     public void AddFixedRuling(double t0, double t1)
     {
-      // Checks the derived list, not the fixed list, so before any rebuild the new pair is
-      // appended unsorted.
-      if (m_rulings.Count < 2)
+      if (m_fixed_rulings.Count < 2)
       {
         m_fixed_rulings.Add(new Point2d(t0, t1));
         m_rulings.Clear();
@@ -635,9 +633,8 @@ namespace Commands.Commands.Developer.Galrivel
       m_railref1 = null;
       m_input_curve0 = null;
       m_input_curve1 = null;
-      // A fresh DevLoft resets the density to 3 and spacing to Lengths; the panel bindings are not
-      // refreshed.
-      m_loft = new DevLoft();
+      // A fresh DevLoft keeps the density and spacing the panel shows.
+      m_loft = new DevLoft { Density = m_loft.Density, Spacing = m_loft.Spacing };
       Document?.Views?.Redraw();
     }
   }
