@@ -1,11 +1,12 @@
 // Stand-in for a platform's UI loop: ShowModal runs it on the caller's thread until the window closes,
 // Application.Invoke / AsyncInvoke hand work to it, and the user's part is read from Platform.Input, one
 // line at a time: a line naming a shown control's text waits for it (and clicks it if it is a button or
-// link); "=text" types into the first shown empty text box; an empty line is a click outside the window (it loses the
-// focus); "[close]" closes the window as its title bar's close box would; the end of the input closes the window (and
-// stops waiting when the window refuses). "N:#=value" sets the N-th shown number box, "N:[]" ticks or clears the N-th
-// shown check box, "N:@x,y" clicks the N-th shown drawable at that point (a disabled one takes none of these); "?"
-// prints what the shown controls show.
+// link; a disabled control answers "[disabled]"); "=text" types into the first shown empty text box; an empty line is
+// a click outside the window (it loses the focus); "[close]" closes the window as its title bar's close box would; the
+// end of the input closes the window (and stops waiting when the window refuses). "N:#=value" sets the N-th shown
+// number box, "N:[]" ticks or clears the N-th shown check box, "N:@x,y" clicks the N-th shown drawable at that point
+// (a disabled one takes none of these); "?" prints what the shown controls show. A message box takes the next line as
+// the name of the button clicked (see Handler).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -172,7 +173,9 @@ namespace EtoPlatform
       var control = index >= 0 ? matches.ElementAtOrDefault(index) : matches.FirstOrDefault(c => c is Button || c is LinkButton) ?? matches.FirstOrDefault();
       if (control == null)
         return PickListItem(root, line, index);
-      if (control is Button || control is LinkButton)
+      if (!control.Enabled && (control is Button || control is LinkButton || control is CheckBox || control is RadioButton))
+        Console.WriteLine("[disabled] " + line);
+      else if (control is Button || control is LinkButton)
       {
         Console.WriteLine("[click] " + line);
         control.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(control, new object[] { EventArgs.Empty });

@@ -46,15 +46,15 @@ public class ValidationClientTests
   [Fact]
   public void NeedsALicenseRefusesTheKeyAndTakesTheZooServerName()
   {
-    var output = Run("license", "Rhino Needs a License|Enter your license key|=Ann|=ann@example.com|=ann@example.com|=RH70-AAAA-BBBB-CCCC-DDDD-EEEE|Continue|Back|Use the Zoo|=zoo.example|Continue");
-    Assert.Contains("[message] License is not valid.", output);
+    var output = Run("license", "Rhino Needs a License|Enter your license key|=Ann|=ann@example.com|=ann@example.com|=RH70-AAAA-BBBB-CCCC-DDDD-EEEE|Continue|OK|Back|Use the Zoo|=zoo.example|Continue");
+    Assert.Contains("[verify license key] RH70-AAAA-BBBB-CCCC-DDDD-EEEE" + Environment.NewLine + "[message] License is not valid.", output);
     Assert.Contains("Result: ZooAutoDetect" + Environment.NewLine + "Zoo server: Manual zoo.example", output);
   }
 
   [Fact]
   public void NeedsALicenseOnlyLogsTheBuyPageRefusesTheEvaluationAndHandsLoginToTheCaller()
   {
-    var output = Run("license", "Buy a license key|Evaluate|Login");
+    var output = Run("license", "Buy a license key|Evaluate|OK|Login");
     Assert.Contains("[open] http://www.vendor.example/go/licenses/buy/55500d41-3a41-4474-99b3-684032a4f4df", output);
     Assert.Contains("[message] The license key is not valid.", output);
     Assert.Contains("Result: CloudZoo", output);

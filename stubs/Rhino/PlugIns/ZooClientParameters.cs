@@ -1,6 +1,7 @@
 // Stand-in for the CAD host's description of a product that needs a licence: its titles, ids, key mask and
 // licence choices, and its licence-key callbacks. Licence checks stay in force: both callbacks refuse
-// every key, validation code and previous-version key, and no licence data is made.
+// every key, validation code and previous-version key, and no licence data is made. The key check logs the key
+// it was given.
 using System;
 namespace Rhino.PlugIns
 {
@@ -24,6 +25,7 @@ namespace Rhino.PlugIns
     /// <summary>Checks a licence key (with a validation code and its install date, or for an evaluation): refused.</summary>
     public ValidateResult VerifyLicenseKey(string licenseKey, string validationCode, DateTime validationCodeInstallDate, bool gracePeriodExpired, out LicenseData licenseData)
     {
+      Console.WriteLine("[verify license key] " + licenseKey);
       licenseData = new LicenseData { ProductLicense = licenseKey, ErrorMessage = "The license key is not valid." };
       return ValidateResult.ErrorShowMessage;
     }
