@@ -112,7 +112,7 @@ public partial class CommandsTests
   public void InsertSavesItsDefaultsAndTakesDroppedFiles()
   {
     var other = Path.GetTempFileName();
-    var output = Run(Square, "Insert\n=" + other + "\nIndividual objects\nOK\n> drop " + other + "\nBlock instance\nOK\n> drop $doc\n");
+    var output = Run(Square, "Insert\n=" + other + "\nIndividual objects\nOK\n> drop " + other + "\nOK\nBlock instance\nOK\n> drop $doc\n");
     File.Delete(other);
     Assert.Contains("Insert result: Nothing", output);
     Assert.Contains("Insert " + Path.GetFileName(other) + " as a block?", output);

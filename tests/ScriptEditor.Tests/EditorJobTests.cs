@@ -122,7 +122,7 @@ public class EditorJobTests : IDisposable
   [Fact]
   public void OptionPagesShowAndSaveTheirSettings()
   {
-    var output = Run("EditScript\n\n>Options\n>?\n>Help\n>CustomHelpTag=My help\n>OK\n>Options\n>Help\n>?\n");
+    var output = Run("EditScript\n\n>Options\n>?\n>Help\nOK\n>CustomHelpTag=My help\n>OK\n>Options\n>Help\n>?\n");
     Assert.Contains("list: >RhinoScript Editor | Help\n  RhinoScript editor base options\n  RhinoScript Wiki online\n", output);
     Assert.Contains("Help and reference options\n", output);
     Assert.Contains("CustomHelpTag: My help\n", output.Substring(output.LastIndexOf("[Options]")));
