@@ -785,6 +785,7 @@ namespace RhinoXmlUiDotNet
             {
               // Create a new toolbar group that references the new toolbars, and select the new group it's the active one
               ToolBarGroup groupTarget = new ToolBarGroup();
+              groupTarget.CreateID();
               // The label is the localized "Imported From " plus the source name without
               // extension, for example "Imported From Custom". It is passed through NewItemName of
               // the target collection.
@@ -794,6 +795,7 @@ namespace RhinoXmlUiDotNet
               foreach (ToolBar tb in targetToolBars)
               {
                 ToolBarGroupItem item = new ToolBarGroupItem();
+                item.CreateID();
                 item.TextString = groupTarget.NewItemName(tb.TextString);
                 item.ToolBarID = tb.ID;
                 // Rename the group items because who knows if we're already created a group with the

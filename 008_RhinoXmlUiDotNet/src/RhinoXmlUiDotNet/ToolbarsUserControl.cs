@@ -884,6 +884,7 @@ namespace RhinoXmlUiDotNet
             {
               // create new group to put these into, then insert into the file.
               ToolBarGroup tbg = new ToolBarGroup();
+              tbg.CreateID();
               // NewItemName yields a name not already used by another group, based on "Imported
               // From " and the source file name.
               tbg.TextString = destRF.ToolBarGroups.NewItemName(Localization.LocalizeString("Imported From ", 240) + Path.GetFileNameWithoutExtension(rf.FileName));
@@ -892,6 +893,7 @@ namespace RhinoXmlUiDotNet
               foreach (var tb in lstImported)
               {
                 ToolBarGroupItem item = new ToolBarGroupItem();
+                item.CreateID();
                 item.TextString = tbg.NewItemName(tb.TextString);
                 item.ToolBarID = tb.ID;
                 int ii = tbg.AddItem(item); // who knows, it may already exist.

@@ -278,9 +278,9 @@ namespace Rhino.UI
             if (null != m)
               mrcm.m_sMenuString = m.MenuTextString;
 
-            // but if macro label also blank, use the menu item's label
+            // but if macro label also blank, use the menu item's label (a submenu's own title)
             if (string.IsNullOrEmpty (mrcm.m_sMenuString))
-              mrcm.m_sMenuString = item.TextString;
+              mrcm.m_sMenuString = (item.IsSubMenu ? item.SubMenu.TextString : item.TextString);
 
             mrcm.m_bIsSeporator = item.IsSeparator;
             mrcm.m_bChecked = item.IsChecked;

@@ -148,11 +148,11 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
 			e.Cancel = (!m_bOkayToClose);
-			// The OK button closes the dialog through its DialogResult once its click handler
-			// returns. The handler clears this flag first, and any early return leaves it false,
-			// so OnClosing cancels the close and the user can keep editing. Resetting the flag to
-			// true here means Cancel, the close box or the next close attempt goes through unless
-			// a handler clears it again.
+			// The OK click handler closes the dialog by setting DialogResult when it returns. It
+			// clears this flag first, and any early return leaves it false, so OnClosing cancels
+			// the close and the user can keep editing. Resetting the flag to true here means
+			// Cancel, the close box or the next close attempt goes through unless a handler
+			// clears it again.
 			m_bOkayToClose = true; // assume closing...
 			base.OnClosing(e);
 		}
@@ -349,6 +349,10 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 			{
 				m_bOkayToClose = false;
 				HostUtils.ExceptionReport(ex);
+			}
+			finally
+			{
+				DialogResult = DialogResult.OK;
 			}
 		}
 		#endregion buttonOK_Click
@@ -624,7 +628,6 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 			// buttonOK
 			// 
 			resources.ApplyResources(this.buttonOK, "buttonOK");
-			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.UseVisualStyleBackColor = true;
 			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
