@@ -7,9 +7,9 @@ using Rhino.UI.Controls;
 namespace RhinoXmlUiDotNet
 {
   /// <summary>
-  /// Borderless form stretched over the whole virtual desktop. Its back colour is the transparency
-  /// key, so the desktop stays visible under it while it drives the tracking frame and the
-  /// magnified image.
+  /// Borderless form stretched over the whole virtual desktop. It shows a picture of the desktop
+  /// taken before it opens (where the transparency key lets nothing through, as under Mono on X11)
+  /// while it drives the tracking frame and the magnified image; grabs read from that picture.
   /// </summary>
   class VirtualDesktopMaskForm : Form
   {
@@ -18,6 +18,7 @@ namespace RhinoXmlUiDotNet
     ScreenGrabTrackingForm TrackingForm;
 
     ToolBarControlDragItemImage DragImageForm;
+    Bitmap m_Desktop;
     public VirtualDesktopMaskForm()
     {
       // BackColor must equal TransparencyKey for the form to show through; ScreenGrabTrackingForm
@@ -27,6 +28,10 @@ namespace RhinoXmlUiDotNet
       TransparencyKey = color;
       InitializeComponent();
       CheckSize();
+      m_Desktop = new Bitmap(Width, Height);
+      using (var gfx = Graphics.FromImage(m_Desktop))
+        gfx.CopyFromScreen(Location, Point.Empty, Size);
+      BackgroundImage = m_Desktop;
       TrackingForm = new ScreenGrabTrackingForm();
     }
     public Bitmap GrabBitmap { get; private set; }
@@ -88,7 +93,7 @@ namespace RhinoXmlUiDotNet
         {
           using (var gfxScreen = Graphics.FromImage(GrabBitmap))
           {
-            gfxScreen.CopyFromScreen(screenlocation, Point.Empty, GrabBitmap.Size);
+            gfxScreen.DrawImage(m_Desktop, new Rectangle(Point.Empty, GrabBitmap.Size), new Rectangle(location, GrabBitmap.Size), GraphicsUnit.Pixel);
           }
           using (var gfxDragBmp = Graphics.FromImage(DragImageForm.BackgroundImage))
           {
@@ -174,8 +179,8 @@ namespace RhinoXmlUiDotNet
     }
 
     /// <summary>
-    /// This form owns the tracking frame, the magnified image form and GrabBitmap, and disposes all
-    /// three.
+    /// This form owns the tracking frame, the magnified image form, GrabBitmap and the desktop
+    /// picture, and disposes all four.
     /// </summary>
     protected override void Dispose(bool disposing)
     {
@@ -198,6 +203,8 @@ namespace RhinoXmlUiDotNet
           GrabBitmap.Dispose();
           GrabBitmap = null;
         }
+        if (m_Desktop != null)
+          m_Desktop.Dispose();
       }
       base.Dispose(disposing);
     }

@@ -13,7 +13,7 @@ namespace Rhino.UI.Controls
     {
       PoppedUpFrom = poppedUpFrom;
       Controls.Add(m_GroupControl);
-      m_DropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false });
+      m_DropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = ContentAlignment.TopLeft });
       m_DropDown.Closed += (sender, e) => Dispose();
     }
 

@@ -17,7 +17,7 @@ namespace Rhino.UI.Controls
       PoppedUpFrom = poppedUpFrom;
       FloatToTop = floatToTop;
       Controls.Add(m_ToolBarControl);
-      m_DropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false });
+      m_DropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = ContentAlignment.TopLeft });
       m_DropDown.Closed += (sender, e) => Dispose();
     }
 
