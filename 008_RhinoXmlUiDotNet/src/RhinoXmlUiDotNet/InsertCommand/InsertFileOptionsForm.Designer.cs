@@ -133,7 +133,6 @@ namespace RhinoXmlUiDotNet.InsertCommand
       // textBoxName
       // 
       resources.ApplyResources(this.textBoxName, "textBoxName");
-      this.tableLayoutPanelMain.SetColumnSpan(this.textBoxName, 3);
       this.textBoxName.Name = "textBoxName";
       // 
       // pictureBoxPreview
@@ -142,7 +141,6 @@ namespace RhinoXmlUiDotNet.InsertCommand
       resources.ApplyResources(this.pictureBoxPreview, "pictureBoxPreview");
       this.pictureBoxPreview.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       this.pictureBoxPreview.Name = "pictureBoxPreview";
-      this.tableLayoutPanelMain.SetRowSpan(this.pictureBoxPreview, 5);
       this.pictureBoxPreview.TabStop = false;
       this.pictureBoxPreview.SizeChanged += new System.EventHandler(this.pictureBoxPreview_SizeChanged);
       // 
@@ -174,6 +172,8 @@ namespace RhinoXmlUiDotNet.InsertCommand
       this.tableLayoutPanelMain.Controls.Add(this.labelUrl, 1, 11);
       this.tableLayoutPanelMain.Controls.Add(this.textBoxUrlDescription, 2, 12);
       this.tableLayoutPanelMain.Controls.Add(this.richTextBoxUrl, 2, 11);
+      this.tableLayoutPanelMain.SetColumnSpan(this.textBoxName, 3);
+      this.tableLayoutPanelMain.SetRowSpan(this.pictureBoxPreview, 5);
       this.tableLayoutPanelMain.Name = "tableLayoutPanelMain";
       // 
       // labelUrl
