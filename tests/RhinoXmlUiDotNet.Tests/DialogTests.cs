@@ -71,7 +71,9 @@ public partial class ToolbarsTests
     Assert.NotNull(Named(work, "tool_bar_group", "Tools"));
     Assert.Null(Named(work, "tool_bar_group", "Curves"));
     Assert.Null(Named(work, "tool_bar", "Curves"));
-    Assert.NotNull(Named(work, "tool_bar_group", "Imported From lib"));
+    XElement imported = Named(work, "tool_bar_group", "Imported From lib");
+    Assert.NotEqual(Guid.Empty, (Guid)imported.Attribute("guid"));
+    Assert.Equal((Guid)imported.Element("tool_bar_group_item").Attribute("guid"), (Guid)imported.Attribute("active_tool_bar_group"));
     Assert.NotNull(Named(work, "tool_bar", "Library"));
     Assert.NotNull(Named(exported, "tool_bar_group", "Tools"));
     Assert.NotNull(Named(exported, "tool_bar", "Library"));
@@ -115,7 +117,7 @@ public partial class ToolbarsTests
   {
     string path = FreshFile("menus");
     RunOn(path, "testFancyToolBars\n>Menu Editor\n>Menu Editor@180,13\n>Menu Editor@180,13\n>textBoxMenu=Curves\n>key Enter\n" +
-      ">Menu Editor@197,37\n>Menu Item\n>Menu text=Circle\n>Command=_Circle\n>OK\n>Menu Editor@197,57\n>Menu Item\n>Menu text=Line\n>OK\n" +
+      ">Menu Editor@197,37\n>Menu Item\n>Menu text=Circle\n>Command=_Circle\n>OK\n>Menu Editor@197,57\n>Menu Item\n>OK\n>OK\n>Menu text=Line\n>OK\n" +
       ">Menu Editor@239,57\n>Delete\n>OK\n>Close\n");
     RuiFile file = Reload(path);
     try
@@ -133,7 +135,7 @@ public partial class ToolbarsTests
   public void GroupPropertiesRenameAndHideTheSingleTab()
   {
     string path = FreshFile("group");
-    RunOn(path, "testFancyToolBars\n>~Toolbar group 1\n>Toolbar\n>Properties\n>textBoxName=Renamed\n>Hide tab when the group has a single toolbar\n>OK\n>Close\n");
+    RunOn(path, "testFancyToolBars\n>~Toolbar group 1\n>Toolbar\n>Properties\n>textBoxName=\n>OK\n>OK\n>textBoxName=Renamed\n>Hide tab when the group has a single toolbar\n>OK\n>Close\n");
     Assert.Equal("True", (string)Named(path, "tool_bar_group", "Renamed").Attribute("hide_single_tab"));
   }
 
@@ -141,10 +143,26 @@ public partial class ToolbarsTests
   public void NewToolbarGetsItsNameAndABitmapGrabbedFromTheScreen()
   {
     string path = FreshFile("toolbar");
-    RunOn(path, "testFancyToolBars\n>Toolbar\n>New Toolbar\n>textBoxName=Curves\n>Bitmap\n>Grab from screen\n>ScreenGrabTrackingForm@330,150\n>OK\n>OK\n>Close\n");
-    RuiFile file = Reload(path);
-    try { Assert.Equal(255, SmallPixel(file, file.ToolBars.ItemFrom("Curves").BitmapID).A); }
-    finally { Close(file); }
+    System.Drawing.Rectangle screen = Screen.PrimaryScreen.Bounds;
+    var at = new System.Drawing.Point(screen.Right - 40, screen.Bottom - 40);
+    using (var red = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new System.Drawing.Rectangle(at.X - 20, at.Y - 20, 60, 60), BackColor = System.Drawing.Color.Red, ShowInTaskbar = false })
+    using (var shown = new System.Drawing.Bitmap(16, 16))
+    {
+      red.Show();
+      red.Refresh();
+      Cursor.Position = at;
+      RunOn(path, "testFancyToolBars\n>Toolbar\n>New Toolbar\n>textBoxName=Curves\n>Bitmap\n>Grab from screen\n>ScreenGrabTrackingForm@" + at.X + "," + at.Y + "\n>OK\n>OK\n>Close\n");
+      using (var g = System.Drawing.Graphics.FromImage(shown))
+        g.CopyFromScreen(at, System.Drawing.Point.Empty, shown.Size);
+      RuiFile file = Reload(path);
+      try
+      {
+        System.Drawing.Bitmap grabbed = file.Bitmaps.CachedExtractedBitmap(BitmapCollections.BitmapCollectionID.Small, file.ToolBars.ItemFrom("Curves").BitmapID, true);
+        for (int i = 0; i < 256; i++)
+          Assert.Equal(shown.GetPixel(i % 16, i / 16).ToArgb(), grabbed.GetPixel(i % 16, i / 16).ToArgb());
+      }
+      finally { Close(file); }
+    }
   }
 
   [Fact]
@@ -210,5 +228,12 @@ public partial class ToolbarsTests
       Assert.Contains("RunScript: _Circle", output);
     }
     finally { Close(file); }
+  }
+
+  [Fact]
+  public void PopUpToolbarShowsItsButtonsAndAClickInItRunsTheMacro()
+  {
+    string path = FreshFile("popup", file => AddButton(file.ToolBars[0], AddMacro(file, "Circle", "_Circle", System.Drawing.Color.Red)));
+    Assert.Contains("RunScript: _Circle", RunOn(path, "-testFancyToolBars\nToolbar\n" + path + "\nPopUp\nToolbar 1\n\n\n>@45,15\n"));
   }
 }

@@ -266,10 +266,16 @@ public partial class ToolbarsTests
     Macro line = AddMacro(file, "Line", "_Line", Color.Red);
     using (var menu = new Menu())
     using (var item = NewMenuItem("Line", line.ID))
+    using (var more = new Menu())
+    using (var holder = new MenuItem { SetSubMenu = more })
     {
       menu.CreateID();
       menu.TextString = "&Curves";
       menu.AddItem(item);
+      more.CreateID();
+      more.TextString = "More";
+      more.AddItem(NewMenuItem("Arc", line.ID));
+      menu.AddItem(holder);
       file.Menus.AddItem(menu);
     }
     using (MenuItem extend = NewMenuItem("Line tool", line.ID))
@@ -284,7 +290,7 @@ public partial class ToolbarsTests
     string[] before = HostMenu(bar);
     int index = RuiEnvironment.FileCollection.LoadFile(file.FileName, true, true, false);
     Assert.Equal(before.Concat(new[] { "&Curves" }), HostMenu(bar));
-    Assert.Equal(new[] { "Line" }, HostMenu(SubMenu(bar, before.Length)));
+    Assert.Equal(new[] { "Line", "More" }, HostMenu(SubMenu(bar, before.Length)));
     Assert.Equal(new[] { "Line tool" }, HostMenu(tools));
     int redraws = MenuBarRedrawCount();
     RuiEnvironment.FileCollection.CloseFile(index, false, true);
