@@ -231,9 +231,14 @@ public partial class ToolbarsTests
   }
 
   [Fact]
-  public void PopUpToolbarShowsItsButtonsAndAClickInItRunsTheMacro()
+  public void PopUpToolbarAndGroupShowTheirButtonsAndAClickInThemRunsTheMacro()
   {
-    string path = FreshFile("popup", file => AddButton(file.ToolBars[0], AddMacro(file, "Circle", "_Circle", System.Drawing.Color.Red)));
+    string path = FreshFile("popup", file =>
+    {
+      AddButton(file.ToolBars[0], AddMacro(file, "Circle", "_Circle", System.Drawing.Color.Red));
+      file.ToolBarGroups[0].AddToolBarAtIndex(file.ToolBars.ItemFrom(file.ToolBars.CreateNewToolBar()), 1);
+    });
     Assert.Contains("RunScript: _Circle", RunOn(path, "-testFancyToolBars\nToolbar\n" + path + "\nPopUp\nToolbar 1\n\n\n>@45,15\n"));
+    Assert.Contains("RunScript: _Circle", RunOn(path, "-testFancyToolBars\nGroup\n" + path + "\nPopUp\nToolbar group 1\n\n\n>@45,40\n"));
   }
 }

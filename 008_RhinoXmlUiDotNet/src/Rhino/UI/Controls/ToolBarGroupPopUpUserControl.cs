@@ -12,6 +12,7 @@ namespace Rhino.UI.Controls
     public ToolBarGroupPopUpUserControl(Control poppedUpFrom)
     {
       PoppedUpFrom = poppedUpFrom;
+      Font = m_DropDown.Font;
       Controls.Add(m_GroupControl);
       m_DropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = ContentAlignment.TopLeft });
       m_DropDown.Closed += (sender, e) => Dispose();
