@@ -12,8 +12,9 @@ namespace Rhino.UI.Controls
     public ToolBarGroupPopUpUserControl(Control poppedUpFrom)
     {
       PoppedUpFrom = poppedUpFrom;
+      Font = m_DropDown.Font;
       Controls.Add(m_GroupControl);
-      m_DropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false });
+      m_DropDown.Items.Add(new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = ContentAlignment.TopLeft });
       m_DropDown.Closed += (sender, e) => Dispose();
     }
 
