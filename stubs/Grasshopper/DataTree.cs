@@ -15,6 +15,7 @@ namespace Grasshopper
     public IList<List<T>> Branches => m_data.Values.ToList();
     public List<T> Branch(GH_Path path) => m_data.TryGetValue(path, out var b) ? b : null;
     public List<T> Branch(params int[] path) => Branch(new GH_Path(path));
+    public List<T> Branch(int index) => m_data.Values.ElementAt(index);
     public GH_Path Path(int index) => m_data.Keys.ElementAt(index);
     public bool PathExists(GH_Path path) => m_data.ContainsKey(path);
     public List<T> EnsurePath(GH_Path path) { if (!m_data.TryGetValue(path, out var b)) m_data[path] = b = new List<T>(); return b; }

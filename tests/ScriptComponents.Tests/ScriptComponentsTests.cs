@@ -20,8 +20,10 @@ public class ScriptComponentsTests
     [InlineData("\"C# Script\" \"--set\" \"ScriptSource=A = x.Select(v => v * 2);\" x:list:double=1|2|3", "A = 2 | 4 | 6")]
     // geometry hinted and made
     [InlineData("\"C# Script\" \"--set\" \"ScriptSource=A = new Point3d(x.X, y, 0);\" x:Point3d=1,5,0 y:int=2", "A = 1,2,0")]
-    // a tree input keeps its branches
-    [InlineData("\"C# Script\" \"--set\" \"ScriptSource=A = x.BranchCount;\" x:tree={0;1}1|2{0;2}3", "A = 2")]
+    // circle and two-dimensional domain hints
+    [InlineData("\"C# Script\" \"--set\" \"ScriptSource=A = x.Radius * y.V.Length;\" x:Circle=circle(1,2,3,2.5) y:UVInterval=rect(0,0,2,3)", "A = 7.5")]
+    // a tree input keeps its branches, each reached by its index
+    [InlineData("\"C# Script\" \"--set\" \"ScriptSource=Print(x.BranchCount.ToString()); A = x.Branch(1);\" x:tree={0;1}1|2{0;2}3", "out = 2\nA = 3")]
     public void CSharpScriptRunsTheUsersCode(string line, string expected)
     {
         Assert.Contains(expected, Solve(line));
@@ -104,12 +106,23 @@ public class ScriptComponentsTests
         var moved = Path.Combine(Path.GetDirectoryName(file), "lib", "Refs.dll");
         Directory.CreateDirectory(Path.GetDirectoryName(moved));
         File.Move(lib, moved);
-        Assert.Contains("A = 8", HostStart.Run(folder, "-component \"C# Script\" --read " + file + " x:int=4"));
+        Assert.Contains("A = 8", HostStart.Run(folder, "-component \"C# Script\" --read " + file + " x=4"));
 
         var elsewhere = Path.Combine(folder, "elsewhere.dll");
         File.Move(moved, elsewhere);
-        var asked = HostStart.Run(folder, "-component \"C# Script\" --read " + file + " x:int=5", "OK", "=" + elsewhere, "OK");
+        var asked = HostStart.Run(folder, "-component \"C# Script\" --read " + file + " x=5", "OK", "=" + elsewhere, "OK");
         Assert.Contains("Window: Assembly Reference could not be resolved\nButton not enabled: OK\nout = (none)\nA = 10", asked);
+    }
+
+    [Fact]
+    public void ManageAssembliesAddsAndRemovesAReference()
+    {
+        var folder = HostStart.Folder("assemblies");
+        var lib = HostStart.Library(folder);
+        var output = HostStart.Run(folder, "-component \"C# Script\" --set \"ScriptSource=A = Lib.Twice(x);\" --menu \"Manage Assemblies\" x:int=4", "=" + lib, "Add", "OK",
+            "-component \"C# Script\" --set \"ScriptSource=A = Lib.Twice(x);\" --set ReferenceCount=1 --set \"Reference(0)=" + lib + "\" --menu \"Manage Assemblies\" x:int=4", "=" + lib, "Remove", "OK");
+        Assert.Contains("Window: Referenced Assemblies\nout = (none)\nA = 8\n", output);
+        Assert.Contains("out = Error (CS0103): The name `Lib' does not exist", output);
     }
 
     // ---- faults mended ----

@@ -1,8 +1,10 @@
 // Stand-in for the node-editor host's GH_Component: registers parameters, then solves once per
-// branch and item of its inputs (longest list; shorter inputs repeat their last item).
+// branch and item of its inputs (longest list; shorter inputs repeat their last item); writes and reads its parameters.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Data;
 using Rhino.Geometry;
@@ -26,6 +28,38 @@ namespace Grasshopper.Kernel
     protected virtual void BeforeSolveInstance() { }
     protected virtual void AfterSolveInstance() { }
     public override void CreateAttributes() { m_attributes = new GH_ComponentAttributes(this); }
+
+    /// <summary>Writes the inputs and outputs, each in its own chunk, after their count.</summary>
+    public override bool Write(GH_IWriter writer)
+    {
+      foreach (var side in new[] { Tuple.Create("param_input", Params.Input), Tuple.Create("param_output", Params.Output) })
+      {
+        var chunk = writer.CreateChunk(side.Item1);
+        chunk.SetInt32("Count", side.Item2.Count);
+        for (int i = 0; i < side.Item2.Count; i++) (side.Item2[i] as GH_DocumentObject)?.Write(chunk.CreateChunk("param_" + i));
+      }
+      return base.Write(writer);
+    }
+    /// <summary>Reads the parameters back; a variable-parameter component first creates or destroys parameters to
+    /// match the written count.</summary>
+    public override bool Read(GH_IReader reader)
+    {
+      ReadParams(reader.FindChunk("param_input"), Params.Input, GH_ParameterSide.Input);
+      ReadParams(reader.FindChunk("param_output"), Params.Output, GH_ParameterSide.Output);
+      return base.Read(reader);
+    }
+    void ReadParams(GH_IReader chunk, List<IGH_Param> list, GH_ParameterSide side)
+    {
+      if (chunk == null) return;
+      int count = chunk.GetInt32("Count");
+      if (this is IGH_VariableParameterComponent variable)
+      {
+        while (list.Count > count && variable.DestroyParameter(side, list.Count - 1)) list.RemoveAt(list.Count - 1);
+        while (list.Count < count) list.Add(variable.CreateParameter(side, list.Count));
+        variable.VariableParameterMaintenance();
+      }
+      for (int i = 0; i < Math.Min(count, list.Count); i++) (list[i] as GH_DocumentObject)?.Read(chunk.FindChunk("param_" + i));
+    }
     public static double DocumentTolerance() => Rhino.RhinoDoc.ActiveDoc?.ModelAbsoluteTolerance ?? 0.001;
     public static double DocumentAngleTolerance() => Rhino.RhinoDoc.ActiveDoc?.ModelAngleToleranceRadians ?? Rhino.RhinoMath.ToRadians(1);
     public virtual BoundingBox ClippingBox => BoundingBox.Empty;

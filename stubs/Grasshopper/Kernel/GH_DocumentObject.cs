@@ -1,4 +1,4 @@
-// Stand-in for the node-editor host's GH_DocumentObject: description, attributes and menu helpers (menus plain).
+// Stand-in for the node-editor host's GH_DocumentObject: description (written and read back), attributes and menu helpers (menus plain).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -38,8 +38,18 @@ namespace Grasshopper.Kernel
     public virtual void TriggerAutoSave() { }
     public virtual bool AppendMenuItems(ToolStripDropDown menu) { AppendAdditionalMenuItems(menu); return true; }
     public virtual void AppendAdditionalMenuItems(ToolStripDropDown menu) { }
-    public virtual bool Write(GH_IWriter writer) => true;
-    public virtual bool Read(GH_IReader reader) => true;
+    public virtual bool Write(GH_IWriter writer)
+    {
+      writer.SetString("Name", Name); writer.SetString("NickName", NickName); writer.SetString("Description", Description);
+      return true;
+    }
+    public virtual bool Read(GH_IReader reader)
+    {
+      string name = Name, nickname = NickName, description = Description;
+      reader.TryGetString("Name", ref name); reader.TryGetString("NickName", ref nickname); reader.TryGetString("Description", ref description);
+      Name = name; NickName = nickname; Description = description;
+      return true;
+    }
     public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text) => Menu_AppendItem(menu, text, null, true, false);
     public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click) => Menu_AppendItem(menu, text, click, true, false);
     public static ToolStripMenuItem Menu_AppendItem(ToolStrip menu, string text, EventHandler click, bool enabled) => Menu_AppendItem(menu, text, click, enabled, false);

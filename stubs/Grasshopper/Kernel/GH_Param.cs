@@ -31,6 +31,18 @@ namespace Grasshopper.Kernel
     public void AddSource(IGH_Param source) { m_sources.Add(source); source.Recipients.Add(this); }
     public void RemoveAllSources() { foreach (var s in m_sources) s.Recipients.Remove(this); m_sources.Clear(); }
     public override void CreateAttributes() { m_attributes = new GH_FloatingParamAttributes(this); }
+    public override bool Write(GH_IO.Serialization.GH_IWriter writer)
+    {
+      writer.SetInt32("Access", (int)Access); writer.SetBoolean("Optional", Optional);
+      return base.Write(writer);
+    }
+    public override bool Read(GH_IO.Serialization.GH_IReader reader)
+    {
+      int access = (int)Access; bool optional = Optional;
+      reader.TryGetInt32("Access", ref access); reader.TryGetBoolean("Optional", ref optional);
+      Access = (GH_ParamAccess)access; Optional = optional;
+      return base.Read(reader);
+    }
 
     public override void CollectData()
     {

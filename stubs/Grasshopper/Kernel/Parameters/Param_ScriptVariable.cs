@@ -1,4 +1,5 @@
-// Stand-in for the node-editor host's Param_ScriptVariable: a script input of any data, with its type hint.
+// Stand-in for the node-editor host's Param_ScriptVariable: a script input of any data, with its type hint (written
+// and read back by its class among the parameter's hints).
 using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel.Types;
@@ -12,5 +13,16 @@ namespace Grasshopper.Kernel.Parameters
     public List<IGH_TypeHint> Hints { get; set; } = new List<IGH_TypeHint>();
     public bool ShowHints { get; set; }
     public bool AllowTreeAccess { get; set; }
+    public override bool Write(GH_IO.Serialization.GH_IWriter writer)
+    {
+      if (TypeHint != null) writer.SetString("TypeHint", TypeHint.GetType().FullName);
+      return base.Write(writer);
+    }
+    public override bool Read(GH_IO.Serialization.GH_IReader reader)
+    {
+      string id = null;
+      TypeHint = reader.TryGetString("TypeHint", ref id) ? Hints.Find(h => h.GetType().FullName == id) : null;
+      return base.Read(reader);
+    }
   }
 }

@@ -43,6 +43,7 @@ namespace Grasshopper.Kernel.Types
     {
       if (typeof(Q) == typeof(Line) && m_value is LineCurve lc) { target = (Q)(object)lc.Line; return true; }
       if (typeof(Q) == typeof(Arc) && m_value is ArcCurve ac) { target = (Q)(object)ac.Arc; return true; }
+      if (typeof(Q) == typeof(Circle) && m_value is ArcCurve cc && cc.IsCompleteCircle) { target = (Q)(object)new Circle(cc.Arc.Plane, cc.Radius); return true; }
       if (typeof(Q) == typeof(Polyline) && m_value is PolylineCurve pc) { target = (Q)(object)pc.ToPolyline(); return true; }
       return base.CastTo(ref target);
     }
