@@ -1,10 +1,12 @@
 // Stand-in for the code-editor library's editor control, over a WinForms text box: the text, caret and selection live
 // in the attached TextSource (typing in the box goes there, edits there show in the box); a gutter on the left shows
-// each line style's back colour and image; custom drawing runs after painting. Settings that only change the
-// library's own rendering (braces, margins, outlining, white space, completion boxes) are kept and not drawn.
+// each line style's back colour and image, and names the marked lines as its text; custom drawing runs after
+// painting; smart formatting indents the lines by the parser's blocks. Settings that only change the library's own
+// rendering (braces, margins, outlining, white space, completion boxes) are kept and not drawn.
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Alternet.Editor.TextSource;
 using Alternet.Syntax;
@@ -133,14 +135,45 @@ namespace Alternet.Editor
       SelectionStart = source.TextPointToAbsolutePosition(new Point(0, line));
       SelectionLength = source.Lines[line].Length;
     }
-    /// <summary>Formatting is the library's own engine; the stand-in leaves the text as it is.</summary>
-    public void SmartFormatDocument() { }
+    /// <summary>Indents each line by its block depth in the parser's tree (a tab a level, four spaces with UseSpaces);
+    /// a clause line (Else, ElseIf) stands at its block's depth, a Case inside its Select, a continued line one deeper.</summary>
+    public void SmartFormatDocument()
+    {
+      var source = owner.Source;
+      if (source?.Lexer == null) return;
+      source.Reparse();
+      var depth = new int[source.Lines.Count];
+      Indent(source.Lexer.SyntaxTree.Root, depth);
+      var lines = new string[depth.Length];
+      for (int i = 0; i < lines.Length; i++)
+      {
+        var code = source.Lines[i].TrimStart();
+        int level = depth[i] + (i > 0 && source.Lines[i - 1].TrimEnd().EndsWith("_") ? 1 : 0);
+        lines[i] = code.Length == 0 ? "" : string.Concat(Enumerable.Repeat(owner.Lines.UseSpaces ? "    " : "\t", level)) + code;
+      }
+      var text = string.Join("\r\n", lines);
+      if (text != source.Text) source.Edit(text);
+    }
+    static void Indent(ISyntaxNode node, int[] depth)
+    {
+      foreach (var child in node.Childs)
+      {
+        var type = (NetNodeType)child.NodeType;
+        int start = child.Range.StartPoint.Y, end = child.Range.EndPoint.Y;
+        if (type == NetNodeType.ElseClause) depth[start]--;
+        else if (type == NetNodeType.CaseClause) end++;
+        else if (type == NetNodeType.Field || type == NetNodeType.LocalVariable || type == NetNodeType.Parameter || type == NetNodeType.Option) continue;
+        if (type != NetNodeType.ElseClause) for (int line = start + 1; line < end && line < depth.Length; line++) depth[line]++;
+        Indent(child, depth);
+      }
+    }
     internal void Set(int s, int l) { start = Clamp(s); length = Math.Max(0, Math.Min(l, owner.Text.Length - start)); }
     int Clamp(int v) { return Math.Max(0, Math.Min(v, owner.Text.Length)); }
   }
 
   public class SyntaxEdit : Control
   {
+    readonly Control gutter = new Control();
     readonly TextBox box = new TextBox { Multiline = true, AcceptsTab = true, AcceptsReturn = true, WordWrap = false, ScrollBars = ScrollBars.Both, BorderStyle = System.Windows.Forms.BorderStyle.None, Font = new Font(FontFamily.GenericMonospace, 10) };
     TextSource.TextSource source;
     bool syncing;
@@ -152,6 +185,11 @@ namespace Alternet.Editor
       Scrolling = new Scrolling(this);
       Selection = new Selection(this);
       Controls.Add(box);
+      Controls.Add(gutter);
+      gutter.Paint += (s, e) => PaintGutter(e.Graphics);
+      gutter.MouseDown += (s, e) => OnMouseDown(e);
+      gutter.MouseClick += (s, e) => OnMouseClick(e);
+      gutter.Click += (s, e) => OnClick(e);
       SetStyle(ControlStyles.ResizeRedraw, true);
       box.TextChanged += (s, e) => { if (!syncing && source != null) { syncing = true; source.Edit(box.Text); syncing = false; TakeCaret(); } };
       box.KeyUp += (s, e) => TakeCaret();
@@ -285,7 +323,7 @@ namespace Alternet.Editor
     {
       if (!syncing) { syncing = true; box.Text = Text; syncing = false; }
       RaiseState(NotifyState.Edit | NotifyState.PositionChanged);
-      Invalidate();
+      StylesChanged(sender, e);
     }
 
     void SourcePositionChanged(object sender, EventArgs e)
@@ -296,7 +334,15 @@ namespace Alternet.Editor
     }
 
     void SourceModifiedChanged(object sender, EventArgs e) { ModifiedChanged?.Invoke(this, EventArgs.Empty); }
-    void StylesChanged(object sender, EventArgs e) { Invalidate(); }
+    /// <summary>The gutter shows each marked line's style; its text names them ("gutter: 6 Breakpoint, …", lines from 1).</summary>
+    void StylesChanged(object sender, EventArgs e)
+    {
+      var marks = source == null ? new string[0] : Enumerable.Range(0, source.Lines.Count).Where(i => source.LineStyles.GetLineStyle(i) >= 0 && source.LineStyles.GetLineStyle(i) < LineStyles.Count)
+        .Select(i => (i + 1) + " " + LineStyles[source.LineStyles.GetLineStyle(i)].Name).ToArray();
+      gutter.Text = marks.Length == 0 ? "" : "gutter: " + string.Join(", ", marks);
+      gutter.Invalidate();
+      Invalidate();
+    }
     void RaiseState(NotifyState state) { SourceStateChanged?.Invoke(this, new NotifyEventArgs { State = state }); }
 
     protected override void OnBackColorChanged(EventArgs e) { box.BackColor = BackColor; base.OnBackColorChanged(e); }
@@ -305,6 +351,8 @@ namespace Alternet.Editor
     {
       int g = Gutter.Visible ? Gutter.Width : 0;
       box.SetBounds(g, 0, Math.Max(0, Width - g), Height);
+      gutter.SetBounds(0, 0, g, Height);
+      gutter.Visible = Gutter.Visible;
       base.OnLayout(e);
     }
 
@@ -317,17 +365,21 @@ namespace Alternet.Editor
     protected override void OnPaint(PaintEventArgs e)
     {
       base.OnPaint(e);
-      if (source != null && Gutter.Visible)
+      CustomDraw?.Invoke(this, new CustomDrawEventArgs { DrawStage = DrawStage.After, DrawState = DrawState.Control, Painter = new Common.GraphicsPainter(e.Graphics) });
+    }
+
+    void PaintGutter(Graphics graphics)
+    {
+      if (source != null)
         for (int i = 0, first = FirstVisibleLine; i <= LinesInHeight && first + i < source.Lines.Count; i++)
         {
           int style = source.LineStyles.GetLineStyle(first + i);
           if (style < 0 || style >= LineStyles.Count) continue;
-          using (var brush = new SolidBrush(LineStyles[style].BackColor)) e.Graphics.FillRectangle(brush, 0, box.Top + i * LineHeight, Gutter.Width, LineHeight);
+          using (var brush = new SolidBrush(LineStyles[style].BackColor)) graphics.FillRectangle(brush, 0, box.Top + i * LineHeight, Gutter.Width, LineHeight);
           var images = Gutter.Images;
           if (images != null && LineStyles[style].ImageIndex >= 0 && LineStyles[style].ImageIndex < images.Images.Count)
-            e.Graphics.DrawImage(images.Images[LineStyles[style].ImageIndex], 2, box.Top + i * LineHeight);
+            graphics.DrawImage(images.Images[LineStyles[style].ImageIndex], 2, box.Top + i * LineHeight);
         }
-      CustomDraw?.Invoke(this, new CustomDrawEventArgs { DrawStage = DrawStage.After, DrawState = DrawState.Control, Painter = new Common.GraphicsPainter(e.Graphics) });
     }
   }
 }

@@ -94,7 +94,7 @@ namespace Alternet.Editor.TextSource
       set { lexer = value; Reparse(); }
     }
 
-    void Reparse() { lexer?.Parse(lines.List); }
+    internal void Reparse() { lexer?.Parse(lines.List); }
 
     public int TextPointToAbsolutePosition(Point p)
     {

@@ -73,23 +73,35 @@ public class EditorJobTests : IDisposable
   }
 
   [Fact]
+  public void ReplaceReplacesTheFoundTextThenEveryOccurrence()
+  {
+    var output = Run("EditScript\n" + File("t.rvb", Script) + "\n>Replace\n>Find=G_COUNT\n>Replace with=n\n>Replace\n>Replace\n>?\n>Replace all\n>?\n");
+    var shown = output.Split(new[] { "[Script Editor]" }, StringSplitOptions.None);
+    Assert.Contains("| Dim n, g_name\n", shown[1]);
+    Assert.Contains("| \t\t\tg_count = g_count + 1\n", shown[1]);
+    Assert.Contains("| \t\t\tn = n + 1\n", shown[2]);
+  }
+
+  [Fact]
   public void BreakPointsCycleAndInvalidLinesLoseThem()
   {
-    var output = Run("EditScript\n" + File("t.rvb", Script) + "\n" + GoTo(6) + ">Toggle break point\n" + GoTo(4) + ">Toggle break point\n>Debug\n"
-      + GoTo(6) + ">Toggle break point\n>Debug\n>Toggle break point\n>Toggle break point\n>Debug\n");
+    var output = Run("EditScript\n" + File("t.rvb", Script) + "\n" + GoTo(6) + ">Toggle break point\n" + GoTo(4) + ">Toggle break point\n>Debug\n>?\n"
+      + GoTo(6) + ">Toggle break point\n>Debug\n>?\n>Toggle break point\n>?\n>Toggle break point\n>Debug\n>?\n");
     var runs = output.Split(new[] { "! -_NoEcho -_RunScript (" }, StringSplitOptions.None);
     Assert.Equal(4, runs.Length);
     Assert.Contains("Call RhinoScriptUserBreakPoint(5, ", runs[1]);
     Assert.DoesNotContain("BreakPoint(3, ", runs[1]);
     Assert.Contains("Call RhinoScriptAutoBreakPoint(5, ", runs[2]);
     Assert.Contains("Call RhinoScriptUserBreakPoint(5, ", runs[3]);
+    var gutters = output.Split(new[] { "[Script Editor]" }, StringSplitOptions.None).Skip(1).Select(shown => shown.Split('\n').FirstOrDefault(l => l.StartsWith("  gutter:"))).ToArray();
+    Assert.Equal(new[] { "  gutter: 6 Breakpoint", "  gutter: 6 InactiveBreakpoint", null, "  gutter: 6 Breakpoint" }, gutters);
   }
 
   [Fact]
   public void RunHandsTheScriptTextOn()
   {
     var output = Run("EditScript\n" + File("t.rvb", Script) + "\n>Run\nRunActiveScript\n");
-    Assert.Equal(2, output.Split(new[] { "Function Twice(ByVal x)\n  Twice = 2 * x\nEnd Function\n" }, StringSplitOptions.None).Length - 1);
+    Assert.Equal(2, output.Split(new[] { "Function Twice(ByVal x)\n\tTwice = 2 * x\nEnd Function\n" }, StringSplitOptions.None).Length - 1);
     Assert.Contains("RunActiveScript result: Success", output);
   }
 
@@ -98,10 +110,10 @@ public class EditorJobTests : IDisposable
   {
     var output = Run("EditScript\n" + File("t.rvb", Script) + "\n>Debug\n");
     var debug = output.Substring(output.IndexOf("! -_NoEcho -_RunScript ( Option Explicit\nCall RhinoScriptAutoBreakPoint(1, Array(\"g_count\", \"g_name\"), Array(g_count, g_name), Null, Null, Null, Null, Null, Null) : Dim g_count, g_name\n"));
-    Assert.Contains("Call RhinoScriptAutoBreakPoint(4, Array(\"g_count\", \"g_name\"), Array(g_count, g_name), Array(\"i\", \"arr\"), Array(i, arr), Null, Null, Null, Null) :   Dim i, arr\n", debug);
-    Assert.Contains("\n    3)\n", debug);
-    Assert.Contains("\n    Else\n", debug);
-    Assert.Contains("Null, Null, Array(\"x\"), Array(x), Array(\"Twice\"), Array(Twice)) :   Twice = 2 * x\n", debug);
+    Assert.Contains("Call RhinoScriptAutoBreakPoint(4, Array(\"g_count\", \"g_name\"), Array(g_count, g_name), Array(\"i\", \"arr\"), Array(i, arr), Null, Null, Null, Null) : \tDim i, arr\n", debug);
+    Assert.Contains("\n\t\t3)\n", debug);
+    Assert.Contains("\n\t\tElse\n", debug);
+    Assert.Contains("Null, Null, Array(\"x\"), Array(x), Array(\"Twice\"), Array(Twice)) : \tTwice = 2 * x\n", debug);
     Assert.Contains("Sub RhinoScriptUserBreakPoint(", debug);
     Assert.Contains("GetPlugInObject(\"5b0f3c52-6e1d-4a4f-9d6b-2c7e8a41f3d9\")", debug);
     Assert.EndsWith("End Sub\n )\n", debug);
