@@ -1,8 +1,10 @@
 // Stand-in for the CAD host's base of the Get* input classes: answers are read from the host's input queue (standard
-// input), one line per prompt: "!" or end of input cancels, an empty line is Enter, "Name" or "Name=value" picks an option.
+// input), one line per prompt: "!" or end of input cancels, an empty line is Enter, "Name" or "Name=value" picks an option
+// (a value that does not parse is refused and asked again).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 namespace Rhino.Input.Custom
 {
   public partial class GetBaseClass : IDisposable
@@ -68,7 +70,9 @@ namespace Rhino.Input.Custom
         line = line?.Trim();
         if (line == null || line == "!") return _result = GetResult.Cancel;
         if (line.Length == 0) return _result = onEnter?.Invoke() ?? (_acceptNothing ? GetResult.Nothing : GetResult.Cancel);
-        if (PickOption(line)) return _result = GetResult.Option;
+        var picked = PickOption(line);
+        if (picked == true) return _result = GetResult.Option;
+        if (picked == null) { RhinoApp.WriteLine("Invalid answer: " + line); continue; }
         if (_acceptNumber && double.TryParse(line, NumberStyles.Float, CultureInfo.InvariantCulture, out _number))
           if (_number != 0 || _acceptZero) return _result = GetResult.Number;
           else { RhinoApp.WriteLine("Invalid answer: " + line); continue; }
@@ -77,7 +81,8 @@ namespace Rhino.Input.Custom
       }
     }
 
-    bool PickOption(string line)
+    /// <summary>Picks the option the line names; null when its value does not parse (the answer is refused).</summary>
+    bool? PickOption(string line)
     {
       int eq = line.IndexOf('=');
       string name = (eq < 0 ? line : line.Substring(0, eq)).TrimStart('_').Trim(), value = eq < 0 ? null : line.Substring(eq + 1).Trim();
@@ -87,14 +92,23 @@ namespace Rhino.Input.Custom
       if (o.Toggle != null)
         o.Toggle.CurrentValue = value == null ? !o.Toggle.CurrentValue : string.Equals(value, o.Toggle.OnValue, StringComparison.OrdinalIgnoreCase) || value == "1" || string.Equals(value, "true", StringComparison.OrdinalIgnoreCase);
       else if (o.Double != null && value != null)
-        o.Double.CurrentValue = Math.Max(o.Double.Lower, Math.Min(o.Double.Upper, double.Parse(value, inv)));
+      {
+        if (!double.TryParse(value, NumberStyles.Float, inv, out double d)) return null;
+        o.Double.CurrentValue = Math.Max(o.Double.Lower, Math.Min(o.Double.Upper, d));
+      }
       else if (o.Color != null && value != null)
       {
-        var rgb = value.Split(',');
-        o.Color.CurrentValue = rgb.Length == 3 ? System.Drawing.Color.FromArgb(int.Parse(rgb[0], inv), int.Parse(rgb[1], inv), int.Parse(rgb[2], inv)) : System.Drawing.Color.FromName(value);
+        var rgb = value.Split(',').Select(s => int.TryParse(s, NumberStyles.Integer, inv, out int c) && c >= 0 && c <= 255 ? c : -1).ToArray();
+        var named = System.Drawing.Color.FromName(value);
+        if (rgb.Length == 3 && rgb.All(c => c >= 0)) o.Color.CurrentValue = System.Drawing.Color.FromArgb(rgb[0], rgb[1], rgb[2]);
+        else if (named.IsKnownColor) o.Color.CurrentValue = named;
+        else return null;
       }
       else if (o.Integer != null && value != null)
-        o.Integer.CurrentValue = Math.Max(o.Integer.Lower, Math.Min(o.Integer.Upper, int.Parse(value, inv)));
+      {
+        if (!int.TryParse(value, NumberStyles.Integer, inv, out int n)) return null;
+        o.Integer.CurrentValue = Math.Max(o.Integer.Lower, Math.Min(o.Integer.Upper, n));
+      }
       else if (o.List != null)
       {
         int i = value == null ? (o.CurrentListOptionIndex + 1) % o.List.Length : Array.FindIndex(o.List, s => string.Equals(s, value, StringComparison.OrdinalIgnoreCase));
