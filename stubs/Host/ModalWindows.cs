@@ -1,7 +1,7 @@
 // Stand-in for the user at the host's windows while one that hosted code opened is modal (WinForms): each input line
 // acts on the open windows as a "> …" line does (the ">" may be left out; see ScreenUser); end of input closes the modal
 // window. Also the host's hidden main window, which owns the dialogs, the flag that code runs in the host, and the
-// pop-ups closed when the host quits.
+// pop-ups and windows closed when the host quits.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,10 +27,11 @@ namespace Host
       Application.Idle += OnIdle;
     }
 
-    /// <summary>When the host quits: open drop-downs (pop-ups) close.</summary>
-    internal static void CloseDropDowns()
+    /// <summary>When the host quits: open drop-downs (pop-ups) close, then the windows left open.</summary>
+    internal static void CloseWindows()
     {
       foreach (var drop in ScreenUser.DropDowns()) drop.Close();
+      foreach (var form in Application.OpenForms.Cast<Form>().Reverse().ToList()) form.Close();
       Application.DoEvents();
     }
 

@@ -60,7 +60,7 @@ namespace Host
       RhinoDoc.OnCloseDocument(doc);
       foreach (var plugIn in LoadedPlugIns) plugIn.Shutdown();
       LoadedPlugIns.Clear();
-      ModalWindows.CloseDropDowns();
+      ModalWindows.CloseWindows();
       return 0;
     }
 
