@@ -5,7 +5,8 @@
 // ">text@x,y" clicks at that point of the window (or control) showing that text (">right text@x,y" with the right
 // button), ">key Enter" presses a key in the focused box of the window on top, ">~text" moves the pointer over a
 // list-view row (menu-like lists select the row under the pointer), and ">?" prints what the windows show
-// (labels, boxes, lists, tabs, open menus). Open windows get their messages between input lines.
+// (labels, boxes, lists, tabs, open menus). A disabled control takes none of these: "[disabled] <line>" is printed.
+// Open windows get their messages between input lines.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,7 +86,7 @@ namespace Host
       foreach (var drop in DropDowns())
         foreach (var item in Items(drop.Items).Where(i => Shows(i.Text, name)))
         {
-          Click(item);
+          if (!Refused(item.Enabled, name, value)) Click(item);
           return true;
         }
       var controls = forms.SelectMany(Controls).ToList();
@@ -96,22 +97,24 @@ namespace Host
         if (c is ToolStrip strip)
           foreach (var item in strip.Items.Cast<ToolStripItem>().Where(named))
           {
+            if (Refused(item.Enabled, name, value)) return true;
             if (value != null) item.Text = value;
             else Click(item);
             return true;
           }
         if (c is ListBox list && list.Items.Cast<object>().Any(o => Shows(list.GetItemText(o), name)))
         {
-          list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(o => Shows(list.GetItemText(o), name));
+          if (!Refused(list.Enabled, name, value)) list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(o => Shows(list.GetItemText(o), name));
           return true;
         }
         if (value == null && c is TreeView tree && Nodes(tree.Nodes).FirstOrDefault(n => Shows(n.Text, name)) is TreeNode node)
         {
-          tree.SelectedNode = node;
+          if (!Refused(tree.Enabled, name, value)) tree.SelectedNode = node;
           return true;
         }
         if (value == null && c is ListView view && view.Items.Cast<ListViewItem>().FirstOrDefault(i => Shows(i.Text, name.TrimStart('~'))) is ListViewItem row)
         {
+          if (Refused(view.Enabled, name, value)) return true;
           var r = row.GetBounds(ItemBoundsPortion.Entire);
           bool hover = name.StartsWith("~");
           var e = new MouseEventArgs(hover ? MouseButtons.None : MouseButtons.Left, hover ? 0 : 1, r.Left + 2, r.Top + r.Height / 2, 0);
@@ -125,6 +128,7 @@ namespace Host
         }
         if (value != null && (c is TextBoxBase || c is UpDownBase || c is ComboBox) && (c.Name == name || Labels(c, name)))
         {
+          if (Refused(c.Enabled, name, value)) return true;
           c.Text = value;
           // A number box takes the typed text as its value when the user leaves it.
           if (c is UpDownBase) c.GetType().GetMethod("ValidateEditText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, null);
@@ -132,6 +136,7 @@ namespace Host
         }
         if (value == null && !(c is Form) && (Shows(c.Text, name) || c.Name == name))
         {
+          if (Refused(c.Enabled, name, value)) return true;
           Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
           Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
           Raise(c, "OnClick", EventArgs.Empty);
@@ -141,6 +146,7 @@ namespace Host
       foreach (var strip in controls.OfType<ToolStrip>())
         foreach (var item in Items(strip.Items).Where(named))
         {
+          if (Refused(item.Enabled, name, value)) return true;
           if (value != null) item.Text = value;
           else Click(item);
           return true;
@@ -149,12 +155,20 @@ namespace Host
       foreach (var c in controls.Where(c => c.ContextMenuStrip != null))
         foreach (var item in Items(c.ContextMenuStrip.Items).Where(i => Shows(i.Text, name)))
         {
+          if (Refused(c.Enabled && item.Enabled, name, value)) return true;
           c.ContextMenuStrip.Show(c, System.Drawing.Point.Empty);
           Click(item);
           c.ContextMenuStrip.Close();
           return true;
         }
       return false;
+    }
+
+    /// <summary>A disabled control takes no input: the user finds it greyed out and says so.</summary>
+    static bool Refused(bool enabled, string name, string value)
+    {
+      if (!enabled) RhinoApp.WriteLine("[disabled] " + name + (value == null ? "" : "=" + value));
+      return !enabled;
     }
 
     static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
@@ -201,11 +215,13 @@ namespace Host
       Control target = forms.FirstOrDefault(f => Shows(f.Text, name)) ?? DropDowns().FirstOrDefault(d => Shows(d.Text, name)) as Control ??
         forms.SelectMany(Controls).FirstOrDefault(c => Shows(c.Text, name) || c.Name == name);
       if (target == null) return false;
+      string line = name + "@" + point.X + "," + point.Y;
       for (var child = target.GetChildAtPoint(point, GetChildAtPointSkip.Invisible); child != null; child = target.GetChildAtPoint(point, GetChildAtPointSkip.Invisible))
       {
         point = child.PointToClient(target.PointToScreen(point));
         target = child;
       }
+      if (Refused(target.Enabled, line, null)) return true;
       var e = new MouseEventArgs(button, 1, point.X, point.Y, 0);
       foreach (var method in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Raise(target, method, e);
       Raise(target, "OnClick", EventArgs.Empty);
