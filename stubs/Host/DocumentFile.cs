@@ -5,7 +5,7 @@
 // "text x y z height words", "rtext x y z height words" (rich text) and "dot x y z words" (text dot). The document's
 // sun, render settings and textures: see DocumentFile.Render.cs.
 // "block name [updatetype file]" adds a block definition (update type static, embedded, linked or linkedandembedded;
-// linked ones name their file).
+// linked ones name their file); "instance x y z name" a block instance of that definition placed at the point.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -50,7 +50,7 @@ namespace Host
         selected = words.Last() == "selected";
         if (selected) words.RemoveAt(words.Count - 1);
         if (words[0] == "sun" || words[0] == "render" || words[0] == "texture") { ReadRender(doc, words); current = null; continue; }
-        var pts = Points(words[0] == "text" || words[0] == "rtext" || words[0] == "dot" ? words.Take(4).ToList() : words);
+        var pts = Points(words[0] == "text" || words[0] == "rtext" || words[0] == "dot" || words[0] == "instance" ? words.Take(4).ToList() : words);
         string Words(int from) => string.Join(" ", words.Skip(from));
         switch (words[0])
         {
@@ -63,6 +63,7 @@ namespace Host
           case "line": current = new LineCurve(pts[0], pts[1]); break;
           case "polyline": current = new PolylineCurve(pts); break;
           case "mesh": current = new Mesh(); break;
+          case "instance": current = new InstanceReferenceGeometry((doc.InstanceDefinitions.Find(Words(4), true) ?? throw new InvalidDataException("Unknown block in " + path + ": " + raw)).Id, Transform.Translation(new Vector3d(pts[0]))); break;
           default: throw new InvalidDataException("Unknown object in " + path + ": " + raw);
         }
       }
@@ -109,6 +110,7 @@ namespace Host
           case NurbsCurve nc: w.WriteLine("nurbs " + nc.Degree + " " + string.Join(" ", nc.ControlPoints.Select(Xyz)) + tail); break;
           case RichText rt: w.WriteLine(string.Format(Inv, "rtext {0} {1} {2}", Xyz(rt.Plane.Origin), rt.TextHeight, rt.PlainText) + tail); break;
           case TextEntity te: w.WriteLine(string.Format(Inv, "text {0} {1} {2}", Xyz(te.Plane.Origin), te.TextHeight, te.PlainText) + tail); break;
+          case InstanceReferenceGeometry ir: w.WriteLine("instance " + Xyz(ir.Xform * Point3d.Origin) + " " + doc.InstanceDefinitions.Find(ir.ParentIdefId, false)?.Name + tail); break;
           case TextDot td: w.WriteLine("dot " + Xyz(td.Point) + " " + td.Text + tail); break;
           case PlaneSurface ps: w.WriteLine(string.Format(Inv, "plane {0} {1} {2} {3} {4} {5}", Xyz(ps.PointAt(0, 0)), Xyz(new Point3d(ps.NormalAt(0, 0))), ps.Domain(0).T0, ps.Domain(0).T1, ps.Domain(1).T0, ps.Domain(1).T1) + tail); break;
           case Mesh m:

@@ -4,7 +4,7 @@ namespace Rhino
 {
   public partial class RhinoDoc
   {
-    internal RhinoDoc() { Objects = new ObjectTable(this); Views = new ViewTable(); }
+    internal RhinoDoc() { Objects = new ObjectTable(this); Views = new ViewTable(); InstanceDefinitions = new InstanceDefinitionTable(this); }
     public static RhinoDoc ActiveDoc { get; internal set; }
     public ObjectTable Objects { get; }
     public ViewTable Views { get; }
@@ -15,7 +15,7 @@ namespace Rhino
     DimStyleTable _dimStyles;
     public DimStyleTable DimStyles => _dimStyles ?? (_dimStyles = new DimStyleTable(this));
     public FontTable Fonts { get; } = new FontTable();
-    public InstanceDefinitionTable InstanceDefinitions { get; } = new InstanceDefinitionTable();
+    public InstanceDefinitionTable InstanceDefinitions { get; }
     public int DistanceDisplayPrecision { get; set; } = 3;
     uint _undoRecord;
     /// <summary>Opens an undo record (the host stand-in keeps no undo history; the serial numbers are real).</summary>

@@ -1,7 +1,7 @@
 // Stand-in for the CAD host's block definition (id, name, state, description, hyperlink and the file it is linked
-// to). Previews are host drawing: none is made. References are the document's block instances; the document file
-// holds none.
+// to). Previews are host drawing: none is made. References are the document's block instances.
 using System;
+using System.Linq;
 namespace Rhino.DocObjects
 {
   public class InstanceDefinition
@@ -19,7 +19,13 @@ namespace Rhino.DocObjects
     public InstanceDefinitionLayerStyle LayerStyle { get; internal set; }
     public bool SkipNestedLinkedDefinitions { get; internal set; }
     public System.Drawing.Bitmap CreatePreviewBitmap(Display.DefinedViewportProjection definedViewportProjection, DisplayMode displayMode, System.Drawing.Size bitmapSize) { return null; }
-    public InstanceObject[] GetReferences(int wheretoLook) { return new InstanceObject[0]; }
+    internal RhinoDoc Document;
+    /// <summary>No definition holds another here: 0 and 1 answer the document's instances of this one, 2 (references from other definitions) none.</summary>
+    public InstanceObject[] GetReferences(int wheretoLook)
+    {
+      if (wheretoLook == 2 || Document == null) return new InstanceObject[0];
+      return Document.Objects.OfType<InstanceObject>().Where(o => ((Geometry.InstanceReferenceGeometry)o.Geometry).ParentIdefId == Id).ToArray();
+    }
     public bool InUse(int wheretoLook) { return GetReferences(wheretoLook).Length > 0; }
   }
 }

@@ -3,5 +3,6 @@ namespace Rhino.DocObjects
 {
   public class InstanceObject : RhinoObject
   {
+    public override ObjectType ObjectType => ObjectType.InstanceReference;
   }
 }

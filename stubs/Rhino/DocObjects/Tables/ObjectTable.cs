@@ -19,7 +19,7 @@ namespace Rhino.DocObjects.Tables
       if (geometry == null) return Guid.Empty;
       RhinoObject obj = geometry is Mesh ? new MeshObject() : geometry is Curve ? new CurveObject() : geometry is Point ? (RhinoObject)new PointObject()
         : geometry is TextEntity ? new TextObject() : geometry is RichText ? new RichTextObject() : geometry is AnnotationBase ? new AnnotationObjectBase()
-        : geometry is TextDot ? new TextDotObject() : geometry is PointCloud ? new PointCloudObject() : geometry is Brep ? new BrepObject() : geometry is Surface ? new SurfaceObject() : new RhinoObject();
+        : geometry is InstanceReferenceGeometry ? new InstanceObject() : geometry is TextDot ? new TextDotObject() : geometry is PointCloud ? new PointCloudObject() : geometry is Brep ? new BrepObject() : geometry is Surface ? new SurfaceObject() : new RhinoObject();
       obj.Id = Guid.NewGuid();
       obj.NewRuntimeSerialNumber();
       obj.Geometry = geometry.Duplicate();
