@@ -27,11 +27,12 @@ namespace Host
       Application.Idle += OnIdle;
     }
 
-    /// <summary>When the host quits: open drop-downs (pop-ups) close, then the windows left open.</summary>
+    /// <summary>When the host quits: open drop-downs (pop-ups) close, then the windows left open (the main window stays for
+    /// a next start in the same process).</summary>
     internal static void CloseWindows()
     {
       foreach (var drop in ScreenUser.DropDowns()) drop.Close();
-      foreach (var form in Application.OpenForms.Cast<Form>().Reverse().ToList()) form.Close();
+      foreach (var form in Application.OpenForms.Cast<Form>().Reverse().Where(f => f != RhinoApp.HostMainWindow).ToList()) form.Close();
       Application.DoEvents();
     }
 
