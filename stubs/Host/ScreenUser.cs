@@ -222,6 +222,7 @@ namespace Host
         target = child;
       }
       if (Refused(target.Enabled, line, null)) return true;
+      Cursor.Position = target.PointToScreen(point); // the pointer is where the user clicks
       var e = new MouseEventArgs(button, 1, point.X, point.Y, 0);
       foreach (var method in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Raise(target, method, e);
       Raise(target, "OnClick", EventArgs.Empty);

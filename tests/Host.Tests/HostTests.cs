@@ -9,6 +9,7 @@ using Xunit;
 public class HostTests
 {
     static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+    static readonly string Tmp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "host-tests-" + Guid.NewGuid().ToString("N"))).FullName;
 
     static string Host(string args, string input) { return Host(args, input, out _); }
 
@@ -16,6 +17,7 @@ public class HostTests
     {
         var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, "Host.exe") + "\" " + args)
         { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true, WorkingDirectory = Bin };
+        psi.EnvironmentVariables["TMPDIR"] = Tmp; // the script editor's compiled libraries apart from other test runs
         using (var p = Process.Start(psi))
         {
             p.StandardInput.Write(input);

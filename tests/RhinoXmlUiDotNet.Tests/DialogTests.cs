@@ -150,10 +150,9 @@ public partial class ToolbarsTests
     {
       red.Show();
       red.Refresh();
-      Cursor.Position = at;
-      RunOn(path, "testFancyToolBars\n>Toolbar\n>New Toolbar\n>textBoxName=Curves\n>Bitmap\n>Grab from screen\n>ScreenGrabTrackingForm@" + at.X + "," + at.Y + "\n>OK\n>OK\n>Close\n");
       using (var g = System.Drawing.Graphics.FromImage(shown))
         g.CopyFromScreen(at, System.Drawing.Point.Empty, shown.Size);
+      RunOn(path, "testFancyToolBars\n>Toolbar\n>New Toolbar\n>textBoxName=Curves\n>Bitmap\n>Grab from screen\n>ScreenGrabTrackingForm@" + at.X + "," + at.Y + "\n>OK\n>OK\n>Close\n");
       RuiFile file = Reload(path);
       try
       {
