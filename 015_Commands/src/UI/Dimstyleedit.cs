@@ -1139,7 +1139,7 @@ namespace Commands.UI
       {
         if (args.PropertyName.Equals("CurrentStyleIndex"))
         {
-          UpdateBindings(BindingUpdateMode.Source);
+          UpdateBindings(BindingUpdateMode.Destination);
         }
       }
       #endregion
