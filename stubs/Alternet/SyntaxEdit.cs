@@ -189,7 +189,6 @@ namespace Alternet.Editor
       gutter.Paint += (s, e) => PaintGutter(e.Graphics);
       gutter.MouseDown += (s, e) => OnMouseDown(e);
       gutter.MouseClick += (s, e) => OnMouseClick(e);
-      gutter.Click += (s, e) => OnClick(e);
       SetStyle(ControlStyles.ResizeRedraw, true);
       box.TextChanged += (s, e) => { if (!syncing && source != null) { syncing = true; source.Edit(box.Text); syncing = false; TakeCaret(); } };
       box.KeyUp += (s, e) => TakeCaret();

@@ -85,7 +85,7 @@ public class EditorJobTests : IDisposable
   [Fact]
   public void BreakPointsCycleAndInvalidLinesLoseThem()
   {
-    var output = Run("EditScript\n" + File("t.rvb", Script) + "\n" + GoTo(6) + ">Toggle break point\n" + GoTo(4) + ">Toggle break point\n>Debug\n>?\n"
+    var output = Run("EditScript\n" + File("t.rvb", Script) + "\n>m_text_editor@5,88\n" + GoTo(4) + ">Toggle break point\n>Debug\n>?\n"
       + GoTo(6) + ">Toggle break point\n>Debug\n>?\n>Toggle break point\n>?\n>Toggle break point\n>Debug\n>?\n");
     var runs = output.Split(new[] { "! -_NoEcho -_RunScript (" }, StringSplitOptions.None);
     Assert.Equal(4, runs.Length);
