@@ -169,9 +169,9 @@ namespace ScriptEditor.Controls
                 return false;
 
             Guid activeCmd = typeof(Commands.CmdRunActiveScript).GUID;
-            // With exactly one command on the stack, the stack counts as clean unless that command
+            // With exactly one command on the stack, the stack counts as clean only when that command
             // is CmdRunActiveScript.
-            return activeCmd != cmdStack[0];
+            return activeCmd == cmdStack[0];
         }
 
         public bool RunScript()
@@ -743,6 +743,7 @@ namespace ScriptEditor.Controls
         void EditorDragEnterEvent(object sender, DragEventArgs e)
         {
             //Eliminate Highlighted Strings as Targets for Dropped Clipboard Text
+            dragdrop_SelStart = int.MinValue;
             if (e.AllowedEffect == DragDropEffects.Copy)
             {
                 // This applies only when Copy is the sole allowed effect. The selection is saved
@@ -761,6 +762,8 @@ namespace ScriptEditor.Controls
         void EditorDragLeaveEvent(object sender, EventArgs e)
         {
             //Restore Highlighting
+            if (dragdrop_SelStart == int.MinValue)
+                return;
             m_text_editor.Selection.SelectionStart = dragdrop_SelStart;
             m_text_editor.Selection.SelectionLength = dragdrop_SelLength;
         }
