@@ -29,6 +29,7 @@ public class InstallLicenseTests : IDisposable
     Console.SetOut(console);
     Settings.DeleteSetting("ManualValidationInProgress");
     Settings.DeleteSetting("ValidationServer");
+    Settings.DeleteSetting("Debug");
     if (Directory.Exists(ZooLicense.LicenseFolder))
       Directory.Delete(ZooLicense.LicenseFolder, true);
   }
@@ -73,6 +74,16 @@ public class InstallLicenseTests : IDisposable
     Assert.Equal(0, Run("/uninstall", Id));
     Assert.Equal(1, Run("/isinstalled", Id, "Release"));
     Assert.Equal(1, Run("/uninstall", Id));
+  }
+
+  // With debug output on, a product id in braces is printed as given.
+  [Fact]
+  public void DebugOutputTakesABracedProductId()
+  {
+    Settings.SaveSetting("Debug", "1");
+    EtoPlatform.Platform.Input = new StringReader("");
+    Run("/validate", "{" + Id + "}", "transport=RH60-0000-1111-2222");
+    Assert.Contains("Setting transport format: {" + Id + "}", output.ToString());
   }
 
   // /elevated starts on the server connection page (it used to be looked up without its slash).

@@ -130,7 +130,7 @@ namespace InstallLicense
         {
           if (options.ContainsKey("transport"))
           {
-            Util.DebugLine("Setting transport format: " + s);
+            Util.DebugLine("Setting transport format: {0}", s);
             TransportFormat = options["transport"];
           }
           else
