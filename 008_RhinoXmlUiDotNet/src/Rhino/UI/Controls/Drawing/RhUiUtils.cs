@@ -200,7 +200,7 @@ namespace Rhino.UI.Controls.Drawing
       // The first pixel without alpha, or with nonzero alpha, ends the scan.
       if (!has_alpha || a > 0)
       {
-        m_is_transparent = 1;
+        m_is_transparent = 0;
         return false; // exit loop
       }
       return true;
@@ -219,6 +219,8 @@ namespace Rhino.UI.Controls.Drawing
         // not refreshed if pixels change afterwards.
         if (m_is_transparent < 0)
           Iterate(new BitIterator(IsTransparentBitIterator), null);
+        if (m_is_transparent < 0)
+          m_is_transparent = 1;
         return (m_is_transparent > 0);
       }
     }
