@@ -222,7 +222,7 @@ namespace Rhino.UI.Controls
           }
           else
           {
-            group.ShowContextMenu(m_ChevronMenu, rect, false);
+            group.ShowContextMenu(m_ChevronMenu, control.RectangleToScreen(rect), false);
           }
 
           control.MenuShown = true;
