@@ -141,6 +141,15 @@ namespace Rhino.UI.Controls
       {
         m_Components.Dispose();
       }
+      if (null != m_ToolBar)
+      {
+        m_ToolBar.Collection.ItemDeleted -= Collection_ItemDeleted;
+        m_ToolBar.ItemDeleted -= ToolBar_ItemDeleted;
+        m_ToolBar.ItemAdded -= ToolBar_ItemAdded;
+        m_ToolBar.ItemMovedToIndex -= ToolBar_ItemMovedToIndex;
+        m_ToolBar.ItemModified -= ToolBar_ItemModified;
+        m_ToolBar.File.ToolBars.ItemModified -= ToolBar_ToolBarModified;
+      }
       m_ToolBar = null;
 
       if (null != m_GraphicsPath)
