@@ -382,12 +382,14 @@ namespace Rhino.UI
       if (rc)
       {
         // Try to save as a temp file first and then move it to the new file if the save succeeds.
+        bool bBackedUp = false;
         if (File.Exists(sFileName))
         {
           SafeDeleteFile(sFileName + ".rui_bak");
           try
           {
             File.Move(sFileName, sFileName + ".rui_bak");
+            bBackedUp = true;
           } 
           catch(Exception e)
           {
@@ -414,6 +416,19 @@ namespace Rhino.UI
           catch (Exception exception)
           {
             string messageString = String.Format(Localization.LocalizeString("Unable to replace existing RUI file \"{0}\" with temporary file \"{0}\".\n", 245), sFileName, sTempFile);
+
+            // Put the original file back in place
+            if (bBackedUp && !File.Exists(sFileName))
+            {
+              try
+              {
+                File.Move(sFileName + ".rui_bak", sFileName);
+              }
+              catch (Exception ex)
+              {
+                HostUtils.ExceptionReport(ex);
+              }
+            }
 
             // Show the shutdown message box
             ShutdownMessageBox(exception, messageString);
