@@ -200,6 +200,20 @@ public partial class ToolbarsTests
   }
 
   [Fact]
+  public void DottedToolbarAndGroupNamesAreFoundAfterTheFileAlias()
+  {
+    RuiFile file = NewFile("dotted", "dotted");
+    try
+    {
+      file.ToolBars[0].TextString = "Mesh.Tools";
+      file.ToolBarGroups[0].TextString = "Mesh.Group";
+      Assert.Same(file.ToolBars[0], RuiEnvironment.FileCollection.ToolBarFromString("dotted.Mesh.Tools"));
+      Assert.Same(file.ToolBarGroups[0], RuiEnvironment.FileCollection.ToolBarGroupFromString("dotted.Mesh.Group"));
+    }
+    finally { Close(file); }
+  }
+
+  [Fact]
   public void ToolbarImportBringsLinkedToolbarsMacrosAndBitmaps()
   {
     RuiFile source = NewFile("import", "source"), target = NewFile("import", "target");

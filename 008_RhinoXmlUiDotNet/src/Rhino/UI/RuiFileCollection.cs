@@ -105,7 +105,7 @@ namespace Rhino.UI
 
         int iterations = 0;
         // Resolves a dotted name such as "a.b.c" by trying the longest alias first: alias "a.b"
-        // with name "c", then alias "a" with name "bc". The dot is dropped as each segment moves
+        // with name "c", then alias "a" with name "b.c". The dot is kept as each segment moves
         // into the name.
         while ((toolBar == null) && (string.IsNullOrEmpty(sFileAlias) == false) && (string.IsNullOrEmpty(sgroupName) == false))
         {
@@ -125,7 +125,7 @@ namespace Rhino.UI
               }
               break;
             }
-            sgroupName = sFileAlias.Substring(iLastDot + 1) + sgroupName;
+            sgroupName = sFileAlias.Substring(iLastDot + 1) + "." + sgroupName;
             sFileAlias = sFileAlias.Substring(0, iLastDot); //remove from the "."
           }
           else
@@ -199,7 +199,7 @@ namespace Rhino.UI
               }
               break;
             }
-            sgroupName = sFileAlias.Substring(iLastDot + 1) + sgroupName;
+            sgroupName = sFileAlias.Substring(iLastDot + 1) + "." + sgroupName;
             sFileAlias = sFileAlias.Substring(0, iLastDot); //remove from the "."
           }
           else
