@@ -214,6 +214,23 @@ public partial class ToolbarsTests
   }
 
   [Fact]
+  public void ImportedToolbarKeepsADisabledButtonDisabled()
+  {
+    RuiFile source = NewFile("enabled", "source"), target = NewFile("enabled", "target");
+    try
+    {
+      AddButton(source.ToolBars[0], AddMacro(source, "Line", "_Line", Color.Red)).Enabled = false;
+      ToolBar imported = target.ImportToolBarFromOtherFile(source.ToolBars[0]);
+      Assert.False(imported.ItemFrom(imported.Count - 1).Enabled);
+    }
+    finally
+    {
+      Close(target);
+      Close(source);
+    }
+  }
+
+  [Fact]
   public void ToolbarImportBringsLinkedToolbarsMacrosAndBitmaps()
   {
     RuiFile source = NewFile("import", "source"), target = NewFile("import", "target");

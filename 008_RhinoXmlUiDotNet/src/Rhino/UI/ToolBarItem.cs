@@ -133,6 +133,7 @@ namespace Rhino.UI
             m_LinkedToolBarID = src.m_LinkedToolBarID;
             m_BitmapID = src.m_BitmapID;
             m_bDisplayStyleFromParent = src.m_bDisplayStyleFromParent;
+            m_bEnabled = src.m_bEnabled;
             m_PushButtonState = src.m_PushButtonState;
             m_LinkStyle = src.m_LinkStyle;
 
