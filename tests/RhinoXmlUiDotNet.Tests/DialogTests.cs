@@ -187,6 +187,19 @@ public partial class ToolbarsTests
   }
 
   [Fact]
+  public void MenuBitmapsDialogKeepsTheAssignmentWhenAnotherFileIsPicked()
+  {
+    Guid macro = Guid.Empty;
+    string path = FreshFile("kept", file => macro = AddMacro(file, "Circle macro", "_Circle", System.Drawing.Color.Blue).ID);
+    string menus = RhinoXmlUiDotNet.RhinoXmlUiRuiManager.RhinoMenuBitmapsFromMacroFileName;
+    File.WriteAllText(menus, "<rhino_menus><menu text=\"Curve\"><item text=\"Circle\" runtime_id=\"202\"/></menu></rhino_menus>");
+    string other = FreshFile("other");
+    RuiEnvironment.FileCollection.LoadFile(path, true, true, false);
+    RunOn(other, "TestAssignRhinoMenuBitmaps\n>Circle\n>comboBoxMacros=Circle macro\n>comboBoxFiles=other\n>OK\n");
+    Assert.Equal(macro.ToString(), (string)XDocument.Load(menus).Descendants("item").Single().Attribute("macro"));
+  }
+
+  [Fact]
   public void NewButtonWizardAddsButtonsWithNewExistingOrNoMacros()
   {
     string path = FreshFile("wizard");

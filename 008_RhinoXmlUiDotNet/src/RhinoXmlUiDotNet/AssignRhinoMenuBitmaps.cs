@@ -421,13 +421,17 @@ private void SetNodeAttribute(XmlNode node, string sAttr, string sValue)
     private void comboBoxFiles_SelectedIndexChanged(object sender, System.EventArgs e)
     {
       m_File = comboBoxFiles.SelectedItem as RuiFile;
+      bool bWriteBack = m_bEnableComboBoxCnaged;
+      m_bEnableComboBoxCnaged = false;
       comboBoxMacros.Initialize(null == m_File ? null : m_File.Macros, false, Guid.Empty, Guid.Empty);
       // The "Empty" entry is inserted at index 0 after Initialize, so it is always the first
       // entry.
       comboBoxMacros.Items.Insert(0, Localization.LocalizeString(@"Empty", 2));
-      // Calling the handler directly applies the new file's current macro selection to the
-      // selected node, once the write-back flag is set.
-      comboBoxMacros_SelectedIndexChanged(comboBoxMacros, e);
+      m_bEnableComboBoxCnaged = bWriteBack;
+      // Once the write-back flag is set, the selected node's macro is shown again from its XML
+      // without writing to it.
+      if (bWriteBack)
+        treeViewMenus_AfterSelect(treeViewMenus, null);
     }
 
     private void buttonLog_Click(object sender, EventArgs e)
