@@ -22,6 +22,7 @@ namespace RhinoXmlUiDotNet.Commands.FindDuplicateMacros
 
     private readonly Dictionary<string, Macro> m_Macros = new Dictionary<string, Macro>();
     private readonly Dictionary<string, List<Macro>> m_DuplicateMacros = new Dictionary<string, List<Macro>>();
+    private readonly HashSet<Guid> m_DeletedMacroIds = new HashSet<Guid>();
 
     private BackgroundWorker m_worker;
 
@@ -179,11 +180,15 @@ namespace RhinoXmlUiDotNet.Commands.FindDuplicateMacros
         int width = panelDuplicateMacros.ClientRectangle.Width - ShrinkWidth;
 
         Point p = new Point(Offset, Offset);
+        int shown = 0;
         for (int i = 0; i < item.Macros.Count; i++)
         {
+          if (m_DeletedMacroIds.Contains(item.Macros[i].ID))
+            continue;
           DuplicateMacroUserControl ctrl = new DuplicateMacroUserControl(new DuplicateMacroItem(item.Macros[i]), new EventHandler(OnUseThisMacro));
-          // Stacks controls vertically. For a control 60 high, i = 2 gives Y = 2 + 2 * 62 = 126.
-          p.Y = Offset + i * (ctrl.Height + Offset);
+          // Stacks controls vertically. For a control 60 high, shown = 2 gives Y = 2 + 2 * 62 = 126.
+          p.Y = Offset + shown * (ctrl.Height + Offset);
+          shown++;
           ctrl.Location = p;
           ctrl.Width = width;
           ctrl.Visible = true;
@@ -283,6 +288,7 @@ namespace RhinoXmlUiDotNet.Commands.FindDuplicateMacros
 
           // Delete the macro from the file
           ctrl.Macro.File.Macros.DeleteItem(Id);
+          m_DeletedMacroIds.Add(Id);
         }
 
 
