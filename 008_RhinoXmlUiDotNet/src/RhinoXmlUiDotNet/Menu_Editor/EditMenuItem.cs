@@ -88,11 +88,11 @@ namespace RhinoXmlUiDotNet.Menu_Editor
             if (null != rcm)
             {
                 if (rcm.m_bChecked)
-                    ItemType = Rhino.UI.MenuItem.kItemType.check;
+                    m_ItemType = Rhino.UI.MenuItem.kItemType.check;
                 else if (rcm.m_bIsSeporator)
-                    ItemType = Rhino.UI.MenuItem.kItemType.separator;
+                    m_ItemType = Rhino.UI.MenuItem.kItemType.separator;
                 else
-                    ItemType = Rhino.UI.MenuItem.kItemType.normal;
+                    m_ItemType = Rhino.UI.MenuItem.kItemType.normal;
             }
 
             m_RuiCreateMenu = rcm;
@@ -461,6 +461,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
             item.m_idEditFile = RuiFileID;
             item.m_idMacroLibrary = MacroLibraryID;
             item.m_idMacro = MacroID;
+            item.m_bDemandLoadUpdatePlugIn = m_bDemandLoadUpdatePlugIn;
 
             item.m_ItemType = ItemType;
 
@@ -479,7 +480,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
             new_item.m_Guid = (null == RuiCreateMenu || System.Guid.Empty == RuiCreateMenu.m_idMenuItem)
                 ? this.ID
                 : RuiCreateMenu.m_idMenuItem;
-            new_item.TextString = m_RuiCreateMenu.m_sMenuString;
+            new_item.TextString = (null == m_RuiCreateMenu ? string.Empty : m_RuiCreateMenu.m_sMenuString);
             new_item.ItemType = this.ItemType;
 
             // SubMenu must be set whenever IsSubMenu is true. A sub-menu item carries no macro or
