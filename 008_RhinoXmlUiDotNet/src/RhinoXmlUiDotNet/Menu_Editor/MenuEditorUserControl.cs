@@ -459,8 +459,10 @@ namespace RhinoXmlUiDotNet.Menu_Editor
           }
           break;
         case Keys.Delete:
-          // Delete is always taken here, even while the rename box is open, and removes the
-          // selected header if it belongs to the file.
+          // Delete removes the selected header if it belongs to the file; while the rename box is
+          // open the key is left to the box.
+          if (textBoxMenu.Visible)
+            break;
           toolStripMenuItemDelete_Click(this, EventArgs.Empty);
           return true;
 
