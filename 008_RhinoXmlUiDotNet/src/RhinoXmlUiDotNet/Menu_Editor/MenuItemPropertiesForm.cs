@@ -334,6 +334,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 							orig_macro.File.Bitmaps.SetItemBitmap(BitmapCollections.BitmapCollectionID.Large, Macro.BitmapID, m_BitmapL);
 					}
 
+					new_macro.BitmapID = orig_macro.BitmapID;
 					// The original keeps its ID, so every menu entry and button that references it
 					// picks up the edit.
 					File.Macros.ModifyItem(orig_macro.ID, new_macro);
