@@ -134,7 +134,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 "  public override int OnLoadPlugIn()\r\n" +
 "  {\r\n" +
 "    //Add this member to your derived MRhinoPlugIn classes OnLoad()\r\n" +
-"    Rhino.UI.MRuiUpdateUi.RegisterMenuItem(m_idFile, m_idnMenu" + sMenu + ", m_idItem" + sMenuItem + ", OnUpdateMenuItem" + sMenuItem + ")\r\n" +
+"    Rhino.UI.MRuiUpdateUi.RegisterMenuItem(m_idFile, m_idMenu" + sMenu + ", m_idItem" + sMenuItem + ", OnUpdateMenuItem" + sMenuItem + ");\r\n" +
 "    // Your code....\r\n" +
 "    return 1;\r\n" +
 "  }\r\n" +
@@ -148,7 +148,7 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 "  public void OnUpdateMenuItem" + sMenuItem + "(object sender, Rhino.UI.MRuiUpdateUi cmdui)\r\n" +
 "  {\r\n" +
 "    // Enable menu item\r\n" +
-"    if (cmdui.MenuItemID == m_idItem)\r\n" +
+"    if (cmdui.MenuItemID == m_idItem" + sMenuItem + ")\r\n" +
 "      cmdui.Enabled = true;\r\n" +
 "  }\r\n" +
 "}\r\n";
@@ -179,12 +179,12 @@ namespace RhinoXmlUiDotNet.Menu_Editor
 "  CMyRuiOnUpdateMenuItems()\r\n" +
 "  {\r\n" +
 "    //Register OnUpdateMenuItem callback for this item\r\n" +
-"    RegisterMenuItem(idFile, idMenu, idMenuItem);\r\n" +
+"    RegisterMenuItem(m_idFile, m_idMenu" + sMenu + ", m_idMenuItem" + sMenuItem + ");\r\n" +
 "  };\r\n" +
 "  void OnUpdateMenuItem(CRuiUpdateUi& cmdui)\r\n" +
 "  {\r\n" +
 "    // Enable menu item\r\n" +
-"    if (idMenuItem" + sMenuItem + " == cmdui.MenuItemUUID())\r\n" +
+"    if (m_idMenuItem" + sMenuItem + " == cmdui.MenuItemUUID())\r\n" +
 "      cmdui.Enable(true);\r\n" +
 "  };\r\n" +
 "};\r\n";
