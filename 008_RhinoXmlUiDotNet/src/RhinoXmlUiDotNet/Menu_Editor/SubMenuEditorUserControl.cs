@@ -535,6 +535,8 @@ namespace RhinoXmlUiDotNet.Menu_Editor
         }
         break;
       case Keys.Delete:
+        if (this.textBoxSubMenu.Visible)
+          break;
         toolStripMenuItemDelete_Click(this, EventArgs.Empty);
         return true;
       case Keys.Up:
@@ -730,8 +732,10 @@ namespace RhinoXmlUiDotNet.Menu_Editor
         // dialog, and the new item is disposed if the dialog is cancelled.
         if (null != macro || DialogResult.OK == MenuItemPropertiesForm.Edit(this.Parent, this.RuiFile, ref new_edit_menu_item))
         {
-          // A negative index, as returned when nothing is hit, appends the item after the
-          // placeholder.
+          // A negative index, as returned when nothing is hit, places the item just before the
+          // placeholder, or at the end when there is no placeholder.
+          if (index < 0 && m_EditMenuItems.Count > 0 && m_EditMenuItems[m_EditMenuItems.Count - 1].IsAddItem)
+            index = m_EditMenuItems.Count - 1;
           if (index < 0)
             m_EditMenuItems.Add(new_edit_menu_item);
           else
@@ -871,10 +875,9 @@ namespace RhinoXmlUiDotNet.Menu_Editor
             if (null != emi.SubMenu)
               emi.SubMenu.Visible = false;
             m_EditMenuItems.RemoveAt(i);
-            // After RemoveAt, i points at the next row. The i > Count test only catches an index
-            // past the end, so after removing the last real row the selection moves to the
-            // placeholder.
-            if (i > m_EditMenuItems.Count)
+            // After RemoveAt, i points at the next row. When i is past the end, the selection
+            // moves to the new last row.
+            if (i >= m_EditMenuItems.Count)
               i--;
             if (i < 0)
               m_idSelectedItem = System.Guid.Empty;
