@@ -134,6 +134,15 @@ public class HostedLibraryTests
   }
 
   [Fact]
+  public void TextFieldFileNameOfAnUnsavedDocumentWithoutItsExtension()
+  {
+    string output = Run("TextField\nFileName\nInclude file extension\nOK\n");
+    // The host prints what a dialog's handler throws and carries on.
+    Assert.DoesNotContain("TargetInvocationException", output);
+    Assert.Contains("Text field: %<filename(\"2\")>%", output);
+  }
+
+  [Fact]
   public void PlugInListListsTheInstalledPlugInsAfterItsSelectEntryAndHandsBackThePick()
   {
     string output = Run("PlugInList\nRhinoXmlUiDotNetExample\nOK\nPlugInList\nOK\n");

@@ -278,7 +278,7 @@ namespace RhinoXmlUiDotNet.TextFields
       {
         string old_extension = ".3dm";
         string filename = m_chk_fullpath.Checked ? m_doc.Path : m_doc.Name;
-        if (!m_chk_fileextension.Checked && filename.EndsWith(old_extension, StringComparison.OrdinalIgnoreCase))
+        if (!m_chk_fileextension.Checked && filename != null && filename.EndsWith(old_extension, StringComparison.OrdinalIgnoreCase))
           filename = filename.Substring(0, filename.Length - old_extension.Length);
         label4.Text = String.IsNullOrEmpty(filename) ? "####" : filename;
       }
