@@ -80,6 +80,13 @@ namespace RhinoXmlUiDotNet
               if( null != i.ToolBar )
                 i.ToolBar.Collection.ModifyItem( i.ToolBar.ID, i.ToolBar );
 
+              if( null != i.SidebarToolBar )
+              {
+                ToolBarGroup torn = group.File.ToolBarGroups.TearOffToolBar( i.SidebarToolBar.ID );
+                if( null != torn )
+                  i.Item.SidebarGuid = torn.ID;
+              }
+
               i.Item.ParentItem.ModifyItem( i.Item.ID, i.Item );
 
               if( !string.IsNullOrWhiteSpace( form.GroupName ) && !form.GroupName.Equals( group.TextString ) )
@@ -333,14 +340,15 @@ namespace RhinoXmlUiDotNet
           comboBoxSidebar.SelectedItem.GetType();
 
         ToolBarGroup sidebar = comboBoxSidebar.SelectedItem as ToolBarGroup;
+        editGroupItem.SidebarToolBar = null;
         if( null == sidebar )
         {
           ToolBar toolbar = comboBoxSidebar.SelectedItem as ToolBar;
           if (toolbar != null)
           {
-            // Picking a bare toolbar calls TearOffToolBar on the file's groups right away, and the
+            // Picking a bare toolbar is remembered here; Edit calls TearOffToolBar after OK, and the
             // returned group's ID becomes the sidebar.
-            sidebar = m_File.ToolBarGroups.TearOffToolBar(toolbar.ID);
+            editGroupItem.SidebarToolBar = toolbar;
           }
         }
         editGroupItem.Item.SidebarGuid = null == sidebar ? Guid.Empty : sidebar.ID;
@@ -644,6 +652,7 @@ namespace RhinoXmlUiDotNet
 
       public ToolBarGroupItem Item { get; private set; }
       public ToolBar ToolBar { get; private set; }
+      public ToolBar SidebarToolBar { get; set; }
     }
     #endregion
 
