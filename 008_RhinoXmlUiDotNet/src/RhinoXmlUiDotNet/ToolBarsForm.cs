@@ -466,7 +466,7 @@ namespace RhinoXmlUiDotNet
         RuiFile file = RuiEnvironment.FileCollection.FileFrom(fileIndex);
         if (file != null)
         {
-          int nNdx = listBoxFiles.SelectedIndex;
+          int nNdx = listBoxFiles.Items.IndexOf(file);
 
           // If the file has been modified, ask if the user wants to save the changes
           DialogResult result = DialogResult.Yes;
