@@ -541,7 +541,7 @@ namespace RhinoXmlUiDotNet
         RuiFile rf = RuiEnvironment.FileCollection.FileFrom(i);
         if (null != rf)
         {
-          int iIndex = listBoxFiles.SelectedIndex;
+          int iIndex = listBoxFiles.Items.IndexOf(rf);
           DialogResult drQuestion = DialogResult.Yes;
           if (rf.IsModified)
           {
