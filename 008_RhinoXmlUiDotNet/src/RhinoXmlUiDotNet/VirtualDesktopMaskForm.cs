@@ -123,7 +123,7 @@ namespace RhinoXmlUiDotNet
           // The image sits below and to the right of the frame. It flips to the left or above when
           // it would cross the right or bottom edge of the current screen.
           Point nudge = new Point(TrackingForm.DragSize.Width + 3, TrackingForm.DragSize.Height + 3);
-          var currentScreen = Screen.FromPoint(location);
+          var currentScreen = Screen.FromPoint(screenlocation);
           if (pt.X + nudge.X + DragImageForm.Width > currentScreen.Bounds.Right)
           {
             nudge.X = -(DragImageForm.Width + 2);
