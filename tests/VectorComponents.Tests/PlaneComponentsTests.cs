@@ -14,6 +14,7 @@ public class PlaneComponentsTests
     [InlineData("\"Plane Closest Point\" S=2,3,4 P=plane(0,0,1)", "P = 2,3,1\nuv = 2,3,0\nD = 3")]
     [InlineData("PlFit P=0,0,0|1,0,0|0,1,0|1,1,1", "Pl = O(0.5,0.5,0.25) X(0.541774320163778,0.541774320163779,0.64262055057565) Y(0.707106781186547,-0.707106781186547,2.77555756156289E-17) Z(0.454401349041875,0.454401349041875,-0.766184591321079)\ndx = 0.262855201")]
     [InlineData("LnLn A=line(0,0,0,2,0,0) B=line(5,5,0,5,5,2)", "Pl = O(0,0,0) X(1,0,0) Y(0,0,1) Z(0,-1,0)")]
+    [InlineData("LnLn A=line(0,0,0,2,0,0) B=line(0,5,0,3,5,0)", "Pl = (none)\nError: Lines are parallel, plane orientation is undefined")]
     [InlineData("LnPt L=line(1,0,0,3,0,0) P=0,4,0", "Pl = O(1,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1)")]
     [InlineData("\"Plane Normal\" O=1,1,1 Z=0,0,-2", "P = O(1,1,1) X(-1,0,0) Y(0,1,0) Z(0,0,-1)")]
     [InlineData("\"Plane Offset\" O=-2", "Pl = O(0,0,-2) X(1,0,0) Y(0,1,0) Z(0,0,1)")]

@@ -44,7 +44,7 @@ namespace VectorComponents.PlaneComponents
                 return;
             }
             // Both endpoints of B must lie on the infinite extension of A for this to trigger; B
-            // parallel but offset from A passes this check and gives an invalid plane.
+            // parallel but offset from A passes this check and is caught when the plane is built.
             if (lineA.DistanceTo(lineB.From, false) < 1e-32 && lineA.DistanceTo(lineB.To, false) < 1e-32)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Lines are co-linear, plane orientation is undefined");
@@ -53,7 +53,13 @@ namespace VectorComponents.PlaneComponents
 
             // Only the direction of B is used, so its position does not affect the result and
             // co-planarity is not enforced.
-            DA.SetData(0, new Plane(lineA.From, lineA.Direction, lineB.Direction)); 
+            Plane plane = new Plane(lineA.From, lineA.Direction, lineB.Direction);
+            if (!plane.IsValid)
+            {
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Lines are parallel, plane orientation is undefined");
+                return;
+            }
+            DA.SetData(0, plane); 
         }
 
         public override GH_Exposure Exposure { get { return GH_Exposure.secondary | GH_Exposure.obscure; } }
