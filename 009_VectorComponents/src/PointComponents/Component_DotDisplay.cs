@@ -114,7 +114,8 @@ namespace VectorComponents.PointComponents
 
                 // As a background thread it does not keep the process alive, and lowest priority
                 // leaves the canvas responsive.
-                var thr = new System.Threading.Thread(CreateMesh);
+                Guid id = m_processId;
+                var thr = new System.Threading.Thread(() => CreateMesh(30, id, true));
                 thr.IsBackground = true;
                 thr.Priority = System.Threading.ThreadPriority.Lowest;
                 thr.Start();
@@ -148,15 +149,6 @@ namespace VectorComponents.PointComponents
             // (-2,-2,-2) to (2,2,2).
             var bbox = new BoundingBox(P - new Vector3d(S, S, S), P + new Vector3d(S, S, S));
             m_clippingbox.Union(bbox);
-        }
-
-        /// <summary>
-        /// Thread entry point matching ThreadStart. It reads m_processId when it runs, not when the
-        /// thread is created.
-        /// </summary>
-        private void CreateMesh()
-        {
-            CreateMesh(30, m_processId, true);
         }
         #endregion
 
