@@ -16,6 +16,7 @@ public class PointComponentsTests
     [InlineData("\"Plane Coordinates\" P=11,2,3 S=plane(10,0,0,0,1,0,-1,0,0)", "X = 2\nY = -1\nZ = 3")]
     [InlineData("Barycentric A=0,0,0 B=4,0,0 C=0,4,0 U=2 V=1 W=1", "P = 1,1,0")]
     [InlineData("\"Point Cylindrical\" P=plane(10,0,0,0,1,0,-1,0,0) A=0 R=2 E=3", "Pt = 10,2,3")]
+    [InlineData("\"Point Cylindrical\" A@deg=90 R=2", "Pt = 1.22464679914735E-16,2,0")]
     [InlineData("\"Point Groups\" P=0,0,0|0.5,0,0|5,0,0|5.5,0,0|9,9,9 D=1", "G = {0;0} 9,9,9 {0;1} 5.5,0,0 | 5,0,0 {0;2} 0.5,0,0 | 0,0,0\nI = {0;0} 4 {0;1} 3 | 2 {0;2} 1 | 0")]
     [InlineData("\"Point Oriented\" P=plane(10,0,0,0,1,0,-1,0,0) U=1 V=2 W=3", "Pt = 8,1,3")]
     [InlineData("\"Point Polar\" xy=0 z=0.7853981633974483 d=2", "Pt = 1.4142135623731,0,1.41421356237309")]

@@ -1,5 +1,6 @@
 using System;
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
 using Rhino;
 using Rhino.Geometry;
 
@@ -41,6 +42,8 @@ namespace VectorComponents.PointComponents
       // Each input has a default, but a connected NaN or infinite value still reaches here and
       // yields no output.
       if (!RhinoMath.IsValidDouble(angle)) { return; }
+      Param_Number angleParam = Params.Input[1] as Param_Number;
+      if (angleParam != null && angleParam.UseDegrees) { angle = RhinoMath.ToRadians(angle); }
       if (!RhinoMath.IsValidDouble(rad)) { return; }
       if (!RhinoMath.IsValidDouble(ele)) { return; }
 
