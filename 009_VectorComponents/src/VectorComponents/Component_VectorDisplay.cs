@@ -367,7 +367,7 @@ namespace VectorComponents.VectorComponents
             if (domain.IsSingleton)
             {
                 //unique geometry size
-                Color col = m_gradient.ColourAt(0.5);
+                Color col = Gradient.ColourAt(0.5);
                 for (int i = 0; i <= @params.Count - 1; i++)
                 {
                     m_colours.Add(col);
@@ -377,7 +377,7 @@ namespace VectorComponents.VectorComponents
             {
                 for (int i = 0; i <= @params.Count - 1; i++)
                 {
-                    m_colours.Add(m_gradient.ColourAt(domain.NormalizedParameterAt(@params[i])));
+                    m_colours.Add(Gradient.ColourAt(domain.NormalizedParameterAt(@params[i])));
                 }
             }
         }
