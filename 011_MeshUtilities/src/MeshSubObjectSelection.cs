@@ -339,6 +339,8 @@ namespace MeshUtilities
     {
       if (Result() == Rhino.Input.GetResult.Number)
         Amount = Number();
+      else if (Result() == Rhino.Input.GetResult.Point)
+        Amount = (Point() - ReferencePoint) * ConstrainVector;
       var rc = new Dictionary<Guid, Mesh>();
       foreach (var pair in _thickeners)
       {
