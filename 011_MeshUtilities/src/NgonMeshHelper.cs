@@ -62,12 +62,12 @@ namespace MeshUtilities
                                     if (!alreadyDone[ngonIndices[0]])
                                     {
                                         uint[] vertexIndices = _mesh.Ngons[ngonIndices[0]].BoundaryVertexIndexList();
-                                        // Only consecutive pairs are visited, so no edge is marked
-                                        // from the last vertex back to the first.
-                                        for (int jj = 0; jj < vertexIndices.Length - 1; jj++)
+                                        // Consecutive pairs are visited, including the edge from
+                                        // the last vertex back to the first.
+                                        for (int jj = 0; jj < vertexIndices.Length; jj++)
                                         {
                                             int topIndex0 = _mesh.TopologyVertices.TopologyVertexIndex((int)vertexIndices[jj]);
-                                            int topIndex1 = _mesh.TopologyVertices.TopologyVertexIndex((int)vertexIndices[jj + 1]);
+                                            int topIndex1 = _mesh.TopologyVertices.TopologyVertexIndex((int)vertexIndices[(jj + 1) % vertexIndices.Length]);
                                             int edgeIndex = _mesh.TopologyEdges.GetEdgeIndex(topIndex0, topIndex1);
                                             _boundaryEdge[edgeIndex] = true;
                                         }
