@@ -453,14 +453,14 @@ namespace MeshUtilities
                                             topVIA = firstMap.TopVertexMap[topVIA];
                                             topVIB = secondMap.TopVertexMap[topVIB];
                                             // A chain vertex already claimed by an earlier pair
-                                            // makes Add throw.
+                                            // takes the later target location.
                                             if (topVIA != -1)
                                             {
-                                                topVertexPointMap.Add(topVIA, targetVertexLocation);
+                                                topVertexPointMap[topVIA] = targetVertexLocation;
                                             }
                                             if (topVIB != -1)
                                             {
-                                                topVertexPointMap.Add(topVIB, targetVertexLocation);
+                                                topVertexPointMap[topVIB] = targetVertexLocation;
                                             }
                                         }
                                     }

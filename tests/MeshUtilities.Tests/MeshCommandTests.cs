@@ -85,6 +85,14 @@ public class MeshCommandTests
   }
 
   [Fact]
+  public void StitchClosesNotchOfChainsSharingAVertex()
+  {
+    // Two triangles meet at vertex 0; their naked edges 2-0 and 0-3 are stitched together.
+    Assert.Contains("Stitch result: Success", Run("mesh\nv 0 0 0\nv 2 0 0\nv 2 1 0\nv 1 2 0\nv 0 2 0\nf 0 1 2\nf 0 3 4\n", "Stitch\n0:e2\n0:e3\n"));
+    Assert.Equal(4, Meshes()[0].Vertices.Count);
+  }
+
+  [Fact]
   public void BridgeOnEnterAddsStripBetweenChains()
   {
     Run(TwoQuads, "Bridge\n0:e1 1:e3\nSegments=2\n\n");
