@@ -867,7 +867,7 @@ namespace MeshUtilities
         var cd = Double.MaxValue;
         foreach (var p in retopoPointList)
         {
-          var d = p.DistanceToSquared(cp);
+          var d = p.DistanceToSquared(point);
           if (d < cd)
           {
             cd = d;
@@ -3604,7 +3604,7 @@ namespace MeshUtilities
       var copyNormals = target.Normals.Count == target.Vertices.Count 
         && source.Normals.Count == source.Vertices.Count;
       var copyTextureCoordinates = target.TextureCoordinates.Count == target.Vertices.Count
-        && source.TextureCoordinates.Count == target.TextureCoordinates.Count;
+        && source.TextureCoordinates.Count == source.Vertices.Count;
       // Surface parameters are never copied, so the target always has its surface data cleared.
       var copySurfaceParameters = false; // Just not yet up to that.
       var copyFaceNormals = target.FaceNormals.Count == target.Faces.Count 
