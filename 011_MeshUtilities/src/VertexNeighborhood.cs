@@ -87,6 +87,12 @@ namespace MeshUtilities
 
 			var connectedEdges = _mesh.TopologyVertices.ConnectedEdges(_tvi);
 
+			foreach (var fi in _mesh.TopologyVertices.ConnectedFaces(_tvi))
+			{
+				// Add a connection for the so called "lonely face".
+				groupTool.AddConnection(fi, fi);
+			}
+
 			foreach (var ei in connectedEdges)
 			{
 				var edgeConnectedFaces = _mesh.TopologyEdges.GetConnectedFaces(ei);
