@@ -60,6 +60,17 @@ public class GalapagosTests
     }
 
     [Fact]
+    public void GenomeListClearDropsSelection()
+    {
+        var list = new GP_GenomeList();
+        list.AddGenome(Sample());
+        list.SelectedIndex = 1;
+        list.Clear();
+        list.AddGenome(Sample());
+        Assert.Null(list.SelectedGenome);
+    }
+
+    [Fact]
     public void GenomeMapLaysOutGenomesOnItsThread()
     {
         var form = new Form { ClientSize = new Size(200, 200) };

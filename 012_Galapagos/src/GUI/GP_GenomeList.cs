@@ -242,6 +242,7 @@ namespace Galapagos.GUI
 		{
 			m_boxes.Clear();
 			m_genomes.Clear();
+			this.SelectedIndex = -1;
 			// An empty list counts as sorted.
 			m_sorted = true; // everything is trivial and in proper condition
 			Invalidate();
