@@ -92,6 +92,15 @@ public class GalapagosTests
     }
 
     [Fact]
+    public void GenomeMapKeepsGenomesWhenDistanceWeightChanges()
+    {
+        var map = new GP_GenomeMap { Iterations = 1 };
+        map.SetGenomes(Sample());
+        map.DistanceWeight = 0.01;
+        Assert.Equal(4, map.Genomes().Count);
+    }
+
+    [Fact]
     public void SpeciesStatisticsPaintsBandsAndShiftsSelection()
     {
         var chart = new GP_SpeciesStatistics { Size = new Size(200, 120) };

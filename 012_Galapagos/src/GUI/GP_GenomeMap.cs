@@ -169,8 +169,8 @@ namespace Galapagos.GUI
             {
                 m_distance_weight = value;
                 // Rebuilds the whole map with the new weight. SetGenomes clears m_genomes before
-                // copying from its argument, and here the argument is that same list.
-                SetGenomes(m_genomes);
+                // copying from its argument, so a copy of that list is passed here.
+                SetGenomes(new List<GP_Genome>(m_genomes));
             }
         }
         /// <summary>
