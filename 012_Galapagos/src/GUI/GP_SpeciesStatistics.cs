@@ -212,16 +212,18 @@ namespace Galapagos.GUI
       int q1 = SelectedIndex1;
       q0 += i;
       q1 += i;
-      if (q0 < 0)
+      int qlow = Math.Min(q0, q1);
+      if (qlow < 0)
       {
-        q1 -= q0;
-        q0 = 0;
+        q0 -= qlow;
+        q1 -= qlow;
       }
       int qlast = m_statistics.Count - 1;
-      if (q1 > qlast)
+      int qhigh = Math.Max(q0, q1);
+      if (qhigh > qlast)
       {
-        q0 -= q1 - qlast;
-        q1 = qlast;
+        q0 -= qhigh - qlast;
+        q1 -= qhigh - qlast;
       }
 
       if (m_sel0 == q0 && m_sel1 == q1)
