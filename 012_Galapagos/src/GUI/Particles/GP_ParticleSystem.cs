@@ -329,7 +329,8 @@ namespace Galapagos.GUI.Particles
             // The loop limit is re-read each pass, so KillThread setting it to zero ends the loop.
             for (int i = 0; i < m_thread_iterations; i++)
             {
-                if (m_thread_iterations == 0)
+                int iterations = m_thread_iterations;
+                if (iterations == 0)
                     return;
                 if (m_thread_callback == null)
                     return;
@@ -338,7 +339,7 @@ namespace Galapagos.GUI.Particles
 
                 // Step sizes shrink linearly toward zero so the layout settles: halfway through,
                 // attraction is 0.05 and repulsion 0.25.
-                double factor = 1.0 - ((double)i / (double)m_thread_iterations);
+                double factor = 1.0 - ((double)i / (double)iterations);
 
                 SolveDistribution(0.1 * factor, 0.5 * factor);
 
@@ -363,9 +364,6 @@ namespace Galapagos.GUI.Particles
 
         void InvokeSolution()
         {
-            if (m_thread_consumer == null) return;
-            if (m_thread_consumer.IsDisposed) return;
-
             // Local copies guard against KillThread nulling the fields between the checks and the
             // Invoke.
             Control consumer = m_thread_consumer;
@@ -386,6 +384,10 @@ namespace Galapagos.GUI.Particles
                 {
                     // Invoke blocks this worker until the UI thread has run the callback.
                     consumer.Invoke(callback, local);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The consumer was closed or disposed after the checks above.
                 }
                 finally
                 {
