@@ -168,9 +168,9 @@ namespace MIROZO
       {
         if (ptr==IntPtr.Zero) return null;
         if (isConst) {
-          // A const request ignores doDelete and owner, so the returned wrapper never frees the
+          // A const request ignores doDelete, so the returned wrapper never frees the
           // pointer.
-          return new OnMaterialRef((ON_MaterialRef*)ptr.ToPointer(), (object)null);
+          return new OnMaterialRef((ON_MaterialRef*)ptr.ToPointer(), owner);
         }
         return new OnMaterialRef((ON_MaterialRef*)ptr.ToPointer(), doDelete, owner);
       }
