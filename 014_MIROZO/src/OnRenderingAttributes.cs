@@ -179,7 +179,7 @@ namespace MIROZO
       {
         if (ptr==IntPtr.Zero) return null;
         if (isConst) {
-          return new OnRenderingAttributes((ON_RenderingAttributes*)ptr.ToPointer(), (object)null);
+          return new OnRenderingAttributes((ON_RenderingAttributes*)ptr.ToPointer(), owner);
         }
         return new OnRenderingAttributes((ON_RenderingAttributes*)ptr.ToPointer(), doDelete, owner);
       }
