@@ -685,9 +685,9 @@ namespace MIROZO.OpenNURBS
 		}
 
 		/// <summary>
-		/// Equality hands arg1.m_ptr to native code but takes arg2's m_cptr. A wrapper made by the
-		/// const/owner constructor has m_ptr null, so on the left side it passes null even though
-		/// it holds a valid m_cptr. Two null operands compare equal, and only one null compares
+		/// Equality hands the m_cptr of both operands to native code. A wrapper made by the
+		/// const/owner constructor has m_ptr null, so it compares through its valid m_cptr on
+		/// either side. Two null operands compare equal, and only one null compares
 		/// unequal.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -702,7 +702,7 @@ namespace MIROZO.OpenNURBS
 				// The cast to OnCOMPONENT_INDEX throws InvalidCastException when arg2 implements
 				// IOnCOMPONENT_INDEX through some other class.
 				ON_COMPONENT_INDEX* pArg0 = ((OnCOMPONENT_INDEX)arg2).m_cptr;
-				return Module1.ONC_ON_COMPONENT_INDEX__operator_eq_eq((ON_COMPONENT_INDEX*)arg1.m_ptr, (ON_COMPONENT_INDEX*)pArg0);
+				return Module1.ONC_ON_COMPONENT_INDEX__operator_eq_eq((ON_COMPONENT_INDEX*)arg1.m_cptr, (ON_COMPONENT_INDEX*)pArg0);
 			}
 			return false;
 		}
@@ -712,34 +712,34 @@ namespace MIROZO.OpenNURBS
 
 		/// <summary>
 		/// The ordering operators check neither side for null and cast arg2 to the concrete class,
-		/// so a null or foreign operand throws. Like ==, they read arg1.m_ptr, not m_cptr.
+		/// so a null or foreign operand throws. Like ==, they read m_cptr on both sides.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator <(OnCOMPONENT_INDEX arg1, IOnCOMPONENT_INDEX arg2)
 		{
 			ON_COMPONENT_INDEX* pArg0 = ((OnCOMPONENT_INDEX)arg2).m_cptr;
-			return Module1.ONC_ON_COMPONENT_INDEX__operator_lt((ON_COMPONENT_INDEX*)arg1.m_ptr, (ON_COMPONENT_INDEX*)pArg0);
+			return Module1.ONC_ON_COMPONENT_INDEX__operator_lt((ON_COMPONENT_INDEX*)arg1.m_cptr, (ON_COMPONENT_INDEX*)pArg0);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator <=(OnCOMPONENT_INDEX arg1, IOnCOMPONENT_INDEX arg2)
 		{
 			ON_COMPONENT_INDEX* pArg0 = ((OnCOMPONENT_INDEX)arg2).m_cptr;
-			return Module1.ONC_ON_COMPONENT_INDEX__operator_lt_eq((ON_COMPONENT_INDEX*)arg1.m_ptr, (ON_COMPONENT_INDEX*)pArg0);
+			return Module1.ONC_ON_COMPONENT_INDEX__operator_lt_eq((ON_COMPONENT_INDEX*)arg1.m_cptr, (ON_COMPONENT_INDEX*)pArg0);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator >(OnCOMPONENT_INDEX arg1, IOnCOMPONENT_INDEX arg2)
 		{
 			ON_COMPONENT_INDEX* pArg0 = ((OnCOMPONENT_INDEX)arg2).m_cptr;
-			return Module1.ONC_ON_COMPONENT_INDEX__operator_gt((ON_COMPONENT_INDEX*)arg1.m_ptr, (ON_COMPONENT_INDEX*)pArg0);
+			return Module1.ONC_ON_COMPONENT_INDEX__operator_gt((ON_COMPONENT_INDEX*)arg1.m_cptr, (ON_COMPONENT_INDEX*)pArg0);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static unsafe bool operator >=(OnCOMPONENT_INDEX arg1, IOnCOMPONENT_INDEX arg2)
 		{
 			ON_COMPONENT_INDEX* pArg0 = ((OnCOMPONENT_INDEX)arg2).m_cptr;
-			return Module1.ONC_ON_COMPONENT_INDEX__operator_gt_eq((ON_COMPONENT_INDEX*)arg1.m_ptr, (ON_COMPONENT_INDEX*)pArg0);
+			return Module1.ONC_ON_COMPONENT_INDEX__operator_gt_eq((ON_COMPONENT_INDEX*)arg1.m_cptr, (ON_COMPONENT_INDEX*)pArg0);
 		}
 
 		/// <summary>
