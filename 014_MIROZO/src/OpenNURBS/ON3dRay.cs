@@ -154,9 +154,9 @@ namespace MIROZO.OpenNURBS
       // A null native pointer gives a null wrapper, not an empty one.
       if (new IntPtr((void*) ptr) == IntPtr.Zero)
         return null;
-      // A const wrap ignores doDelete and owner and never frees the memory.
+      // A const wrap ignores doDelete and never frees the memory.
       if (isConst)
-        return new On3dRay((ON_3dRay*) (void*) ptr, (Object) null);
+        return new On3dRay((ON_3dRay*) (void*) ptr, owner);
       return new On3dRay((ON_3dRay*) (void*) ptr, doDelete, owner);
     }
 
