@@ -149,7 +149,7 @@ namespace MIROZO.OpenNURBS
             {
                 if( isConst )
                 {
-                    return new On3dmConstructionPlaneGridDefaults((ON_3dmConstructionPlaneGridDefaults*)(ptr.ToPointer()), null);
+                    return new On3dmConstructionPlaneGridDefaults((ON_3dmConstructionPlaneGridDefaults*)(ptr.ToPointer()), owner);
                 }
                 else
                 {
