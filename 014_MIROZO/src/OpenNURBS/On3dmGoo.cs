@@ -189,8 +189,8 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Zero gives null, not a wrapper. With isConst set, doDelete and owner are ignored and the
-    /// result never frees the memory.
+    /// Zero gives null, not a wrapper. With isConst set, doDelete is ignored, owner is still held,
+    /// and the result never frees the memory.
     /// </summary>
     public static unsafe On3dmGoo WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -199,7 +199,7 @@ namespace MIROZO.OpenNURBS
       }
 
       if(isConst) {
-        return new On3dmGoo((ON_3dmGoo*)ptr, null);
+        return new On3dmGoo((ON_3dmGoo*)ptr, owner);
       }
       else {
         return new On3dmGoo((ON_3dmGoo*)ptr, doDelete, owner);
