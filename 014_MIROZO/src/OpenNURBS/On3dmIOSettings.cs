@@ -143,7 +143,7 @@ namespace MIROZO.OpenNURBS
         return null;
       // A const wrapper never owns the object, whatever doDelete says.
       if (isConst)
-        return new On3dmIOSettings((ON_3dmIOSettings*)ptr.ToPointer(), null);
+        return new On3dmIOSettings((ON_3dmIOSettings*)ptr.ToPointer(), owner);
       return new On3dmIOSettings((ON_3dmIOSettings*)ptr.ToPointer(), doDelete, owner);
     }
 
