@@ -52,9 +52,9 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return null;
-      // Const wrappers take no ownership and no owner reference.
+      // Const wrappers take no ownership but keep the owner reference.
       if (isConst)
-        return new On3dmObjectAttributes((ON_3dmObjectAttributes*)ptr.ToPointer(), null);
+        return new On3dmObjectAttributes((ON_3dmObjectAttributes*)ptr.ToPointer(), owner);
       return new On3dmObjectAttributes((ON_3dmObjectAttributes*)ptr.ToPointer(), doDelete, owner);
     }
     unsafe public static On3dmObjectAttributes WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -89,9 +89,8 @@ namespace MIROZO.OpenNURBS
         // The cast throws for IOn3dmObjectAttributes types other than On3dmObjectAttributes.
         ON_3dmObjectAttributes* ptr = ((On3dmObjectAttributes)arg2).m_cptr;
         bool rc;
-        // Uses arg1's writable pointer, which is null for const wrappers, while arg2 uses its
-        // const pointer; the result depends on how the native compare handles null.
-        rc = Module1.nyc(arg1.m_ptr, ptr);
+        // Both sides use their const pointers, so const wrappers compare as well.
+        rc = Module1.nyc(arg1.m_cptr, ptr);
         return rc;
       }
       return false;
@@ -376,7 +375,7 @@ namespace MIROZO.OpenNURBS
       }
       bool rc;
       On3dmObjectAttributes d = (On3dmObjectAttributes)other;
-      // Unlike operator ==, both sides use const pointers, so const wrappers compare as well.
+      // As in operator ==, both sides use const pointers, so const wrappers compare as well.
       rc = Module1.nyc(m_cptr, d.m_cptr);
       GC.KeepAlive(this);
       return rc;
