@@ -292,6 +292,14 @@ Destruct();
   }
 
     /// <summary>
+    /// Releases owned native settings when Dispose was not called.
+    /// </summary>
+    ~On3dmSettings()
+    {
+      Dispose(false);
+    }
+
+    /// <summary>
     /// Calls Dispose(true);
     /// </summary>
     public void Dispose()
