@@ -316,8 +316,8 @@ namespace MIROZO.OpenNURBS
     public static unsafe On4dPoint WrapNativePointer(System.IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
       // A zero pointer gives null rather than a wrapper around nothing.
       if (System.IntPtr.Zero == ptr) return null;
-      // A const wrapper never deletes, and the doDelete and owner arguments are ignored for it.
-      if (isConst) return new On4dPoint((ON_4dPoint*) ptr.ToPointer(), (object) null);
+      // A const wrapper never deletes, so the doDelete argument is ignored for it; the owner is kept.
+      if (isConst) return new On4dPoint((ON_4dPoint*) ptr.ToPointer(), owner);
       return new On4dPoint((ON_4dPoint*) ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe On4dPoint WrapNativePointer(System.IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete) {
