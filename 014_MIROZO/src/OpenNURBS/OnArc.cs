@@ -61,9 +61,9 @@ namespace MIROZO.OpenNURBS
         return null;
       }
 
-      // isConst ignores doDelete and owner and gives a wrapper that never frees.
+      // isConst ignores doDelete and gives a wrapper that never frees.
       if(isConst) {
-        return new OnArc((ON_Arc*)ptr, null);
+        return new OnArc((ON_Arc*)ptr, owner);
       }
       else {
         return new OnArc((ON_Arc*)ptr, doDelete, owner);
