@@ -198,11 +198,11 @@ namespace MIROZO.OpenNURBS
         public unsafe IntPtr InternalPointer => new IntPtr((void*)m_cptr);
         public static unsafe OnBezierCage WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
         {
-            // Zero gives null; a const pointer gives a non-owning view and ignores doDelete and
-            // owner.
+            // Zero gives null; a const pointer gives a non-owning view that keeps owner and
+            // ignores doDelete.
             if (ptr == IntPtr.Zero)
                 return (OnBezierCage)null;
-            return !isConst ? new OnBezierCage((ON_BezierCage*)ptr.ToPointer(), doDelete, owner) : new OnBezierCage((ON_BezierCage*)ptr.ToPointer(), (object)null);
+            return !isConst ? new OnBezierCage((ON_BezierCage*)ptr.ToPointer(), doDelete, owner) : new OnBezierCage((ON_BezierCage*)ptr.ToPointer(), owner);
         }
 
         public static unsafe OnBezierCage WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
