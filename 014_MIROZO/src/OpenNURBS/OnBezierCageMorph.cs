@@ -62,7 +62,7 @@ namespace MIROZO.OpenNURBS
         {
             if (ptr == IntPtr.Zero)
                 return (OnBezierCageMorph)null;
-            return !isConst ? new OnBezierCageMorph((ON_BezierCageMorph*)ptr.ToPointer(), doDelete, owner) : new OnBezierCageMorph((ON_BezierCageMorph*)ptr.ToPointer(), (object)null);
+            return !isConst ? new OnBezierCageMorph((ON_BezierCageMorph*)ptr.ToPointer(), doDelete, owner) : new OnBezierCageMorph((ON_BezierCageMorph*)ptr.ToPointer(), owner);
         }
 
         public static unsafe OnBezierCageMorph WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
