@@ -997,6 +997,11 @@ m_ptr=m_cptr = p;
    else
     Destructor1();
   }
+
+  ~OnBezierCurve()
+  {
+   Dispose(false);
+  }
  }
 }
 #pragma warning restore 1591
