@@ -229,9 +229,9 @@ namespace MIROZO.OpenNURBS
             if (ptr == IntPtr.Zero)
                 return null;
 
-            // A const wrapper ignores doDelete and owner.
+            // A const wrapper ignores doDelete.
             if (isConst)
-                return new OnBezierSurface((ON_BezierSurface*)ptr, null);
+                return new OnBezierSurface((ON_BezierSurface*)ptr, owner);
 
             return new OnBezierSurface((ON_BezierSurface*)ptr, doDelete, owner);
         }
