@@ -165,7 +165,7 @@ m_bDoDelete = true;
       return null;
     // A const wrapper ignores doDelete, so a const pointer is never freed by this wrapper.
     if (isConst)
-      return new OnBox((ON_Box*)ptr.ToPointer(), null);
+      return new OnBox((ON_Box*)ptr.ToPointer(), owner);
     return new OnBox((ON_Box*)ptr.ToPointer(), doDelete, owner);
   }
 
