@@ -136,9 +136,8 @@ namespace MIROZO.OpenNURBS
     {
       bool rc;
       ON_MassProperties* remember_mp1 = mp.m_ptr;
-      // base_point is read through m_ptr, so it must be a mutable point wrapper; a const one would
-      // dereference null.
-      ON_3dPoint* remember_base_point2 = base_point.m_ptr;
+      // Only the const pointer of base_point is needed, since the point is copied by value into the call.
+      ON_3dPoint* remember_base_point2 = base_point.m_cptr;
       {
       rc = UnsafeNativeMethods.ON_BrepRegion_VolumeMassProperties(this.m_cptr,
                                           remember_mp1,
