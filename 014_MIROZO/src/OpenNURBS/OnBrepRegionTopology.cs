@@ -229,6 +229,11 @@ namespace MIROZO.OpenNURBS
 			DestroyOnFinalize();
 		}
 
+		~OnBrepRegionTopology()
+		{
+			Dispose(disposing: false);
+		}
+
 		public void Dispose()
 		{
 			Dispose(disposing: true);
