@@ -110,7 +110,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepTrimArray((ON_BrepTrimArray*) ptr.ToPointer(), null);
+        return new OnBrepTrimArray((ON_BrepTrimArray*) ptr.ToPointer(), owner);
       
       return new OnBrepTrimArray((ON_BrepTrimArray*) ptr.ToPointer(), doDelete, owner);
     }
