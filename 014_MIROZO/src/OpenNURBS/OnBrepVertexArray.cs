@@ -112,7 +112,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepVertexArray((ON_BrepVertexArray*) ptr.ToPointer(), null);
+        return new OnBrepVertexArray((ON_BrepVertexArray*) ptr.ToPointer(), owner);
       
       return new OnBrepVertexArray((ON_BrepVertexArray*) ptr.ToPointer(), doDelete, owner);
     }
