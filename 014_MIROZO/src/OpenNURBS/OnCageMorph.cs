@@ -52,7 +52,7 @@ namespace MIROZO.OpenNURBS
             if (ptr == IntPtr.Zero)
                 return null;
             if (isConst)
-                return new OnCageMorph((ON_CageMorph*)ptr.ToPointer(), null);
+                return new OnCageMorph((ON_CageMorph*)ptr.ToPointer(), owner);
             return new OnCageMorph((ON_CageMorph*)ptr.ToPointer(), doDelete, owner);
         }
 
