@@ -200,6 +200,11 @@ namespace MIROZO.OpenNURBS
       return new OnClippingPlaneInfo(cptr, true, (Object) null);
     }
 
+    ~OnClippingPlane()
+    {
+      this.Dispose(false);
+    }
+
     protected virtual void Dispose(bool disposing)
     {
       if (disposing)
