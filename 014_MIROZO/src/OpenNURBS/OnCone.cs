@@ -284,6 +284,11 @@ namespace MIROZO.OpenNURBS
       }
     }
 
+    ~OnCone()
+    {
+      this.Dispose(false);
+    }
+
     public void Dispose()
     {
       this.Dispose(true);
