@@ -190,10 +190,10 @@ namespace MIROZO.OpenNURBS
             if (ptr == IntPtr.Zero)
                 return null;
 
-            // A const wrapper ignores doDelete and owner: it never frees, and it keeps no owner
+            // A const wrapper ignores doDelete: it never frees, but it keeps the owner
             // reference alive.
             if (isConst)
-                return new OnCurveLeafBox((ON_CurveLeafBox*)ptr, null);
+                return new OnCurveLeafBox((ON_CurveLeafBox*)ptr, owner);
 
             return new OnCurveLeafBox((ON_CurveLeafBox*)ptr, doDelete, owner);
         }
