@@ -74,11 +74,11 @@ namespace MIROZO.OpenNURBS
 			{
 				return null;
 			}
-			// A const request ignores doDelete and owner, so the wrapper never deletes a pointer
+			// A const request ignores doDelete but keeps owner, so the wrapper never deletes a pointer
 			// it only reads.
 			if (isConst)
 			{
-				return new OnCurveOnSurface((ON_CurveOnSurface*)ptr.ToPointer(), null);
+				return new OnCurveOnSurface((ON_CurveOnSurface*)ptr.ToPointer(), owner);
 			}
 			return new OnCurveOnSurface((ON_CurveOnSurface*)ptr.ToPointer(), doDelete, owner);
 		}
