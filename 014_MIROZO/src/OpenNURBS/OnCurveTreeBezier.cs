@@ -81,7 +81,7 @@ namespace MIROZO.OpenNURBS
                 return null;
 
             if (isConst)
-                return new OnCurveTreeBezier((ON_CurveTreeBezier*)ptr, null);
+                return new OnCurveTreeBezier((ON_CurveTreeBezier*)ptr, owner);
 
             return new OnCurveTreeBezier((ON_CurveTreeBezier*)ptr, doDelete, owner);
         }
