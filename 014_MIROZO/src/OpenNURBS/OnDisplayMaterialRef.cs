@@ -256,9 +256,9 @@ public static unsafe OnDisplayMaterialRef WrapNativePointer(IntPtr ptr, [Marshal
       // A null native pointer gives a null wrapper, never an empty wrapper.
       if (IntPtr.Zero == ptr)
         return null;
-      // A const wrapper never owns the object: doDelete is ignored, and so is owner.
+      // A const wrapper never owns the object: doDelete is ignored, but owner is kept.
       if (isConst)
-        return new OnDisplayMaterialRef((ON_DisplayMaterialRef*)ptr.ToPointer(), null);
+        return new OnDisplayMaterialRef((ON_DisplayMaterialRef*)ptr.ToPointer(), owner);
 
       return new OnDisplayMaterialRef((ON_DisplayMaterialRef*)ptr.ToPointer(), doDelete, owner);
     }
@@ -326,8 +326,8 @@ public static unsafe bool operator ==(OnDisplayMaterialRef arg1, IOnDisplayMater
         return false;
 
       ON_DisplayMaterialRef* p2 = ((OnDisplayMaterialRef)arg2).m_cptr;
-      // Passes arg1.m_ptr, which is null for const wrappers, while arg2 supplies its m_cptr.
-      return Module1.ON_DisplayMaterialRef__Equal(arg1.m_ptr, p2);
+      // Passes arg1.m_cptr, which is set for both owned and const wrappers, as arg2 does.
+      return Module1.ON_DisplayMaterialRef__Equal(arg1.m_cptr, p2);
     }
 
     /// <summary>
@@ -357,7 +357,7 @@ public static unsafe bool operator <(OnDisplayMaterialRef arg1, IOnDisplayMateri
     {
       // No null check here, unlike operator ==: a null argument throws when it is dereferenced.
       ON_DisplayMaterialRef* p2 = ((OnDisplayMaterialRef)arg2).m_cptr;
-      return Module1.ON_DisplayMaterialRef__LessThan(arg1.m_ptr, p2);
+      return Module1.ON_DisplayMaterialRef__LessThan(arg1.m_cptr, p2);
     }
 
     /// <summary>
@@ -372,7 +372,7 @@ public static unsafe bool operator <(OnDisplayMaterialRef arg1, IOnDisplayMateri
 public static unsafe bool operator <=(OnDisplayMaterialRef arg1, IOnDisplayMaterialRef arg2)
     {
       ON_DisplayMaterialRef* p2 = ((OnDisplayMaterialRef)arg2).m_cptr;
-      return Module1.ON_DisplayMaterialRef__LessEqual(arg1.m_ptr, p2);
+      return Module1.ON_DisplayMaterialRef__LessEqual(arg1.m_cptr, p2);
     }
 
     /// <summary>
@@ -387,7 +387,7 @@ public static unsafe bool operator <=(OnDisplayMaterialRef arg1, IOnDisplayMater
 public static unsafe bool operator >(OnDisplayMaterialRef arg1, IOnDisplayMaterialRef arg2)
     {
       ON_DisplayMaterialRef* p2 = ((OnDisplayMaterialRef)arg2).m_cptr;
-      return Module1.ON_DisplayMaterialRef__GreaterThan(arg1.m_ptr, p2);
+      return Module1.ON_DisplayMaterialRef__GreaterThan(arg1.m_cptr, p2);
     }
 
     /// <summary>
@@ -402,7 +402,7 @@ public static unsafe bool operator >(OnDisplayMaterialRef arg1, IOnDisplayMateri
 public static unsafe bool operator >=(OnDisplayMaterialRef arg1, IOnDisplayMaterialRef arg2)
     {
       ON_DisplayMaterialRef* p2 = ((OnDisplayMaterialRef)arg2).m_cptr;
-      return Module1.ON_DisplayMaterialRef__GreaterEqual(arg1.m_ptr, p2);
+      return Module1.ON_DisplayMaterialRef__GreaterEqual(arg1.m_cptr, p2);
     }
 
     /// <summary>
