@@ -56,7 +56,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero) return null;
       if (isConst) {
-        return new OnHatchPattern((ON_HatchPattern*)ptr.ToPointer(),null);
+        return new OnHatchPattern((ON_HatchPattern*)ptr.ToPointer(),owner);
       }
       else {
         return new OnHatchPattern((ON_HatchPattern *)ptr.ToPointer(),doDelete,owner);
@@ -154,8 +154,9 @@ namespace MIROZO.OpenNURBS
     public unsafe string Description()
     {
       char* rc = Module1.ON_wString_Array(Module1.ON_HatchPattern_description_get(m_cptr));
+      string ret = new string(rc);
       GC.KeepAlive(this);
-      return new string(rc);
+      return ret;
     }
 
     #region SWIG Extended Code
