@@ -69,7 +69,7 @@ namespace MIROZO.OpenNURBS
       }
       if (isConst)
       {
-        return new OnHistoryRecord((ON_HistoryRecord*)ptr.ToPointer(), null);
+        return new OnHistoryRecord((ON_HistoryRecord*)ptr.ToPointer(), owner);
       }
       return new OnHistoryRecord((ON_HistoryRecord*)ptr.ToPointer(), doDelete, owner);
     }
