@@ -230,4 +230,13 @@ public class MIROZOTests
     Assert.True(p2f == new On2fPoint(1, 2) && p2f > new On2fPoint(1, 1) && p2f <= new On2fPoint(2, 0));
     Assert.True(On4fPoint.WrapNativePointer(new On4fPoint(1, 2, 3, 4).InternalPointer, true, false) == new On4fPoint(1, 2, 3, 4));
   }
+
+  [Fact]
+  public void ReadOnlyIntervalViewCompares()
+  {
+    // A read-only interval on the left of == compares through its read pointer.
+    var domain = new OnInterval(1, 2);
+    Assert.True(OnInterval.WrapNativePointer(domain.InternalPointer, true, false) == new OnInterval(1, 2));
+    GC.KeepAlive(domain);
+  }
 }

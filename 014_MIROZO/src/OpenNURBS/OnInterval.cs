@@ -299,9 +299,9 @@ public static unsafe OnInterval WrapNativePointer(IntPtr ptr, [MarshalAs(Unmanag
     {
       if (IntPtr.Zero == ptr)
         return null;
-      // Const wrappers ignore both doDelete and owner.
+      // Const wrappers ignore doDelete.
       if (isConst)
-        return new OnInterval((ON_Interval*)ptr.ToPointer(), null);
+        return new OnInterval((ON_Interval*)ptr.ToPointer(), owner);
 
       return new OnInterval((ON_Interval*)ptr.ToPointer(), doDelete, owner);
     }
@@ -384,8 +384,8 @@ public static unsafe bool operator ==(OnInterval arg1, IOnInterval arg2)
 
       // The argument must be an OnInterval, or the cast throws.
       ON_Interval* p2 = ((OnInterval)arg2).m_cptr;
-      // Uses arg1.m_ptr, which is null for const wrappers, whereas Equals uses m_cptr.
-      return Module1.ON_Interval__Equal(arg1.m_ptr, p2);
+      // Uses arg1.m_cptr, as Equals does, so this also works for const wrappers.
+      return Module1.ON_Interval__Equal(arg1.m_cptr, p2);
     }
 
     /// <summary>
