@@ -250,9 +250,9 @@ namespace MIROZO.OpenNURBS
          // A null native pointer gives a null wrapper.
          if (IntPtr.Zero == ptr)
             return null;
-         // For const pointers, doDelete and owner are ignored; the result never deletes.
+         // For const pointers, doDelete is ignored; the result never deletes.
          if (isConst)
-            return new OnLine((ON_Line*)ptr.ToPointer(), null);
+            return new OnLine((ON_Line*)ptr.ToPointer(), owner);
          else
             return new OnLine((ON_Line*)ptr.ToPointer(), doDelete, owner);
       }
