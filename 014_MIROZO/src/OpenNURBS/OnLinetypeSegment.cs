@@ -249,8 +249,8 @@ public static unsafe bool operator ==(OnLinetypeSegment arg1, IOnLinetypeSegment
       // The argument must be an OnLinetypeSegment; other implementations of the interface make the
       // cast throw.
       ON_LinetypeSegment* p2 = ((OnLinetypeSegment)arg2).m_cptr;
-      // Uses arg1.m_ptr, which is null for const wrappers.
-      return Module1.ON_LinetypeSegment__Equal(arg1.m_ptr, p2);
+      // Uses arg1.m_cptr, which is set for const and non-const wrappers alike.
+      return Module1.ON_LinetypeSegment__Equal(arg1.m_cptr, p2);
     }
 
     /// <summary>
