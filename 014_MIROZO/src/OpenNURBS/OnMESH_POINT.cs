@@ -150,7 +150,7 @@ namespace MIROZO.OpenNURBS {
         return null;
 
       if (isConst)
-        return new OnMESH_POINT((ON_MESH_POINT*)ptr.ToPointer(), null);
+        return new OnMESH_POINT((ON_MESH_POINT*)ptr.ToPointer(), owner);
       return new OnMESH_POINT((ON_MESH_POINT*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnMESH_POINT WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete){
