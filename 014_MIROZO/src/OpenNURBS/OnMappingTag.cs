@@ -149,7 +149,7 @@ namespace MIROZO.OpenNURBS
       return null;
 
                 if (isConst)
-                    return new OnMappingTag((ON_MappingTag*)ptr.ToPointer(), null);
+                    return new OnMappingTag((ON_MappingTag*)ptr.ToPointer(), owner);
                 else
                     return new OnMappingTag((ON_MappingTag*)ptr.ToPointer(), doDelete, owner);
   }
