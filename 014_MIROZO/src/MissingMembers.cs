@@ -2373,6 +2373,7 @@ partial class OnSumSurface {
 partial class ArrayOn3dPoint {
   public int Count() { throw new NotImplementedException(); }
   public void SetCapacity(int capacity) { throw new NotImplementedException(); }
+  public void SetCount(int count) { throw new NotImplementedException(); }
 }
 partial class ArrayOn3fPoint {
   public int Count() { throw new NotImplementedException(); }

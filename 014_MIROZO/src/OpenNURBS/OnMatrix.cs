@@ -108,6 +108,7 @@ namespace MIROZO.OpenNURBS {
     tmp38 = Module1.qsg(B.m_ptr);
     X = new ArrayOn3dPoint();
     X.SetCapacity(Module1.lpu(m_cptr));
+    X.SetCount(Module1.lpu(m_cptr));
     tmp39 = Module1.qsg(X.m_ptr);
     rc = Module1.low(m_cptr, zero_tolerance, Bsize, tmp38, tmp39);
     GC.KeepAlive(this);
