@@ -173,10 +173,10 @@ namespace MIROZO.OpenNURBS
     if (ptr == IntPtr.Zero)
       return null;
 
-                // isConst ignores doDelete and owner, so a const wrapper never deletes and holds
-                // no owner.
+                // isConst ignores doDelete, so a const wrapper never deletes; it holds owner to
+                // keep the native data alive.
                 if (isConst)
-                    return new OnMeshTopology((ON_MeshTopology*)ptr.ToPointer(), null);
+                    return new OnMeshTopology((ON_MeshTopology*)ptr.ToPointer(), owner);
                 else
                     return new OnMeshTopology((ON_MeshTopology*)ptr.ToPointer(), doDelete, owner);
   }
