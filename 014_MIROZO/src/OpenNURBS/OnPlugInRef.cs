@@ -240,6 +240,11 @@ namespace MIROZO.OpenNURBS
       }
     }
 
+    ~OnPlugInRef()
+    {
+      Dispose(false);
+    }
+
     public void Dispose()
     {
       Dispose(true);
