@@ -85,9 +85,9 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnSpaceMorph) null;
-      // A const pointer ignores doDelete and owner and is always wrapped as borrowed, never freed
+      // A const pointer ignores doDelete and is always wrapped as borrowed, never freed
       // here.
-      return isConst ? new OnSpaceMorph((ON_SpaceMorph*) ptr.ToPointer(), (Object) null) : new OnSpaceMorph((ON_SpaceMorph*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnSpaceMorph((ON_SpaceMorph*) ptr.ToPointer(), owner) : new OnSpaceMorph((ON_SpaceMorph*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnSpaceMorph WrapNativePointer(
