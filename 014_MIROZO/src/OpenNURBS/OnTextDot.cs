@@ -116,14 +116,16 @@ namespace MIROZO.OpenNURBS
     public unsafe string TextString()
     {
       char* rc = Module1.TextDot_get_m_text(m_cptr);
+      string text = new string(rc);
       GC.KeepAlive(this);
-      return new string(rc);
+      return text;
     }
     public unsafe string FontFace()
     {
       char* rc = Module1.TextDot_get_m_fontname(m_cptr);
+      string face = new string(rc);
       GC.KeepAlive(this);
-      return new string(rc);
+      return face;
     }
 
     #region SWIG Extended Code
