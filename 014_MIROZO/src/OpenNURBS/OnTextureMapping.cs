@@ -119,8 +119,8 @@ namespace MIROZO.OpenNURBS
 
     #region statics
     /// <summary>
-    /// Returns null for a zero pointer. When isConst is true, doDelete and owner are ignored and
-    /// the const constructor is given a null owner.
+    /// Returns null for a zero pointer. When isConst is true, doDelete is ignored and the const
+    /// constructor is given the owner.
     /// </summary>
     public static OnTextureMapping WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -130,7 +130,7 @@ namespace MIROZO.OpenNURBS
         // A const wrap never receives the delete flag, so this wrapper is not asked to delete the
         // native object.
         if (isConst)
-          return new OnTextureMapping((ON_TextureMapping*)ptr.ToPointer(), (object)null);
+          return new OnTextureMapping((ON_TextureMapping*)ptr.ToPointer(), owner);
         else
           return new OnTextureMapping((ON_TextureMapping*)ptr.ToPointer(), doDelete, owner);
       }
