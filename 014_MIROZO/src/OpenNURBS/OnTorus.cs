@@ -219,9 +219,9 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return (OnTorus)null;
       // A const pointer yields a read-only wrapper that never frees it, whatever doDelete says,
-      // and the owner argument is dropped.
+      // and the owner argument is kept alive by the wrapper.
       if (isConst)
-        return new OnTorus((ON_Torus*)ptr.ToPointer(), (object)null);
+        return new OnTorus((ON_Torus*)ptr.ToPointer(), owner);
       return new OnTorus((ON_Torus*)ptr.ToPointer(), doDelete, owner);
     }
 
