@@ -152,14 +152,14 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Const wrappers drop the given owner here; only the writable wrapper keeps it.
+    /// Both const and writable wrappers keep the given owner.
     /// </summary>
     public static unsafe OnUuidPair WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
     {
       if (ptr==IntPtr.Zero)
         return null;
       else if (isConst)
-        return new OnUuidPair((ON_UuidPair*)ptr.ToPointer(), (null));
+        return new OnUuidPair((ON_UuidPair*)ptr.ToPointer(), owner);
       else
         return new OnUuidPair((ON_UuidPair*)ptr.ToPointer(), doDelete, owner);
     }
