@@ -76,7 +76,7 @@ namespace MIROZO.OpenNURBS
     {
       if( ptr == System.IntPtr.Zero ) return null;
       if( isConst ) {
-        return new OnXModel((ONX_Model*)ptr.ToPointer(), null);
+        return new OnXModel((ONX_Model*)ptr.ToPointer(), owner);
       }
       return new OnXModel((ONX_Model*)ptr.ToPointer(), doDelete, owner);
     }
