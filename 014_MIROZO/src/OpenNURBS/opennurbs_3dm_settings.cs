@@ -82,10 +82,10 @@ namespace MIROZO.OpenNURBS
     unsafe private void DisposeImplFinalize() { ON_3dmApplication* ptr = m_ptr; if (ptr!=null && m_bDoDelete && !Module1.g_InShutDown) { ON_3dmApplication* _ptr = ptr; Module1.ON_3dmApplication_Dtor(_ptr); Module1.@delete(_ptr, 24); } m_bDoDelete = false;  m_ptr = null; m_cptr = null; GC.KeepAlive(this); }// DisposeImplFinalize()
 
     /// <summary>
-    /// Returns null for a zero pointer. With isConst the doDelete and owner arguments are ignored
-    /// and the wrapper is read-only and never deletes.
+    /// Returns null for a zero pointer. With isConst the doDelete argument is ignored, owner is
+    /// kept, and the wrapper is read-only and never deletes.
     /// </summary>
-    unsafe public static On3dmApplication WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), null); return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), doDelete, owner); }
+    unsafe public static On3dmApplication WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), owner); return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), doDelete, owner); }
     unsafe public static On3dmApplication WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), null); return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), doDelete, null); }
 
     //! Name of the application that saved the 3dm archive.
