@@ -177,10 +177,10 @@ namespace MIROZO.Rhino
       if (ptr==IntPtr.Zero)
         return null;
       unsafe{
-        // When isConst is true, doDelete and owner are ignored. The result never deletes the
-        // object and holds no owner reference.
+        // When isConst is true, doDelete is ignored. The result never deletes the
+        // object and keeps the owner reference.
         if (isConst)
-          return new MDisplayPipelineMaterial((CDisplayPipelineMaterial*)ptr.ToPointer(), null);
+          return new MDisplayPipelineMaterial((CDisplayPipelineMaterial*)ptr.ToPointer(), owner);
       }
       return new MDisplayPipelineMaterial((CDisplayPipelineMaterial*)ptr.ToPointer(), doDelete, owner);
     }
@@ -215,10 +215,9 @@ namespace MIROZO.Rhino
       unsafe {
       if ((object)arg1 != null) {
         if (arg2 != null) {
-          // The left side uses m_ptr while the right side uses ConstNativePointer. A wrapper made
-          // through the const constructor has a null m_ptr, so a null pointer reaches the native
-          // comparison when it sits on the left.
-          CDisplayPipelineMaterial* pArg1 = arg1.m_ptr;
+          // Both sides use ConstNativePointer, so a wrapper made through the const constructor
+          // can sit on either side.
+          CDisplayPipelineMaterial* pArg1 = arg1.ConstNativePointer;
           // Any other implementation of IDisplayPipelineMaterial makes this cast throw
           // InvalidCastException rather than return false.
           CDisplayPipelineMaterial* p_other = ((MDisplayPipelineMaterial)arg2).ConstNativePointer;
