@@ -518,15 +518,15 @@ namespace MIROZO.Rhino
         }
 
         /// <summary>
-        /// Returns null for a zero pointer. When isConst is true, doDelete and owner are ignored,
-        /// and the const constructor then stores owner as null.
+        /// Returns null for a zero pointer. When isConst is true, doDelete is ignored,
+        /// and the const constructor stores owner so it stays alive.
         /// </summary>
         public static unsafe MDisplayAttrsMgrListDesc WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
         {
             if (ptr == IntPtr.Zero)
                 return (MDisplayAttrsMgrListDesc)null;
             if (isConst)
-                return new MDisplayAttrsMgrListDesc((DisplayAttrsMgrListDesc*)ptr.ToPointer(), (object)null);
+                return new MDisplayAttrsMgrListDesc((DisplayAttrsMgrListDesc*)ptr.ToPointer(), owner);
             return new MDisplayAttrsMgrListDesc((DisplayAttrsMgrListDesc*)ptr.ToPointer(), doDelete, owner);
         }
 
