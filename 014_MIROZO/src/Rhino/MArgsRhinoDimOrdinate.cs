@@ -194,7 +194,7 @@ namespace MIROZO.Rhino
         {
           if (ptr == IntPtr.Zero) { return null; }
           // A const pointer is always wrapped as borrowed, whatever doDelete says.
-          if (isConst) { return new MArgsRhinoDimOrdinate((CArgsRhinoDimOrdinate*)ptr.ToPointer(), null); }
+          if (isConst) { return new MArgsRhinoDimOrdinate((CArgsRhinoDimOrdinate*)ptr.ToPointer(), owner); }
           return new MArgsRhinoDimOrdinate((CArgsRhinoDimOrdinate*)ptr.ToPointer(), doDelete, owner);
         }
 
