@@ -240,9 +240,9 @@ namespace MIROZO.Rhino
         return null;
 
       MArgsRhinoFair rc = null;
-      // In the const case doDelete and owner are ignored, so the wrapper only borrows the pointer.
+      // In the const case doDelete is ignored, so the wrapper only borrows the pointer.
       if (isConst)
-        rc = new MArgsRhinoFair((CArgsRhinoFair*)ptr.ToPointer(), null);
+        rc = new MArgsRhinoFair((CArgsRhinoFair*)ptr.ToPointer(), owner);
       else
         rc = new MArgsRhinoFair((CArgsRhinoFair*)ptr.ToPointer(),
           doDelete, owner);
