@@ -235,7 +235,7 @@ namespace MIROZO.Rhino
 
         /// <summary>
         /// A zero pointer gives null. isConst builds a read-only view that ignores doDelete and
-        /// passes no owner, so the block is never freed here.
+        /// keeps the owner reachable, so the block is never freed here.
         /// </summary>
         public static unsafe MArgsRhinoGetArc WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
         {
@@ -245,7 +245,7 @@ namespace MIROZO.Rhino
             }
             if (isConst)
             {
-                return new MArgsRhinoGetArc((CArgsRhinoGetArc*) ptr.ToPointer(), null);
+                return new MArgsRhinoGetArc((CArgsRhinoGetArc*) ptr.ToPointer(), owner);
             }
             return new MArgsRhinoGetArc((CArgsRhinoGetArc*) ptr.ToPointer(), doDelete, owner);
         }
