@@ -179,12 +179,12 @@ namespace MIROZO.Rhino
     /// </param>
     public static unsafe MArgsRhinoGetParabola WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
-      // A zero pointer yields null; a const pointer ignores doDelete and owner and always gives a
+      // A zero pointer yields null; a const pointer ignores doDelete, keeps owner and always gives a
       // non-owning wrapper.
       if(ptr == IntPtr.Zero) return null;
       if (isConst)
       {
-        return new MArgsRhinoGetParabola((CArgsRhinoGetParabola*) ptr.ToPointer(), null);
+        return new MArgsRhinoGetParabola((CArgsRhinoGetParabola*) ptr.ToPointer(), owner);
       }
       return new MArgsRhinoGetParabola((CArgsRhinoGetParabola*) ptr.ToPointer(), doDelete, owner);
     }
