@@ -153,7 +153,7 @@ namespace MIROZO.Rhino
       if( ptr==System.IntPtr.Zero )
         return null;
       if( isConst )
-        return new MArgsRhinoHatch((CArgsRhinoHatch*)ptr.ToPointer(), (object)null );
+        return new MArgsRhinoHatch((CArgsRhinoHatch*)ptr.ToPointer(), owner );
       return new MArgsRhinoHatch((CArgsRhinoHatch*)ptr.ToPointer(), doDelete, owner );
     }
     public unsafe static MArgsRhinoHatch WrapNativePointer
