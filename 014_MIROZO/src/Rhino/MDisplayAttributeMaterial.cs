@@ -104,7 +104,7 @@ namespace MIROZO.Rhino
             if (arg2 == null) return false;
             // This cast throws when arg2 is some other IDisplayAttributeMaterial implementation.
             CDisplayAttributeMaterial* p = ((MDisplayAttributeMaterial)arg2).nativeConstPointer;
-            return NativeMethods.MaterialEquals(arg1.m_ptr, p);
+            return NativeMethods.MaterialEquals(arg1.nativeConstPointer, p);
         }
 
         [return: MarshalAs(UnmanagedType.I1)]
