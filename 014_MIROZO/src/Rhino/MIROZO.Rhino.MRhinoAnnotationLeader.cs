@@ -69,7 +69,7 @@ namespace MIROZO.Rhino
 
       // A const wrapper never deletes the native object, whatever doDelete says.
       if (isConst)
-        return new MRhinoAnnotationLeader((CRhinoAnnotationLeader*)ptr.ToPointer(), null );
+        return new MRhinoAnnotationLeader((CRhinoAnnotationLeader*)ptr.ToPointer(), owner );
 
       return new MRhinoAnnotationLeader((CRhinoAnnotationLeader*)ptr.ToPointer(), doDelete, owner);
     }
