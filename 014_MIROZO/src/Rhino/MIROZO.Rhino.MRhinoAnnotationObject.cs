@@ -53,7 +53,7 @@ namespace MIROZO.Rhino
 
       // A const wrapper never deletes the native object, whatever doDelete says.
       if (isConst)
-        return new MRhinoAnnotationObject((CRhinoAnnotationObject*)ptr.ToPointer(),null);
+        return new MRhinoAnnotationObject((CRhinoAnnotationObject*)ptr.ToPointer(),owner);
 
       return new MRhinoAnnotationObject((CRhinoAnnotationObject*)ptr.ToPointer(), doDelete, owner);
     }
