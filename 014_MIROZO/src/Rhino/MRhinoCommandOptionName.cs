@@ -155,11 +155,11 @@ namespace MIROZO.Rhino
             MRhinoCommandOptionName rc;
             if (ptr == IntPtr.Zero)
                 return null;
-            // A const pointer is always wrapped as read-only, so doDelete and owner are ignored
-            // for it.
+            // A const pointer is always wrapped as read-only, so doDelete is ignored for it,
+            // while owner is kept to hold the memory alive.
             if (isConst)
             {
-                rc = new MRhinoCommandOptionName((CRhinoCommandOptionName*)ptr.ToPointer(), null);
+                rc = new MRhinoCommandOptionName((CRhinoCommandOptionName*)ptr.ToPointer(), owner);
                 return rc;
             }
 
