@@ -155,11 +155,11 @@ namespace MIROZO.Rhino
             MRhinoCommandOptionValue rc;
             if (ptr == IntPtr.Zero)
                 return null;
-            // A const pointer is always wrapped as read-only, so doDelete and owner are ignored
-            // for it.
+            // A const pointer is always wrapped as read-only, so doDelete is ignored for it; the
+            // owner is still kept alive.
             if (isConst)
             {
-                rc = new MRhinoCommandOptionValue((CRhinoCommandOptionValue*)ptr.ToPointer(), null);
+                rc = new MRhinoCommandOptionValue((CRhinoCommandOptionValue*)ptr.ToPointer(), owner);
                 return rc;
             }
 
