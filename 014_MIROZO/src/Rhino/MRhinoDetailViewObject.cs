@@ -126,10 +126,10 @@ namespace MIROZO.Rhino
         /// </remarks>
         public unsafe IOnNurbsCurve BoundaryCurve()
         {
-            // The new curve wrapper takes this object as owner, even when the native call returns
-            // a null curve.
+            // The new curve wrapper takes this object as owner; a null curve gives a null result.
             ON_NurbsCurve* rc=Module1.ggf(NativeConstPtr);
             GC.KeepAlive( this );
+            if( rc == null ) return null;
             return new OnNurbsCurve( rc, this );
         }
 
@@ -140,10 +140,10 @@ namespace MIROZO.Rhino
         /// <returns>the viewport on success, null on error.</returns>
         public unsafe IRhinoViewport Viewport()
         {
-            // A wrapper is built even if the native call returns null, so check the result before
-            // using the viewport.
+            // A null viewport from the native call gives a null result instead of a wrapper.
             CRhinoViewport* rc=Module1.gge(NativeConstPtr);
             GC.KeepAlive( this );
+            if( rc == null ) return null;
             return new MRhinoViewport( rc, this );
         }
 
@@ -153,8 +153,8 @@ namespace MIROZO.Rhino
         /// <returns>the parent page view.</returns>
         public unsafe MRhinoPageView ParentPageView()
         {
-            // Unlike the other getters, a null page view gives a null result instead of a wrapper
-            // around null.
+            // As with the curve and viewport getters, a null page view gives a null result instead
+            // of a wrapper around null.
             CRhinoPageView* rc=Module1.ggd(NativeConstPtr);
             if( rc != null ) {
                 GC.KeepAlive( this );
