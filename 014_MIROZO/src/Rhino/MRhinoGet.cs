@@ -97,14 +97,14 @@ namespace MIROZO.Rhino
 
     /// <summary>
     /// A zero pointer yields null rather than a wrapper around nothing. When isConst is true,
-    /// doDelete and owner are ignored and the wrap never deletes.
+    /// doDelete is ignored and the wrap never deletes.
     /// </summary>
     public static unsafe MRhinoGet WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, System.Object  owner)
     {
       if( ptr == System.IntPtr.Zero )
         return null;
       if( isConst )
-        return new MRhinoGet((MIROZO.Rhino.CRhinoGet*)ptr, null);
+        return new MRhinoGet((MIROZO.Rhino.CRhinoGet*)ptr, owner);
       else
         return new MRhinoGet((MIROZO.Rhino.CRhinoGet*)ptr, doDelete, owner);
     }
