@@ -169,10 +169,10 @@ namespace MIROZO.Rhino
     {
       if( ptr==System.IntPtr.Zero )
         return null;
-      // When isConst is set, doDelete and owner are ignored, so a const wrapper never frees the
-      // native object.
+      // When isConst is set, doDelete is ignored, so a const wrapper never frees the
+      // native object; owner is kept so the native object stays reachable.
       if( isConst )
-        return new MRhinoObjectMesh((CRhinoObjectMesh*)ptr.ToPointer(), (object)null );
+        return new MRhinoObjectMesh((CRhinoObjectMesh*)ptr.ToPointer(), owner );
       return new MRhinoObjectMesh((CRhinoObjectMesh*)ptr.ToPointer(), doDelete, owner );
     }
     public unsafe static MRhinoObjectMesh WrapNativePointer
