@@ -646,9 +646,9 @@ namespace MIROZO.Rhino
 				// Only arg2's const pointer is read here, so a non-null arg2 must be an
 				// MRhinoHatchPattern or the cast throws InvalidCastException.
 				CRhinoHatchPattern* tmp_pArg2 = ((MRhinoHatchPattern)arg2).ConstPointer;
-				// This compares arg1's editable pointer, so a read-only wrapper, whose m_ptr is
-				// null, passes null as the first operand even when it holds a const pointer.
-				return 0 == Module1.hcw((ON_HatchPattern*)arg1.m_ptr, (ON_HatchPattern*)tmp_pArg2) ? true : false;
+				// This compares arg1's const pointer, so a read-only wrapper, whose m_ptr is
+				// null, still passes the pattern it refers to as the first operand.
+				return 0 == Module1.hcw((ON_HatchPattern*)arg1.ConstPointer, (ON_HatchPattern*)tmp_pArg2) ? true : false;
 			}
 			else if (null == arg2)
 				return true;
