@@ -237,10 +237,9 @@ namespace MIROZO.Rhino
             {
             unsafe
             {
-                CRhinoAnnotationSettings* arg1_ = arg1.m_ptr;
+                CRhinoAnnotationSettings* arg1_ = arg1.m_cptr;
                 // arg2 must actually be an MRhinoAnnotationSettings, otherwise the cast throws
-                // InvalidCastException. The left side passes its modifiable pointer and the right
-                // side its constant pointer.
+                // InvalidCastException. Both sides pass their constant pointers.
                 CRhinoAnnotationSettings* arg2_ = ((MRhinoAnnotationSettings)arg2).m_cptr;
                 // The native comparison reports equality as any non-zero value.
                 bool rc = (UnsafeNativeMethods.CRhinoAnnotationSettings_IsEqual(arg1_, arg2_)==0)?false:true;
