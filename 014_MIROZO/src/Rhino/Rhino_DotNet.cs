@@ -730,9 +730,9 @@ public static unsafe bool operator==(MRhinoObjRef arg1, IRhinoObjRef arg2)
   if((object)arg1 != null && arg2 != null)
   {
     // When arg2 is non-null it must be an MRhinoObjRef, or this cast throws. The native comparison
-    // takes arg1.m_ptr, which is null for const-wrapped refs.
+    // takes arg1.m_cptr, which is set for both const and non-const wrapped refs.
     CRhinoObjRef* p0 = ((MRhinoObjRef)arg2).m_cptr;
-    return IRhinoObjRef_EqualityOperator(arg1.m_ptr, p0);
+    return IRhinoObjRef_EqualityOperator(arg1.m_cptr, p0);
   }
   return false;
 }
