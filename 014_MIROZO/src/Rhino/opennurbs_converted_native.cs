@@ -658,6 +658,7 @@ namespace MIROZO.Rhino
     /// explicit dispose.
     /// </summary>
     public void Dispose(){Dispose(true);GC.SuppressFinalize(this);}
+    ~MRhinoMeshDensity(){Dispose(false);}
   }
 }
 
