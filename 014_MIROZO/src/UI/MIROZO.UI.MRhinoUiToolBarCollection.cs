@@ -185,7 +185,7 @@ namespace MIROZO.UI
       if (ptr==IntPtr.Zero)
         return null;
       if (isConst)
-        return new MRhinoUiToolBarCollection((CRhinoUiToolBarCollection*)ptr.ToPointer(), null);
+        return new MRhinoUiToolBarCollection((CRhinoUiToolBarCollection*)ptr.ToPointer(), owner);
       return new MRhinoUiToolBarCollection((CRhinoUiToolBarCollection*)ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>
