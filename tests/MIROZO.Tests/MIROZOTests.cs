@@ -72,6 +72,23 @@ public class MIROZOTests
     Assert.Equal(IntPtr.Zero, MRhinoStackedDialogPage.RhinoCommonCreate(null));
   }
 
+  class LegacyPage : MRhinoStackedDialogPage
+  {
+    public override string EnglishPageTitle() => "Child";
+    public override string LocalPageTitle() => "Child";
+    public override Control GetPageControl() => null;
+  }
+
+  [Fact]
+  public void LegacyPageAddedAsChildIsListed()
+  {
+    var parent = new LegacyPage();
+    var child = new LegacyPage();
+    Assert.Equal(0, parent.AddPage(child));
+    Assert.Equal(1, parent.GetPageCount());
+    Assert.Same(child, parent.GetPage(0));
+  }
+
   [Fact]
   public void PlugInMenuNumbersItemsAndDispatchesClicks()
   {

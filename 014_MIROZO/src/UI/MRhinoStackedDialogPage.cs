@@ -27,14 +27,19 @@ namespace MIROZO.UI
 		}
 
 		/// <summary>
-		/// Returns -1 for null or when a page is added to itself. The page goes only to the native
-		/// side and is not put into m_child_pages.
+		/// Returns -1 for null or when a page is added to itself. The page goes to the native
+		/// side and, when that succeeds, is also put into m_child_pages.
 		/// </summary>
 		public unsafe int AddPage(MRhinoStackedDialogPage page)
 		{
 			if (page != null && page != this)
 			{
-				return Module1.vzx(m_ptr, page.m_ptr);
+				int result = Module1.vzx(m_ptr, page.m_ptr);
+				if (result >= 0)
+				{
+					m_child_pages.Add(page);
+				}
+				return result;
 			}
 			return -1;
 		}
