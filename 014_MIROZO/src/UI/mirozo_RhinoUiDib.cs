@@ -98,10 +98,10 @@ namespace MIROZO.UI
     public static MRhinoUiDib WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      // A const wrapper ignores doDelete and the owner argument, so it never frees the native
-      // object.
+      // A const wrapper ignores doDelete, so it never frees the native object; it keeps the
+      // owner alive.
       if (isConst)
-        return new MRhinoUiDib((CRhinoDib*)ptr.ToPointer(), (object)null);
+        return new MRhinoUiDib((CRhinoDib*)ptr.ToPointer(), owner);
       return new MRhinoUiDib((CRhinoDib*)ptr.ToPointer(), doDelete, owner);
     }
 
