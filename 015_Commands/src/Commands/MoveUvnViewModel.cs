@@ -124,8 +124,8 @@ namespace Commands.Commands
     private void OnReplaceRhinoObject(object sender, RhinoReplaceObjectEventArgs args)
     {
       bool b_need_to_clear_list = false;
-      // Reading ObjList here can open a grip pick while the list is empty.
-      RhinoObject[] ao_owner_of_grips = ObjList.GripOwnerArray();
+      // The field is read directly so that no grip pick opens while the list is empty.
+      RhinoObject[] ao_owner_of_grips = m_oblist?.GripOwnerArray() ?? Array.Empty<RhinoObject>();
       int i_owners_count = ao_owner_of_grips.Length;
       for (int i = 0; i < i_owners_count && !b_need_to_clear_list; ++i)
       {
