@@ -34,6 +34,14 @@ public partial class CommandsTests
   }
 
   [Fact]
+  public void DotTextureSamplerWritesDotProbabilityAndJitter()
+  {
+    var texture = Line(Run("", "Textures\nDot Texture\n> Stratified\n> 8:#=30\n> 9:#=12.5\nList\n"), "texture DotTexture") + " ";
+    Assert.Contains(" stratified-dot-probability=0.3 ", texture);
+    Assert.Contains(" stratified-jitter=0.125 ", texture);
+  }
+
+  [Fact]
   public void RenderingSectionsSetSizeUnitsQualityAndFlags()
   {
     var output = Run("", "Rendering\n> 1920 x 1080\n> centimeters\n> ?\n> Final quality\n> 5:[]\nList\n> Custom (640 x 480)\n> 2:#=300\n> ?\nList\n");

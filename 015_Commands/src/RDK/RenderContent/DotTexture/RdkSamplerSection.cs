@@ -172,6 +172,8 @@ namespace Commands.RDK.RenderContent.DotTexture
             m_number_of_dots_ud.ValueChanged += OnNumberOfDotsChanged;
             m_pattern_size_ud.ValueChanged += OnPatternSizeChanged;
             m_sampler_type_dd.SelectedIndexChanged += OnSamplerTypeSelectedIndexChanged;
+            m_jitter_ud.ValueChanged += OnJitterChanged;
+            m_dot_probability_ud.ValueChanged += OnDotProbabilityChanged;
         }
 
         private void UnRegisterControlEvents()
@@ -179,6 +181,18 @@ namespace Commands.RDK.RenderContent.DotTexture
             m_number_of_dots_ud.ValueChanged -= OnNumberOfDotsChanged;
             m_pattern_size_ud.ValueChanged -= OnPatternSizeChanged;
             m_sampler_type_dd.SelectedIndexChanged -= OnSamplerTypeSelectedIndexChanged;
+            m_jitter_ud.ValueChanged -= OnJitterChanged;
+            m_dot_probability_ud.ValueChanged -= OnDotProbabilityChanged;
+        }
+
+        private void OnJitterChanged(object sender, EventArgs e)
+        {
+            ViewModel.Jitter = m_jitter_ud.Value;
+        }
+
+        private void OnDotProbabilityChanged(object sender, EventArgs e)
+        {
+            ViewModel.DotProbability = m_dot_probability_ud.Value;
         }
 
         private void OnSamplerTypeSelectedIndexChanged(object sender, EventArgs e)
@@ -284,9 +298,7 @@ namespace Commands.RDK.RenderContent.DotTexture
             }
             else
             {
-                // The cast to int drops the fractional part even though the control shows one
-                // decimal place. For example, 12.7 is shown as 12.0.
-                m_jitter_ud.Value = (int)(ViewModel.Jitter.Value);
+                m_jitter_ud.Value = (ViewModel.Jitter.Value);
             }
         }
 
@@ -298,7 +310,7 @@ namespace Commands.RDK.RenderContent.DotTexture
             }
             else
             {
-                m_dot_probability_ud.Value = (int)(ViewModel.DotProbability.Value);
+                m_dot_probability_ud.Value = (ViewModel.DotProbability.Value);
             }
         }
 
