@@ -54,6 +54,12 @@ public partial class CommandsTests
   }
 
   [Fact]
+  public void RenderingPasteColorWithNothingCopiedLeavesTheHostRunning()
+  {
+    Assert.Contains("List result: Success", Run("", "Rendering\n> Paste color\nList\n"));
+  }
+
+  [Fact]
   public void SunSectionsSetPlaceZoneTimeAndDaylightSaving()
   {
     var output = Run("sun on=True latitude=51.51 longitude=-0.13 time=2024-06-21T12:00:00Z\n", "Sun\n> Tokyo\n> UTC+09:00\n> 4:@75,20\n> Daylight saving\n> ?\nList\n");

@@ -167,7 +167,9 @@ namespace Commands.RDK.Rendering
 
       if (select_idx == 3) // Paste color
       {
-        ViewModel.AmbientColor = Utilities.ConvertToEtoColor((System.Drawing.Color)Utilities.ByteArrayToObject(m_clipboard.GetData(ViewModel.AmbientColor.GetType().ToString())));
+        var clipboard_data = m_clipboard.GetData(ViewModel.AmbientColor.GetType().ToString());
+        if (clipboard_data != null)
+          ViewModel.AmbientColor = Utilities.ConvertToEtoColor((System.Drawing.Color)Utilities.ByteArrayToObject(clipboard_data));
       }
 
       m_color_picker_dd.SelectedIndex = -1;
