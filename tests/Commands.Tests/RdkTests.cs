@@ -54,6 +54,14 @@ public partial class CommandsTests
   }
 
   [Fact]
+  public void RenderingAspectLockKeepsTheCustomSize()
+  {
+    // the lock ticked on the custom size, then a 16:9 preset and the custom size again
+    var output = Run("", "Rendering\n> 1920 x 1080\n> Custom (640 x 480)\n> 0:[]\n> 1920 x 1080\n> Custom (640 x 480)\nList\n");
+    Assert.Contains(" imagesize=640x480 ", Line(output, "render"));
+  }
+
+  [Fact]
   public void RenderingPasteColorWithNothingCopiedLeavesTheHostRunning()
   {
     Assert.Contains("List result: Success", Run("", "Rendering\n> Paste color\nList\n"));

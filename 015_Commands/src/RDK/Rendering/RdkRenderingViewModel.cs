@@ -564,6 +564,7 @@ namespace Commands.RDK.Rendering
 
       if (resolution.Width != 0 && resolution.Height != 0)
       {
+        SetAspectStaticFromResolution();
         Pixels unit = PixelsToUnits(resolution.Width, resolution.Height);
         this.Width = unit.Width;
         this.Heigth = unit.Height;
