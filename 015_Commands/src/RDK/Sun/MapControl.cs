@@ -345,8 +345,8 @@ namespace Commands.RDK.Sun
       RectangleF prc_dest = new RectangleF(new PointF(m_scroll_x, m_scroll_y),new SizeF(rect_view.Width, rect_view.Height));
 
       m_world_map.MakeMapBitmap();
-      g.DrawImage(new Bitmap(ToStream(m_world_map.Map(), System.Drawing.Imaging.ImageFormat.Bmp)),
-                               prc_dest, prc_source);
+      using (var bmp = new Bitmap(ToStream(m_world_map.Map(), System.Drawing.Imaging.ImageFormat.Bmp)))
+        g.DrawImage(bmp, prc_dest, prc_source);
 
       if (!Enabled) return;
 
