@@ -89,6 +89,13 @@ public partial class CommandsTests
   }
 
   [Fact]
+  public void SunCityPickTakesTheCityTimeZone()
+  {
+    var output = Run("sun on=True latitude=51.51 longitude=-0.13 time=2024-06-21T12:00:00Z\n", "Sun\n> Tokyo\nList\n");
+    Assert.Contains(" timezone=9 ", Line(output, "sun"));
+  }
+
+  [Fact]
   public void SunUtilitiesConvertHoursAndCompare()
   {
     int h = 0, m = 0, s = 0;

@@ -184,7 +184,7 @@ namespace Commands.RDK.Sun
       {
         m_sun_on = ViewModel.SunOn;
       }
-      if (e.PropertyName.CompareTo("DaylightSaving") == 0)
+      if (e.PropertyName.CompareTo("DaylightSaving") == 0 || e.PropertyName.CompareTo("DaylightSavingMins") == 0)
       {
         int daylight = 0;
         // Daylight saving only shifts the sliders while the box is ticked. Otherwise they get an
@@ -524,14 +524,14 @@ namespace Commands.RDK.Sun
       if (e.PropertyName.CompareTo("Longitude") == 0 || e.PropertyName.CompareTo("Latitude") == 0)
       {
         // Any latitude or longitude change moves the list selection, the map marker and the time
-        // zone to the nearest city, so the zone follows the location. The view model itself is
-        // only changed through SelectTimeZoneInCombo when the zone differs.
+        // zone to the nearest city, so the zone follows the location. The view model's zone is
+        // written by the user's picks of a place, once both coordinates are stored.
         City city = City.FindNearest(ViewModel.Latitude, ViewModel.Longitude);
         SelectCityInList(city);
         m_map_world.SetNearest(city.Latitude, city.Longitude);
         SelectTimeZoneInCombo(city.TimeZone);
       }
-      if (e.PropertyName.CompareTo("DateTimeValue") == 0 || e.PropertyName.CompareTo("DaylightSavingMins") == 0 || e.PropertyName.CompareTo("DaylightSaving") == 0)
+      if (e.PropertyName.CompareTo("DateTimeValue") == 0 || e.PropertyName.CompareTo("DaylightSavingMins") == 0 || e.PropertyName.CompareTo("DaylightSaving") == 0 || e.PropertyName.CompareTo("TimeZone") == 0)
       {
         // The map's day and night shading depends on the date, the zone and daylight saving, so it
         // is refreshed whenever any of them changes.
@@ -635,6 +635,7 @@ namespace Commands.RDK.Sun
       // nearest city is worked out from a mixed position, and the second set corrects it.
       ViewModel.Longitude = city.Longitude;
       ViewModel.Latitude = city.Latitude;
+      ViewModel.TimeZone = city.TimeZone;
     }
     void OnTimeZoneChanged(object sender, EventArgs e)
     {
@@ -649,6 +650,7 @@ namespace Commands.RDK.Sun
     {
       ViewModel.Longitude = m_map_world.Longitude;
       ViewModel.Latitude = m_map_world.Latitude;
+      ViewModel.TimeZone = City.FindNearest(ViewModel.Latitude, ViewModel.Longitude).TimeZone;
     }
     void OnHereButtonClicked(object sender, EventArgs e)
     {
@@ -656,6 +658,7 @@ namespace Commands.RDK.Sun
       Rhino.Render.Sun.Here(out latitude, out longitude);
       ViewModel.Longitude = longitude;
       ViewModel.Latitude = latitude;
+      ViewModel.TimeZone = City.FindNearest(ViewModel.Latitude, ViewModel.Longitude).TimeZone;
     }
 
     void OnCityFilterChanged(object sender, EventArgs e)
@@ -685,6 +688,7 @@ namespace Commands.RDK.Sun
         ViewModel.Longitude = city.Longitude;
         ViewModel.Latitude = city.Latitude;
       }
+      ViewModel.TimeZone = City.FindNearest(ViewModel.Latitude, ViewModel.Longitude).TimeZone;
     }
   }
 }
