@@ -416,7 +416,7 @@ namespace Commands.RDK.Sun
 
           // Rebuilding the value keeps whole seconds only. Anything below a second, and the
           // original Kind, are dropped.
-          SunWriter.SetDateTime(new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second), DateTimeKind.Local);
+          SunWriter.SetDateTime(new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second), DateTimeKind.Utc);
 
         }
       }
