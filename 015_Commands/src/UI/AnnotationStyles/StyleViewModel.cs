@@ -400,6 +400,7 @@ namespace Commands.UI.AnnotationStyles
         RaisePropertyChanged(() => ScaledTextHeight);
         // A preview is built straight away for the new lengths.
         CreatePreviewBitmap();
+        RaisePreviewBitmapChangedEvent();
       }
     }
 
@@ -2071,12 +2072,14 @@ namespace Commands.UI.AnnotationStyles
         if(PrimaryDimensionLengthDisplayIsDecimal)
         {
           var resolutionList = Names.GetLinearResolutions(DimensionStyle.LengthDisplay.ModelUnits);
+          var index = -1;
           foreach (var resolution in resolutionList)
           {
+            index++;
             double result;
             if (double.TryParse(resolution, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
             {
-              if (result == value)
+              if (index == value)
               {
                 // A tolerance that is not a whole multiple of the matching resolution is reset to
                 // 0. For example, 0.15 with a resolution of 0.1 gives 1.5, whose remainder 0.5 is
