@@ -648,19 +648,17 @@ namespace Commands.UI
               lin_resolution_list.Invalidate();
             }
           };
-          // The initial list is chosen by the dropdown's position before the bindings are applied,
-          // so at this point the index may not yet reflect the model; position 1 is treated as
-          // fractional and position 2 as feet and inches, which relies on the order of the values
-          // actually shown.
-          switch (linedit.SelectedIndex)
+          // The initial list is chosen from the model's current format, because the bindings have
+          // not yet been applied to the dropdown at this point.
+          switch (model.LengthFormat)
           {
             default:
               lin_resolution_list.DataStore = DecimalPrecision();
               break;
-            case 1:
+            case DimensionStyle.LengthDisplayFormat.Fractional:
               lin_resolution_list.DataStore = FractionalPrecision();
               break;
-            case 2:
+            case DimensionStyle.LengthDisplayFormat.Feet_Inches:
               lin_resolution_list.DataStore = ArchitecturalPrecision();
               break;
           }
@@ -767,11 +765,9 @@ namespace Commands.UI
             }
           };
 
-          // The initial list is picked by index 1, which assumes that is where
-          // degrees-minutes-seconds sits among the values shown after the gradians entry is left
-          // out.
-          int index = angle_units_combo.SelectedIndex;
-          if (index != 1) ang_resolution_list.DataStore = DecimalPrecision();
+          // The initial list is picked from the model's current angle format, because the bindings
+          // have not yet been applied to the dropdown at this point.
+          if (model.AngleFormat != DimensionStyle.AngleDisplayFormat.Degrees_Minutes_Seconds) ang_resolution_list.DataStore = DecimalPrecision();
           else { ang_resolution_list.DataStore = DMSPrecision(); }
 
           ang_resolution_list.SelectedIndexBinding.BindDataContext((DimstyleEditViewModel m) => m.AngleResolution);
@@ -883,9 +879,9 @@ namespace Commands.UI
             }
           };
 
-          // The initial list is chosen by the selected format value here, not by position as in
-          // the primary units panel.
-          switch (linedit.SelectedValue)
+          // The initial list is chosen from the model's current alternate format, as in the
+          // primary units panel.
+          switch (model.AltLengthFormat)
           {
             default:
               lin_resolution_list.DataStore = DecimalPrecision();
