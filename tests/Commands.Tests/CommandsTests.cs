@@ -113,6 +113,15 @@ public partial class CommandsTests
   }
 
   [Fact]
+  public void NewDimstyleCopiesTheStylePickedInCopyFrom()
+  {
+    // a name in use refused, then the window closed: nothing added; Wide gets leading angular zero suppression; Third,
+    // made while Default is current, copies Wide
+    Run("", "TestEditDimstyle\nNew style\n0:=Default\nOK\n0:=Narrow\n[close]\nNew style\n0:=Wide\nOK\nWide\n1:Suppress leading zeros\nDefault\nNew style\n0:=Third\nWide\nOK\nOK\n");
+    Assert.Equal(new[] { DimensionStyle.ZeroSuppression.None, DimensionStyle.ZeroSuppression.Leading, DimensionStyle.ZeroSuppression.Leading }, RhinoDoc.ActiveDoc.DimStyles.Select(s => s.AngleZeroSuppress).ToArray());
+  }
+
+  [Fact]
   public void InsertSavesItsDefaultsAndTakesDroppedFiles()
   {
     var other = Path.GetTempFileName();

@@ -9,11 +9,12 @@ using Rhino.UI.ViewModels;
 namespace Commands.UI
 {
   /// <summary>
-  /// Dialog for naming a new dimension style; closing is refused while the name is empty or already
+  /// Dialog for naming a new dimension style; confirming is refused while the name is empty or already
   /// taken.
   /// </summary>
   public class NewDimstyleDialog : CommandDialog
   {
+    DropDown m_drop;
     bool NameInUse(string name)
     {
       var model = DataContext as DimstyleEditViewModel;
@@ -41,6 +42,7 @@ namespace Commands.UI
 
       var label2 = new Label() { Text = Localization.LocalizeString("Copy from: ", 111) };
       var drop = new DropDown() { DataStore = model.NameList };
+      m_drop = drop;
 
       drop.SelectedIndex = model.CurrentStyleIndex;
 
@@ -64,22 +66,25 @@ namespace Commands.UI
         return;
       var dialog = sender as NewDimstyleDialog;
       var model = (dialog.DataContext as DimstyleEditViewModel);
-      // An empty name keeps the dialog open; a null name would throw here.
+      // An empty name keeps the dialog open; a null name would throw here. A refused OK sets the
+      // result back to Cancel, so closing the window afterwards appends nothing.
       if (model.NewName.Equals(string.Empty))
       {
         args.Cancel = true;
+        Result = Rhino.Commands.Result.Cancel;
         return;
       }
       if (NameInUse(model.NewName))
       {
         args.Cancel = true;
+        Result = Rhino.Commands.Result.Cancel;
         return;
       }
       var _ = model.Document.DimStyles.CurrentDimensionStyle;
 
-      // The new style starts from the document's current dimension style, renamed, not from the
-      // drop-down's selection.
-      DimensionStyle current_style = model.Document.DimStyles.CurrentDimensionStyle;
+      // The new style starts from the style picked in the drop-down, renamed; the drop-down lists the
+      // names in the table's order.
+      DimensionStyle current_style = model.Document.DimStyles[dialog.m_drop.SelectedIndex];
       current_style.Name = model.NewName;
       model.AppendStyle(current_style);
     }
