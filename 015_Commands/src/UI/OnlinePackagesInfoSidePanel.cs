@@ -74,7 +74,15 @@ namespace Commands.UI
                 var client = new YakClient();
                 // After the await, pi is still the package captured at click time, even if the
                 // selection changed, so the restart flag is set on that package.
-                await client.Install(pi.Name, pi.SelectedVersion, progress_handler);      
+                try
+                {
+                    await client.Install(pi.Name, pi.SelectedVersion, progress_handler);
+                }
+                catch (Exception ex)
+                {
+                    Progresslabel.Text = ex.Message;
+                    return;
+                }
 
                 pi.RestartRequired = true;
                 // Visible is set directly as well as through the flag, so the notice appears even
