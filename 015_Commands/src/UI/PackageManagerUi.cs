@@ -146,10 +146,10 @@ namespace Commands.UI
 
             private void LocalSearchBox_KeyDown(object sender, KeyEventArgs e)
             {
-                // Only the search text is lowercased, not the package name, so the match is
-                // case-sensitive against names that contain capitals. The filter is reassigned on
-                // every key press, before the new character may be in Text.
-                InstalledPackagesvm.Packages.Filter = filter => filter.Name.Contains(LocalSearchBox.Text.ToLowerInvariant());
+                // Both the search text and the package name are lowercased, so the match ignores
+                // case. The filter is reassigned on every key press, before the new character may be
+                // in Text.
+                InstalledPackagesvm.Packages.Filter = filter => filter.Name.ToLowerInvariant().Contains(LocalSearchBox.Text.ToLowerInvariant());
 
                 // After filtering, the first remaining row is selected so the side panel shows a
                 // visible package; when nothing matches, the previous selection is left as it is.
@@ -162,8 +162,8 @@ namespace Commands.UI
             private void Searchbox_KeyDown(object sender, KeyEventArgs e)
             {
                 // Same filtering rule as the installed tab: the lowercased query is matched
-                // against the name as stored.
-                Packagesvm.Packages.Filter = filter => filter.Name.Contains(Searchbox.Text.ToLowerInvariant());
+                // against the lowercased name.
+                Packagesvm.Packages.Filter = filter => filter.Name.ToLowerInvariant().Contains(Searchbox.Text.ToLowerInvariant());
 
                 if (Packagesvm.Packages.Any())
                 {
