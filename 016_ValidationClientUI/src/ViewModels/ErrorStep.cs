@@ -95,8 +95,8 @@ namespace ValidationClient.UI.ViewModels
     {
       // We're failing to connect to the server, so take us back to the first step of the registration process
       Controller.Push(new ConnectToServer(UiModel));
-      // Returning true after pushing lets the wizard continue from the restarted connection step.
-      return true;
+      // Returning false after pushing keeps the wizard on the restarted connection step.
+      return false;
     }
 
     public override Control GetMainContent()
