@@ -193,6 +193,8 @@ namespace ScriptComponents
               AddRuntimeMessage(GH_RuntimeMessageLevel.Error, string.Format("{0} (line: {1})", e.Message, frame.GetFileLineNumber()));
             }
           }
+          else
+            AddRuntimeMessage(GH_RuntimeMessageLevel.Error, e.Message);
         }
       }
     }
@@ -375,7 +377,7 @@ namespace ScriptComponents
 
     /// <summary>
     /// Hash of everything that changes the generated source: the script text, every input's
-    /// intrinsic and extrinsic data, and the description of each output from index 1 on.
+    /// intrinsic and extrinsic data, and the description of each output but [out].
     /// </summary>
     private Guid ComputeScriptHash(ScriptSource source)
     {
@@ -393,9 +395,9 @@ namespace ScriptComponents
       foreach (IGH_Param parameter in Params.Input)
         GH_ComponentParamServer.WriteParamHashData(writer, parameter, GH_ParamHashFields.Intrinsics | GH_ParamHashFields.Extrinsics);
 
-      // Starts at 1 to skip output 0, which is the [out] parameter when one exists. When there is
-      // no [out], the first real output is left out of the hash.
-      for (int j = 1; j < Params.Output.Count; j++)
+      // Starts at FirstOutputIndex to skip the [out] parameter when one exists, so every real
+      // output is hashed.
+      for (int j = FirstOutputIndex; j < Params.Output.Count; j++)
         GH_ComponentParamServer.WriteParamHashData(writer, Params.Output[j], GH_ParamHashFields.Description);
 
       // The hash is taken before the writer is closed; closing the writer also closes the stream.

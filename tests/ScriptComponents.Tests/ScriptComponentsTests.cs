@@ -135,6 +135,13 @@ public class ScriptComponentsTests
     }
 
     [Fact]
+    public void RunTimeExceptionWithoutOutIsReported()
+    {
+        var output = Solve("\"C# Script\" --set \"ScriptSource=int a = 0;\\nA = 1 / a;\" --menu \"Remove out\" x=1");
+        Assert.Contains("\nError: Attempted to divide by zero.", output);
+    }
+
+    [Fact]
     public void DynamicCompilesWithTheRuntimeBinder()
     {
         var output = Solve("\"C# Script\" --set \"ScriptSource=dynamic d = x; A = d + 1;\" x:double=2");
