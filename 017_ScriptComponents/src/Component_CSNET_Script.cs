@@ -291,6 +291,8 @@ namespace ScriptComponents
         var type = "object";
         if ((thint != null))
           type = thint.TypeName;
+        if (string.IsNullOrEmpty(type))
+          type = "object";
 
         var code = string.Empty;
         switch (param.Access)
