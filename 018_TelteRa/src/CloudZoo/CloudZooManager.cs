@@ -462,12 +462,23 @@ namespace TelteRa.CloudZoo
                 {
                   progress?.Report(new ProgressInfo(ProgressState.UpdatingOpenIDToken));
 
-                  var token = await _UpdateOpenIDConnectTokenAsync(cancelToken, data.OpenIdToken, data.Oauth2Token).ConfigureAwait(false);
+                  await _eventHandle.WaitAsync(cancelToken).ConfigureAwait(false);
 
-                  data.OpenIdToken = token;
-                  _data.SetData(data);
+                  try
+                  {
+                    data = _data.GetData() ?? new CloudZooData();
 
-                  return token;
+                    var token = await _UpdateOpenIDConnectTokenAsync(cancelToken, data.OpenIdToken, data.Oauth2Token).ConfigureAwait(false);
+
+                    data.OpenIdToken = token;
+                    _data.SetData(data);
+
+                    return token;
+                  }
+                  finally
+                  {
+                    _eventHandle.Set();
+                  }
                 }).ConfigureAwait(false);
               }
             }
