@@ -87,8 +87,14 @@ namespace TelteRa.RhinoAccounts
           }
         }
       });
-      listener.Start();
-      listeningStarted = true;
+      try
+      {
+        listener.Start();
+      }
+      finally
+      {
+        listeningStarted = true;
+      }
       try
       {
         var result = await listener.GetContextAsync().ConfigureAwait(false);
