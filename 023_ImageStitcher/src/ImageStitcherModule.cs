@@ -173,6 +173,8 @@ namespace ImageStitcher
             // SourceCopy writes tile pixels, alpha included, straight into the target instead of
             // blending them over the empty transparent PNG canvas.
             graphics.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
+            // Marks the tiles that were merged, so they can be removed once the image is saved.
+            var merged = new bool[fileNames.Length];
             WriteMessage("Processing tiles...", false);
 
             // Copy the tiles into the bitmap
@@ -230,19 +232,7 @@ namespace ImageStitcher
                     // Get rid of the image object.
                     image.Dispose();
 
-                    // Tell Windows that we're done with the file, maybe someone 
-                    // else is using it. If this does not work, we will wait till 
-                    // the end to remove the entire directory.
-                    try
-                    {
-                        // A tile is removed right after it is merged, so a folder left behind
-                        // after a crash holds only the tiles not yet merged.
-                        File.Delete(fileName);
-                    }
-                    catch (Exception)
-                    {
-                        WriteError("Could not delete hi-res image tile.", false);
-                    }
+                    merged[i] = true;
                 }
             }
             Console.WriteLine();
@@ -262,6 +252,26 @@ namespace ImageStitcher
                     bitmap.Save(targetFileName);
             }
             WriteMessage($"Image composited: {targetFileName}", false);
+
+            for (int t = 0; t < fileNames.Length; t++)
+            {
+                if (!merged[t])
+                    continue;
+
+                // Tell Windows that we're done with the file, maybe someone 
+                // else is using it. If this does not work, we will wait till 
+                // the end to remove the entire directory.
+                try
+                {
+                    // Tiles are removed only after the stitched image has been saved, so a folder
+                    // left behind after a failure still holds every tile.
+                    File.Delete(fileNames[t]);
+                }
+                catch (Exception)
+                {
+                    WriteError("Could not delete hi-res image tile.", false);
+                }
+            }
 
             // Get rid of the temp directory
 

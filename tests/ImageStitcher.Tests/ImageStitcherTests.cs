@@ -27,6 +27,18 @@ public class ImageStitcherTests
                     Assert.Equal(colours[col * 2 + row].ToArgb(), result.GetPixel(col * 10 + 4, row * 5 + 2).ToArgb());
     }
 
+    // A save that fails (here: into a folder that does not exist) leaves every tile in place.
+    [Fact]
+    public void TilesStayWhenTheImageCannotBeSaved()
+    {
+        var tiles = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(tiles);
+        using (var tile = new Bitmap(10, 5))
+            tile.Save(Path.Combine(tiles, "0;0.png"));
+        Exe.Run("ImageStitcher.exe", Path.Combine(tiles, "missing", "out.png") + "|10|5|10|5|" + tiles);
+        Assert.True(File.Exists(Path.Combine(tiles, "0;0.png")));
+    }
+
     [Fact]
     public void WrongFieldCountPrintsFormat()
     {
