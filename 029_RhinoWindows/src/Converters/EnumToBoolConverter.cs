@@ -31,7 +31,7 @@ namespace RhinoWindows.Converters
 			string stateToSet = parameter.ToString();
 			// Unchecking returns null, so only the checked choice sets the source.
 			if ((bool)value)
-				return Enum.Parse(targetType, stateToSet);
+				return Enum.Parse(targetType, stateToSet, true);
 			else
 				return null;
 		}
