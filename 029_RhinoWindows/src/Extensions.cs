@@ -212,8 +212,6 @@ namespace RhinoWindows
 
       var wpf_rect = new System.Windows.Rect(rect.Left, rect.Top, rect.Width, rect.Height);
 
-      // The old bounds are captured so the return value can say whether anything actually moved.
-      System.Windows.Rect currentRestoreBounds = window.RestoreBounds;
       // Manual placement is needed, otherwise WindowStartupLocation would override Top and Left
       // when the window is shown.
       window.WindowStartupLocation = System.Windows.WindowStartupLocation.Manual;
@@ -228,7 +226,7 @@ namespace RhinoWindows
       }
 
       // return true on success
-      return window.RestoreBounds != currentRestoreBounds;
+      return true;
     }
 
     /// <summary>
