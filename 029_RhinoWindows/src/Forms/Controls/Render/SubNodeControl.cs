@@ -135,7 +135,7 @@ namespace RhinoWindows.Forms.Controls.Render
       protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-      if (InDesignMode)
+      if (InDesignMode || !PointerInitialized)
         return;
             // The native control gets the new client size, then the control repaints.
             UnsafeNativeMethods.CRhRdkSubNodeCtrl_OnSizeChanged(m_pointer, this.ClientRectangle.Width, this.ClientRectangle.Height);
@@ -229,6 +229,8 @@ namespace RhinoWindows.Forms.Controls.Render
       {
         get
         {
+          if (!PointerInitialized)
+            return false;
           return UnsafeNativeMethods.CRhRdkSubNodeCtrl_Varies(m_pointer);
         }
       }
