@@ -262,9 +262,12 @@ namespace RhinoWindows.Forms
 
       // first step - setup the delegates that will trigger
       // the creation of panel dialogs on demand...
-      g_create_panel_callback = OnCreatePanelCallback;
-      g_visible_panel_callback = OnVisiblePanelCallback;
-      g_on_show_panel_callback = OnShowPanelCallback;
+      if (null == g_create_panel_callback)
+      {
+        g_create_panel_callback = OnCreatePanelCallback;
+        g_visible_panel_callback = OnVisiblePanelCallback;
+        g_on_show_panel_callback = OnShowPanelCallback;
+      }
 
       // With no icon, a zero handle goes to native code.
       IntPtr hIcon = null==icon ? IntPtr.Zero : icon.Handle;
