@@ -137,13 +137,15 @@ namespace RhinoWindows.Forms
     }
 
     /// <summary>
-    /// Only values equal to a single named member are kept. For example, 1 gives Copy. 3 (Copy |
-    /// Move) is not a named member, so it maps to None. DragDropEffects.All is itself named, so its
-    /// value is kept.
+    /// Values equal to a single named member are kept. For example, 1 gives Copy. A combination of
+    /// named flags such as 3 (Copy | Move) is kept too; a value with other bits maps to None.
+    /// DragDropEffects.All is itself named, so its value is kept.
     /// </summary>
     static DragDropEffects ToDragDropEffects(int value)
     {
       if (Enum.IsDefined(typeof(DragDropEffects), value))
+        return (DragDropEffects)value;
+      if (((DragDropEffects)value & ~(DragDropEffects.All | DragDropEffects.Link)) == 0)
         return (DragDropEffects)value;
       return DragDropEffects.None;
     }
@@ -619,8 +621,7 @@ namespace RhinoWindows.Forms
 
     /// <summary>
     /// The native return code used when an event is not handled otherwise. Reading it back goes
-    /// through ToDragDropEffects, so a combined value that matches no named member reads back as
-    /// None.
+    /// through ToDragDropEffects, so a value with bits outside the named flags reads back as None.
     /// </summary>
     public DragDropEffects DefaultEffectsValue
     {
