@@ -32,12 +32,12 @@ namespace XformComponents
         }
 
         /// <summary>
-        /// The diagram is drawn only on the Wires channel; every other channel falls through to the
+        /// The diagram is drawn only on the Objects channel; every other channel falls through to the
         /// default rendering and returns early.
         /// </summary>
         protected override void Render(GH_Canvas canvas, Graphics graphics, GH_CanvasChannel channel)
         {
-            if (channel != GH_CanvasChannel.Wires) { base.Render(canvas, graphics, channel); return; }
+            if (channel != GH_CanvasChannel.Objects) { base.Render(canvas, graphics, channel); return; }
             RenderComponentCapsule(canvas, graphics, true, false, false, true, true, true);
 
             var inner = GH_Convert.ToRectangle(m_innerBounds);
