@@ -32,9 +32,9 @@ namespace XformComponents
 
         protected override void Render(GH_Canvas canvas, Graphics graphics, GH_CanvasChannel channel)
         {
-            // Only the Wires channel gets the custom diagram; other channels use the default
+            // Only the Objects channel gets the custom diagram; other channels use the default
             // drawing.
-            if (channel != GH_CanvasChannel.Wires) { base.Render(canvas, graphics, channel); return; }
+            if (channel != GH_CanvasChannel.Objects) { base.Render(canvas, graphics, channel); return; }
             RenderComponentCapsule(canvas, graphics, true, false, false, true, true, true);
 
             var inner = GH_Convert.ToRectangle(m_innerBounds);
