@@ -245,10 +245,10 @@ namespace ScriptComponents
                 var varName = Params.Input[i].NickName;
                 var p = (Param_ScriptVariable)Params.Input[i];
                 var type = "object";
-                // Unlike the signature builder, an empty hint name is not replaced with object
-                // here.
                 if (p.TypeHint != null)
                     type = p.TypeHint.TypeName;
+                if (string.IsNullOrEmpty(type))
+                    type = "object";
                 var tpl = string.Empty;
                 switch (Params.Input[i].Access)
                 {

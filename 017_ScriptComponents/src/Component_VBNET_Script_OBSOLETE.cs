@@ -267,12 +267,14 @@ namespace ScriptComponents
                 var info = Params.Input[i];
                 var name = info.NickName;
 
-                // Unlike the signature, this falls back to the fully qualified System.Object; an
-                // empty TypeName from a hint is passed through as is.
+                // Unlike the signature, this falls back to the fully qualified System.Object, also
+                // for an empty TypeName from a hint.
                 var typeName = "System.Object";
                 var th = ((Param_ScriptVariable) Params.Input[i]).TypeHint;
                 if (th != null)
                     typeName = th.TypeName;
+                if (string.IsNullOrEmpty(typeName))
+                    typeName = "System.Object";
 
                 string code;
 

@@ -286,6 +286,8 @@ namespace ScriptComponents.Legacy
             string typeName = "object";
             if (hint != null)
                typeName = hint.TypeName;
+            if (string.IsNullOrEmpty(typeName))
+               typeName = "object";
 
             string myContent = string.Empty;
             // Any access other than list or item stops the whole block, and no assignment code is

@@ -228,6 +228,8 @@ namespace ScriptComponents.Legacy
         string typename = "System.Object";
         if (type_hint != null)
         { typename = type_hint.TypeName; }
+        if (string.IsNullOrEmpty(typename))
+        { typename = "System.Object"; }
 
         string base_declaration;
         // Unlike the signature builder, missing hints fall back to System.Object here.
