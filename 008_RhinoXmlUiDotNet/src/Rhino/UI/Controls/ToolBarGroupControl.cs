@@ -77,6 +77,14 @@ namespace Rhino.UI.Controls
       ShowActiveToolBar();
     }
 
+    protected override void Dispose(bool disposing)
+    {
+      if (null != m_Group)
+        m_Group.ActiveToolBarChanged -= Group_ActiveToolBarChanged;
+      m_Group = null;
+      base.Dispose(disposing);
+    }
+
     void ShowActiveToolBar()
     {
       ToolBarGroupItem item = null == m_Group ? null : m_Group.ActiveGroupItemObject;
