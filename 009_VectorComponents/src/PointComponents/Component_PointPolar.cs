@@ -1,5 +1,6 @@
 using System;
 using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
 using Rhino;
 using Rhino.Geometry;
 
@@ -43,6 +44,8 @@ namespace VectorComponents.PointComponents
       if (!RhinoMath.IsValidDouble(theta)) { return; }
       if (!RhinoMath.IsValidDouble(phiAngle)) { return; }
       if (!RhinoMath.IsValidDouble(offset)) { return; }
+      if (((Param_Number)Params.Input[1]).UseDegrees) { phiAngle = RhinoMath.ToRadians(phiAngle); }
+      if (((Param_Number)Params.Input[2]).UseDegrees) { theta = RhinoMath.ToRadians(theta); }
 
       //Construct point
       Point3d pt = new Point3d(
