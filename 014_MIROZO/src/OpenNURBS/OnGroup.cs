@@ -112,11 +112,11 @@ namespace MIROZO.OpenNURBS
     } }
     public unsafe string GroupName()
     {
-      // The copy into a managed string happens after KeepAlive here; the property above copies
-      // first.
+      // As in the property above, the name is copied into a managed string before KeepAlive.
       char* rc = UnsafeNativeMethods.ON_ModelComponent_Name((ON_ModelComponent*)m_cptr);
+      string name = new string(rc);
       GC.KeepAlive(this);
-      return new string(rc);
+      return name;
     }
     public unsafe int GroupIndex()
     {

@@ -82,8 +82,9 @@ namespace MIROZO.Rhino
 		{
 			// This reads through the box-typed m_cptr, not through the base field.
 			char* rc = Module1.jdc(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 				#endregion
 

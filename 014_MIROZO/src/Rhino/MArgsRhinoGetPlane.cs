@@ -69,75 +69,85 @@ namespace MIROZO.Rhino
 		public unsafe string FirstPointPromptCorners()
 		{
 			// The native call returns a pointer into memory that the native object owns. The
-			// string is copied by new string before this method returns.
+			// string is copied by new string before the keep-alive.
 			char* rc = Module1.jgv(m_cptr);
-			// Keeps this wrapper reachable until the native call has returned. Without it, the
-			// finalizer could run mid-call and release the object that m_cptr points to.
+			string prompt = new string(rc);
+			// Keeps this wrapper reachable until the string is copied. Without it, the
+			// finalizer could run first and release the object that m_cptr points to.
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPromptCorners()
 		{
 			char* rc = Module1.jgt(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string FirstPointPrompt3Point()
 		{
 			char* rc = Module1.jgr(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPrompt3Point()
 		{
 			char* rc = Module1.jgp(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string ThirdPointPrompt3Point()
 		{
 			char* rc = Module1.jgn(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string FirstPointPromptVertical()
 		{
 			char* rc = Module1.jgl(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPromptVertical()
 		{
 			char* rc = Module1.jgj(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string ThirdPointPromptVertical()
 		{
 			char* rc = Module1.jgh(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string FirstPointPromptCenter()
 		{
 			char* rc = Module1.jgf(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPromptCenter()
 		{
 			char* rc = Module1.jgd(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 		public unsafe MIROZO.OpenNURBS.IOnPlane Plane()
 		{

@@ -82,8 +82,9 @@ namespace MIROZO.Rhino
     public string LastSaveName()
     {
       char* name = UnsafeNativeMethods.CRhinoDib_LastSaveName(NativeConstPointer);
+      string last_name = new string(name);
       GC.KeepAlive(this);
-      return new string(name);
+      return last_name;
     }
 
     /// <summary>

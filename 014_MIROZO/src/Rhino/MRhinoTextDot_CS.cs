@@ -78,18 +78,19 @@ namespace MIROZO.Rhino
       // The native string is read through m_cptr; a const-only wrapper still works here because
       // m_cptr is always set.
       str = NativeMethods.text_string2(m_cptr);
-      // KeepAlive holds this wrapper, and with it any owner reference, until the native call has
-      // returned.
+      // The string is copied up to the first null character while KeepAlive still holds this
+      // wrapper, and with it any owner reference.
+     string text = new string(str);
       GC.KeepAlive(this);
-     // The string is copied up to the first null character before control returns to the caller.
-     return new string(str);
+     return text;
     }
     public unsafe string FontFace()
     {
       char* str;
       str = NativeMethods.font_face2(m_cptr);
+     string face = new string(str);
       GC.KeepAlive(this);
-     return new string(str);
+     return face;
     }
     public unsafe int TextHeight()
     {

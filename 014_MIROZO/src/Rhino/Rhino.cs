@@ -416,8 +416,9 @@ namespace MIROZO.Rhino
             // The native call returns a null-terminated UTF-16 buffer that is copied into a
             // managed string.
             char* name = UnsafeNativeMethods.CRhinoDocProperties_ModelName(m_cptr);
+            string model_name = new string(name);
             GC.KeepAlive(this);
-            return new string(name);
+            return model_name;
         }
 
         public unsafe void GetCurrentSettings(ref On3dmSettings settings)
