@@ -645,14 +645,14 @@ namespace MIROZO.OpenNURBS
 		}
 
 		/// <summary>
-		/// A zero pointer gives null, not a wrapper. With isConst set, doDelete and owner are
-		/// ignored: the wrapper never frees the struct and does not pin the owner.
+		/// A zero pointer gives null, not a wrapper. With isConst set, doDelete is
+		/// ignored: the wrapper never frees the struct.
 		/// </summary>
 		public static unsafe OnCOMPONENT_INDEX WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
 		{
 			if (IntPtr.Zero == ptr) return null;
 			if (isConst)
-				return new OnCOMPONENT_INDEX((ON_COMPONENT_INDEX*)ptr.ToPointer(), null);
+				return new OnCOMPONENT_INDEX((ON_COMPONENT_INDEX*)ptr.ToPointer(), owner);
 			return new OnCOMPONENT_INDEX((ON_COMPONENT_INDEX*)ptr.ToPointer(), doDelete, owner);
 		}
 

@@ -184,8 +184,8 @@ namespace MIROZO.OpenNURBS
       }
       if (isConst)
       {
-        // Const wraps are never deleted, and doDelete and owner are ignored.
-        return new OnMMX_POINT((ON_MMX_POINT*)ptr.ToPointer(), null);
+        // Const wraps are never deleted, and doDelete is ignored.
+        return new OnMMX_POINT((ON_MMX_POINT*)ptr.ToPointer(), owner);
       }
       return new OnMMX_POINT((ON_MMX_POINT*)ptr.ToPointer(), doDelete, owner);
     }
@@ -306,7 +306,7 @@ namespace MIROZO.OpenNURBS
       }
       if (isConst)
       {
-        return new OnMMX_Polyline((ON_MMX_Polyline*)ptr.ToPointer(), null);
+        return new OnMMX_Polyline((ON_MMX_Polyline*)ptr.ToPointer(), owner);
       }
       return new OnMMX_Polyline((ON_MMX_Polyline*)ptr.ToPointer(), doDelete, owner);
     }

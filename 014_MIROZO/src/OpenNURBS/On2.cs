@@ -121,7 +121,7 @@ namespace MIROZO.OpenNURBS {
         return null;
 
       if (isConst)
-        return new OnOffsetSurfaceValue((ON_OffsetSurfaceValue*)ptr.ToPointer(), null);
+        return new OnOffsetSurfaceValue((ON_OffsetSurfaceValue*)ptr.ToPointer(), owner);
       return new OnOffsetSurfaceValue((ON_OffsetSurfaceValue*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnOffsetSurfaceValue WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete){
@@ -337,7 +337,7 @@ namespace MIROZO.OpenNURBS {
         return null;
 
       if (isConst)
-        return new OnOffsetSurfaceFunction((ON_OffsetSurfaceFunction*)ptr.ToPointer(), null);
+        return new OnOffsetSurfaceFunction((ON_OffsetSurfaceFunction*)ptr.ToPointer(), owner);
       return new OnOffsetSurfaceFunction((ON_OffsetSurfaceFunction*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnOffsetSurfaceFunction WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete){
@@ -446,7 +446,7 @@ namespace MIROZO.OpenNURBS {
         return null;
 
       if (isConst)
-        return new OnOffsetSurface((ON_OffsetSurface*)ptr.ToPointer(), null);
+        return new OnOffsetSurface((ON_OffsetSurface*)ptr.ToPointer(), owner);
       return new OnOffsetSurface((ON_OffsetSurface*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnOffsetSurface WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete){

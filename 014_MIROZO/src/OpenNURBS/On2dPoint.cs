@@ -383,9 +383,8 @@ namespace MIROZO.OpenNURBS
 
         /// <summary>
         /// A zero pointer yields null rather than a wrapper. A const wrapper gets no mutable
-        /// pointer and no delete flag, so it never frees the memory, and the owner argument is not
-        /// kept on that path. A mutable wrapper frees the memory on dispose only when doDelete is
-        /// true.
+        /// pointer and no delete flag, so it never frees the memory.
+        /// A mutable wrapper frees the memory on dispose only when doDelete is true.
         /// </summary>
         public static unsafe On2dPoint WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst,
           [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -395,7 +394,7 @@ namespace MIROZO.OpenNURBS
                 return null;
             }
             return isConst
-              ? new On2dPoint((ON_2dPoint*)ptr.ToPointer(), null)
+              ? new On2dPoint((ON_2dPoint*)ptr.ToPointer(), owner)
               : new On2dPoint((ON_2dPoint*)ptr.ToPointer(), doDelete, owner);
         }
 

@@ -75,7 +75,7 @@ namespace MIROZO.OpenNURBS
 
     /// <summary>
     /// Returns null for IntPtr.Zero, so callers must check the result. When isConst is true,
-    /// doDelete and owner are both ignored and the wrapper never frees the pointer.
+    /// doDelete is ignored and the wrapper never frees the pointer.
     /// </summary>
     public static unsafe On2dPointArray WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
     {
@@ -85,7 +85,7 @@ namespace MIROZO.OpenNURBS
       }
       if (isConst)
       {
-        return new On2dPointArray((ON_2dPointArray*) ptr.ToPointer(), null);
+        return new On2dPointArray((ON_2dPointArray*) ptr.ToPointer(), owner);
       }
       return new On2dPointArray((ON_2dPointArray*) ptr.ToPointer(), doDelete, owner);
     }

@@ -360,7 +360,7 @@ namespace MIROZO.OpenNURBS
     #region Static interface creation
 
     /// <summary>
-    /// A zero pointer yields null. With isConst set, doDelete and owner are ignored and the wrapper
+    /// A zero pointer yields null. With isConst set, doDelete is ignored and the wrapper
     /// never frees.
     /// </summary>
     public static unsafe On2fPoint WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -368,7 +368,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == System.IntPtr.Zero)
         return null;
       if (isConst)
-        return new On2fPoint ((ON_2fPoint*)ptr.ToPointer(), null);
+        return new On2fPoint ((ON_2fPoint*)ptr.ToPointer(), owner);
       
       return new On2fPoint ((ON_2fPoint*)ptr.ToPointer(), doDelete, owner);
       

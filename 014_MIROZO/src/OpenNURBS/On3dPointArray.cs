@@ -74,7 +74,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Returns null for IntPtr.Zero. A const wrap ignores doDelete and owner, so it never frees the
+    /// Returns null for IntPtr.Zero. A const wrap ignores doDelete, so it never frees the
     /// pointer.
     /// </summary>
     public static unsafe On3dPointArray WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -85,7 +85,7 @@ namespace MIROZO.OpenNURBS
       }
       if (isConst)
       {
-        return new On3dPointArray((ON_3dPointArray*) ptr.ToPointer(), null);
+        return new On3dPointArray((ON_3dPointArray*) ptr.ToPointer(), owner);
       }
       return new On3dPointArray((ON_3dPointArray*) ptr.ToPointer(), doDelete, owner);
     }

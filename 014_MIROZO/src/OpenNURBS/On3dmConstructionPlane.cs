@@ -191,7 +191,7 @@ namespace MIROZO.OpenNURBS
             {
                 if( isConst )
                 {
-                    return new On3dmConstructionPlane((ON_3dmConstructionPlane*)(ptr.ToPointer()), null);
+                    return new On3dmConstructionPlane((ON_3dmConstructionPlane*)(ptr.ToPointer()), owner);
                 }
                 else
                 {

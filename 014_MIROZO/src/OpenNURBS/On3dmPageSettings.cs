@@ -170,9 +170,9 @@ namespace MIROZO.OpenNURBS {
 
     public static unsafe On3dmPageSettings WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
       if (ptr == IntPtr.Zero) return null;
-      // isConst takes priority: doDelete and owner are ignored and the wrapper never deletes.
+      // isConst takes priority: doDelete is ignored and the wrapper never deletes.
       if (isConst)
-        return new On3dmPageSettings((ON_3dmPageSettings*)ptr.ToPointer(), (object)null);
+        return new On3dmPageSettings((ON_3dmPageSettings*)ptr.ToPointer(), owner);
       return new On3dmPageSettings((ON_3dmPageSettings*)ptr.ToPointer(), doDelete, owner);
     }
 

@@ -81,9 +81,9 @@ namespace MIROZO.OpenNURBS {
 
     public static unsafe On3dmRenderSettings WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
       if (ptr == IntPtr.Zero) return null;
-      // isConst ignores doDelete and owner, so the returned wrapper never deletes.
+      // isConst ignores doDelete, so the returned wrapper never deletes.
       if (isConst)
-        return new On3dmRenderSettings((ON_3dmRenderSettings*)ptr.ToPointer(), (object)null);
+        return new On3dmRenderSettings((ON_3dmRenderSettings*)ptr.ToPointer(), owner);
       return new On3dmRenderSettings((ON_3dmRenderSettings*)ptr.ToPointer(), doDelete, owner);
     }
 

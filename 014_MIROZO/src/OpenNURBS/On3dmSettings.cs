@@ -161,7 +161,7 @@ namespace MIROZO.OpenNURBS
         return null;
       // Const wrappers never free, regardless of doDelete.
       if (isConst)
-        return new On3dmSettings((ON_3dmSettings*)ptr.ToPointer(), null);
+        return new On3dmSettings((ON_3dmSettings*)ptr.ToPointer(), owner);
       return new On3dmSettings((ON_3dmSettings*)ptr.ToPointer(), doDelete, owner);
     }
 

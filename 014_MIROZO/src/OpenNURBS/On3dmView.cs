@@ -171,9 +171,9 @@ namespace MIROZO.OpenNURBS {
 
     public static unsafe On3dmView WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
       if (ptr == IntPtr.Zero) return null;
-      // isConst ignores doDelete and owner, so the wrapper never deletes.
+      // isConst ignores doDelete, so the wrapper never deletes.
       if (isConst)
-        return new On3dmView((ON_3dmView*)ptr.ToPointer(), (object)null);
+        return new On3dmView((ON_3dmView*)ptr.ToPointer(), owner);
       return new On3dmView((ON_3dmView*)ptr.ToPointer(), doDelete, owner);
     }
 

@@ -193,7 +193,7 @@ namespace MIROZO.OpenNURBS
             {
                 if( isConst )
                 {
-                    return new On3dmViewPosition((ON_3dmViewPosition*)(ptr.ToPointer()), null);
+                    return new On3dmViewPosition((ON_3dmViewPosition*)(ptr.ToPointer()), owner);
                 }
                 else
                 {

@@ -179,7 +179,7 @@ namespace MIROZO.OpenNURBS
             {
                 if( isConst )
                 {
-                    return new On3dmViewTraceImage((ON_3dmViewTraceImage*)(ptr.ToPointer()), null);
+                    return new On3dmViewTraceImage((ON_3dmViewTraceImage*)(ptr.ToPointer()), owner);
                 }
                 else
                 {

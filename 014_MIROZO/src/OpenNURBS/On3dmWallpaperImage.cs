@@ -179,9 +179,9 @@ namespace MIROZO.OpenNURBS {
 
     public static unsafe On3dmWallpaperImage WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
       if (ptr == IntPtr.Zero) return null;
-      // With isConst set, doDelete and owner are ignored, so the returned wrapper never deletes.
+      // With isConst set, doDelete is ignored, so the returned wrapper never deletes.
       if (isConst)
-        return new On3dmWallpaperImage((ON_3dmWallpaperImage*)ptr.ToPointer(), (object)null);
+        return new On3dmWallpaperImage((ON_3dmWallpaperImage*)ptr.ToPointer(), owner);
       return new On3dmWallpaperImage((ON_3dmWallpaperImage*)ptr.ToPointer(), doDelete, owner);
     }
 

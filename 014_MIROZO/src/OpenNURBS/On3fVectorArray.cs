@@ -89,7 +89,7 @@ namespace MIROZO.OpenNURBS
       if (ptr==IntPtr.Zero)
         return null;
       else if (isConst)
-        return new On3fVectorArray((ON_3fVectorArray*)ptr.ToPointer(), (null));
+        return new On3fVectorArray((ON_3fVectorArray*)ptr.ToPointer(), owner);
       else
         return new On3fVectorArray((ON_3fVectorArray*)ptr.ToPointer(), doDelete, owner);
     }

@@ -74,7 +74,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Returns null for IntPtr.Zero. A const wrap ignores doDelete and owner, so it never frees the
+    /// Returns null for IntPtr.Zero. A const wrap ignores doDelete, so it never frees the
     /// pointer.
     /// </summary>
     public static unsafe On4dPointArray WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -85,7 +85,7 @@ namespace MIROZO.OpenNURBS
       }
       if (isConst)
       {
-        return new On4dPointArray((ON_4dPointArray*) ptr.ToPointer(), null);
+        return new On4dPointArray((ON_4dPointArray*) ptr.ToPointer(), owner);
       }
       return new On4dPointArray((ON_4dPointArray*) ptr.ToPointer(), doDelete, owner);
     }

@@ -270,9 +270,9 @@ namespace MIROZO.OpenNURBS
       // A null native pointer maps to a null wrapper rather than an empty point.
       if (ptr == IntPtr.Zero)
         return null;
-      // isConst wins over doDelete and owner: a const wrap never deletes and keeps no owner.
+      // isConst wins over doDelete: a const wrap never deletes.
       if (isConst)
-        return new On4fPoint((ON_4fPoint*)ptr.ToPointer(), null);
+        return new On4fPoint((ON_4fPoint*)ptr.ToPointer(), owner);
       else
         return new On4fPoint((ON_4fPoint*)ptr.ToPointer(), doDelete, owner);
     }

@@ -84,8 +84,8 @@ namespace MIROZO.OpenNURBS
     public static unsafe OnAngularDimension WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      // Const wrappers drop doDelete and owner; only the non-const branch can take ownership.
-      if (isConst) return new OnAngularDimension((ON_AngularDimension*) ptr.ToPointer(), (object) null);
+      // Const wrappers drop doDelete; only the non-const branch can take ownership.
+      if (isConst) return new OnAngularDimension((ON_AngularDimension*) ptr.ToPointer(), owner);
       return new OnAngularDimension((ON_AngularDimension*) ptr.ToPointer(), doDelete, owner);
     }
     /// <overloads>

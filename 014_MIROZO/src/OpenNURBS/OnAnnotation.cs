@@ -39,7 +39,7 @@ namespace MIROZO.OpenNURBS
       base.SetPointers((ON_Geometry*)cptr, (ON_Geometry*)ptr);
     }
     /// <summary>
-    /// Returns null for a zero pointer. The const path drops doDelete and owner.
+    /// Returns null for a zero pointer. The const path drops doDelete.
     /// </summary>
     public static OnAnnotation WrapNativePointer(
       IntPtr ptr,
@@ -52,7 +52,7 @@ namespace MIROZO.OpenNURBS
       unsafe
       {
       if (isConst)
-        return new OnAnnotation((ON_Annotation*)ptr, null);
+        return new OnAnnotation((ON_Annotation*)ptr, owner);
       }
       unsafe
       {

@@ -200,7 +200,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == System.IntPtr.Zero) return null;
       // The const branch ignores doDelete, so the returned wrapper never frees the pointer.
-      if (isConst) return new OnAnnotation2Text((ON_Annotation2Text*) ptr.ToPointer(), (object) null);
+      if (isConst) return new OnAnnotation2Text((ON_Annotation2Text*) ptr.ToPointer(), owner);
       return new OnAnnotation2Text((ON_Annotation2Text*) ptr.ToPointer(), doDelete, owner);
     }
     /// <overloads>

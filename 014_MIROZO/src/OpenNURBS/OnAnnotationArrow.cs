@@ -55,7 +55,7 @@ namespace MIROZO.OpenNURBS
       unsafe
       {
       if (isConst)
-        return new OnAnnotationArrow((ON_AnnotationArrow*)ptr, null);
+        return new OnAnnotationArrow((ON_AnnotationArrow*)ptr, owner);
       }
       unsafe
       {

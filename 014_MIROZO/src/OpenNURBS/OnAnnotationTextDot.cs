@@ -50,7 +50,7 @@ namespace MIROZO.OpenNURBS
       base.m_ptr = (ON_Point*)ptr;    ((OnGeometry)this).SetPointers((ON_Geometry*)cptr, (ON_Geometry*)ptr);
     }
     /// <summary>
-    /// Returns null for a zero pointer. The const path ignores doDelete and owner.
+    /// Returns null for a zero pointer. The const path ignores doDelete.
     /// </summary>
     public static OnAnnotationTextDot WrapNativePointer(
       IntPtr ptr,
@@ -63,7 +63,7 @@ namespace MIROZO.OpenNURBS
       unsafe
       {
       if (isConst)
-        return new OnAnnotationTextDot((ON_AnnotationTextDot*)ptr, null);
+        return new OnAnnotationTextDot((ON_AnnotationTextDot*)ptr, owner);
       }
       unsafe
       {

@@ -46,10 +46,10 @@ namespace MIROZO.OpenNURBS
       {
         if( ptr==IntPtr.Zero )
           return null;
-        // A const wrapper is built through the owner constructor with a null owner, so it never
-        // deletes and keeps nothing else alive.
+        // A const wrapper is built through the owner constructor, so it never
+        // deletes.
         if( isConst )
-          return new OnWindowsBitmap((ON_WindowsBitmap*)ptr.ToPointer(), null);
+          return new OnWindowsBitmap((ON_WindowsBitmap*)ptr.ToPointer(), owner);
         return new OnWindowsBitmap((ON_WindowsBitmap*)ptr.ToPointer(), doDelete, owner);
       }
     }
@@ -183,7 +183,7 @@ namespace MIROZO.OpenNURBS
         if( ptr==IntPtr.Zero )
           return null;
         if( isConst )
-          return new OnWindowsBitmapEx((ON_WindowsBitmapEx*)ptr.ToPointer(), null);
+          return new OnWindowsBitmapEx((ON_WindowsBitmapEx*)ptr.ToPointer(), owner);
         return new OnWindowsBitmapEx((ON_WindowsBitmapEx*)ptr.ToPointer(), doDelete, owner);
       }
     }
@@ -252,7 +252,7 @@ namespace MIROZO.OpenNURBS
         if( ptr==IntPtr.Zero )
           return null;
         if( isConst )
-          return new OnEmbeddedBitmap((ON_EmbeddedBitmap*)ptr.ToPointer(), null);
+          return new OnEmbeddedBitmap((ON_EmbeddedBitmap*)ptr.ToPointer(), owner);
         return new OnEmbeddedBitmap((ON_EmbeddedBitmap*)ptr.ToPointer(), doDelete, owner);
       }
     }
@@ -319,7 +319,7 @@ namespace MIROZO.OpenNURBS
         if( ptr==IntPtr.Zero )
           return null;
         if( isConst )
-          return new OnInstanceRef((ON_InstanceRef*)ptr.ToPointer(), null);
+          return new OnInstanceRef((ON_InstanceRef*)ptr.ToPointer(), owner);
         return new OnInstanceRef((ON_InstanceRef*)ptr.ToPointer(), doDelete, owner);
       }
     }
@@ -545,7 +545,7 @@ namespace MIROZO.OpenNURBS
       if( ptr==IntPtr.Zero )
         return null;
       if( isConst )
-        return new On3dmRevisionHistory((ON_3dmRevisionHistory*)ptr.ToPointer(), null);
+        return new On3dmRevisionHistory((ON_3dmRevisionHistory*)ptr.ToPointer(), owner);
       return new On3dmRevisionHistory((ON_3dmRevisionHistory*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe On3dmRevisionHistory WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -773,7 +773,7 @@ namespace MIROZO.OpenNURBS
       if( ptr==IntPtr.Zero )
         return null;
       if( isConst )
-        return new On3dmNotes((ON_3dmNotes*)ptr.ToPointer(), null);
+        return new On3dmNotes((ON_3dmNotes*)ptr.ToPointer(), owner);
       return new On3dmNotes((ON_3dmNotes*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe On3dmNotes WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

@@ -331,10 +331,10 @@ m_ptr=m_cptr = p;
   {
     // A zero pointer gives a null wrapper instead of one that would dereference null on first use.
     if( ptr == IntPtr.Zero ) return null;
-    // With isConst true, doDelete and owner are ignored: the result is read-only and never frees
+    // With isConst true, doDelete is ignored: the result is read-only and never frees
     // the pointer.
     if( isConst )
-      return new OnBezierCurve((ON_BezierCurve*)ptr.ToPointer(), null );
+      return new OnBezierCurve((ON_BezierCurve*)ptr.ToPointer(), owner );
     return new OnBezierCurve((ON_BezierCurve*)ptr.ToPointer(), doDelete, owner );
   }
   /// <summary>

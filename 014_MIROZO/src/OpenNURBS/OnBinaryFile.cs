@@ -67,7 +67,7 @@ namespace MIROZO.OpenNURBS
       }
 
       if(isConst) {
-        return new OnBinaryFile((ON_BinaryFile*)ptr, null);
+        return new OnBinaryFile((ON_BinaryFile*)ptr, owner);
       }
       else {
         return new OnBinaryFile((ON_BinaryFile*)ptr, doDelete, owner);

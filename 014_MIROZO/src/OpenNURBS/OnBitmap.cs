@@ -69,7 +69,7 @@ namespace MIROZO.OpenNURBS
     /// Builds an instance from native pointer.
     /// </summary>
     /// <param name="ptr">Native bitmap pointer</param>
-    /// <param name="isConst">If true, the pointer is wrapped as const and without owner.</param>
+    /// <param name="isConst">If true, the pointer is wrapped as const.</param>
     /// <param name="doDelete">Passed on when the pointer is not const.</param>
     /// <param name="owner">Owner instance.</param>
     /// <returns>
@@ -78,9 +78,9 @@ namespace MIROZO.OpenNURBS
     public static unsafe OnBitmap WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      // A const wrapper is always built without an owner and ignores doDelete; only the non-const
-      // path forwards doDelete and owner.
-      return isConst ? new OnBitmap((ON_Bitmap*) ptr.ToPointer(), null) : new OnBitmap((ON_Bitmap*) ptr.ToPointer(), doDelete, owner);
+      // A const wrapper ignores doDelete; only the non-const
+      // path forwards doDelete.
+      return isConst ? new OnBitmap((ON_Bitmap*) ptr.ToPointer(), owner) : new OnBitmap((ON_Bitmap*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnBitmap WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

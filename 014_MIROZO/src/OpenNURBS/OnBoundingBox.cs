@@ -109,7 +109,7 @@ namespace MIROZO.OpenNURBS {
   public static OnBoundingBox WrapNativePointer(System.IntPtr ptr,[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool isConst,[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool doDelete, object owner) {
     if (ptr == System.IntPtr.Zero) return null;
     if (isConst) { unsafe {
-      return new OnBoundingBox((ON_BoundingBox*)ptr.ToPointer(), null);
+      return new OnBoundingBox((ON_BoundingBox*)ptr.ToPointer(), owner);
     }}
     unsafe {
       return new OnBoundingBox((ON_BoundingBox*)ptr.ToPointer(), doDelete, owner);

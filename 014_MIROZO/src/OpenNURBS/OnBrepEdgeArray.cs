@@ -109,7 +109,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepEdgeArray((ON_BrepEdgeArray*) ptr.ToPointer(), null);
+        return new OnBrepEdgeArray((ON_BrepEdgeArray*) ptr.ToPointer(), owner);
       
       return new OnBrepEdgeArray((ON_BrepEdgeArray*) ptr.ToPointer(), doDelete, owner);
     }

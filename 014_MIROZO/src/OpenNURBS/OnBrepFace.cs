@@ -49,10 +49,10 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return null;
-      // A const wrap gets no delete flag and no owner, so this wrapper never frees the native
+      // A const wrap gets no delete flag, so this wrapper never frees the native
       // face.
       if (isConst)
-        return new OnBrepFace((ON_BrepFace*)ptr.ToPointer(), null);
+        return new OnBrepFace((ON_BrepFace*)ptr.ToPointer(), owner);
       
       return new OnBrepFace((ON_BrepFace*)ptr.ToPointer(), doDelete, owner);
     }

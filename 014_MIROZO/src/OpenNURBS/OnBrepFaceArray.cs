@@ -88,7 +88,7 @@ namespace MIROZO.OpenNURBS
 		public unsafe IntPtr InternalPointer => new IntPtr(m_cptr);
 
 		/// <summary>
-		/// A zero pointer yields null. With isConst, doDelete and owner are dropped and nothing is
+		/// A zero pointer yields null. With isConst, doDelete is dropped and nothing is
 		/// freed later.
 		/// </summary>
 		public static unsafe OnBrepFaceArray WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -99,7 +99,7 @@ namespace MIROZO.OpenNURBS
 			}
 			if (isConst)
 			{
-				return new OnBrepFaceArray((ON_BrepFaceArray*)ptr.ToPointer(), null);
+				return new OnBrepFaceArray((ON_BrepFaceArray*)ptr.ToPointer(), owner);
 			}
 			return new OnBrepFaceArray((ON_BrepFaceArray*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -72,7 +72,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepFaceSide((ON_BrepFaceSide*)ptr.ToPointer(), null);
+        return new OnBrepFaceSide((ON_BrepFaceSide*)ptr.ToPointer(), owner);
       
       return new OnBrepFaceSide((ON_BrepFaceSide*)ptr.ToPointer(), doDelete, owner);
     }

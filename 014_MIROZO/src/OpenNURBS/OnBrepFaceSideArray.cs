@@ -87,7 +87,7 @@ namespace MIROZO.OpenNURBS
 		public unsafe IntPtr InternalPointer => new IntPtr(m_cptr);
 
 		/// <summary>
-		/// Null pointer gives null. With isConst, doDelete and owner are ignored and the memory is
+		/// Null pointer gives null. With isConst, doDelete is ignored and the memory is
 		/// never freed here.
 		/// </summary>
 		public static unsafe OnBrepFaceSideArray WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -98,7 +98,7 @@ namespace MIROZO.OpenNURBS
 			}
 			if (isConst)
 			{
-				return new OnBrepFaceSideArray((ON_BrepFaceSideArray*)ptr.ToPointer(), null);
+				return new OnBrepFaceSideArray((ON_BrepFaceSideArray*)ptr.ToPointer(), owner);
 			}
 			return new OnBrepFaceSideArray((ON_BrepFaceSideArray*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -90,7 +90,7 @@ namespace MIROZO.OpenNURBS
 		public unsafe IntPtr InternalPointer => new IntPtr(m_cptr);
 
 		/// <summary>
-		/// Returns null for a zero pointer. With isConst set, doDelete and owner are ignored and
+		/// Returns null for a zero pointer. With isConst set, doDelete is ignored and
 		/// the wrapper never frees the memory.
 		/// </summary>
 		public static unsafe OnBrepLoopArray WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -101,7 +101,7 @@ namespace MIROZO.OpenNURBS
 			}
 			if (isConst)
 			{
-				return new OnBrepLoopArray((ON_BrepLoopArray*)ptr.ToPointer(), null);
+				return new OnBrepLoopArray((ON_BrepLoopArray*)ptr.ToPointer(), owner);
 			}
 			return new OnBrepLoopArray((ON_BrepLoopArray*)ptr.ToPointer(), doDelete, owner);
 		}

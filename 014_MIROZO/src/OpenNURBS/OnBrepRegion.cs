@@ -66,7 +66,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepRegion((ON_BrepRegion*)ptr.ToPointer(), null);
+        return new OnBrepRegion((ON_BrepRegion*)ptr.ToPointer(), owner);
       
       return new OnBrepRegion((ON_BrepRegion*)ptr.ToPointer(), doDelete, owner);
     }

@@ -87,7 +87,7 @@ namespace MIROZO.OpenNURBS
 		public unsafe IntPtr InternalPointer => new IntPtr(m_cptr);
 
 		/// <summary>
-		/// Zero gives null. With isConst, doDelete and owner are discarded and nothing is freed
+		/// Zero gives null. With isConst, doDelete is discarded and nothing is freed
 		/// later.
 		/// </summary>
 		public static unsafe OnBrepRegionArray WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -98,7 +98,7 @@ namespace MIROZO.OpenNURBS
 			}
 			if (isConst)
 			{
-				return new OnBrepRegionArray((ON_BrepRegionArray*)ptr.ToPointer(), null);
+				return new OnBrepRegionArray((ON_BrepRegionArray*)ptr.ToPointer(), owner);
 			}
 			return new OnBrepRegionArray((ON_BrepRegionArray*)ptr.ToPointer(), doDelete, owner);
 		}

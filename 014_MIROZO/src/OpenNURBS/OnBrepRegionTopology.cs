@@ -155,7 +155,7 @@ namespace MIROZO.OpenNURBS
 			}
 			if (isConst)
 			{
-				return new OnBrepRegionTopology((ON_BrepRegionTopology*)ptr.ToPointer(), null);
+				return new OnBrepRegionTopology((ON_BrepRegionTopology*)ptr.ToPointer(), owner);
 			}
 			return new OnBrepRegionTopology((ON_BrepRegionTopology*)ptr.ToPointer(), doDelete, owner);
 		}

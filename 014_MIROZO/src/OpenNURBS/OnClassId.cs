@@ -187,9 +187,9 @@ namespace MIROZO.OpenNURBS
       // A zero pointer yields null rather than a wrapper around nothing.
       if (ptr == IntPtr.Zero)
         return null;
-      // Const wraps ignore doDelete and owner, so the wrapper never deletes const data.
+      // Const wraps ignore doDelete, so the wrapper never deletes const data.
       if (isConst)
-        return new OnClassId((ON_ClassId*)ptr.ToPointer(), null);
+        return new OnClassId((ON_ClassId*)ptr.ToPointer(), owner);
       return new OnClassId((ON_ClassId*)ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>

@@ -148,7 +148,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnClippingPlane) null;
-      return isConst ? new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), (Object) null) : new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), owner) : new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnClippingPlane WrapNativePointer(

@@ -106,7 +106,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnClippingPlaneInfo) null;
-      return isConst ? new OnClippingPlaneInfo((ON_ClippingPlaneInfo*) ptr.ToPointer(), (Object) null) : new OnClippingPlaneInfo((ON_ClippingPlaneInfo*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnClippingPlaneInfo((ON_ClippingPlaneInfo*) ptr.ToPointer(), owner) : new OnClippingPlaneInfo((ON_ClippingPlaneInfo*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnClippingPlaneInfo WrapNativePointer(

@@ -36,7 +36,7 @@ namespace MIROZO.OpenNURBS
             if (ptr == IntPtr.Zero)
                 return null;
             if (isConst)
-                return new OnClippingPlaneSurface((ON_ClippingPlaneSurface*)ptr.ToPointer(), null);
+                return new OnClippingPlaneSurface((ON_ClippingPlaneSurface*)ptr.ToPointer(), owner);
             return new OnClippingPlaneSurface((ON_ClippingPlaneSurface*)ptr.ToPointer(), doDelete, owner);
         }
 

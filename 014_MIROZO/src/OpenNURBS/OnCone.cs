@@ -202,7 +202,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnCone) null;
-      return isConst ? new OnCone((ON_Cone*) ptr.ToPointer(), (object) null) : new OnCone((ON_Cone*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnCone((ON_Cone*) ptr.ToPointer(), owner) : new OnCone((ON_Cone*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnCone WrapNativePointer(

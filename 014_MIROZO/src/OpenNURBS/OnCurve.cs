@@ -81,10 +81,10 @@ namespace MIROZO.OpenNURBS {
       // A zero pointer returns null rather than an empty wrapper, so callers must check the
       // result.
       if (ptr != IntPtr.Zero) {
-        // On the const path doDelete and owner are ignored. The wrapper gets a const pointer and
+        // On the const path doDelete is ignored. The wrapper gets a const pointer and
         // never deletes it.
         if(isConst)
-          rc = new OnCurve((ON_Curve*)ptr.ToPointer(), null);
+          rc = new OnCurve((ON_Curve*)ptr.ToPointer(), owner);
         else
           rc = new OnCurve((ON_Curve*)ptr.ToPointer(), doDelete, owner);
       }

@@ -96,13 +96,13 @@ public partial class OnCurveArray : IOnCurveArray, IDisposable
   }
   
   /// <summary>
-  /// Returns null for a zero pointer. When isConst is true, doDelete and owner are ignored and a
+  /// Returns null for a zero pointer. When isConst is true, doDelete is ignored and a
   /// non-owning const wrapper is returned.
   /// </summary>
   public static unsafe OnCurveArray WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete, object owner)
   {
     if( ptr==System.IntPtr.Zero ) return null;
-    if( isConst)  return new OnCurveArray( (ON_CurveArray*)ptr.ToPointer(), (object)null);
+    if( isConst)  return new OnCurveArray( (ON_CurveArray*)ptr.ToPointer(), owner);
     else      return new OnCurveArray( (ON_CurveArray*)ptr.ToPointer(), doDelete, owner);
   }
   public static unsafe OnCurveArray WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete)

@@ -149,15 +149,15 @@ namespace MIROZO.OpenNURBS
 
 
     /// <summary>
-    /// Returns null for a zero pointer. When isConst is true, doDelete and owner are ignored: the
-    /// wrapper never deletes the node and keeps no owner.
+    /// Returns null for a zero pointer. When isConst is true, doDelete is ignored: the
+    /// wrapper never deletes the node.
     /// </summary>
     public static unsafe OnCurveTreeNode WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero)
         return null;
       return isConst ?
-        new OnCurveTreeNode((ON_CurveTreeNode*)ptr.ToPointer(), (object)null) :
+        new OnCurveTreeNode((ON_CurveTreeNode*)ptr.ToPointer(), owner) :
          new OnCurveTreeNode((ON_CurveTreeNode*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnCurveTreeNode WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -461,7 +461,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       return isConst ?
-        new OnCurveTree((ON_CurveTree*)ptr.ToPointer(), (object)null) :
+        new OnCurveTree((ON_CurveTree*)ptr.ToPointer(), owner) :
          new OnCurveTree((ON_CurveTree*)ptr.ToPointer(), doDelete, owner);
     }
     public static new unsafe OnCurveTree WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

@@ -228,7 +228,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return (OnCylinder) null;
       // isConst takes precedence: the wrapper is read-only and non-owning whatever doDelete says.
-      return isConst ? new OnCylinder((ON_Cylinder*) ptr.ToPointer(), (object) null) : new OnCylinder((ON_Cylinder*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnCylinder((ON_Cylinder*) ptr.ToPointer(), owner) : new OnCylinder((ON_Cylinder*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnCylinder WrapNativePointer(

@@ -53,8 +53,8 @@ namespace MIROZO.OpenNURBS
       }
       if (isConst)
       {
-        // Const wraps carry no owner and never delete.
-        return new OnDetailView((ON_DetailView*)ptr.ToPointer(), null);
+        // Const wraps never delete.
+        return new OnDetailView((ON_DetailView*)ptr.ToPointer(), owner);
       }
       return new OnDetailView((ON_DetailView*)ptr.ToPointer(), doDelete, owner);
     }

@@ -175,9 +175,9 @@ namespace MIROZO.OpenNURBS
       // A zero pointer yields null, not a wrapper around nothing.
       if (ptr == IntPtr.Zero)
         return null;
-      // Const wrappers ignore doDelete and owner: they never free and keep no owner reference.
+      // Const wrappers ignore doDelete: they never free.
       if (isConst)
-        return new OnEarthAnchorPoint((ON_EarthAnchorPoint*)ptr.ToPointer(), null);
+        return new OnEarthAnchorPoint((ON_EarthAnchorPoint*)ptr.ToPointer(), owner);
       return new OnEarthAnchorPoint((ON_EarthAnchorPoint*)ptr.ToPointer(), doDelete, owner);
     }
 

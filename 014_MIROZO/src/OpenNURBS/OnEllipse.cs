@@ -235,9 +235,9 @@ namespace MIROZO.OpenNURBS
     public static unsafe OnEllipse WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, Object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      // The const form drops doDelete and owner, so the pointer is never freed through this
+      // The const form drops doDelete, so the pointer is never freed through this
       // wrapper.
-      if( isConst ) return new OnEllipse((ON_Ellipse*)ptr.ToPointer(), null);
+      if( isConst ) return new OnEllipse((ON_Ellipse*)ptr.ToPointer(), owner);
       else return new OnEllipse((ON_Ellipse*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnEllipse WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)

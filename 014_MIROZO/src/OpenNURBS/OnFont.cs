@@ -52,10 +52,10 @@ namespace MIROZO.OpenNURBS
     {
       if (IntPtr.Zero == ptr)
         return null;
-      // A const wrapper gets no owner and no delete flag, so doDelete and owner are ignored in
+      // A const wrapper gets no delete flag, so doDelete is ignored in
       // that case.
       if (isConst)
-        return new OnFont((ON_Font*)ptr.ToPointer(), null);
+        return new OnFont((ON_Font*)ptr.ToPointer(), owner);
       else
         return new OnFont((ON_Font*)ptr.ToPointer(), doDelete, owner);
     }

@@ -74,10 +74,10 @@ namespace MIROZO.OpenNURBS
       // A zero pointer yields null instead of a wrapper.
       if (ptr == System.IntPtr.Zero)
         return null;
-      // Const wraps drop doDelete and owner, so native geometry handed out as const is never
+      // Const wraps drop doDelete, so native geometry handed out as const is never
       // deleted here.
       if (isConst)
-        return new OnGeometry((ON_Geometry*)ptr.ToPointer(), null);
+        return new OnGeometry((ON_Geometry*)ptr.ToPointer(), owner);
       return new OnGeometry((ON_Geometry*)ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>

@@ -68,7 +68,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Zero pointer gives null; isConst ignores doDelete and owner.
+    /// Zero pointer gives null; isConst ignores doDelete.
     /// </summary>
     public static unsafe OnGroup WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -77,7 +77,7 @@ namespace MIROZO.OpenNURBS
         return null;
       }
       else if (isConst)
-        return new OnGroup((ON_Group*)ptr.ToPointer(), null);
+        return new OnGroup((ON_Group*)ptr.ToPointer(), owner);
       else
         return new OnGroup((ON_Group*)ptr.ToPointer(), doDelete, owner);
     }

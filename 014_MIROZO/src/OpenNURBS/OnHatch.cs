@@ -36,7 +36,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
       {
-        return new OnHatch((ON_Hatch*)ptr.ToPointer(), null);
+        return new OnHatch((ON_Hatch*)ptr.ToPointer(), owner);
       }
       else
       {

@@ -130,7 +130,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
       {
-        return new OnHatchLine((ON_HatchLine*)ptr.ToPointer(), null);
+        return new OnHatchLine((ON_HatchLine*)ptr.ToPointer(), owner);
       }
       else
       {

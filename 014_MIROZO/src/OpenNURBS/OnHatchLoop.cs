@@ -213,7 +213,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
       {
-        return new OnHatchLoop((ON_HatchLoop*)ptr.ToPointer(), null);
+        return new OnHatchLoop((ON_HatchLoop*)ptr.ToPointer(), owner);
       }
       else
       {

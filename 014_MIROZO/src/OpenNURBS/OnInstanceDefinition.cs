@@ -39,7 +39,7 @@ namespace MIROZO.OpenNURBS
       base.SetPointers((ON_Geometry*)cptr, (ON_Geometry*)ptr);
     }
     /// <summary>
-    /// Returns null for a zero pointer. A const wrapper gets no delete flag and no owner, so
+    /// Returns null for a zero pointer. A const wrapper gets no delete flag, so
     /// isConst wins over doDelete.
     /// </summary>
     public static OnInstanceDefinition WrapNativePointer(
@@ -54,7 +54,7 @@ namespace MIROZO.OpenNURBS
       {
       // Const wrappers leave m_ptr null, so only the read-only m_cptr is set.
       if (isConst)
-        return new OnInstanceDefinition((ON_InstanceDefinition*)ptr, null);
+        return new OnInstanceDefinition((ON_InstanceDefinition*)ptr, owner);
       }
       unsafe
       {

@@ -73,8 +73,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Returns null for a zero pointer. When isConst is true, doDelete and owner are ignored and
-    /// the const wrapper is built with a null owner.
+    /// Returns null for a zero pointer. When isConst is true, doDelete is ignored.
     /// </summary>
     public static unsafe OnLayer WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -83,7 +82,7 @@ namespace MIROZO.OpenNURBS
         return null;
       }
       else if (isConst)
-        return new OnLayer((ON_Layer*)ptr.ToPointer(), null);
+        return new OnLayer((ON_Layer*)ptr.ToPointer(), owner);
       else
         return new OnLayer((ON_Layer*)ptr.ToPointer(), doDelete, owner);
     }

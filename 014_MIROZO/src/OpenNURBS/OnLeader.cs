@@ -83,7 +83,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == System.IntPtr.Zero) return null;
       // A const request never takes ownership, whatever doDelete says.
-      if (isConst) return new OnLeader((ON_Leader*) ptr.ToPointer(), (object) null);
+      if (isConst) return new OnLeader((ON_Leader*) ptr.ToPointer(), owner);
       return new OnLeader((ON_Leader*) ptr.ToPointer(), doDelete, owner);
     }
     /// <overloads>

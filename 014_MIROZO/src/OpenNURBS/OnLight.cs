@@ -48,7 +48,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Zero pointer gives null; isConst picks the const constructor and drops doDelete and owner.
+    /// Zero pointer gives null; isConst picks the const constructor and drops doDelete.
     /// </summary>
     public static unsafe OnLight WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -57,7 +57,7 @@ namespace MIROZO.OpenNURBS
         return null;
       }
       else if (isConst)
-        return new OnLight((ON_Light*)ptr.ToPointer(), null);
+        return new OnLight((ON_Light*)ptr.ToPointer(), owner);
       else
         return new OnLight((ON_Light*)ptr.ToPointer(), doDelete, owner);
     }

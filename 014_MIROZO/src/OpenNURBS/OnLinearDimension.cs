@@ -56,7 +56,7 @@ namespace MIROZO.OpenNURBS
       unsafe
       {
       if (isConst)
-        return new OnLinearDimension((ON_LinearDimension*)ptr, null);
+        return new OnLinearDimension((ON_LinearDimension*)ptr, owner);
       }
       unsafe
       {

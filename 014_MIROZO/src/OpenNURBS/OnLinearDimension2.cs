@@ -79,8 +79,8 @@ namespace MIROZO.OpenNURBS
     public static unsafe OnLinearDimension2 WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      // Choosing const discards doDelete and owner.
-      if (isConst) return new OnLinearDimension2((ON_LinearDimension2*) ptr.ToPointer(), (object) null);
+      // Choosing const discards doDelete.
+      if (isConst) return new OnLinearDimension2((ON_LinearDimension2*) ptr.ToPointer(), owner);
       return new OnLinearDimension2((ON_LinearDimension2*) ptr.ToPointer(), doDelete, owner);
     }
     /// <overloads>

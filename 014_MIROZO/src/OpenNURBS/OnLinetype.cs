@@ -67,7 +67,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Null for a zero pointer; for const wrappers doDelete and owner are dropped.
+    /// Null for a zero pointer; for const wrappers doDelete is dropped.
     /// </summary>
     public static unsafe OnLinetype WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -76,7 +76,7 @@ namespace MIROZO.OpenNURBS
         return null;
       }
       else if (isConst)
-        return new OnLinetype((ON_Linetype*)ptr.ToPointer(), null);
+        return new OnLinetype((ON_Linetype*)ptr.ToPointer(), owner);
       else
         return new OnLinetype((ON_Linetype*)ptr.ToPointer(), doDelete, owner);
     }

@@ -193,9 +193,9 @@ public static unsafe OnLinetypeSegment WrapNativePointer(IntPtr ptr, [MarshalAs(
     {
       if (IntPtr.Zero == ptr)
         return null;
-      // Const wrappers ignore both doDelete and owner.
+      // Const wrappers ignore doDelete.
       if (isConst)
-        return new OnLinetypeSegment((ON_LinetypeSegment*)ptr.ToPointer(), null);
+        return new OnLinetypeSegment((ON_LinetypeSegment*)ptr.ToPointer(), owner);
 
       return new OnLinetypeSegment((ON_LinetypeSegment*)ptr.ToPointer(), doDelete, owner);
     }

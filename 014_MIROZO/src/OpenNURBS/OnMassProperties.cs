@@ -153,7 +153,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Zero gives null. isConst makes a non-owning view and ignores doDelete and owner.
+    /// Zero gives null. isConst makes a non-owning view and ignores doDelete.
     /// </summary>
     public static unsafe OnMassProperties WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -162,7 +162,7 @@ namespace MIROZO.OpenNURBS
       }
 
       if(isConst) {
-        return new OnMassProperties((ON_MassProperties*)ptr, null);
+        return new OnMassProperties((ON_MassProperties*)ptr, owner);
       }
       else {
         return new OnMassProperties((ON_MassProperties*)ptr, doDelete, owner);

@@ -104,7 +104,7 @@ namespace MIROZO.OpenNURBS
 
     #region statics
     /// <summary>
-    /// Zero pointer gives null. When isConst is true, doDelete and owner are ignored.
+    /// Zero pointer gives null. When isConst is true, doDelete is ignored.
     /// </summary>
     public static OnMaterial WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -112,7 +112,7 @@ namespace MIROZO.OpenNURBS
       unsafe
       {
         if (isConst)
-          return new OnMaterial((ON_Material*)ptr.ToPointer(), (object)null);
+          return new OnMaterial((ON_Material*)ptr.ToPointer(), owner);
         else
           return new OnMaterial((ON_Material*)ptr.ToPointer(), doDelete, owner);
       }

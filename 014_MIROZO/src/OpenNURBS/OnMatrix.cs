@@ -52,7 +52,7 @@ namespace MIROZO.OpenNURBS {
   public static OnMatrix WrapNativePointer(System.IntPtr ptr,[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool isConst,[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool doDelete, object owner) {
     if (ptr == System.IntPtr.Zero) return null;
     if (isConst) { unsafe {
-      return new OnMatrix((ON_Matrix*)ptr.ToPointer(), null);
+      return new OnMatrix((ON_Matrix*)ptr.ToPointer(), owner);
     }}
     unsafe {
       return new OnMatrix((ON_Matrix*)ptr.ToPointer(), doDelete, owner);

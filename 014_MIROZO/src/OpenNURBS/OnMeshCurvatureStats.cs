@@ -155,7 +155,7 @@ public partial class OnMeshCurvatureStats : IOnMeshCurvatureStats, IDisposable
     [MarshalAs(UnmanagedType.U1)] bool doDelete,
     object owner)
   {
-    return ptr == IntPtr.Zero ? (OnMeshCurvatureStats) null : (isConst ? new OnMeshCurvatureStats((ON_MeshCurvatureStats*) ptr.ToPointer(), (object) null) : new OnMeshCurvatureStats((ON_MeshCurvatureStats*) ptr.ToPointer(), doDelete, owner));
+    return ptr == IntPtr.Zero ? (OnMeshCurvatureStats) null : (isConst ? new OnMeshCurvatureStats((ON_MeshCurvatureStats*) ptr.ToPointer(), owner) : new OnMeshCurvatureStats((ON_MeshCurvatureStats*) ptr.ToPointer(), doDelete, owner));
   }
 
   public static unsafe OnMeshCurvatureStats WrapNativePointer(

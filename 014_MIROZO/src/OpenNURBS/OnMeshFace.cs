@@ -97,7 +97,7 @@ public partial class OnMeshFace : IOnMeshFace, IDisposable
     [MarshalAs(UnmanagedType.U1)] bool doDelete,
     object owner)
   {
-    return ptr == IntPtr.Zero ? (OnMeshFace) null : (isConst ? new OnMeshFace((ON_MeshFace*) ptr.ToPointer(), (object) null) : new OnMeshFace((ON_MeshFace*) ptr.ToPointer(), doDelete, owner));
+    return ptr == IntPtr.Zero ? (OnMeshFace) null : (isConst ? new OnMeshFace((ON_MeshFace*) ptr.ToPointer(), owner) : new OnMeshFace((ON_MeshFace*) ptr.ToPointer(), doDelete, owner));
   }
 
   public static unsafe OnMeshFace WrapNativePointer(

@@ -122,9 +122,9 @@ public class OnMeshParameters : IOnMeshParameters, IDisposable
     [MarshalAs(UnmanagedType.U1)] bool doDelete,
     object owner)
   {
-    // A zero pointer gives null rather than a wrapper; isConst ignores doDelete and owner, so a
+    // A zero pointer gives null rather than a wrapper; isConst ignores doDelete, so a
     // const wrapper never frees the pointer.
-    return ptr == IntPtr.Zero ? (OnMeshParameters) null : (isConst ? new OnMeshParameters((ON_MeshParameters*) ptr.ToPointer(), (object) null) : new OnMeshParameters((ON_MeshParameters*) ptr.ToPointer(), doDelete, owner));
+    return ptr == IntPtr.Zero ? (OnMeshParameters) null : (isConst ? new OnMeshParameters((ON_MeshParameters*) ptr.ToPointer(), owner) : new OnMeshParameters((ON_MeshParameters*) ptr.ToPointer(), doDelete, owner));
   }
 
   public static unsafe OnMeshParameters WrapNativePointer(

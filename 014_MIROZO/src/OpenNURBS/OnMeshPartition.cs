@@ -177,7 +177,7 @@ namespace MIROZO.OpenNURBS
       return null;
 
                 if (isConst)
-                    return new OnMeshPartition((ON_MeshPartition*)ptr.ToPointer(), null);
+                    return new OnMeshPartition((ON_MeshPartition*)ptr.ToPointer(), owner);
                 else
                     return new OnMeshPartition((ON_MeshPartition*)ptr.ToPointer(), doDelete, owner);
   }

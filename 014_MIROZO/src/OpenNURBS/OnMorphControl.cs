@@ -25,7 +25,7 @@ namespace MIROZO.OpenNURBS
         }
 
         /// <summary>
-        /// A zero pointer returns null. A const wrapper gets no owner and never deletes the native
+        /// A zero pointer returns null. A const wrapper never deletes the native
         /// object.
         /// </summary>
         public static unsafe OnMorphControl WrapNativePointer(
@@ -34,7 +34,7 @@ namespace MIROZO.OpenNURBS
             if (ptr == IntPtr.Zero)
                 return null;
             if (isConst)
-                return new OnMorphControl((ON_MorphControl*)ptr.ToPointer(), null);
+                return new OnMorphControl((ON_MorphControl*)ptr.ToPointer(), owner);
             return new OnMorphControl((ON_MorphControl*)ptr.ToPointer(), doDelete, owner);
         }
 

@@ -26,7 +26,7 @@ namespace MIROZO.OpenNURBS
         }
 
         /// <summary>
-        /// Returns null for a zero pointer. A const wrapper never takes doDelete or owner, so it
+        /// Returns null for a zero pointer. A const wrapper never takes doDelete, so it
         /// can never free the native cage.
         /// </summary>
         public static unsafe OnNurbsCage WrapNativePointer(
@@ -36,7 +36,7 @@ namespace MIROZO.OpenNURBS
                 return null;
             // The two-argument constructor is the read-only one, and it ignores doDelete.
             if (isConst)
-                return new OnNurbsCage((ON_NurbsCage*)ptr.ToPointer(), null);
+                return new OnNurbsCage((ON_NurbsCage*)ptr.ToPointer(), owner);
             return new OnNurbsCage((ON_NurbsCage*)ptr.ToPointer(), doDelete, owner);
         }
 

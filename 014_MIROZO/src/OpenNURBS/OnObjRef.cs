@@ -205,10 +205,10 @@ namespace MIROZO.OpenNURBS {
       if( ptr==IntPtr.Zero )
         return null;
 
-      // Constant pointers are always wrapped as borrowed, and doDelete and owner are ignored; only
+      // Constant pointers are always wrapped as borrowed, and doDelete is ignored; only
       // non-const pointers can hand over ownership.
       if (isConst)
-        return new OnObjRef((ON_ObjRef*)ptr.ToPointer(), null);
+        return new OnObjRef((ON_ObjRef*)ptr.ToPointer(), owner);
       return new OnObjRef((ON_ObjRef*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnObjRef WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete){

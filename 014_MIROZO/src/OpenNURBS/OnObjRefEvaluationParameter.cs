@@ -167,9 +167,9 @@ namespace MIROZO.OpenNURBS
       if( ptr == IntPtr.Zero )
         return null;
       
-      // A const wrapper ignores doDelete and owner and never frees the record.
+      // A const wrapper ignores doDelete and never frees the record.
       if( isConst )
-        return new OnObjRefEvaluationParameter((ON_ObjRefEvaluationParameter*)ptr.ToPointer(), (object) null);
+        return new OnObjRefEvaluationParameter((ON_ObjRefEvaluationParameter*)ptr.ToPointer(), owner);
       
       return new OnObjRefEvaluationParameter((ON_ObjRefEvaluationParameter*)ptr.ToPointer(), doDelete, owner);
     }

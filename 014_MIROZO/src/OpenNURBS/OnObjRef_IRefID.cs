@@ -141,9 +141,9 @@ namespace MIROZO.OpenNURBS
       if( ptr == IntPtr.Zero )
         return null;
       
-      // A const wrapper ignores doDelete and owner and never frees the record.
+      // A const wrapper ignores doDelete and never frees the record.
       if( isConst )
-        return new OnObjRef_IRefID((ON_ObjRef_IRefID*)ptr.ToPointer(), (object) null);
+        return new OnObjRef_IRefID((ON_ObjRef_IRefID*)ptr.ToPointer(), owner);
       
       return new OnObjRef_IRefID((ON_ObjRef_IRefID*)ptr.ToPointer(), doDelete, owner);
     }

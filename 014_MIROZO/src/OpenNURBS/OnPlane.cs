@@ -199,7 +199,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnPlane) null;
-      return isConst ? new OnPlane((ON_Plane*) ptr.ToPointer(), (Object) null) : new OnPlane((ON_Plane*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnPlane((ON_Plane*) ptr.ToPointer(), owner) : new OnPlane((ON_Plane*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnPlane WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)

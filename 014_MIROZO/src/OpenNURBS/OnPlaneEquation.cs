@@ -197,9 +197,9 @@ namespace MIROZO.OpenNURBS
       // A null native pointer gives a null wrapper, not an empty one.
       if (new IntPtr((void*) ptr) == IntPtr.Zero)
         return null;
-      // A const wrap ignores doDelete and owner and never frees the memory.
+      // A const wrap ignores doDelete and never frees the memory.
       if (isConst)
-        return new OnPlaneEquation((ON_PlaneEquation*) (void*) ptr, (Object) null);
+        return new OnPlaneEquation((ON_PlaneEquation*) (void*) ptr, owner);
       return new OnPlaneEquation((ON_PlaneEquation*) (void*) ptr, doDelete, owner);
     }
 

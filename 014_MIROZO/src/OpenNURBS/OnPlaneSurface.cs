@@ -45,7 +45,7 @@ namespace MIROZO.OpenNURBS
         }
 
         /// <summary>
-        /// A zero pointer gives null; const wrappers ignore doDelete and owner.
+        /// A zero pointer gives null; const wrappers ignore doDelete.
         /// </summary>
         public static unsafe OnPlaneSurface WrapNativePointer(
             IntPtr ptr, bool isConst, bool doDelete, object owner)
@@ -53,7 +53,7 @@ namespace MIROZO.OpenNURBS
             if (ptr == IntPtr.Zero)
                 return null;
             if (isConst)
-                return new OnPlaneSurface((ON_PlaneSurface*)ptr.ToPointer(), null);
+                return new OnPlaneSurface((ON_PlaneSurface*)ptr.ToPointer(), owner);
             return new OnPlaneSurface((ON_PlaneSurface*)ptr.ToPointer(), doDelete, owner);
         }
 

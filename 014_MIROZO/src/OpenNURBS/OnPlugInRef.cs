@@ -189,7 +189,7 @@ namespace MIROZO.OpenNURBS
       if (ptr==IntPtr.Zero)
         return null;
       else if (isConst)
-        return new OnPlugInRef((ON_PlugInRef*)ptr.ToPointer(), (null));
+        return new OnPlugInRef((ON_PlugInRef*)ptr.ToPointer(), owner);
       else
         return new OnPlugInRef((ON_PlugInRef*)ptr.ToPointer(), doDelete, owner);
     }

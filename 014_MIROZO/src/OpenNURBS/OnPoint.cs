@@ -48,7 +48,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Zero pointer gives null; for const wrappers doDelete and owner are unused.
+    /// Zero pointer gives null; for const wrappers doDelete is unused.
     /// </summary>
     public static unsafe OnPoint WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -57,7 +57,7 @@ namespace MIROZO.OpenNURBS
         return null;
       }
       else if (isConst)
-        return new OnPoint((ON_Point*)ptr.ToPointer(), null);
+        return new OnPoint((ON_Point*)ptr.ToPointer(), owner);
       else
         return new OnPoint((ON_Point*)ptr.ToPointer(), doDelete, owner);
     }

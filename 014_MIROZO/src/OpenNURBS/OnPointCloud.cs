@@ -48,7 +48,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Zero pointer gives null; const wrappers ignore doDelete and owner.
+    /// Zero pointer gives null; const wrappers ignore doDelete.
     /// </summary>
     public static unsafe OnPointCloud WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -57,7 +57,7 @@ namespace MIROZO.OpenNURBS
         return null;
       }
       else if (isConst)
-        return new OnPointCloud((ON_PointCloud*)ptr.ToPointer(), null);
+        return new OnPointCloud((ON_PointCloud*)ptr.ToPointer(), owner);
       else
         return new OnPointCloud((ON_PointCloud*)ptr.ToPointer(), doDelete, owner);
     }

@@ -74,9 +74,9 @@ namespace MIROZO.OpenNURBS
       // A zero pointer gives null rather than a wrapper that would be dereferenced later.
       if (ptr == IntPtr.Zero)
         return (OnPolyline) null;
-      // A const wrap gets no owner and m_ptr stays zero, so doDelete is ignored and the wrapper
+      // A const wrap's m_ptr stays zero, so doDelete is ignored and the wrapper
       // never frees the memory.
-      return isConst ? new OnPolyline((ON_Polyline*) ptr.ToPointer(), (object) null) : new OnPolyline((ON_Polyline*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnPolyline((ON_Polyline*) ptr.ToPointer(), owner) : new OnPolyline((ON_Polyline*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnPolyline WrapNativePointer(

@@ -248,7 +248,7 @@ namespace MIROZO.OpenNURBS
         return (OnPolynomialCurve) null;
       // isConst wins over doDelete: the wrapper never frees a const pointer.
       if (isConst)
-        return new OnPolynomialCurve((ON_PolynomialCurve*)ptr.ToPointer(), (object)null);
+        return new OnPolynomialCurve((ON_PolynomialCurve*)ptr.ToPointer(), owner);
       return new OnPolynomialCurve((ON_PolynomialCurve*)ptr.ToPointer(), doDelete, owner);
     }
 

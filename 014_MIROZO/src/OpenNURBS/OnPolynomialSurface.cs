@@ -248,9 +248,9 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnPolynomialSurface) null;
-      // Const pointers always produce a non-owning wrapper; doDelete and owner are ignored.
+      // Const pointers always produce a non-owning wrapper; doDelete is ignored.
       if (isConst)
-        return new OnPolynomialSurface((ON_PolynomialSurface*)ptr.ToPointer(), (object)null);
+        return new OnPolynomialSurface((ON_PolynomialSurface*)ptr.ToPointer(), owner);
       return new OnPolynomialSurface((ON_PolynomialSurface*)ptr.ToPointer(), doDelete, owner);
     }
 

@@ -89,9 +89,9 @@ namespace MIROZO.OpenNURBS
     public static unsafe OnRadialDimension WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      // A const wrapper ignores doDelete and owner, so wrapping a pointer as const never deletes
+      // A const wrapper ignores doDelete, so wrapping a pointer as const never deletes
       // the native object.
-      if (isConst) return new OnRadialDimension((ON_RadialDimension*) ptr.ToPointer(), (object) null);
+      if (isConst) return new OnRadialDimension((ON_RadialDimension*) ptr.ToPointer(), owner);
       return new OnRadialDimension((ON_RadialDimension*) ptr.ToPointer(), doDelete, owner);
     }
     /// <overloads>

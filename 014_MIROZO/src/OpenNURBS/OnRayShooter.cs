@@ -156,7 +156,7 @@ public partial class OnRayShooter : IOnRayShooter, IDisposable
   public static unsafe OnRayShooter WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete, object owner)
   {
     if( ptr==System.IntPtr.Zero ) return null;
-    if( isConst)  return new OnRayShooter( (ON_RayShooter*)ptr.ToPointer(), (object)null);
+    if( isConst)  return new OnRayShooter( (ON_RayShooter*)ptr.ToPointer(), owner);
     else      return new OnRayShooter( (ON_RayShooter*)ptr.ToPointer(), doDelete, owner);
   }
   public static unsafe OnRayShooter WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete)

@@ -65,7 +65,7 @@ namespace MIROZO.OpenNURBS
       }
 
       if(isConst) {
-        return new OnRead3dmBufferArchive((ON_Read3dmBufferArchive*)ptr, null);
+        return new OnRead3dmBufferArchive((ON_Read3dmBufferArchive*)ptr, owner);
       }
       else {
         return new OnRead3dmBufferArchive((ON_Read3dmBufferArchive*)ptr, doDelete, owner);

@@ -69,9 +69,9 @@ namespace MIROZO.OpenNURBS {
       if(ptr == IntPtr.Zero) return null;
       if(isConst) {
 
-        // A const wrapper ignores doDelete and owner, and the two-argument constructor never
+        // A const wrapper ignores doDelete, and the two-argument constructor never
         // passes handleDelete to the base.
-        return new OnRevSurface((ON_RevSurface*)ptr, null);
+        return new OnRevSurface((ON_RevSurface*)ptr, owner);
       }
       return new OnRevSurface((ON_RevSurface*)ptr, doDelete, owner);
     }

@@ -50,7 +50,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// When isConst is true, doDelete and owner are ignored, and the surface can only be read
+    /// When isConst is true, doDelete is ignored, and the surface can only be read
     /// through NativeConstPointer.
     /// </summary>
     public static unsafe OnSurface WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
@@ -58,7 +58,7 @@ namespace MIROZO.OpenNURBS
       if (IntPtr.Zero == ptr)
         return null;
       return isConst
-               ? new OnSurface((ON_Surface*) ptr.ToPointer(), null)
+               ? new OnSurface((ON_Surface*) ptr.ToPointer(), owner)
                : new OnSurface((ON_Surface*) ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnSurface WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)

@@ -97,14 +97,14 @@ namespace MIROZO.OpenNURBS
       }
 
     /// <summary>
-    /// A zero pointer yields null, not an empty wrapper. When isConst is true, doDelete and owner
-    /// are ignored and the wrapper never deletes.
+    /// A zero pointer yields null, not an empty wrapper. When isConst is true, doDelete
+    /// is ignored and the wrapper never deletes.
     /// </summary>
     public static unsafe OnSurfaceArray WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
       return isConst
-               ? new OnSurfaceArray((ON_SurfaceArray*)ptr.ToPointer(), null)
+               ? new OnSurfaceArray((ON_SurfaceArray*)ptr.ToPointer(), owner)
                : new OnSurfaceArray((ON_SurfaceArray*)ptr.ToPointer(), doDelete, owner);
     }
     

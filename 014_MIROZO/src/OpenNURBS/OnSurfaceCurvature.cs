@@ -152,15 +152,15 @@ namespace MIROZO.OpenNURBS
     #region Static interface creation
 
     /// <summary>
-    /// A zero pointer yields null rather than a wrapper. With isConst set, doDelete and owner are
-    /// both ignored and the wrapper never frees.
+    /// A zero pointer yields null rather than a wrapper. With isConst set, doDelete is
+    /// ignored and the wrapper never frees.
     /// </summary>
     public static unsafe OnSurfaceCurvature WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnSurfaceCurvature ((ON_SurfaceCurvature*)ptr.ToPointer(), null);
+        return new OnSurfaceCurvature ((ON_SurfaceCurvature*)ptr.ToPointer(), owner);
       
       return new OnSurfaceCurvature ((ON_SurfaceCurvature*)ptr.ToPointer(), doDelete, owner);
       

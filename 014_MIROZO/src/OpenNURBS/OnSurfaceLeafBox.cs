@@ -159,9 +159,9 @@ namespace MIROZO.OpenNURBS
       bool doDelete,
       object owner)
     {
-      // A zero pointer yields null; a const pointer becomes a non-owning view and ignores doDelete
-      // and owner.
-      return !(ptr == IntPtr.Zero) ? (!isConst ? new OnSurfaceLeafBox((ON_SurfaceLeafBox*) ptr.ToPointer(), doDelete, owner) : new OnSurfaceLeafBox((ON_SurfaceLeafBox*) ptr.ToPointer(), (object) null)) : (OnSurfaceLeafBox) null;
+      // A zero pointer yields null; a const pointer becomes a non-owning view and ignores
+      // doDelete.
+      return !(ptr == IntPtr.Zero) ? (!isConst ? new OnSurfaceLeafBox((ON_SurfaceLeafBox*) ptr.ToPointer(), doDelete, owner) : new OnSurfaceLeafBox((ON_SurfaceLeafBox*) ptr.ToPointer(), owner)) : (OnSurfaceLeafBox) null;
     }
 
     public static unsafe OnSurfaceLeafBox WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete) => !(ptr == IntPtr.Zero) ? (!isConst ? new OnSurfaceLeafBox((ON_SurfaceLeafBox*) ptr.ToPointer(), doDelete, (object) null) : new OnSurfaceLeafBox((ON_SurfaceLeafBox*) ptr.ToPointer(), (object) null)) : (OnSurfaceLeafBox) null;

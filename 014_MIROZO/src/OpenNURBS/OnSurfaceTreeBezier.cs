@@ -63,7 +63,7 @@ namespace MIROZO.OpenNURBS
       bool doDelete,
       object owner)
     {
-      return !(ptr == IntPtr.Zero) ? (!isConst ? new OnSurfaceTreeBezier((ON_SurfaceTreeBezier*) ptr.ToPointer(), doDelete, owner) : new OnSurfaceTreeBezier((ON_SurfaceTreeBezier*) ptr.ToPointer(), (object) null)) : (OnSurfaceTreeBezier) null;
+      return !(ptr == IntPtr.Zero) ? (!isConst ? new OnSurfaceTreeBezier((ON_SurfaceTreeBezier*) ptr.ToPointer(), doDelete, owner) : new OnSurfaceTreeBezier((ON_SurfaceTreeBezier*) ptr.ToPointer(), owner)) : (OnSurfaceTreeBezier) null;
     }
 
     public static unsafe OnSurfaceTreeBezier WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete) => !(ptr == IntPtr.Zero) ? (!isConst ? new OnSurfaceTreeBezier((ON_SurfaceTreeBezier*) ptr.ToPointer(), doDelete, (object) null) : new OnSurfaceTreeBezier((ON_SurfaceTreeBezier*) ptr.ToPointer(), (object) null)) : (OnSurfaceTreeBezier) null;

@@ -141,7 +141,7 @@ public partial class OnSurfaceTreeNode : IOnSurfaceTreeNode, IDisposable
   public static unsafe OnSurfaceTreeNode WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete, object owner)
   {
     if( ptr==System.IntPtr.Zero ) return null;
-    if( isConst)  return new OnSurfaceTreeNode( (ON_SurfaceTreeNode*)ptr.ToPointer(), (object)null);
+    if( isConst)  return new OnSurfaceTreeNode( (ON_SurfaceTreeNode*)ptr.ToPointer(), owner);
     else      return new OnSurfaceTreeNode( (ON_SurfaceTreeNode*)ptr.ToPointer(), doDelete, owner);
   }
   public static unsafe OnSurfaceTreeNode WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete)
@@ -328,7 +328,7 @@ public partial class OnSurfaceTree : OnSurfaceTreeNode, IOnSurfaceTree
   public static unsafe OnSurfaceTree WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete, object owner)
   {
     if( ptr==System.IntPtr.Zero ) return null;
-    if( isConst)  return new OnSurfaceTree( (ON_SurfaceTree*)ptr.ToPointer(), (object)null);
+    if( isConst)  return new OnSurfaceTree( (ON_SurfaceTree*)ptr.ToPointer(), owner);
     else      return new OnSurfaceTree( (ON_SurfaceTree*)ptr.ToPointer(), doDelete, owner);
   }
   public static unsafe OnSurfaceTree WrapNativePointer( System.IntPtr ptr, bool isConst, bool doDelete)

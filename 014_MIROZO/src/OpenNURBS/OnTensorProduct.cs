@@ -90,11 +90,11 @@ namespace MIROZO.OpenNURBS
 			{
 				return null;
 			}
-			// With isConst true, doDelete and owner are ignored and a non-deleting wrapper with no
-			// owner is returned.
+			// With isConst true, doDelete is ignored and a non-deleting wrapper
+			// is returned.
 			if (isConst)
 			{
-				return new OnTensorProduct((ON_TensorProduct*)ptr.ToPointer(), null);
+				return new OnTensorProduct((ON_TensorProduct*)ptr.ToPointer(), owner);
 			}
 			return new OnTensorProduct((ON_TensorProduct*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -48,7 +48,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
       {
-        return new OnTextDot((ON_TextDot*)ptr.ToPointer(), null);
+        return new OnTextDot((ON_TextDot*)ptr.ToPointer(), owner);
       }
       else
       {

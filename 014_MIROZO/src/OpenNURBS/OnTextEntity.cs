@@ -79,8 +79,8 @@ namespace MIROZO.OpenNURBS
     public static unsafe OnTextEntity WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      // With isConst true, doDelete and owner are discarded.
-      if (isConst) return new OnTextEntity((ON_TextEntity*) ptr.ToPointer(), (object) null);
+      // With isConst true, doDelete is discarded.
+      if (isConst) return new OnTextEntity((ON_TextEntity*) ptr.ToPointer(), owner);
       return new OnTextEntity((ON_TextEntity*) ptr.ToPointer(), doDelete, owner);
     }
     /// <overloads>

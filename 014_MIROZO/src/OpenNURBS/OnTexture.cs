@@ -105,7 +105,7 @@ namespace MIROZO.OpenNURBS
 
     #region statics
     /// <summary>
-    /// Zero gives null. When isConst is true, doDelete and owner are dropped.
+    /// Zero gives null. When isConst is true, doDelete is dropped.
     /// </summary>
     public static OnTexture WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -113,7 +113,7 @@ namespace MIROZO.OpenNURBS
       unsafe
       {
         if (isConst)
-          return new OnTexture((ON_Texture*)ptr.ToPointer(), (object)null);
+          return new OnTexture((ON_Texture*)ptr.ToPointer(), owner);
         else
           return new OnTexture((ON_Texture*)ptr.ToPointer(), doDelete, owner);
       }

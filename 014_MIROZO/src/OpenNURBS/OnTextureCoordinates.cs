@@ -175,7 +175,7 @@ namespace MIROZO.OpenNURBS
       return null;
 
                 if (isConst)
-                    return new OnTextureCoordinates((ON_TextureCoordinates*)ptr.ToPointer(), null);
+                    return new OnTextureCoordinates((ON_TextureCoordinates*)ptr.ToPointer(), owner);
                 else
                     return new OnTextureCoordinates((ON_TextureCoordinates*)ptr.ToPointer(), doDelete, owner);
   }

@@ -97,7 +97,7 @@ namespace MIROZO.OpenNURBS
       if (ptr==IntPtr.Zero)
         return null;
       else if (isConst)
-        return new OnUuidIndexList((ON_UuidIndexList*)ptr.ToPointer(), (null));
+        return new OnUuidIndexList((ON_UuidIndexList*)ptr.ToPointer(), owner);
       else
         return new OnUuidIndexList((ON_UuidIndexList*)ptr.ToPointer(), doDelete, owner);
     }

@@ -97,7 +97,7 @@ namespace MIROZO.OpenNURBS
       if (ptr==IntPtr.Zero)
         return null;
       else if (isConst)
-        return new OnUuidList((ON_UuidList*)ptr.ToPointer(), (null));
+        return new OnUuidList((ON_UuidList*)ptr.ToPointer(), owner);
       else
         return new OnUuidList((ON_UuidList*)ptr.ToPointer(), doDelete, owner);
     }

@@ -55,7 +55,7 @@ namespace MIROZO.OpenNURBS
 
     /// <summary>
     /// Returns null for a zero pointer instead of wrapping it. A const wrapper passes null as the
-    /// writable pointer and ignores doDelete and owner, so it never frees the native viewport.
+    /// writable pointer and ignores doDelete, so it never frees the native viewport.
     /// </summary>
     public static OnViewport WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -64,7 +64,7 @@ namespace MIROZO.OpenNURBS
         if (ptr == IntPtr.Zero)
           return null;
         if (isConst)
-          return new OnViewport((ON_Viewport*)ptr.ToPointer(), null);
+          return new OnViewport((ON_Viewport*)ptr.ToPointer(), owner);
 
         return new OnViewport((ON_Viewport*)ptr.ToPointer(), doDelete, owner);
       }

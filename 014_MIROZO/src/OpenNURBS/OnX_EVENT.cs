@@ -206,10 +206,10 @@ namespace MIROZO.OpenNURBS
          // A null native pointer gives a null wrapper, not a wrapper over null.
          if (IntPtr.Zero == ptr)
             return null;
-         // For const pointers, doDelete and owner are ignored: the wrapper never deletes and holds
-         // no owner.
+         // For const pointers, doDelete is ignored: the wrapper never
+         // deletes.
          if (isConst)
-            return new OnX_EVENT((ON_X_EVENT*)ptr.ToPointer(), null);
+            return new OnX_EVENT((ON_X_EVENT*)ptr.ToPointer(), owner);
          else
             return new OnX_EVENT((ON_X_EVENT*)ptr.ToPointer(), doDelete, owner);
       }

@@ -313,7 +313,7 @@ namespace MIROZO.OpenNURBS
   }
 
   /// <summary>
-  /// A zero pointer yields null rather than a wrapper. When isConst is true, doDelete and owner are
+  /// A zero pointer yields null rather than a wrapper. When isConst is true, doDelete is
   /// ignored and a non-owning, read-only view is returned.
   /// </summary>
   public static unsafe OnXform WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -321,7 +321,7 @@ namespace MIROZO.OpenNURBS
    if (ptr == IntPtr.Zero)
     return null;
    if (isConst)
-    return new OnXform((ON_Xform*)ptr.ToPointer(), null);
+    return new OnXform((ON_Xform*)ptr.ToPointer(), owner);
    return new OnXform((ON_Xform*)ptr.ToPointer(), doDelete, owner);
   }
 
@@ -615,7 +615,7 @@ namespace MIROZO.OpenNURBS
    if (ptr == IntPtr.Zero)
     return null;
    if (isConst)
-    return new OnClippingRegion((ON_ClippingRegion*)ptr.ToPointer(), null);
+    return new OnClippingRegion((ON_ClippingRegion*)ptr.ToPointer(), owner);
    return new OnClippingRegion((ON_ClippingRegion*)ptr.ToPointer(), doDelete, owner);
   }
 
@@ -1021,7 +1021,7 @@ namespace MIROZO.OpenNURBS
    if (ptr == IntPtr.Zero)
     return null;
    if (isConst)
-    return new OnLocalizer((ON_Localizer*)ptr.ToPointer(), null);
+    return new OnLocalizer((ON_Localizer*)ptr.ToPointer(), owner);
    return new OnLocalizer((ON_Localizer*)ptr.ToPointer(), doDelete, owner);
   }
 

@@ -77,11 +77,11 @@ namespace MIROZO.OpenNURBS
 
         /// <summary>
         /// A zero pointer gives null, not a wrapper. With isConst the wrapper only borrows the
-        /// object: doDelete is ignored and owner is not stored, so disposing never frees it.
+        /// object: doDelete is ignored, so disposing never frees it.
         /// </summary>
         public static unsafe OnUuidIndex WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
             if (ptr == IntPtr.Zero) return null;
-            if (isConst) return new OnUuidIndex((ON_UuidIndex*)(ptr.ToPointer()), null);
+            if (isConst) return new OnUuidIndex((ON_UuidIndex*)(ptr.ToPointer()), owner);
             return new OnUuidIndex((ON_UuidIndex*)(ptr.ToPointer()), doDelete, owner);
         }
 
@@ -256,7 +256,7 @@ namespace MIROZO.OpenNURBS
 
         public static unsafe OnCheckSum WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
             if (ptr == IntPtr.Zero) return null;
-            if (isConst) return new OnCheckSum((ON_CheckSum*)(ptr.ToPointer()), null);
+            if (isConst) return new OnCheckSum((ON_CheckSum*)(ptr.ToPointer()), owner);
             return new OnCheckSum((ON_CheckSum*)(ptr.ToPointer()), doDelete, owner);
         }
 
@@ -416,7 +416,7 @@ namespace MIROZO.OpenNURBS
 
         public static unsafe OnUnitSystem WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
             if (ptr == IntPtr.Zero) return null;
-            if (isConst) return new OnUnitSystem((ON_UnitSystem*)(ptr.ToPointer()), null);
+            if (isConst) return new OnUnitSystem((ON_UnitSystem*)(ptr.ToPointer()), owner);
             return new OnUnitSystem((ON_UnitSystem*)(ptr.ToPointer()), doDelete, owner);
         }
 
@@ -629,7 +629,7 @@ namespace MIROZO.OpenNURBS
 
         public static unsafe OnColor WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
             if (ptr == IntPtr.Zero) return null;
-            if (isConst) return new OnColor((ON_Color*)(ptr.ToPointer()), null);
+            if (isConst) return new OnColor((ON_Color*)(ptr.ToPointer()), owner);
             return new OnColor((ON_Color*)(ptr.ToPointer()), doDelete, owner);
         }
 

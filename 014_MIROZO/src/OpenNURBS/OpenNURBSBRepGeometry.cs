@@ -75,13 +75,13 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// A zero pointer gives null, not an empty wrapper. When isConst is true, doDelete and owner
-    /// are ignored, so a const wrapper never frees the native curve.
+    /// A zero pointer gives null, not an empty wrapper. When isConst is true, doDelete
+    /// is ignored, so a const wrapper never frees the native curve.
     /// </summary>
     public static unsafe OnCurveProxy WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      if (isConst) return new OnCurveProxy((ON_CurveProxy*)ptr.ToPointer(), null);
+      if (isConst) return new OnCurveProxy((ON_CurveProxy*)ptr.ToPointer(), owner);
       return new OnCurveProxy((ON_CurveProxy*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -216,12 +216,12 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// A zero pointer gives null. When isConst is true, doDelete and owner are ignored.
+    /// A zero pointer gives null. When isConst is true, doDelete is ignored.
     /// </summary>
     public static unsafe OnSurfaceProxy WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      if (isConst) return new OnSurfaceProxy((ON_SurfaceProxy*)ptr.ToPointer(), null);
+      if (isConst) return new OnSurfaceProxy((ON_SurfaceProxy*)ptr.ToPointer(), owner);
       return new OnSurfaceProxy((ON_SurfaceProxy*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -399,13 +399,13 @@ namespace MIROZO.OpenNURBS
       GC.KeepAlive(this);
     }
     /// <summary>
-    /// A zero pointer gives null. When isConst is true, doDelete and owner are ignored and the
+    /// A zero pointer gives null. When isConst is true, doDelete is ignored and the
     /// result never frees memory.
     /// </summary>
     public static unsafe OnMeshTopologyVertex WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      if (isConst) return new OnMeshTopologyVertex((ON_MeshTopologyVertex*)ptr.ToPointer(), null);
+      if (isConst) return new OnMeshTopologyVertex((ON_MeshTopologyVertex*)ptr.ToPointer(), owner);
       return new OnMeshTopologyVertex((ON_MeshTopologyVertex*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnMeshTopologyVertex WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
@@ -554,12 +554,12 @@ namespace MIROZO.OpenNURBS
       GC.KeepAlive(this);
     }
     /// <summary>
-    /// A zero pointer gives null. A const result ignores doDelete and owner.
+    /// A zero pointer gives null. A const result ignores doDelete.
     /// </summary>
     public static unsafe OnMeshTopologyEdge WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      if (isConst) return new OnMeshTopologyEdge((ON_MeshTopologyEdge*)ptr.ToPointer(), null);
+      if (isConst) return new OnMeshTopologyEdge((ON_MeshTopologyEdge*)ptr.ToPointer(), owner);
       return new OnMeshTopologyEdge((ON_MeshTopologyEdge*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnMeshTopologyEdge WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
@@ -696,12 +696,12 @@ namespace MIROZO.OpenNURBS
       GC.KeepAlive(this);
     }
     /// <summary>
-    /// A zero pointer gives null. A const result ignores doDelete and owner.
+    /// A zero pointer gives null. A const result ignores doDelete.
     /// </summary>
     public static unsafe OnMeshTopologyFace WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      if (isConst) return new OnMeshTopologyFace((ON_MeshTopologyFace*)ptr.ToPointer(), null);
+      if (isConst) return new OnMeshTopologyFace((ON_MeshTopologyFace*)ptr.ToPointer(), owner);
       return new OnMeshTopologyFace((ON_MeshTopologyFace*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnMeshTopologyFace WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
@@ -856,12 +856,12 @@ namespace MIROZO.OpenNURBS
       GC.KeepAlive(this);
     }
     /// <summary>
-    /// A zero pointer gives null. A const result ignores doDelete and owner.
+    /// A zero pointer gives null. A const result ignores doDelete.
     /// </summary>
     public static unsafe OnMeshPart WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == IntPtr.Zero) return null;
-      if (isConst) return new OnMeshPart((ON_MeshPart*)ptr.ToPointer(), null);
+      if (isConst) return new OnMeshPart((ON_MeshPart*)ptr.ToPointer(), owner);
       return new OnMeshPart((ON_MeshPart*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe OnMeshPart WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)

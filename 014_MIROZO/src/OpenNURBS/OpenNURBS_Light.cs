@@ -167,7 +167,7 @@ namespace MIROZO.OpenNURBS
     {
       if( ptr == System.IntPtr.Zero ) return null;
       if( isConst ) {
-        return new OnXModel_RenderLight((ONX_Model_RenderLight*)ptr.ToPointer(), null);
+        return new OnXModel_RenderLight((ONX_Model_RenderLight*)ptr.ToPointer(), owner);
       }
       return new OnXModel_RenderLight((ONX_Model_RenderLight*)ptr.ToPointer(), doDelete, owner);
     }
@@ -376,7 +376,7 @@ namespace MIROZO.OpenNURBS
     {
       if( ptr == System.IntPtr.Zero ) return null;
       if( isConst ) {
-        return new OnX_Model_RenderLight((ONX_Model_RenderLight*)ptr.ToPointer(), null);
+        return new OnX_Model_RenderLight((ONX_Model_RenderLight*)ptr.ToPointer(), owner);
       }
       return new OnX_Model_RenderLight((ONX_Model_RenderLight*)ptr.ToPointer(), doDelete, owner);
     }

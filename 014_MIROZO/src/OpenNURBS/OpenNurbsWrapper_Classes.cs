@@ -151,10 +151,10 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
 
-      // With isConst true, doDelete and owner are ignored. The wrapper is read-only, never frees
-      // the pointer, and keeps no owner reference.
+      // With isConst true, doDelete is ignored. The wrapper is read-only and never frees
+      // the pointer.
       return isConst
-        ? new OnSum((ON_Sum*)ptr, null)
+        ? new OnSum((ON_Sum*)ptr, owner)
         : new OnSum((ON_Sum*)ptr, doDelete, owner);
     }
     public static OnSum WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
@@ -252,7 +252,7 @@ namespace MIROZO.OpenNURBS
         return null;
 
       return isConst
-        ? new OnEvaluator((ON_Evaluator*)ptr, null)
+        ? new OnEvaluator((ON_Evaluator*)ptr, owner)
         : new OnEvaluator((ON_Evaluator*)ptr, doDelete, owner);
     }
     public static OnEvaluator WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
@@ -360,7 +360,7 @@ namespace MIROZO.OpenNURBS
         return null;
 
       return isConst
-        ? new OnTextLog((ON_TextLog*)ptr, null)
+        ? new OnTextLog((ON_TextLog*)ptr, owner)
         : new OnTextLog((ON_TextLog*)ptr, doDelete, owner);
     }
     public static OnTextLog WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
@@ -615,7 +615,7 @@ namespace MIROZO.OpenNURBS
         return null;
 
       return isConst
-        ? new OnMappingChannel((ON_MappingChannel*)ptr, null)
+        ? new OnMappingChannel((ON_MappingChannel*)ptr, owner)
         : new OnMappingChannel((ON_MappingChannel*)ptr, doDelete, owner);
     }
     public static OnMappingChannel WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)
@@ -785,7 +785,7 @@ namespace MIROZO.OpenNURBS
         return null;
 
       return isConst
-        ? new OnMappingRef((ON_MappingRef*)ptr, null)
+        ? new OnMappingRef((ON_MappingRef*)ptr, owner)
         : new OnMappingRef((ON_MappingRef*)ptr, doDelete, owner);
     }
     public static OnMappingRef WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete)

@@ -47,7 +47,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Returns null for a zero pointer. When isConst is true, doDelete and owner are ignored and
+    /// Returns null for a zero pointer. When isConst is true, doDelete is ignored and
     /// the result never frees the native object.
     /// </summary>
     public static unsafe OnSumSurface WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
@@ -55,7 +55,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnSumSurface((ON_SumSurface*)ptr.ToPointer(), null);
+        return new OnSumSurface((ON_SumSurface*)ptr.ToPointer(), owner);
       return new OnSumSurface((ON_SumSurface*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -223,7 +223,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepTrimPoint((ON_BrepTrimPoint*)ptr.ToPointer(), (object)null);
+        return new OnBrepTrimPoint((ON_BrepTrimPoint*)ptr.ToPointer(), owner);
       return new OnBrepTrimPoint((ON_BrepTrimPoint*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -305,7 +305,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepVertex((ON_BrepVertex*)ptr.ToPointer(), null);
+        return new OnBrepVertex((ON_BrepVertex*)ptr.ToPointer(), owner);
       return new OnBrepVertex((ON_BrepVertex*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -389,7 +389,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepEdge((ON_BrepEdge*)ptr.ToPointer(), (object)null);
+        return new OnBrepEdge((ON_BrepEdge*)ptr.ToPointer(), owner);
       return new OnBrepEdge((ON_BrepEdge*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -481,7 +481,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepTrim((ON_BrepTrim*)ptr.ToPointer(), (object)null);
+        return new OnBrepTrim((ON_BrepTrim*)ptr.ToPointer(), owner);
       return new OnBrepTrim((ON_BrepTrim*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -583,7 +583,7 @@ namespace MIROZO.OpenNURBS
       if (ptr == IntPtr.Zero)
         return null;
       if (isConst)
-        return new OnBrepLoop((ON_BrepLoop*)ptr.ToPointer(), (object)null);
+        return new OnBrepLoop((ON_BrepLoop*)ptr.ToPointer(), owner);
       return new OnBrepLoop((ON_BrepLoop*)ptr.ToPointer(), doDelete, owner);
     }
 

@@ -86,12 +86,12 @@ namespace MIROZO.OpenNURBS
 
     /// <summary>
     /// A zero pointer yields null rather than a wrapper around nothing. When isConst is true,
-    /// doDelete and owner are ignored and a non-owning wrapper is built.
+    /// doDelete is ignored and a non-owning wrapper is built.
     /// </summary>
     public static unsafe OnRadialDimension2 WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new OnRadialDimension2((ON_RadialDimension2*)ptr.ToPointer(), null);
+      if (isConst) return new OnRadialDimension2((ON_RadialDimension2*)ptr.ToPointer(), owner);
       return new OnRadialDimension2((ON_RadialDimension2*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -264,12 +264,12 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// A zero pointer returns null. A const wrap ignores doDelete and owner.
+    /// A zero pointer returns null. A const wrap ignores doDelete.
     /// </summary>
     public static unsafe OnAngularDimension2 WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new OnAngularDimension2((ON_AngularDimension2*)ptr.ToPointer(), null);
+      if (isConst) return new OnAngularDimension2((ON_AngularDimension2*)ptr.ToPointer(), owner);
       return new OnAngularDimension2((ON_AngularDimension2*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -420,12 +420,12 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// A zero pointer returns null. A const wrap ignores doDelete and owner.
+    /// A zero pointer returns null. A const wrap ignores doDelete.
     /// </summary>
     public static unsafe OnOrdinateDimension2 WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new OnOrdinateDimension2((ON_OrdinateDimension2*)ptr.ToPointer(), null);
+      if (isConst) return new OnOrdinateDimension2((ON_OrdinateDimension2*)ptr.ToPointer(), owner);
       return new OnOrdinateDimension2((ON_OrdinateDimension2*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -587,12 +587,12 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// A zero pointer returns null. A const wrap ignores doDelete and owner.
+    /// A zero pointer returns null. A const wrap ignores doDelete.
     /// </summary>
     public static unsafe OnTextEntity2 WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new OnTextEntity2((ON_TextEntity2*)ptr.ToPointer(), null);
+      if (isConst) return new OnTextEntity2((ON_TextEntity2*)ptr.ToPointer(), owner);
       return new OnTextEntity2((ON_TextEntity2*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -710,12 +710,12 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// A zero pointer returns null. A const wrap ignores doDelete and owner.
+    /// A zero pointer returns null. A const wrap ignores doDelete.
     /// </summary>
     public static unsafe OnLeader2 WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new OnLeader2((ON_Leader2*)ptr.ToPointer(), null);
+      if (isConst) return new OnLeader2((ON_Leader2*)ptr.ToPointer(), owner);
       return new OnLeader2((ON_Leader2*)ptr.ToPointer(), doDelete, owner);
     }
 

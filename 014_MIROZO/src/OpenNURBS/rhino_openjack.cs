@@ -68,9 +68,9 @@ namespace MIROZO.OpenNURBS
       // A zero handle gives a null wrapper instead of an object around a null pointer.
       if (ptr == IntPtr.Zero)
         return (OnPointGrid) null;
-      // A const wrap ignores doDelete and owner: the const constructor gets a null owner and never
+      // A const wrap ignores doDelete: the const constructor never
       // sets m_ptr, so the wrapper only reads the object.
-      return isConst ? new OnPointGrid((ON_PointGrid*) ptr.ToPointer(), (object) null) : new OnPointGrid((ON_PointGrid*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnPointGrid((ON_PointGrid*) ptr.ToPointer(), owner) : new OnPointGrid((ON_PointGrid*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnPointGrid WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -241,9 +241,9 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnLineCurve) null;
-      // Const wraps ignore doDelete and owner; only non-const wraps pass on who deletes the native
+      // Const wraps ignore doDelete; only non-const wraps pass on who deletes the native
       // curve.
-      return isConst ? new OnLineCurve((ON_LineCurve*) ptr.ToPointer(), (object) null) : new OnLineCurve((ON_LineCurve*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnLineCurve((ON_LineCurve*) ptr.ToPointer(), owner) : new OnLineCurve((ON_LineCurve*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnLineCurve WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -345,7 +345,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnArcCurve) null;
-      return isConst ? new OnArcCurve((ON_ArcCurve*) ptr.ToPointer(), (object) null) : new OnArcCurve((ON_ArcCurve*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnArcCurve((ON_ArcCurve*) ptr.ToPointer(), owner) : new OnArcCurve((ON_ArcCurve*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnArcCurve WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -487,7 +487,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnPolylineCurve) null;
-      return isConst ? new OnPolylineCurve((ON_PolylineCurve*) ptr.ToPointer(), (object) null) : new OnPolylineCurve((ON_PolylineCurve*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnPolylineCurve((ON_PolylineCurve*) ptr.ToPointer(), owner) : new OnPolylineCurve((ON_PolylineCurve*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnPolylineCurve WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

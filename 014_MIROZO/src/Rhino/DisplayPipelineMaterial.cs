@@ -382,10 +382,10 @@ namespace MIROZO.Rhino
       if (ptr==IntPtr.Zero)
         return null;
       unsafe{
-        // With isConst true, doDelete and owner are ignored, and the wrapper never deletes the
+        // With isConst true, doDelete is ignored, and the wrapper never deletes the
         // object.
         if (isConst)
-          return new MChannelAttributes((CChannelAttributes*)ptr.ToPointer(), null);
+          return new MChannelAttributes((CChannelAttributes*)ptr.ToPointer(), owner);
       }
       return new MChannelAttributes((CChannelAttributes*)ptr.ToPointer(), doDelete, owner);
     }

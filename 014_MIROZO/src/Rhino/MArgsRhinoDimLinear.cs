@@ -274,9 +274,9 @@ namespace MIROZO.Rhino
         public static unsafe MArgsRhinoDimLinear WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
         {
           if (ptr == IntPtr.Zero) { return null; }
-          // A const pointer is always wrapped as borrowed, so doDelete and owner are ignored and
+          // A const pointer is always wrapped as borrowed, so doDelete is ignored and
           // the native object is never freed from here.
-          if (isConst) { return new MArgsRhinoDimLinear((CArgsRhinoDimLinear*)ptr.ToPointer(), null); }
+          if (isConst) { return new MArgsRhinoDimLinear((CArgsRhinoDimLinear*)ptr.ToPointer(), owner); }
           return new MArgsRhinoDimLinear((CArgsRhinoDimLinear*)ptr.ToPointer(), doDelete, owner);
         }
 

@@ -64,7 +64,7 @@ namespace MIROZO.Rhino
 		public static unsafe MArgsRhinoGetBox WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, Object owner)
 		{
 			if (ptr == IntPtr.Zero) return null;
-			if (isConst) return new MArgsRhinoGetBox((CArgsRhinoGetBox*)ptr.ToPointer(), null);
+			if (isConst) return new MArgsRhinoGetBox((CArgsRhinoGetBox*)ptr.ToPointer(), owner);
 			return new MArgsRhinoGetBox((CArgsRhinoGetBox*)ptr.ToPointer(), doDelete, owner);
 		}
 		public static unsafe MArgsRhinoGetBox WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

@@ -68,7 +68,7 @@ namespace MIROZO.Rhino
         }
 
         /// <summary>
-        /// Zero gives null; isConst ignores doDelete and the owner.
+        /// Zero gives null; isConst ignores doDelete.
         /// </summary>
         public static unsafe MArgsRhinoGetCone WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
         {
@@ -78,7 +78,7 @@ namespace MIROZO.Rhino
             }
             if (isConst)
             {
-                return new MArgsRhinoGetCone((CArgsRhinoGetCone*) ptr.ToPointer(), null);
+                return new MArgsRhinoGetCone((CArgsRhinoGetCone*) ptr.ToPointer(), owner);
             }
             return new MArgsRhinoGetCone((CArgsRhinoGetCone*) ptr.ToPointer(), doDelete, owner);
         }

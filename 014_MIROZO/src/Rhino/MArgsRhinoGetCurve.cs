@@ -203,7 +203,7 @@ namespace MIROZO.Rhino
         }
 
         /// <summary>
-        /// Zero gives null; a const wrapper ignores doDelete and the owner.
+        /// Zero gives null; a const wrapper ignores doDelete.
         /// </summary>
         public static unsafe MArgsRhinoGetCurve WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
         {
@@ -213,7 +213,7 @@ namespace MIROZO.Rhino
             }
             if (isConst)
             {
-                return new MArgsRhinoGetCurve((CArgsRhinoGetCurve*) ptr.ToPointer(), null);
+                return new MArgsRhinoGetCurve((CArgsRhinoGetCurve*) ptr.ToPointer(), owner);
             }
             return new MArgsRhinoGetCurve((CArgsRhinoGetCurve*) ptr.ToPointer(), doDelete, owner);
         }

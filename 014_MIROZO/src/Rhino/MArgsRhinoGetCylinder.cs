@@ -65,7 +65,7 @@ namespace MIROZO.Rhino
         }
 
         /// <summary>
-        /// Zero gives null; isConst ignores doDelete and the owner.
+        /// Zero gives null; isConst ignores doDelete.
         /// </summary>
         public static unsafe MArgsRhinoGetCylinder WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
         {
@@ -75,7 +75,7 @@ namespace MIROZO.Rhino
             }
             if (isConst)
             {
-                return new MArgsRhinoGetCylinder((CArgsRhinoGetCylinder*) ptr.ToPointer(), null);
+                return new MArgsRhinoGetCylinder((CArgsRhinoGetCylinder*) ptr.ToPointer(), owner);
             }
             return new MArgsRhinoGetCylinder((CArgsRhinoGetCylinder*) ptr.ToPointer(), doDelete, owner);
         }

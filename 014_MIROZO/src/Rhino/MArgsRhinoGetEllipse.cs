@@ -86,7 +86,7 @@ namespace MIROZO.Rhino
 		public static unsafe MArgsRhinoGetEllipse WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, Object owner)
 		{
 			if (ptr == IntPtr.Zero) return null;
-			if (isConst) return new MArgsRhinoGetEllipse((CArgsRhinoGetEllipse*)ptr.ToPointer(), null);
+			if (isConst) return new MArgsRhinoGetEllipse((CArgsRhinoGetEllipse*)ptr.ToPointer(), owner);
 			return new MArgsRhinoGetEllipse((CArgsRhinoGetEllipse*)ptr.ToPointer(), doDelete, owner);
 		}
 		public static unsafe MArgsRhinoGetEllipse WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

@@ -211,9 +211,9 @@ namespace MIROZO.Rhino
       if(ptr == IntPtr.Zero) return null;
       if (isConst)
       {
-        // A const pointer ignores doDelete and owner and always gives a non-owning wrapper with no
-        // owner reference.
-        return new MArgsRhinoGetLine((CArgsRhinoGetLine*) ptr.ToPointer(), null);
+        // A const pointer ignores doDelete and always gives a non-owning
+        // wrapper.
+        return new MArgsRhinoGetLine((CArgsRhinoGetLine*) ptr.ToPointer(), owner);
       }
       return new MArgsRhinoGetLine((CArgsRhinoGetLine*) ptr.ToPointer(), doDelete, owner);
     }

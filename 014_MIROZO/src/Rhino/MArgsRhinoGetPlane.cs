@@ -45,8 +45,8 @@ namespace MIROZO.Rhino
 		public unsafe IntPtr InternalPointer { get { return new IntPtr(m_cptr); } }
 
 		/// <summary>
-		/// Returns null for a zero pointer. A const wrap goes through the owner constructor with a
-		/// null owner, so m_ptr stays null and doDelete and owner are ignored.
+		/// Returns null for a zero pointer. A const wrap goes through the owner constructor, so
+		/// m_ptr stays null and doDelete is ignored.
 		/// </summary>
 		public static unsafe MArgsRhinoGetPlane WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, Object owner)
 		{
@@ -54,7 +54,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero) return null;
 			// A const wrap leaves m_ptr null, so this wrapper never takes part in freeing the
 			// native object.
-			if (isConst) return new MArgsRhinoGetPlane((CArgsRhinoGetPlane*)ptr.ToPointer(), null);
+			if (isConst) return new MArgsRhinoGetPlane((CArgsRhinoGetPlane*)ptr.ToPointer(), owner);
 			return new MArgsRhinoGetPlane((CArgsRhinoGetPlane*)ptr.ToPointer(), doDelete, owner);
 		}
 		public static unsafe MArgsRhinoGetPlane WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

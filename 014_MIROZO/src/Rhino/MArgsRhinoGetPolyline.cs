@@ -83,7 +83,7 @@ namespace MIROZO.Rhino
       if(ptr == IntPtr.Zero) return null;
       if (isConst)
       {
-        return new MArgsRhinoGetPolyline((CArgsRhinoGetPolyline*) ptr.ToPointer(), null);
+        return new MArgsRhinoGetPolyline((CArgsRhinoGetPolyline*) ptr.ToPointer(), owner);
       }
       return new MArgsRhinoGetPolyline((CArgsRhinoGetPolyline*) ptr.ToPointer(), doDelete, owner);
     }

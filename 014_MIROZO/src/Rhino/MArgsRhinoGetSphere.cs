@@ -60,7 +60,7 @@ namespace MIROZO.Rhino
 		public static unsafe MArgsRhinoGetSphere WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, Object owner)
 		{
 			if (ptr == IntPtr.Zero) return null;
-			if (isConst) return new MArgsRhinoGetSphere((CArgsRhinoGetSphere*)ptr.ToPointer(), null);
+			if (isConst) return new MArgsRhinoGetSphere((CArgsRhinoGetSphere*)ptr.ToPointer(), owner);
 			return new MArgsRhinoGetSphere((CArgsRhinoGetSphere*)ptr.ToPointer(), doDelete, owner);
 		}
 		public static unsafe MArgsRhinoGetSphere WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)

@@ -45,7 +45,7 @@ namespace MIROZO.Rhino
         }
 
         /// <summary>
-        /// Zero gives null; isConst ignores doDelete and the owner.
+        /// Zero gives null; isConst ignores doDelete.
         /// </summary>
         public static unsafe MArgsRhinoGetTube WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
         {
@@ -55,7 +55,7 @@ namespace MIROZO.Rhino
             }
             if (isConst)
             {
-                return new MArgsRhinoGetTube((CArgsRhinoGetTube*) ptr.ToPointer(), null);
+                return new MArgsRhinoGetTube((CArgsRhinoGetTube*) ptr.ToPointer(), owner);
             }
             return new MArgsRhinoGetTube((CArgsRhinoGetTube*) ptr.ToPointer(), doDelete, owner);
         }

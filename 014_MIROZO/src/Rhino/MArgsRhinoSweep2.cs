@@ -207,10 +207,10 @@ namespace MIROZO.Rhino
       // A zero pointer gives null rather than an empty wrapper.
       if (ptr == System.IntPtr.Zero)
         return null;
-      // When isConst is true, doDelete and owner are ignored and the result never frees the
+      // When isConst is true, doDelete is ignored and the result never frees the
       // pointer.
       if (isConst)
-        return new MArgsRhinoSweep2((CArgsRhinoSweep2*)ptr.ToPointer(), (object)null);
+        return new MArgsRhinoSweep2((CArgsRhinoSweep2*)ptr.ToPointer(), owner);
       return new MArgsRhinoSweep2((CArgsRhinoSweep2*)ptr.ToPointer(), doDelete, owner);
     }
 

@@ -50,13 +50,13 @@ namespace MIROZO.Rhino
 
             if (isConst)
             {
-                // Const pointers go to the constructor with null as the second argument, so
-                // doDelete and owner are not used for them.
-                return new MDisplayAttributeMaterial((CDisplayAttributeMaterial*)(ptr.ToPointer()), null);
+                // Const pointers go to the constructor with owner as the second argument, so
+                // doDelete is not used for them.
+                return new MDisplayAttributeMaterial((CDisplayAttributeMaterial*)(ptr.ToPointer()), owner);
             }
             else
             {
-                // Only non-const wrappers carry doDelete and owner.
+                // Only non-const wrappers carry doDelete.
                 return new MDisplayAttributeMaterial((CDisplayAttributeMaterial*)(ptr.ToPointer()), doDelete, owner);
             }
         }

@@ -146,7 +146,7 @@ namespace MIROZO.Rhino
 				// doDelete says.
 				if (isConst)
 				{
-					return new MDisplayAttrsMgrList((DisplayAttrsMgrList*)ptr.ToPointer(), (object)null);
+					return new MDisplayAttrsMgrList((DisplayAttrsMgrList*)ptr.ToPointer(), owner);
 				}
 				return new MDisplayAttrsMgrList((DisplayAttrsMgrList*)ptr.ToPointer(), doDelete, owner);
 			}

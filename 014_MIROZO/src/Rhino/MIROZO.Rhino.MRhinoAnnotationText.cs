@@ -69,7 +69,7 @@ namespace MIROZO.Rhino
 
       // A const wrapper never deletes the native object, whatever doDelete says.
       if (isConst)
-        return new MRhinoAnnotationText((CRhinoAnnotationText*)ptr.ToPointer(), null );
+        return new MRhinoAnnotationText((CRhinoAnnotationText*)ptr.ToPointer(), owner );
 
       return new MRhinoAnnotationText((CRhinoAnnotationText*)ptr.ToPointer(), doDelete, owner);
     }

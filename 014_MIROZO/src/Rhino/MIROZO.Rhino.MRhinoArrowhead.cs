@@ -158,9 +158,9 @@ namespace MIROZO.Rhino
       if (ptr == IntPtr.Zero)
         return null;
 
-      // The const path ignores doDelete and owner: the wrapper never deletes and holds no owner.
+      // The const path ignores doDelete: the wrapper never deletes.
       if (isConst)
-        return new MRhinoArrowhead((CRhinoArrowhead*)ptr.ToPointer(),null);
+        return new MRhinoArrowhead((CRhinoArrowhead*)ptr.ToPointer(),owner);
 
       return new MRhinoArrowhead((CRhinoArrowhead*)ptr.ToPointer(), doDelete, owner);
     }

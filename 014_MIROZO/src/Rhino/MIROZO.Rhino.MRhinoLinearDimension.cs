@@ -68,7 +68,7 @@ namespace MIROZO.Rhino
 
       // A const wrapper never deletes the native object, whatever doDelete says.
       if (isConst)
-        return new MRhinoLinearDimension((CRhinoLinearDimension*)ptr.ToPointer(),null);
+        return new MRhinoLinearDimension((CRhinoLinearDimension*)ptr.ToPointer(),owner);
 
       return new MRhinoLinearDimension((CRhinoLinearDimension*)ptr.ToPointer(), doDelete, owner);
     }

@@ -68,7 +68,7 @@ namespace MIROZO.Rhino
 
       // A const wrapper never deletes the native object, whatever doDelete says.
       if (isConst)
-        return new MRhinoRadialDimension((CRhinoRadialDimension*)ptr.ToPointer(),null);
+        return new MRhinoRadialDimension((CRhinoRadialDimension*)ptr.ToPointer(),owner);
 
       return new MRhinoRadialDimension((CRhinoRadialDimension*)ptr.ToPointer(), doDelete, owner);
     }

@@ -75,10 +75,10 @@ namespace MIROZO.Rhino
         {
             if (ptr == IntPtr.Zero)
                 return null;
-            // Const requests drop doDelete and owner, so a const wrapper never frees memory it was
+            // Const requests drop doDelete, so a const wrapper never frees memory it was
             // given.
             if (isConst)
-                return new MRhinoAngularDimension((CRhinoAngularDimension*)ptr.ToPointer(), null);
+                return new MRhinoAngularDimension((CRhinoAngularDimension*)ptr.ToPointer(), owner);
             return new MRhinoAngularDimension((CRhinoAngularDimension*)ptr.ToPointer(), doDelete, owner);
         }
 

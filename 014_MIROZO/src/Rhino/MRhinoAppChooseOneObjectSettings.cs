@@ -168,7 +168,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			else if (isConst)
-				return new MRhinoAppChooseOneObjectSettings((CRhinoAppChooseOneObjectSettings*)ptr.ToPointer(), null);
+				return new MRhinoAppChooseOneObjectSettings((CRhinoAppChooseOneObjectSettings*)ptr.ToPointer(), owner);
 			else
 				return new MRhinoAppChooseOneObjectSettings((CRhinoAppChooseOneObjectSettings*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -158,7 +158,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			else if (isConst)
-				return new MRhinoAppCursorToolTipSettings((CRhinoAppCursorToolTipSettings*)ptr.ToPointer(), null);
+				return new MRhinoAppCursorToolTipSettings((CRhinoAppCursorToolTipSettings*)ptr.ToPointer(), owner);
 			else
 				return new MRhinoAppCursorToolTipSettings((CRhinoAppCursorToolTipSettings*)ptr.ToPointer(), doDelete, owner);
 		}

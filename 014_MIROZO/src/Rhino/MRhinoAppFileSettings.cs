@@ -217,10 +217,10 @@ namespace MIROZO.Rhino
       {
         return null;
       }
-      // A const pointer ignores doDelete and owner, so the wrapper never frees it.
+      // A const pointer ignores doDelete, so the wrapper never frees it.
       if (isConst)
       {
-        return new MRhinoAppFileSettings((CRhinoAppFileSettings*)ptr.ToPointer(), null);
+        return new MRhinoAppFileSettings((CRhinoAppFileSettings*)ptr.ToPointer(), owner);
       }
       return new MRhinoAppFileSettings((CRhinoAppFileSettings*)ptr.ToPointer(), doDelete, owner);
     }

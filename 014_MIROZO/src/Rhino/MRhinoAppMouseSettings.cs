@@ -132,10 +132,10 @@ namespace MIROZO.Rhino
     {
       if (ptr.Equals(IntPtr.Zero))
         return null;
-      // Const wrappers ignore doDelete and owner and never free the native object.
+      // Const wrappers ignore doDelete and never free the native object.
       if (isConst)
       {
-        MRhinoAppMouseSettings rc = new MRhinoAppMouseSettings(ptr, null);
+        MRhinoAppMouseSettings rc = new MRhinoAppMouseSettings(ptr, owner);
         return rc;
       }
       MRhinoAppMouseSettings rh = new MRhinoAppMouseSettings(ptr, doDelete, owner);

@@ -158,7 +158,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			else if (isConst)
-				return new MRhinoAppSmartTrackSettings((CRhinoAppSmartTrackSettings*)ptr.ToPointer(), null);
+				return new MRhinoAppSmartTrackSettings((CRhinoAppSmartTrackSettings*)ptr.ToPointer(), owner);
 			else
 				return new MRhinoAppSmartTrackSettings((CRhinoAppSmartTrackSettings*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -61,8 +61,7 @@ namespace MIROZO.Rhino
       {
         if (ptr == IntPtr.Zero)
           return (MRhinoBitmap) null;
-        // A const request drops the owner argument and passes null instead.
-        return isConst ? new MRhinoBitmap((CRhinoBitmap *) ptr.ToPointer(), (object) null) : new MRhinoBitmap((CRhinoBitmap *) ptr.ToPointer(), doDelete, owner);
+        return isConst ? new MRhinoBitmap((CRhinoBitmap *) ptr.ToPointer(), owner) : new MRhinoBitmap((CRhinoBitmap *) ptr.ToPointer(), doDelete, owner);
       }
 
       public static unsafe MRhinoBitmap WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete) => !(ptr == IntPtr.Zero) ? (isConst ? new MRhinoBitmap((CRhinoBitmap *) ptr.ToPointer(), (object) null) : new MRhinoBitmap((CRhinoBitmap *) ptr.ToPointer(), doDelete, (object) null)) : (MRhinoBitmap) null;

@@ -53,7 +53,7 @@ namespace MIROZO.Rhino
       {
         if (ptr == IntPtr.Zero)
           return (MRhinoBitmapTable) null;
-        return isConst ? new MRhinoBitmapTable((CRhinoBitmapTable *) ptr.ToPointer(), (object) null) : new MRhinoBitmapTable((CRhinoBitmapTable *) ptr.ToPointer(), doDelete, owner);
+        return isConst ? new MRhinoBitmapTable((CRhinoBitmapTable *) ptr.ToPointer(), owner) : new MRhinoBitmapTable((CRhinoBitmapTable *) ptr.ToPointer(), doDelete, owner);
       }
 
       public static unsafe MRhinoBitmapTable WrapNativePointer(

@@ -51,10 +51,8 @@ namespace MIROZO.Rhino
     {
       if( ptr==System.IntPtr.Zero )
         return null;
-      // A const wrap passes no owner, so nothing keeps a native owner reachable through this
-      // wrapper.
       if( isConst )
-        return new MRhinoBrepObject((CRhinoBrepObject*)ptr.ToPointer(), (object)null );
+        return new MRhinoBrepObject((CRhinoBrepObject*)ptr.ToPointer(), owner );
       return new MRhinoBrepObject((CRhinoBrepObject*)ptr.ToPointer(), doDelete, owner );
     }
     public unsafe static MRhinoBrepObject WrapNativePointer

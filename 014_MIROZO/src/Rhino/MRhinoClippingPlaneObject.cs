@@ -52,10 +52,10 @@ namespace MIROZO.Rhino
       {
         return null;
       }
-      // Const wrappers get no owner and no delete flag, so they never free the native object.
+      // Const wrappers get no delete flag, so they never free the native object.
       if (isConst)
       {
-        return new MRhinoClippingPlaneObject((CRhinoClippingPlaneObject*) ptr.ToPointer(), null);
+        return new MRhinoClippingPlaneObject((CRhinoClippingPlaneObject*) ptr.ToPointer(), owner);
       }
       return new MRhinoClippingPlaneObject((CRhinoClippingPlaneObject*) ptr.ToPointer(), doDelete, owner);
     }

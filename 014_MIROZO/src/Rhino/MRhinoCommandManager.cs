@@ -85,10 +85,10 @@ namespace MIROZO.Rhino
             MRhinoCommandManager rc;
             if (ptr == IntPtr.Zero)
                 return null;
-            // For a const pointer, doDelete and owner are ignored and m_ptr stays null.
+            // For a const pointer, doDelete is ignored and m_ptr stays null.
             if (isConst)
             {
-                rc = new MRhinoCommandManager((CRhinoCommandManager*)ptr.ToPointer(), null);
+                rc = new MRhinoCommandManager((CRhinoCommandManager*)ptr.ToPointer(), owner);
                 return rc;
             }
 

@@ -170,11 +170,11 @@ namespace MIROZO.Rhino
             MRhinoCommandOption rc;
             if (ptr == IntPtr.Zero)
                 return null;
-            // A const pointer is always wrapped as read-only, so doDelete and owner are ignored
+            // A const pointer is always wrapped as read-only, so doDelete is ignored
             // for it.
             if (isConst)
             {
-                rc = new MRhinoCommandOption((CRhinoCommandOption*)ptr.ToPointer(), null);
+                rc = new MRhinoCommandOption((CRhinoCommandOption*)ptr.ToPointer(), owner);
                 return rc;
             }
 

@@ -166,7 +166,7 @@ namespace MIROZO.Rhino
       {
         if (ptr == IntPtr.Zero)
           return (MRhinoContourInput) null;
-        return isConst ? new MRhinoContourInput((CRhinoContourInput *) ptr.ToPointer(), (object) null) : new MRhinoContourInput((CRhinoContourInput *) ptr.ToPointer(), doDelete, owner);
+        return isConst ? new MRhinoContourInput((CRhinoContourInput *) ptr.ToPointer(), owner) : new MRhinoContourInput((CRhinoContourInput *) ptr.ToPointer(), doDelete, owner);
       }
 
       public static unsafe MRhinoContourInput WrapNativePointer(

@@ -186,8 +186,8 @@ public partial class MRhinoCopyGripsHelper : IRhinoCopyGripsHelper, System.IDisp
         // A zero pointer yields null rather than an empty wrapper.
         if( ptr == IntPtr.Zero ) return null;
         if( isConst ) {
-          // Const wrappers ignore doDelete and owner, so they never free the object.
-          return new MRhinoCopyGripsHelper((CRhinoCopyGripsHelper *)ptr, null);
+          // Const wrappers ignore doDelete, so they never free the object.
+          return new MRhinoCopyGripsHelper((CRhinoCopyGripsHelper *)ptr, owner);
         } else {
           return new MRhinoCopyGripsHelper((CRhinoCopyGripsHelper *)ptr, doDelete, owner);
         }

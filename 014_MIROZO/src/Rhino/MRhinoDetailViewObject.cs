@@ -70,8 +70,8 @@ namespace MIROZO.Rhino
         {
             // A null native object maps to a null wrapper instead of an exception.
             if (ptr == IntPtr.Zero) return null;
-            // A const wrap ignores doDelete and owner; only a non-const wrap passes them on.
-            return isConst ? new MRhinoDetailViewObject((CRhinoDetailViewObject*)ptr.ToPointer(), null) : new MRhinoDetailViewObject((CRhinoDetailViewObject*)ptr.ToPointer(), doDelete, owner);
+            // A const wrap ignores doDelete; only a non-const wrap passes it on.
+            return isConst ? new MRhinoDetailViewObject((CRhinoDetailViewObject*)ptr.ToPointer(), owner) : new MRhinoDetailViewObject((CRhinoDetailViewObject*)ptr.ToPointer(), doDelete, owner);
         }
 
         /// <summary>

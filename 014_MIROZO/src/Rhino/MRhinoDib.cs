@@ -63,7 +63,7 @@ namespace MIROZO.Rhino
       if (ptr == IntPtr.Zero) return null;
       // A const wrapper ignores doDelete and never frees the native object.
       if (isConst)
-        return new MRhinoDib((CRhinoDib*)ptr.ToPointer(), (object)null);
+        return new MRhinoDib((CRhinoDib*)ptr.ToPointer(), owner);
       return new MRhinoDib((CRhinoDib*)ptr.ToPointer(), doDelete, owner);
     }
 

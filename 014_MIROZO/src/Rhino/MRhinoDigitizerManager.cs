@@ -94,7 +94,7 @@ namespace MIROZO.Rhino {
     public static unsafe MRhinoDigitizerManager? WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
-        return new MRhinoDigitizerManager((CRhinoDigitizerManager*)ptr.ToPointer(), null);
+        return new MRhinoDigitizerManager((CRhinoDigitizerManager*)ptr.ToPointer(), owner);
       return new MRhinoDigitizerManager((CRhinoDigitizerManager*)ptr.ToPointer(), doDelete, owner);
     }  // MRhinoDigitizerManager? MIROZO.Rhino.MRhinoDigitizerManager.WrapNativePointer IntPtr ptr bool isConst bool doDelete object owner
     public static unsafe MRhinoDigitizerManager? WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete) {

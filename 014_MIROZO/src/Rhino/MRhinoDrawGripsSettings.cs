@@ -150,7 +150,7 @@ namespace MIROZO.Rhino
     {
       if (ptr == IntPtr.Zero) return null;
       if( isConst)
-        return new MRhinoDrawGripsSettings( (CRhinoDrawGripsSettings*)ptr, (object)null);
+        return new MRhinoDrawGripsSettings( (CRhinoDrawGripsSettings*)ptr, owner);
 
       return new MRhinoDrawGripsSettings( (CRhinoDrawGripsSettings*)ptr, doDelete, owner);
     }

@@ -128,7 +128,7 @@ namespace MIROZO.Rhino
         return null;
       // isConst wins over doDelete, so the wrapper never deletes the native object.
       if( isConst )
-        return new MRhinoFileType((CRhinoFileType*)ptr.ToPointer(), null);
+        return new MRhinoFileType((CRhinoFileType*)ptr.ToPointer(), owner);
       return new MRhinoFileType((CRhinoFileType*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe MRhinoFileType WrapNativePointer( IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst,

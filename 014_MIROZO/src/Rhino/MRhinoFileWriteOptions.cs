@@ -154,9 +154,9 @@ namespace MIROZO.Rhino
       // A zero pointer gives null, not an empty wrapper.
       if( ptr==IntPtr.Zero )
         return null;
-      // A const wrapper ignores doDelete and owner, so it never frees the native object.
+      // A const wrapper ignores doDelete, so it never frees the native object.
       if( isConst )
-        return new MRhinoFileWriteOptions((CRhinoFileWriteOptions*)ptr.ToPointer(), null);
+        return new MRhinoFileWriteOptions((CRhinoFileWriteOptions*)ptr.ToPointer(), owner);
       return new MRhinoFileWriteOptions((CRhinoFileWriteOptions*)ptr.ToPointer(), doDelete, owner);
     }
     public static unsafe MRhinoFileWriteOptions WrapNativePointer( IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst,

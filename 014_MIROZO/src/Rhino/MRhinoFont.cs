@@ -93,9 +93,9 @@ namespace MIROZO.Rhino
     {
       if (IntPtr.Zero == ptr)
         return null;
-      // Like OnFont.WrapNativePointer, a const wrap ignores doDelete and owner.
+      // Like OnFont.WrapNativePointer, a const wrap ignores doDelete.
       if (isConst)
-        return new MRhinoFont((CRhinoFont*)ptr.ToPointer(), null);
+        return new MRhinoFont((CRhinoFont*)ptr.ToPointer(), owner);
       else
         return new MRhinoFont((CRhinoFont*)ptr.ToPointer(), doDelete, owner);
     }

@@ -71,8 +71,8 @@ public partial class MRhinoFontTable : IRhinoFontTable
     m_pOwnerObject = owner;
   }
   /// <summary>
-  /// A zero pointer gives null rather than a wrapper. When isConst is true, the owner argument is
-  /// dropped and null is passed in its place.
+  /// A zero pointer gives null rather than a wrapper. When isConst is true, doDelete is
+  /// ignored.
   /// </summary>
   public static unsafe MRhinoFontTable WrapNativePointer(System.IntPtr ptr,
                                        [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -80,7 +80,7 @@ public partial class MRhinoFontTable : IRhinoFontTable
     if (ptr == System.IntPtr.Zero)
       return null;
       if (isConst)
-        return new MRhinoFontTable( (CRhinoFontTable*)ptr.ToPointer(), null);
+        return new MRhinoFontTable( (CRhinoFontTable*)ptr.ToPointer(), owner);
 
       // doDelete is passed through, but the constructor ignores it.
       return new MRhinoFontTable((CRhinoFontTable*)ptr.ToPointer(), doDelete, owner);

@@ -53,7 +53,7 @@ namespace MIROZO.Rhino
       // Const wrappers never own or delete the native object.
       if (isConst)
       {
-        return new MRhinoGetAngle((CRhinoGetAngle*) ptr.ToPointer(), null);
+        return new MRhinoGetAngle((CRhinoGetAngle*) ptr.ToPointer(), owner);
       }
       return new MRhinoGetAngle((CRhinoGetAngle*) ptr.ToPointer(), doDelete, owner);
     }

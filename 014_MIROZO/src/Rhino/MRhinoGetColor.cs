@@ -55,8 +55,8 @@ namespace MIROZO.Rhino
     public static unsafe MRhinoGetColor WrapNativePointer (IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
       // A zero pointer returns null; callers must check.
       if (ptr == IntPtr.Zero) return null;
-      // The const path drops doDelete and owner.
-      return isConst ? new MRhinoGetColor((CRhinoGetColor *) ptr.ToPointer(), null) : new MRhinoGetColor((CRhinoGetColor *) ptr.ToPointer(), doDelete, owner);
+      // The const path drops doDelete.
+      return isConst ? new MRhinoGetColor((CRhinoGetColor *) ptr.ToPointer(), owner) : new MRhinoGetColor((CRhinoGetColor *) ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>
     /// Creates a managed instance from the informed native pointer.

@@ -102,10 +102,10 @@ namespace MIROZO.Rhino
       // A zero pointer gives null rather than a wrapper around nothing.
       if (ptr == System.IntPtr.Zero)
         return null;
-      // A const wrapper never deletes the native dialog and ignores doDelete and owner; it sets
+      // A const wrapper never deletes the native dialog and ignores doDelete; it sets
       // only NativeConstPointer, leaving m_ptr null.
       if (isConst)
-        return new MIROZO.Rhino.MRhinoGetFileDialog((CRhinoGetFileDialog*)ptr.ToPointer(), null);
+        return new MIROZO.Rhino.MRhinoGetFileDialog((CRhinoGetFileDialog*)ptr.ToPointer(), owner);
       return new MIROZO.Rhino.MRhinoGetFileDialog((CRhinoGetFileDialog*)ptr.ToPointer(), doDelete, owner);
     }
 

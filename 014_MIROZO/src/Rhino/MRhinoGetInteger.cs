@@ -76,8 +76,8 @@ namespace MIROZO.Rhino
     public static unsafe MRhinoGetInteger WrapNativePointer (IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
       // Zero returns null rather than an empty wrapper.
       if (ptr == IntPtr.Zero) return null;
-      // isConst true ignores doDelete and owner.
-      return isConst ? new MRhinoGetInteger((CRhinoGetInteger *) ptr.ToPointer(), null) : new MRhinoGetInteger((CRhinoGetInteger *) ptr.ToPointer(), doDelete, owner);
+      // isConst true ignores doDelete.
+      return isConst ? new MRhinoGetInteger((CRhinoGetInteger *) ptr.ToPointer(), owner) : new MRhinoGetInteger((CRhinoGetInteger *) ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>
     /// Creates a managed instance from the informed native pointer.

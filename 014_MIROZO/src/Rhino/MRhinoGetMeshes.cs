@@ -72,8 +72,8 @@ namespace MIROZO.Rhino
     public static unsafe MRhinoGetMeshes WrapNativePointer (IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
       // Zero returns null, not a wrapper.
       if (ptr == IntPtr.Zero) return null;
-      // The const path drops doDelete and owner.
-      return isConst ? new MRhinoGetMeshes((CRhinoGetMeshes *) ptr.ToPointer(), null) : new MRhinoGetMeshes((CRhinoGetMeshes *) ptr.ToPointer(), doDelete, owner);
+      // The const path drops doDelete.
+      return isConst ? new MRhinoGetMeshes((CRhinoGetMeshes *) ptr.ToPointer(), owner) : new MRhinoGetMeshes((CRhinoGetMeshes *) ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>
     /// Creates a managed instance from the informed native pointer.

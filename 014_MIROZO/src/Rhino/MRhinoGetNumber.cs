@@ -56,8 +56,8 @@ namespace MIROZO.Rhino
     public static unsafe MRhinoGetNumber WrapNativePointer (IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
       // Zero gives null, so callers must null-check the result.
       if (ptr == IntPtr.Zero) return null;
-      // The const branch ignores doDelete and owner entirely.
-      return isConst ? new MRhinoGetNumber((CRhinoGetNumber *) ptr.ToPointer(), null) : new MRhinoGetNumber((CRhinoGetNumber *) ptr.ToPointer(), doDelete, owner);
+      // The const branch ignores doDelete entirely.
+      return isConst ? new MRhinoGetNumber((CRhinoGetNumber *) ptr.ToPointer(), owner) : new MRhinoGetNumber((CRhinoGetNumber *) ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>
     /// Creates a managed instance from the informed native pointer.

@@ -59,8 +59,8 @@ namespace MIROZO.Rhino
       // A zero pointer yields null rather than a wrapper around nothing; callers must check for
       // null.
       if (ptr == IntPtr.Zero) return null;
-      // isConst picks the read-only constructor, which ignores doDelete and owner.
-      return isConst ? new MRhinoGetOption((CRhinoGetOption *) ptr.ToPointer(), null) : new MRhinoGetOption((CRhinoGetOption *) ptr.ToPointer(), doDelete, owner);
+      // isConst picks the read-only constructor, which ignores doDelete.
+      return isConst ? new MRhinoGetOption((CRhinoGetOption *) ptr.ToPointer(), owner) : new MRhinoGetOption((CRhinoGetOption *) ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>
     /// Creates a managed instance from the informed native pointer.

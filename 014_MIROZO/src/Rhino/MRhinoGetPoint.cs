@@ -66,11 +66,11 @@ bool success = false;
     }
     public static unsafe MRhinoGetPoint WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, System.Object  owner)
     {
-      // A zero pointer gives null. When isConst is true, doDelete and owner are ignored.
+      // A zero pointer gives null. When isConst is true, doDelete is ignored.
       if (ptr == System.IntPtr.Zero)
         return null;
       if (isConst)
-        return new MRhinoGetPoint((MIROZO.Rhino.CRhinoGetPoint*)ptr, null);
+        return new MRhinoGetPoint((MIROZO.Rhino.CRhinoGetPoint*)ptr, owner);
       else
         return new MRhinoGetPoint((MIROZO.Rhino.CRhinoGetPoint*)ptr, doDelete, owner);
     }
@@ -333,7 +333,7 @@ bool success = false;
       if( ptr == System.IntPtr.Zero )
         return null;
       if( isConst )
-        return new MArgsRhinoGetCircle((MIROZO.Rhino.CArgsRhinoGetCircle*)ptr, null);
+        return new MArgsRhinoGetCircle((MIROZO.Rhino.CArgsRhinoGetCircle*)ptr, owner);
       else
         return new MArgsRhinoGetCircle((MIROZO.Rhino.CArgsRhinoGetCircle*)ptr, doDelete, owner);
     }
@@ -554,7 +554,7 @@ bool success = false;
             if (ptr == System.IntPtr.Zero)
                 return null;
             if (isConst)
-                return new MRhinoGetString((MIROZO.Rhino.CRhinoGetString*)ptr, null);
+                return new MRhinoGetString((MIROZO.Rhino.CRhinoGetString*)ptr, owner);
             else
                 return new MRhinoGetString((MIROZO.Rhino.CRhinoGetString*)ptr, doDelete, owner);
         }

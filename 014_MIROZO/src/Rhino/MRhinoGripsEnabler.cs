@@ -76,13 +76,13 @@ namespace MIROZO.Rhino
     }
 
     /// <summary>
-    /// Returns null for a zero pointer; isConst wraps read-only and ignores both doDelete and
-    /// owner.
+    /// Returns null for a zero pointer; isConst wraps read-only and ignores
+    /// doDelete.
     /// </summary>
     public static unsafe Rhino.MRhinoGripsEnabler WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new MRhinoGripsEnabler((Rhino.CRhinoGripsEnabler*)ptr, null);
+      if (isConst) return new MRhinoGripsEnabler((Rhino.CRhinoGripsEnabler*)ptr, owner);
       return new MRhinoGripsEnabler((Rhino.CRhinoGripsEnabler*)ptr, doDelete, owner);
     }
 

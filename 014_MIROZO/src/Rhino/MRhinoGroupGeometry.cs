@@ -51,10 +51,10 @@ namespace MIROZO.Rhino
     }
     public static MRhinoGroupGeometry WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, Object owner)
     {
-      // A zero pointer gives null. Const wrappers ignore doDelete and owner and never delete.
+      // A zero pointer gives null. Const wrappers ignore doDelete and never delete.
       if (ptr == IntPtr.Zero) return null;
       if( isConst)
-        return new MRhinoGroupGeometry( (CRhinoGroupGeometry*)ptr, (object)null);
+        return new MRhinoGroupGeometry( (CRhinoGroupGeometry*)ptr, owner);
 
       return new MRhinoGroupGeometry( (CRhinoGroupGeometry*)ptr, doDelete, owner);
     }

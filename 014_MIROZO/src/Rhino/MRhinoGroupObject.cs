@@ -51,7 +51,7 @@ namespace MIROZO.Rhino
       // A zero pointer gives null. A const wrapper never takes ownership, whatever doDelete says.
       if (ptr == IntPtr.Zero) return null;
       if( isConst)
-        return new MRhinoGroupObject( (CRhinoGroupObject*)ptr, (object)null);
+        return new MRhinoGroupObject( (CRhinoGroupObject*)ptr, owner);
 
       return new MRhinoGroupObject( (CRhinoGroupObject*)ptr, doDelete, owner);
     }

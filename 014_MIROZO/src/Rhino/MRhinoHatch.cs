@@ -54,10 +54,10 @@ namespace MIROZO.Rhino
     {
       // A zero pointer gives null rather than a wrapper around nothing.
       if (ptr == IntPtr.Zero) return null;
-      // Const wrappers never delete the native object and keep no owner; doDelete and owner are
+      // Const wrappers never delete the native object; doDelete is
       // ignored here.
       if( isConst)
-        return new MRhinoHatch( (CRhinoHatch*)ptr, (object)null);
+        return new MRhinoHatch( (CRhinoHatch*)ptr, owner);
 
       return new MRhinoHatch( (CRhinoHatch*)ptr, doDelete, owner);
     }

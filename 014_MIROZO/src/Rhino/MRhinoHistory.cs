@@ -165,11 +165,11 @@ namespace MIROZO.Rhino
             MRhinoHistory rc;
             if (ptr == IntPtr.Zero)
                 return null;
-            // A const pointer is always wrapped as read-only, so doDelete and owner are ignored
+            // A const pointer is always wrapped as read-only, so doDelete is ignored
             // for it.
             if (isConst)
             {
-                rc = new MRhinoHistory((CRhinoHistory*)ptr.ToPointer(), null);
+                rc = new MRhinoHistory((CRhinoHistory*)ptr.ToPointer(), owner);
                 return rc;
             }
 

@@ -124,7 +124,7 @@ namespace MIROZO.Rhino {
 			if (ptr == IntPtr.Zero) return null;
 			// isConst wins over doDelete, so a const wrapper never frees the pointer.
 			if (isConst)
-				return new MRhinoHistoryManager((CRhinoHistoryManager*)ptr.ToPointer(), null);
+				return new MRhinoHistoryManager((CRhinoHistoryManager*)ptr.ToPointer(), owner);
 			else
 				return new MRhinoHistoryManager((CRhinoHistoryManager*)ptr.ToPointer(), doDelete, owner);
 		}

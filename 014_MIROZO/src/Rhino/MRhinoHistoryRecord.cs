@@ -51,7 +51,7 @@ namespace MIROZO.Rhino {
 		{
 			if (ptr == IntPtr.Zero) return null;
 			if (isConst)
-				return new MRhinoHistoryRecord((CRhinoHistoryRecord*)ptr.ToPointer(), null);
+				return new MRhinoHistoryRecord((CRhinoHistoryRecord*)ptr.ToPointer(), owner);
 			else
 				return new MRhinoHistoryRecord((CRhinoHistoryRecord*)ptr.ToPointer(), doDelete, owner);
 		}

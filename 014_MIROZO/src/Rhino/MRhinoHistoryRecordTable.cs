@@ -65,7 +65,7 @@ namespace MIROZO.Rhino
       if (IntPtr.Zero == ptr)
         return null;
       if (isConst)
-        return new MRhinoHistoryRecordTable((CRhinoHistoryRecordTable*)ptr.ToPointer(), null);
+        return new MRhinoHistoryRecordTable((CRhinoHistoryRecordTable*)ptr.ToPointer(), owner);
       return new MRhinoHistoryRecordTable((CRhinoHistoryRecordTable*)ptr.ToPointer(), doDelete, owner);
     }
 

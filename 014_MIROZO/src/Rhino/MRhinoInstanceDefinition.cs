@@ -72,9 +72,9 @@ namespace MIROZO.Rhino
         {
             if (ptr == IntPtr.Zero)
                 return null;
-            // Const wraps drop doDelete and owner, so they never free native memory.
+            // Const wraps drop doDelete, so they never free native memory.
             if (isConst)
-                return new MRhinoInstanceDefinition((CRhinoInstanceDefinition*)ptr.ToPointer(), null);
+                return new MRhinoInstanceDefinition((CRhinoInstanceDefinition*)ptr.ToPointer(), owner);
             return new MRhinoInstanceDefinition((CRhinoInstanceDefinition*)ptr.ToPointer(), doDelete, owner);
         }
 

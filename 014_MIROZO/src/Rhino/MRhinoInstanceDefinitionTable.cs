@@ -63,7 +63,7 @@ namespace MIROZO.Rhino
             if (ptr == IntPtr.Zero)
                 return null;
             if (isConst)
-                return new MRhinoInstanceDefinitionTable((CRhinoInstanceDefinitionTable*)ptr.ToPointer(), null);
+                return new MRhinoInstanceDefinitionTable((CRhinoInstanceDefinitionTable*)ptr.ToPointer(), owner);
             return new MRhinoInstanceDefinitionTable((CRhinoInstanceDefinitionTable*)ptr.ToPointer(), doDelete, owner);
         }
 

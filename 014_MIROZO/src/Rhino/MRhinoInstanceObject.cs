@@ -47,7 +47,7 @@ namespace MIROZO.Rhino
 
 		/// <summary>
 		/// A zero pointer gives null rather than a wrapper. A const pointer is wrapped with no
-		/// owner and no delete flag, so doDelete and owner only matter for a non-const pointer.
+		/// delete flag, so doDelete only matters for a non-const pointer.
 		/// </summary>
 		public static unsafe MRhinoInstanceObject WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
 		{
@@ -57,7 +57,7 @@ namespace MIROZO.Rhino
 			}
 			if (isConst)
 			{
-				return new MRhinoInstanceObject((CRhinoInstanceObject*)ptr.ToPointer(), null);
+				return new MRhinoInstanceObject((CRhinoInstanceObject*)ptr.ToPointer(), owner);
 			}
 			return new MRhinoInstanceObject((CRhinoInstanceObject*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -201,7 +201,7 @@ namespace MIROZO.Rhino
                 return null;
             // Const requests ignore doDelete, so the resulting wrapper never frees memory.
             if (isConst)
-                return new MRhinoInstanceObjectPiece((CRhinoInstanceObjectPiece*)ptr.ToPointer(), null);
+                return new MRhinoInstanceObjectPiece((CRhinoInstanceObjectPiece*)ptr.ToPointer(), owner);
             return new MRhinoInstanceObjectPiece((CRhinoInstanceObjectPiece*)ptr.ToPointer(), doDelete, owner);
         }
 

@@ -45,8 +45,8 @@ public partial class MRhinoLayer : MIROZO.OpenNURBS.OnLayer, IRhinoLayer
       {
         if( ptr == IntPtr.Zero ) return null;
         if( isConst ) {
-          // Const wrappers get no owner and never free the layer.
-          return new MRhinoLayer((CRhinoLayer *)ptr, null);
+          // Const wrappers never free the layer.
+          return new MRhinoLayer((CRhinoLayer *)ptr, owner);
         } else {
           return new MRhinoLayer((CRhinoLayer *)ptr, doDelete, owner);
         }

@@ -176,7 +176,7 @@ public partial class MRhinoLayerNode : IRhinoLayerNode, System.IDisposable
         if( ptr == IntPtr.Zero ) return null;
         if( isConst ) {
           // Const wrappers never delete, whatever doDelete says.
-          return new MRhinoLayerNode((CRhinoLayerNode *)ptr, null);
+          return new MRhinoLayerNode((CRhinoLayerNode *)ptr, owner);
         } else {
           return new MRhinoLayerNode((CRhinoLayerNode *)ptr, doDelete, owner);
         }

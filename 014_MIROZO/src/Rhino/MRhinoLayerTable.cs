@@ -47,7 +47,7 @@ public partial class MRhinoLayerTable : IRhinoLayerTable
       {
         if( ptr == IntPtr.Zero ) return null;
         if( isConst ) {
-          return new MRhinoLayerTable((CRhinoLayerTable *)ptr, null);
+          return new MRhinoLayerTable((CRhinoLayerTable *)ptr, owner);
         } else {
           return new MRhinoLayerTable((CRhinoLayerTable *)ptr, doDelete, owner);
         }

@@ -41,7 +41,7 @@ namespace MIROZO.Rhino
     public static unsafe Rhino.MRhinoLinetype WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new MRhinoLinetype((Rhino.CRhinoLinetype*)ptr, null);
+      if (isConst) return new MRhinoLinetype((Rhino.CRhinoLinetype*)ptr, owner);
       return new MRhinoLinetype((Rhino.CRhinoLinetype*)ptr, doDelete, owner);
     }
 

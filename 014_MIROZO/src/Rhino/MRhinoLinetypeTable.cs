@@ -46,12 +46,12 @@ namespace MIROZO.Rhino
       m_pOwnerObject = owner;
     }
     /// <summary>
-    /// Zero pointer gives null; with isConst the owner argument is dropped.
+    /// Zero pointer gives null; with isConst the doDelete argument is dropped.
     /// </summary>
     public static unsafe Rhino.MRhinoLinetypeTable WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new MRhinoLinetypeTable((Rhino.CRhinoLinetypeTable*)ptr, null);
+      if (isConst) return new MRhinoLinetypeTable((Rhino.CRhinoLinetypeTable*)ptr, owner);
       return new MRhinoLinetypeTable((Rhino.CRhinoLinetypeTable*)ptr, doDelete, owner);
     }
 

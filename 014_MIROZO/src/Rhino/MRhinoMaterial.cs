@@ -47,7 +47,7 @@ namespace MIROZO.Rhino
       {
         if (ptr == IntPtr.Zero)
           return (MRhinoMaterial) null;
-        return isConst ? new MRhinoMaterial((CRhinoMaterial *) ptr.ToPointer(), (object) null) : new MRhinoMaterial((CRhinoMaterial *) ptr.ToPointer(), doDelete, owner);
+        return isConst ? new MRhinoMaterial((CRhinoMaterial *) ptr.ToPointer(), owner) : new MRhinoMaterial((CRhinoMaterial *) ptr.ToPointer(), doDelete, owner);
       }
 
       public static unsafe MRhinoMaterial WrapNativePointer(

@@ -51,7 +51,7 @@ namespace MIROZO.Rhino
       {
         if (ptr == IntPtr.Zero)
           return (MRhinoMaterialTable) null;
-        return isConst ? new MRhinoMaterialTable((CRhinoMaterialTable *) ptr.ToPointer(), (object) null) : new MRhinoMaterialTable((CRhinoMaterialTable *) ptr.ToPointer(), doDelete, owner);
+        return isConst ? new MRhinoMaterialTable((CRhinoMaterialTable *) ptr.ToPointer(), owner) : new MRhinoMaterialTable((CRhinoMaterialTable *) ptr.ToPointer(), doDelete, owner);
       }
 
       public static unsafe MRhinoMaterialTable WrapNativePointer(

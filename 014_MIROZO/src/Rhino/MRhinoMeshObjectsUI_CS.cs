@@ -88,9 +88,9 @@ namespace MIROZO.Rhino
       // A zero pointer yields null rather than a wrapper, so callers must check the result.
       if( ptr==System.IntPtr.Zero )
         return null;
-      // isConst takes priority: doDelete and the owner argument are dropped in that case.
+      // isConst takes priority: doDelete is dropped in that case.
       if( isConst )
-        return new MRhinoMeshObjectsUI((CRhinoMeshObjectsUI*)ptr.ToPointer(), (object)null );
+        return new MRhinoMeshObjectsUI((CRhinoMeshObjectsUI*)ptr.ToPointer(), owner );
       return new MRhinoMeshObjectsUI((CRhinoMeshObjectsUI*)ptr.ToPointer(), doDelete, owner );
     }
     public unsafe static MRhinoMeshObjectsUI WrapNativePointer

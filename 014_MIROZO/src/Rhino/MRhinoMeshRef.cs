@@ -73,7 +73,7 @@ namespace MIROZO.Rhino
       // Zero yields null; callers must check.
       if (ptr == IntPtr.Zero) return null;
       // The non-const branch calls a three-argument constructor that takes doDelete and owner.
-      return isConst ? new MRhinoMeshRef((CRhinoMeshRef *) ptr.ToPointer(), null) : new MRhinoMeshRef((CRhinoMeshRef *) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new MRhinoMeshRef((CRhinoMeshRef *) ptr.ToPointer(), owner) : new MRhinoMeshRef((CRhinoMeshRef *) ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>
     /// Creates a managed instance from the informed native pointer.

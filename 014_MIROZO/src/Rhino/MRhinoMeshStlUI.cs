@@ -71,7 +71,7 @@ namespace MIROZO.Rhino
       if( ptr==System.IntPtr.Zero )
         return null;
       if( isConst )
-        return new MRhinoMeshStlUI((CRhinoMeshStlUI*)ptr.ToPointer(), (object)null );
+        return new MRhinoMeshStlUI((CRhinoMeshStlUI*)ptr.ToPointer(), owner );
       return new MRhinoMeshStlUI((CRhinoMeshStlUI*)ptr.ToPointer(), doDelete, owner );
     }
     public unsafe static MRhinoMeshStlUI WrapNativePointer

@@ -41,7 +41,7 @@ namespace MIROZO.Rhino
     public static unsafe Rhino.MRhinoObjectAttributes WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new MRhinoObjectAttributes((Rhino.CRhinoObjectAttributes*)ptr, null);
+      if (isConst) return new MRhinoObjectAttributes((Rhino.CRhinoObjectAttributes*)ptr, owner);
       return new MRhinoObjectAttributes((Rhino.CRhinoObjectAttributes*)ptr, doDelete, owner);
     }
 

@@ -74,10 +74,10 @@ namespace MIROZO.Rhino
     public IntPtr InternalPointer { get { return new IntPtr(m_cptr); } }
     public static MRhinoObjectGrips WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, Object owner)
     {
-      // A zero pointer gives null. Const wrappers ignore doDelete and owner.
+      // A zero pointer gives null. Const wrappers ignore doDelete.
       if (ptr == IntPtr.Zero) return null;
       if( isConst)
-        return new MRhinoObjectGrips( (CRhinoObjectGrips*)ptr, (object)null);
+        return new MRhinoObjectGrips( (CRhinoObjectGrips*)ptr, owner);
 
       return new MRhinoObjectGrips( (CRhinoObjectGrips*)ptr, doDelete, owner);
     }

@@ -278,10 +278,9 @@ namespace MIROZO.Rhino
 		public static unsafe MRhinoObjectIterator WrapNativePointer( IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, Object owner)
 		{
 			if (ptr == IntPtr.Zero) return null;
-			// Const wrappers never take ownership, whatever doDelete says, and they drop the owner
-			// argument.
+			// Const wrappers never take ownership, whatever doDelete says.
 			if (isConst)
-				return new MRhinoObjectIterator((CRhinoObjectIterator*)ptr.ToPointer(), null);
+				return new MRhinoObjectIterator((CRhinoObjectIterator*)ptr.ToPointer(), owner);
 			else
 				return new MRhinoObjectIterator((CRhinoObjectIterator*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -45,10 +45,10 @@ namespace MIROZO.Rhino
     {
       // A zero pointer yields null rather than an empty wrapper, so callers must check the result.
       if( IntPtr.Zero==ptr ) return null;
-      // On the const path, doDelete and owner are ignored, so a const wrapper never frees the
+      // On the const path, doDelete is ignored, so a const wrapper never frees the
       // native object.
       if( isConst ) // if this is for a const object then the owner had better be null or a const object 
-        return new MRhinoWireframeObject((CRhinoWireframeObject*)ptr,null);
+        return new MRhinoWireframeObject((CRhinoWireframeObject*)ptr,owner);
       return new MRhinoWireframeObject((CRhinoWireframeObject*)ptr,doDelete,owner);
     }
     /// <summary>
@@ -152,10 +152,10 @@ namespace MIROZO.Rhino
     /// <returns>A .NET wrapper for the C++ object.</returns>
     public static new unsafe MRhinoCageObject WrapNativePointer( IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner )
     {
-      // A zero pointer gives null. With isConst set, doDelete and owner are dropped.
+      // A zero pointer gives null. With isConst set, doDelete is dropped.
       if( IntPtr.Zero==ptr ) return null;
       if( isConst ) // if this is for a const object then the owner had better be null or a const object 
-        return new MRhinoCageObject((CRhinoCageObject*)ptr,null);
+        return new MRhinoCageObject((CRhinoCageObject*)ptr,owner);
       return new MRhinoCageObject((CRhinoCageObject*)ptr,doDelete,owner);
     }
     /// <summary>
@@ -254,10 +254,10 @@ namespace MIROZO.Rhino
     /// <returns>A .NET wrapper for the C++ object.</returns>
     public static new unsafe MRhinoMorphControl WrapNativePointer( IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner )
     {
-      // A zero pointer gives null. With isConst set, doDelete and owner are dropped.
+      // A zero pointer gives null. With isConst set, doDelete is dropped.
       if( IntPtr.Zero==ptr ) return null;
       if( isConst ) // if this is for a const object then the owner had better be null or a const object 
-        return new MRhinoMorphControl((CRhinoMorphControl*)ptr,null);
+        return new MRhinoMorphControl((CRhinoMorphControl*)ptr,owner);
       return new MRhinoMorphControl((CRhinoMorphControl*)ptr,doDelete,owner);
     }
     /// <summary>
@@ -421,7 +421,7 @@ namespace MIROZO.Rhino
       // disposal never deletes it.
       if( IntPtr.Zero==ptr ) return null;
       if( isConst ) // if this is for a const object then the owner had better be null or a const object 
-        return new MRhCurveAttributes((CRhCurveAttributes*)ptr,null);
+        return new MRhCurveAttributes((CRhCurveAttributes*)ptr,owner);
       return new MRhCurveAttributes((CRhCurveAttributes*)ptr,doDelete,owner);
     }
     /// <summary>

@@ -71,10 +71,10 @@ namespace MIROZO.Rhino
         {
             if (ptr == IntPtr.Zero)
                 return null;
-            // isConst ignores doDelete and owner, so the wrapper can never delete a borrowed
+            // isConst ignores doDelete, so the wrapper can never delete a borrowed
             // object.
             if (isConst)
-                return new MRhinoOrdinateDimension((CRhinoOrdinateDimension*)ptr.ToPointer(), null);
+                return new MRhinoOrdinateDimension((CRhinoOrdinateDimension*)ptr.ToPointer(), owner);
             return new MRhinoOrdinateDimension((CRhinoOrdinateDimension*)ptr.ToPointer(), doDelete, owner);
         }
 

@@ -53,8 +53,8 @@ namespace MIROZO.Rhino
             // A zero address never produces a wrapper, so callers must check for null rather than
             // expect an empty object.
             if (ptr == IntPtr.Zero) return null;
-            // A const wrap ignores doDelete and owner; only a non-const wrap passes them on.
-            return isConst ? new MRhinoPageView((CRhinoPageView*)ptr.ToPointer(), null) : new MRhinoPageView((CRhinoPageView*)ptr.ToPointer(), doDelete, owner);
+            // A const wrap ignores doDelete; only a non-const wrap passes it on.
+            return isConst ? new MRhinoPageView((CRhinoPageView*)ptr.ToPointer(), owner) : new MRhinoPageView((CRhinoPageView*)ptr.ToPointer(), doDelete, owner);
         }
 
         /// <summary>

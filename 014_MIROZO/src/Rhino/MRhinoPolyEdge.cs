@@ -89,9 +89,9 @@ namespace MIROZO.Rhino
         return null;
 
       MRhinoPolyEdge rc = null;
-      // The const branch ignores doDelete and owner.
+      // The const branch ignores doDelete.
       if (isConst)
-        rc = new MRhinoPolyEdge((CRhinoPolyEdge*)ptr.ToPointer(), null);
+        rc = new MRhinoPolyEdge((CRhinoPolyEdge*)ptr.ToPointer(), owner);
       else
         rc = new MRhinoPolyEdge((CRhinoPolyEdge*)ptr.ToPointer(),
           doDelete, owner);

@@ -83,9 +83,9 @@ namespace MIROZO.Rhino
         return null;
 
       MRhinoPolyEdgeSegment rc = null;
-      // The const branch ignores doDelete and owner.
+      // The const branch ignores doDelete.
       if (isConst)
-        rc = new MRhinoPolyEdgeSegment((CRhinoPolyEdgeSegment*)ptr.ToPointer(), null);
+        rc = new MRhinoPolyEdgeSegment((CRhinoPolyEdgeSegment*)ptr.ToPointer(), owner);
       else
         rc = new MRhinoPolyEdgeSegment((CRhinoPolyEdgeSegment*)ptr.ToPointer(),
           doDelete, owner);

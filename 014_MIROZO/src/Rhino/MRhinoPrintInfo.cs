@@ -90,14 +90,13 @@ namespace MIROZO.Rhino
     } }
 
     /// <summary>
-    /// A zero pointer returns null and never an empty wrapper. When isConst is true, doDelete and
-    /// owner are ignored, so a read-only wrapper never frees memory and does not keep the owner
-    /// alive.
+    /// A zero pointer returns null and never an empty wrapper. When isConst is true, doDelete
+    /// is ignored, so a read-only wrapper never frees memory.
     /// </summary>
     public static unsafe MRhinoPrintInfo? WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
-        return new MRhinoPrintInfo((CRhinoPrintInfo*)ptr.ToPointer(), null);
+        return new MRhinoPrintInfo((CRhinoPrintInfo*)ptr.ToPointer(), owner);
       return new MRhinoPrintInfo((CRhinoPrintInfo*)ptr.ToPointer(), doDelete, owner);
     }  // MRhinoPrintInfo? MIROZO.Rhino.MRhinoPrintInfo.WrapNativePointer IntPtr ptr bool isConst bool doDelete object owner
     public static unsafe MRhinoPrintInfo? WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete) {

@@ -157,7 +157,7 @@ namespace MIROZO.Rhino
   }
   
   /// <summary>
-  /// A zero pointer yields null. isConst ignores doDelete and owner and gives a non-owning
+  /// A zero pointer yields null. isConst ignores doDelete and gives a non-owning
   /// read-only wrapper.
   /// </summary>
   public static unsafe MRhinoSdkRender
@@ -172,7 +172,7 @@ namespace MIROZO.Rhino
    
    if (isConst)
     {
-     return new MRhinoSdkRender((CRhinoSdkRenderEx*)(void*)ptr, null) ;
+     return new MRhinoSdkRender((CRhinoSdkRenderEx*)(void*)ptr, owner) ;
     }
    else
     {

@@ -66,7 +66,7 @@ namespace MIROZO.Rhino
   }
   
   /// <summary>
-  /// A zero pointer yields null; a const wrap drops doDelete and owner.
+  /// A zero pointer yields null; a const wrap drops doDelete.
   /// </summary>
   public static unsafe MRhinoSdkRenderFrame
   WrapNativePointer( IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner)
@@ -80,7 +80,7 @@ namespace MIROZO.Rhino
    
    if (isConst)
     {
-     return new MRhinoSdkRenderFrame((CRhinoSdkRenderFrame*)(void*)ptr, null) ;
+     return new MRhinoSdkRenderFrame((CRhinoSdkRenderFrame*)(void*)ptr, owner) ;
     }
    else
     {

@@ -113,7 +113,7 @@ namespace MIROZO.Rhino
    
    if (isConst)
     {
-     return new MRhinoSdkRenderViewWnd((CRhinoSdkRenderViewWnd*)(void*)ptr, null) ;
+     return new MRhinoSdkRenderViewWnd((CRhinoSdkRenderViewWnd*)(void*)ptr, owner) ;
     }
    else
     {

@@ -74,7 +74,7 @@ namespace MIROZO.Rhino
       {
         if (ptr == IntPtr.Zero)
           return (MRhinoSpaceMorph) null;
-        return isConst ? new MRhinoSpaceMorph((CRhinoSpaceMorph *) ptr.ToPointer(), (object) null) : new MRhinoSpaceMorph((CRhinoSpaceMorph *) ptr.ToPointer(), doDelete, owner);
+        return isConst ? new MRhinoSpaceMorph((CRhinoSpaceMorph *) ptr.ToPointer(), owner) : new MRhinoSpaceMorph((CRhinoSpaceMorph *) ptr.ToPointer(), doDelete, owner);
       }
 
       public static unsafe MRhinoSpaceMorph WrapNativePointer(

@@ -74,7 +74,7 @@ namespace MIROZO.Rhino
         return null;
       // A const wrap leaves the wrapper without a mutable pointer and without ownership.
       if( isConst )
-        return new MRhinoSurfaceObject((CRhinoSurfaceObject*)ptr.ToPointer(), (object)null );
+        return new MRhinoSurfaceObject((CRhinoSurfaceObject*)ptr.ToPointer(), owner );
       return new MRhinoSurfaceObject((CRhinoSurfaceObject*)ptr.ToPointer(), doDelete, owner );
     }
     public unsafe static MRhinoSurfaceObject WrapNativePointer

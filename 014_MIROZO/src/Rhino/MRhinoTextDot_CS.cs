@@ -50,7 +50,7 @@ namespace MIROZO.Rhino
       if( ptr==System.IntPtr.Zero )
         return null;
       if( isConst )
-        return new MRhinoTextDot((CRhinoTextDot*)ptr.ToPointer(), (object)null );
+        return new MRhinoTextDot((CRhinoTextDot*)ptr.ToPointer(), owner );
       return new MRhinoTextDot((CRhinoTextDot*)ptr.ToPointer(), doDelete, owner );
     }
     public unsafe static MRhinoTextDot WrapNativePointer

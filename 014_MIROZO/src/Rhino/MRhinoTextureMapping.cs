@@ -50,7 +50,7 @@ namespace MIROZO.Rhino
       {
         if (ptr == IntPtr.Zero)
           return (MRhinoTextureMapping) null;
-        return isConst ? new MRhinoTextureMapping((CRhinoTextureMapping *) ptr.ToPointer(), (object) null) : new MRhinoTextureMapping((CRhinoTextureMapping *) ptr.ToPointer(), doDelete, owner);
+        return isConst ? new MRhinoTextureMapping((CRhinoTextureMapping *) ptr.ToPointer(), owner) : new MRhinoTextureMapping((CRhinoTextureMapping *) ptr.ToPointer(), doDelete, owner);
       }
 
       public static unsafe MRhinoTextureMapping WrapNativePointer(

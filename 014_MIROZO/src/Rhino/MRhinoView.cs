@@ -48,7 +48,7 @@ namespace MIROZO.Rhino {
 		{
 			if (ptr == IntPtr.Zero) return null;
 			if (isConst)
-				return new MRhinoView((CRhinoView*)ptr.ToPointer(), null);
+				return new MRhinoView((CRhinoView*)ptr.ToPointer(), owner);
 			else
 				return new MRhinoView((CRhinoView*)ptr.ToPointer(), doDelete, owner);
 		}

@@ -256,9 +256,9 @@ namespace MIROZO.Rhino
         return null;
 
       MRhinoXformObjectList rc = null;
-      // Const wrappers ignore doDelete and owner and never free the pointer.
+      // Const wrappers ignore doDelete and never free the pointer.
       if (isConst)
-        rc = new MRhinoXformObjectList((CRhinoXformObjectList*)ptr.ToPointer(), null);
+        rc = new MRhinoXformObjectList((CRhinoXformObjectList*)ptr.ToPointer(), owner);
       else
         rc = new MRhinoXformObjectList((CRhinoXformObjectList*)ptr.ToPointer(),
           doDelete, owner);

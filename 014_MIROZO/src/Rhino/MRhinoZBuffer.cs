@@ -141,7 +141,7 @@ namespace MIROZO.Rhino
     public static unsafe MRhinoZBuffer? WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
-        return new MRhinoZBuffer((CRhinoZBuffer*)ptr.ToPointer(), null);
+        return new MRhinoZBuffer((CRhinoZBuffer*)ptr.ToPointer(), owner);
       return new MRhinoZBuffer((CRhinoZBuffer*)ptr.ToPointer(), doDelete, owner);
     }  // MRhinoZBuffer? MIROZO.Rhino.MRhinoZBuffer.WrapNativePointer IntPtr ptr bool isConst bool doDelete object owner
     public static unsafe MRhinoZBuffer? WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete) {

@@ -95,10 +95,10 @@ namespace MIROZO.Rhino
           // A zero pointer yields null rather than a wrapper around nothing.
           if (ptr == IntPtr.Zero)
               return null;
-          // A const pointer is always wrapped without delete rights and without an owner, whatever
-          // doDelete and owner say.
+          // A const pointer is always wrapped without delete rights, whatever
+          // doDelete says.
           if (isConst)
-              return new MRhinoProfileContext((CRhinoProfileContext*)ptr.ToPointer(), null);
+              return new MRhinoProfileContext((CRhinoProfileContext*)ptr.ToPointer(), owner);
           return new MRhinoProfileContext((CRhinoProfileContext*)ptr.ToPointer(), doDelete, owner);
       }
 
@@ -198,7 +198,7 @@ namespace MIROZO.Rhino
           if (ptr == IntPtr.Zero)
               return null;
           if (isConst)
-              return new MRhinoRegProfileContext((CRhinoRegProfileContext*)ptr.ToPointer(), null);
+              return new MRhinoRegProfileContext((CRhinoRegProfileContext*)ptr.ToPointer(), owner);
           return new MRhinoRegProfileContext((CRhinoRegProfileContext*)ptr.ToPointer(), doDelete, owner);
       }
 
@@ -292,7 +292,7 @@ namespace MIROZO.Rhino
           if (ptr == IntPtr.Zero)
               return null;
           if (isConst)
-              return new MRhinoIniProfileContext((CRhinoIniProfileContext*)ptr.ToPointer(), null);
+              return new MRhinoIniProfileContext((CRhinoIniProfileContext*)ptr.ToPointer(), owner);
           return new MRhinoIniProfileContext((CRhinoIniProfileContext*)ptr.ToPointer(), doDelete, owner);
       }
 

@@ -64,9 +64,9 @@ namespace MIROZO.Rhino
 			// A zero pointer yields null rather than a wrapper around nothing.
 			if (ptr == IntPtr.Zero)
 				return null;
-			// For a const wrapper, doDelete and owner are ignored and the wrapper keeps no owner.
+			// For a const wrapper, doDelete is ignored.
 			if (isConst)
-				return new MRhinoTextureMappingTable((CRhinoTextureMappingTable*)ptr.ToPointer(), null);
+				return new MRhinoTextureMappingTable((CRhinoTextureMappingTable*)ptr.ToPointer(), owner);
 			return new MRhinoTextureMappingTable((CRhinoTextureMappingTable*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -255,7 +255,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoGroup((CRhinoGroup*)ptr.ToPointer(), null);
+				return new MRhinoGroup((CRhinoGroup*)ptr.ToPointer(), owner);
 			return new MRhinoGroup((CRhinoGroup*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -379,7 +379,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoGroupTable((CRhinoGroupTable*)ptr.ToPointer(), null);
+				return new MRhinoGroupTable((CRhinoGroupTable*)ptr.ToPointer(), owner);
 			return new MRhinoGroupTable((CRhinoGroupTable*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -477,7 +477,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoDimStyleTable((CRhinoDimStyleTable*)ptr.ToPointer(), null);
+				return new MRhinoDimStyleTable((CRhinoDimStyleTable*)ptr.ToPointer(), owner);
 			return new MRhinoDimStyleTable((CRhinoDimStyleTable*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -615,7 +615,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoHatchPattern((CRhinoHatchPattern*)ptr.ToPointer(), null);
+				return new MRhinoHatchPattern((CRhinoHatchPattern*)ptr.ToPointer(), owner);
 			return new MRhinoHatchPattern((CRhinoHatchPattern*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -774,9 +774,9 @@ namespace MIROZO.Rhino
 		public static unsafe MRhinoHatchPatternTable WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
 			if (ptr == IntPtr.Zero)
 				return null;
-			// For a const wrapper, owner is dropped along with doDelete.
+			// For a const wrapper, doDelete is dropped.
 			if (isConst)
-				return new MRhinoHatchPatternTable((CRhinoHatchPatternTable*)ptr.ToPointer(), null);
+				return new MRhinoHatchPatternTable((CRhinoHatchPatternTable*)ptr.ToPointer(), owner);
 			return new MRhinoHatchPatternTable((CRhinoHatchPatternTable*)ptr.ToPointer(), doDelete, owner);
 		}
 

@@ -173,8 +173,8 @@ namespace MIROZO.Rhino {
 			this.m_cptr = null;
 		}
 		/// <summary>
-		/// A zero pointer returns null rather than a wrapper. When isConst is true, doDelete and
-		/// owner are ignored and the wrapper never frees the pointer.
+		/// A zero pointer returns null rather than a wrapper. When isConst is true, doDelete
+		/// is ignored and the wrapper never frees the pointer.
 		/// </summary>
 		public static unsafe MRhinoTextLine WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
 			MRhinoTextLine result;
@@ -182,7 +182,7 @@ namespace MIROZO.Rhino {
 				result = null;
 			} else {
 				if (isConst) {
-					MRhinoTextLine mRhinoTextLine = new MRhinoTextLine((CRhinoTextLine*)ptr.ToPointer(), null);
+					MRhinoTextLine mRhinoTextLine = new MRhinoTextLine((CRhinoTextLine*)ptr.ToPointer(), owner);
 					result = mRhinoTextLine;
 				} else {
 					MRhinoTextLine mRhinoTextLine = new MRhinoTextLine((CRhinoTextLine*)ptr.ToPointer(), doDelete, owner);
@@ -388,7 +388,7 @@ namespace MIROZO.Rhino {
 			this.m_cptr = null;
 		}
 		/// <summary>
-		/// A zero pointer returns null. When isConst is true, doDelete and owner are ignored.
+		/// A zero pointer returns null. When isConst is true, doDelete is ignored.
 		/// </summary>
 		public static unsafe MRhinoText WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
             MRhinoText result;
@@ -396,7 +396,7 @@ namespace MIROZO.Rhino {
 				result = null;
 			} else {
 				if (isConst) {
-					MRhinoText mRhinoText = new MRhinoText((CRhinoText*)ptr.ToPointer(), null);
+					MRhinoText mRhinoText = new MRhinoText((CRhinoText*)ptr.ToPointer(), owner);
 					result = mRhinoText;
 				} else {
 					MRhinoText mRhinoText = new MRhinoText((CRhinoText*)ptr.ToPointer(), doDelete, owner);
@@ -684,7 +684,7 @@ namespace MIROZO.Rhino {
             this.m_cptr = null;
         }
         /// <summary>
-        /// A zero pointer returns null. When isConst is true, doDelete and owner are ignored.
+        /// A zero pointer returns null. When isConst is true, doDelete is ignored.
         /// </summary>
         public static unsafe MRhinoGDIPath WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner) {
             MRhinoGDIPath result;
@@ -692,7 +692,7 @@ namespace MIROZO.Rhino {
                 result = null;
             } else {
                 if (isConst) {
-                    MRhinoGDIPath mRhinoGDIPath = new MRhinoGDIPath((CRhinoGDIPath*)ptr.ToPointer(), null);
+                    MRhinoGDIPath mRhinoGDIPath = new MRhinoGDIPath((CRhinoGDIPath*)ptr.ToPointer(), owner);
                     result = mRhinoGDIPath;
                 } else {
                     MRhinoGDIPath mRhinoGDIPath = new MRhinoGDIPath((CRhinoGDIPath*)ptr.ToPointer(), doDelete, owner);

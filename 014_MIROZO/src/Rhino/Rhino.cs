@@ -206,10 +206,10 @@ namespace MIROZO.Rhino
         {
             if (ptr==IntPtr.Zero)
               return null;
-            // When isConst is true, doDelete and owner are ignored. The result is a borrowed
+            // When isConst is true, doDelete is ignored. The result is a borrowed
             // read-only wrapper that never frees the pointer. A zero pointer gives null rather
             // than an empty wrapper.
-            return isConst?new MRhinoAnnotationSettings((CRhinoAnnotationSettings*)ptr.ToPointer(), null):new MRhinoAnnotationSettings((CRhinoAnnotationSettings*)ptr.ToPointer(), doDelete, owner);
+            return isConst?new MRhinoAnnotationSettings((CRhinoAnnotationSettings*)ptr.ToPointer(), owner):new MRhinoAnnotationSettings((CRhinoAnnotationSettings*)ptr.ToPointer(), doDelete, owner);
         }
         /// <summary>
         /// Provides a constructor for this object from a native c++ class pointer.
@@ -399,7 +399,7 @@ namespace MIROZO.Rhino
         {
             if (ptr==IntPtr.Zero)
               return null;
-            return isConst?new MRhinoDocProperties((CRhinoDocProperties*)ptr.ToPointer(), null):new MRhinoDocProperties((CRhinoDocProperties*)ptr.ToPointer(), doDelete, owner);
+            return isConst?new MRhinoDocProperties((CRhinoDocProperties*)ptr.ToPointer(), owner):new MRhinoDocProperties((CRhinoDocProperties*)ptr.ToPointer(), doDelete, owner);
         }
         /// <summary>
         /// Provides a constructor for this object from a native c++ class pointer.
@@ -815,8 +815,8 @@ namespace MIROZO.Rhino
         {
             if (ptr==IntPtr.Zero)
               return null;
-            // isConst discards doDelete and owner. A zero pointer yields null.
-            return isConst?new MRhinoPickContext((CRhinoPickContext*)ptr.ToPointer(), null):new MRhinoPickContext((CRhinoPickContext*)ptr.ToPointer(), doDelete, owner);
+            // isConst discards doDelete. A zero pointer yields null.
+            return isConst?new MRhinoPickContext((CRhinoPickContext*)ptr.ToPointer(), owner):new MRhinoPickContext((CRhinoPickContext*)ptr.ToPointer(), doDelete, owner);
         }
         /// <summary>
         /// Provides a constructor for this object from a native c++ class pointer.
@@ -965,8 +965,8 @@ namespace MIROZO.Rhino
       {
           if (ptr==IntPtr.Zero)
               return null;
-          // The isConst path ignores doDelete and owner and gives a non-owning wrapper.
-          return isConst?new MRhinoDump((CRhinoDump*)ptr.ToPointer(), null):new MRhinoDump((CRhinoDump*)ptr.ToPointer(), doDelete, owner);
+          // The isConst path ignores doDelete and gives a non-owning wrapper.
+          return isConst?new MRhinoDump((CRhinoDump*)ptr.ToPointer(), owner):new MRhinoDump((CRhinoDump*)ptr.ToPointer(), doDelete, owner);
       }
       public static unsafe MRhinoDump WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
       {

@@ -66,7 +66,7 @@ internal new unsafe void SetPointers(CRhinoObject* cptr, CRhinoObject* ptr)
 
     #region wrap a native pointer
 /// <summary>
-/// A zero pointer yields null rather than a wrapper. When isConst is true, doDelete and owner are
+/// A zero pointer yields null rather than a wrapper. When isConst is true, doDelete is
 /// ignored and the wrapper never owns the object.
 /// </summary>
 public static unsafe MRhinoObject WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
@@ -75,7 +75,7 @@ public static unsafe MRhinoObject WrapNativePointer(IntPtr ptr, bool isConst, bo
   else
   {
     if (isConst)
-      return new MRhinoObject((CRhinoObject*)ptr.ToPointer(), null);
+      return new MRhinoObject((CRhinoObject*)ptr.ToPointer(), owner);
     else
       return new MRhinoObject((CRhinoObject*)ptr.ToPointer(), doDelete, owner);
   }
@@ -491,7 +491,7 @@ public static unsafe MRhinoPhantomObject WrapNativePointer(IntPtr ptr, bool isCo
   {
     // As in MRhinoObject, a const wrapper never takes ownership.
     if (isConst)
-      return new MRhinoPhantomObject((CRhinoPhantomObject*)ptr.ToPointer(), null);
+      return new MRhinoPhantomObject((CRhinoPhantomObject*)ptr.ToPointer(), owner);
     else
       return new MRhinoPhantomObject((CRhinoPhantomObject*)ptr.ToPointer(), doDelete, owner);
   }
@@ -587,7 +587,7 @@ public static unsafe MRhinoProxyObject WrapNativePointer(IntPtr ptr, bool isCons
   else
   {
     if (isConst)
-      return new MRhinoProxyObject((CRhinoProxyObject*)ptr.ToPointer(), null);
+      return new MRhinoProxyObject((CRhinoProxyObject*)ptr.ToPointer(), owner);
     else
       return new MRhinoProxyObject((CRhinoProxyObject*)ptr.ToPointer(), doDelete, owner);
   }
@@ -907,7 +907,7 @@ public static unsafe MRhinoObjRefArray WrapNativePointer(IntPtr ptr, bool isCons
   else
   {
     if (isConst)
-      return new MRhinoObjRefArray((CRhinoObjRefArray*)ptr.ToPointer(), null);
+      return new MRhinoObjRefArray((CRhinoObjRefArray*)ptr.ToPointer(), owner);
     else
       return new MRhinoObjRefArray((CRhinoObjRefArray*)ptr.ToPointer(), doDelete, owner);
   }

@@ -51,7 +51,7 @@ namespace MIROZO.Rhino
       if (ptr == IntPtr.Zero) return null;
       // A const wrapper gets no write pointer and never deletes, whatever doDelete says.
       if (isConst)
-        return new MRhinoGetDistance((CRhinoGetDistance*)ptr.ToPointer(), (object)null);
+        return new MRhinoGetDistance((CRhinoGetDistance*)ptr.ToPointer(), owner);
       return new MRhinoGetDistance((CRhinoGetDistance*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -139,7 +139,7 @@ namespace MIROZO.Rhino
       if (ptr == IntPtr.Zero) return null;
       // A const wrapper gets no write pointer and never deletes, whatever doDelete says.
       if (isConst)
-        return new MRhinoGetDirection((CRhinoGetDirection*)ptr.ToPointer(), (object)null);
+        return new MRhinoGetDirection((CRhinoGetDirection*)ptr.ToPointer(), owner);
       return new MRhinoGetDirection((CRhinoGetDirection*)ptr.ToPointer(), doDelete, owner);
     }
 

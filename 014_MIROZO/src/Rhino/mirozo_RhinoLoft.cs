@@ -154,7 +154,7 @@ namespace MIROZO.Rhino
       if (ptr == IntPtr.Zero) return null;
       // A const wrapper ignores doDelete and never frees the native object.
       if (isConst)
-        return new MRhinoLoftCurve((CRhinoLoftCurve*)ptr.ToPointer(), (object)null);
+        return new MRhinoLoftCurve((CRhinoLoftCurve*)ptr.ToPointer(), owner);
       return new MRhinoLoftCurve((CRhinoLoftCurve*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -324,7 +324,7 @@ namespace MIROZO.Rhino
     {
       if (ptr == IntPtr.Zero) return null;
       if (isConst)
-        return new MArgsRhinoLoft((CArgsRhinoLoft*)ptr.ToPointer(), (object)null);
+        return new MArgsRhinoLoft((CArgsRhinoLoft*)ptr.ToPointer(), owner);
       return new MArgsRhinoLoft((CArgsRhinoLoft*)ptr.ToPointer(), doDelete, owner);
     }
 

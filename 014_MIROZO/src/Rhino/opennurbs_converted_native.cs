@@ -34,7 +34,7 @@ namespace MIROZO.Rhino
     
     /// <summary>
     /// A zero pointer maps to null rather than an empty wrapper. With isConst, the wrapper is
-    /// read-only and the owner and doDelete arguments are ignored.
+    /// read-only and the doDelete argument is ignored.
     /// </summary>
     public static new unsafe MRhinoLight WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)]bool isConst, [MarshalAs(UnmanagedType.U1)]bool doDelete, object owner)
     {
@@ -42,7 +42,7 @@ namespace MIROZO.Rhino
         return null;
       // Const wraps never take ownership, whatever doDelete says.
       if (isConst)
-        return new MRhinoLight( (CRhinoLight*) ptr.ToPointer(), null);
+        return new MRhinoLight( (CRhinoLight*) ptr.ToPointer(), owner);
       return new MRhinoLight( (CRhinoLight*) ptr.ToPointer(), doDelete, owner);
     }
 
@@ -122,7 +122,7 @@ namespace MIROZO.Rhino
       if( IntPtr.Zero == ptr )
         return null;
       if (isConst)
-        return new MRhinoLightTable( (CRhinoLightTable*) ptr.ToPointer(), null);
+        return new MRhinoLightTable( (CRhinoLightTable*) ptr.ToPointer(), owner);
       return new MRhinoLightTable( (CRhinoLightTable*) ptr.ToPointer(), doDelete, owner);
     }
 
@@ -202,7 +202,7 @@ namespace MIROZO.Rhino
       if( IntPtr.Zero == ptr )
         return null;
       if (isConst)
-        return new MRhinoPointObject( (CRhinoPointObject*) ptr.ToPointer(), null);
+        return new MRhinoPointObject( (CRhinoPointObject*) ptr.ToPointer(), owner);
       return new MRhinoPointObject( (CRhinoPointObject*) ptr.ToPointer(), doDelete, owner);
     }
 
@@ -250,7 +250,7 @@ namespace MIROZO.Rhino
       if( IntPtr.Zero == ptr )
         return null;
       if (isConst)
-        return new MRhinoPointCloudObject( (CRhinoPointCloudObject*) ptr.ToPointer(), null);
+        return new MRhinoPointCloudObject( (CRhinoPointCloudObject*) ptr.ToPointer(), owner);
       return new MRhinoPointCloudObject( (CRhinoPointCloudObject*) ptr.ToPointer(), doDelete, owner);
     }
 
@@ -313,7 +313,7 @@ namespace MIROZO.Rhino
       if( IntPtr.Zero == ptr )
         return null;
       if (isConst)
-        return new MRhinoGripObject( (CRhinoGripObject*) ptr.ToPointer(), null);
+        return new MRhinoGripObject( (CRhinoGripObject*) ptr.ToPointer(), owner);
       return new MRhinoGripObject( (CRhinoGripObject*) ptr.ToPointer(), doDelete, owner);
     }
 
@@ -439,7 +439,7 @@ namespace MIROZO.Rhino
       if( IntPtr.Zero == ptr )
         return null;
       if (isConst)
-        return new MRhinoCurveObject( (CRhinoCurveObject*) ptr.ToPointer(), null);
+        return new MRhinoCurveObject( (CRhinoCurveObject*) ptr.ToPointer(), owner);
       return new MRhinoCurveObject( (CRhinoCurveObject*) ptr.ToPointer(), doDelete, owner);
     }
 
@@ -489,7 +489,7 @@ namespace MIROZO.Rhino
       if( IntPtr.Zero == ptr )
         return null;
       if (isConst)
-        return new MRhinoMeshObject( (CRhinoMeshObject*) ptr.ToPointer(), null);
+        return new MRhinoMeshObject( (CRhinoMeshObject*) ptr.ToPointer(), owner);
       return new MRhinoMeshObject( (CRhinoMeshObject*) ptr.ToPointer(), doDelete, owner);
     }
 
@@ -618,7 +618,7 @@ namespace MIROZO.Rhino
       if( IntPtr.Zero == ptr )
         return null;
       if (isConst)
-        return new MRhinoMeshDensity( (CRhinoMeshDensity*) ptr.ToPointer(), null);
+        return new MRhinoMeshDensity( (CRhinoMeshDensity*) ptr.ToPointer(), owner);
       return new MRhinoMeshDensity( (CRhinoMeshDensity*) ptr.ToPointer(), doDelete, owner);
     }
 

@@ -64,7 +64,7 @@ namespace MIROZO.UI
       if (ptr==IntPtr.Zero)
         return null;
       if (isConst)
-        return new MRhinoUiToolBarButton((CRhinoUiToolBarButton*)ptr.ToPointer(), null);
+        return new MRhinoUiToolBarButton((CRhinoUiToolBarButton*)ptr.ToPointer(), owner);
       return new MRhinoUiToolBarButton((CRhinoUiToolBarButton*)ptr.ToPointer(), doDelete, owner);
     }
     /// <summary>

@@ -44,12 +44,12 @@ namespace MIROZO.UI
 
     /// <summary>
     /// Returns null for a zero pointer rather than a wrapper around nothing. When isConst is true
-    /// the owner is dropped and doDelete is ignored.
+    /// doDelete is ignored.
     /// </summary>
     public static unsafe MRhinoUiToolBar WrapNativePointer(System.IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
       if (ptr == System.IntPtr.Zero) return null;
-      if (isConst) return new MRhinoUiToolBar((CRhinoUiToolBar*)ptr, null);
+      if (isConst) return new MRhinoUiToolBar((CRhinoUiToolBar*)ptr, owner);
       return new MRhinoUiToolBar((CRhinoUiToolBar*)ptr, doDelete, owner);
     }
     /// <summary>
