@@ -34,6 +34,14 @@ public partial class CommandsTests
   }
 
   [Fact]
+  public void DotTextureSamplerWritesDotProbabilityAndJitter()
+  {
+    var texture = Line(Run("", "Textures\nDot Texture\n> Stratified\n> 8:#=30\n> 9:#=12.5\nList\n"), "texture DotTexture") + " ";
+    Assert.Contains(" stratified-dot-probability=0.3 ", texture);
+    Assert.Contains(" stratified-jitter=0.125 ", texture);
+  }
+
+  [Fact]
   public void RenderingSectionsSetSizeUnitsQualityAndFlags()
   {
     var output = Run("", "Rendering\n> 1920 x 1080\n> centimeters\n> ?\n> Final quality\n> 5:[]\nList\n> Custom (640 x 480)\n> 2:#=300\n> ?\nList\n");
@@ -43,6 +51,20 @@ public partial class CommandsTests
     // the custom size at the new DPI, labelled as at first
     Assert.Contains("[shows] <Custom (2667 x 2000)>", output);
     Assert.StartsWith("render viewport=False imagesize=2667x2000 units=Centimeters dpi=300 ", Line(output, "render"));
+  }
+
+  [Fact]
+  public void RenderingAspectLockKeepsTheCustomSize()
+  {
+    // the lock ticked on the custom size, then a 16:9 preset and the custom size again
+    var output = Run("", "Rendering\n> 1920 x 1080\n> Custom (640 x 480)\n> 0:[]\n> 1920 x 1080\n> Custom (640 x 480)\nList\n");
+    Assert.Contains(" imagesize=640x480 ", Line(output, "render"));
+  }
+
+  [Fact]
+  public void RenderingPasteColorWithNothingCopiedLeavesTheHostRunning()
+  {
+    Assert.Contains("List result: Success", Run("", "Rendering\n> Paste color\nList\n"));
   }
 
   [Fact]
@@ -64,6 +86,13 @@ public partial class CommandsTests
     Assert.Equal(new[] { "180", "90", "45", "2024-07-01" }, new[] { sun["north"], sun["azimuth"], sun["altitude"], sun["time"].Substring(0, 10) });
     Assert.Equal(10, double.Parse(sun["longitude"], CultureInfo.InvariantCulture), 6);
     Assert.Equal(51.5, double.Parse(sun["latitude"], CultureInfo.InvariantCulture), 6);
+  }
+
+  [Fact]
+  public void SunCityPickTakesTheCityTimeZone()
+  {
+    var output = Run("sun on=True latitude=51.51 longitude=-0.13 time=2024-06-21T12:00:00Z\n", "Sun\n> Tokyo\nList\n");
+    Assert.Contains(" timezone=9 ", Line(output, "sun"));
   }
 
   [Fact]

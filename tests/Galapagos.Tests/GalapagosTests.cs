@@ -60,6 +60,17 @@ public class GalapagosTests
     }
 
     [Fact]
+    public void GenomeListClearDropsSelection()
+    {
+        var list = new GP_GenomeList();
+        list.AddGenome(Sample());
+        list.SelectedIndex = 1;
+        list.Clear();
+        list.AddGenome(Sample());
+        Assert.Null(list.SelectedGenome);
+    }
+
+    [Fact]
     public void GenomeMapLaysOutGenomesOnItsThread()
     {
         var form = new Form { ClientSize = new Size(200, 200) };
@@ -78,6 +89,15 @@ public class GalapagosTests
         }
         form.Close();
         Assert.True(dark > 0);
+    }
+
+    [Fact]
+    public void GenomeMapKeepsGenomesWhenDistanceWeightChanges()
+    {
+        var map = new GP_GenomeMap { Iterations = 1 };
+        map.SetGenomes(Sample());
+        map.DistanceWeight = 0.01;
+        Assert.Equal(4, map.Genomes().Count);
     }
 
     [Fact]

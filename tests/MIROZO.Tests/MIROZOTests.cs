@@ -72,6 +72,23 @@ public class MIROZOTests
     Assert.Equal(IntPtr.Zero, MRhinoStackedDialogPage.RhinoCommonCreate(null));
   }
 
+  class LegacyPage : MRhinoStackedDialogPage
+  {
+    public override string EnglishPageTitle() => "Child";
+    public override string LocalPageTitle() => "Child";
+    public override Control GetPageControl() => null;
+  }
+
+  [Fact]
+  public void LegacyPageAddedAsChildIsListed()
+  {
+    var parent = new LegacyPage();
+    var child = new LegacyPage();
+    Assert.Equal(0, parent.AddPage(child));
+    Assert.Equal(1, parent.GetPageCount());
+    Assert.Same(child, parent.GetPage(0));
+  }
+
   [Fact]
   public void PlugInMenuNumbersItemsAndDispatchesClicks()
   {
@@ -229,5 +246,14 @@ public class MIROZOTests
     var p2f = On2fPoint.WrapNativePointer(new On2fPoint(1, 2).InternalPointer, true, false);
     Assert.True(p2f == new On2fPoint(1, 2) && p2f > new On2fPoint(1, 1) && p2f <= new On2fPoint(2, 0));
     Assert.True(On4fPoint.WrapNativePointer(new On4fPoint(1, 2, 3, 4).InternalPointer, true, false) == new On4fPoint(1, 2, 3, 4));
+  }
+
+  [Fact]
+  public void ReadOnlyIntervalViewCompares()
+  {
+    // A read-only interval on the left of == compares through its read pointer.
+    var domain = new OnInterval(1, 2);
+    Assert.True(OnInterval.WrapNativePointer(domain.InternalPointer, true, false) == new OnInterval(1, 2));
+    GC.KeepAlive(domain);
   }
 }

@@ -155,7 +155,7 @@ namespace MIROZO.OpenNURBS
 			}
 			if (isConst)
 			{
-				return new OnBrepRegionTopology((ON_BrepRegionTopology*)ptr.ToPointer(), null);
+				return new OnBrepRegionTopology((ON_BrepRegionTopology*)ptr.ToPointer(), owner);
 			}
 			return new OnBrepRegionTopology((ON_BrepRegionTopology*)ptr.ToPointer(), doDelete, owner);
 		}
@@ -227,6 +227,11 @@ namespace MIROZO.OpenNURBS
 				return;
 			}
 			DestroyOnFinalize();
+		}
+
+		~OnBrepRegionTopology()
+		{
+			Dispose(disposing: false);
 		}
 
 		public void Dispose()

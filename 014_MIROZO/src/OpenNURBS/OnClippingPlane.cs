@@ -148,7 +148,7 @@ namespace MIROZO.OpenNURBS
     {
       if (ptr == IntPtr.Zero)
         return (OnClippingPlane) null;
-      return isConst ? new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), (Object) null) : new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), doDelete, owner);
+      return isConst ? new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), owner) : new OnClippingPlane((ON_ClippingPlane*) ptr.ToPointer(), doDelete, owner);
     }
 
     public static unsafe OnClippingPlane WrapNativePointer(
@@ -198,6 +198,11 @@ namespace MIROZO.OpenNURBS
       ON_ClippingPlaneInfo* cptr = ptr2;
       GC.KeepAlive((Object) this);
       return new OnClippingPlaneInfo(cptr, true, (Object) null);
+    }
+
+    ~OnClippingPlane()
+    {
+      this.Dispose(false);
     }
 
     protected virtual void Dispose(bool disposing)

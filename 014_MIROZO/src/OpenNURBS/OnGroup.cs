@@ -68,7 +68,7 @@ namespace MIROZO.OpenNURBS
     }
 
     /// <summary>
-    /// Zero pointer gives null; isConst ignores doDelete and owner.
+    /// Zero pointer gives null; isConst ignores doDelete.
     /// </summary>
     public static unsafe OnGroup WrapNativePointer(IntPtr ptr, bool isConst, bool doDelete, object owner)
     {
@@ -77,7 +77,7 @@ namespace MIROZO.OpenNURBS
         return null;
       }
       else if (isConst)
-        return new OnGroup((ON_Group*)ptr.ToPointer(), null);
+        return new OnGroup((ON_Group*)ptr.ToPointer(), owner);
       else
         return new OnGroup((ON_Group*)ptr.ToPointer(), doDelete, owner);
     }
@@ -112,11 +112,11 @@ namespace MIROZO.OpenNURBS
     } }
     public unsafe string GroupName()
     {
-      // The copy into a managed string happens after KeepAlive here; the property above copies
-      // first.
+      // As in the property above, the name is copied into a managed string before KeepAlive.
       char* rc = UnsafeNativeMethods.ON_ModelComponent_Name((ON_ModelComponent*)m_cptr);
+      string name = new string(rc);
       GC.KeepAlive(this);
-      return new string(rc);
+      return name;
     }
     public unsafe int GroupIndex()
     {

@@ -52,7 +52,7 @@ namespace MIROZO.OpenNURBS {
   public static OnMatrix WrapNativePointer(System.IntPtr ptr,[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool isConst,[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool doDelete, object owner) {
     if (ptr == System.IntPtr.Zero) return null;
     if (isConst) { unsafe {
-      return new OnMatrix((ON_Matrix*)ptr.ToPointer(), null);
+      return new OnMatrix((ON_Matrix*)ptr.ToPointer(), owner);
     }}
     unsafe {
       return new OnMatrix((ON_Matrix*)ptr.ToPointer(), doDelete, owner);
@@ -108,6 +108,7 @@ namespace MIROZO.OpenNURBS {
     tmp38 = Module1.qsg(B.m_ptr);
     X = new ArrayOn3dPoint();
     X.SetCapacity(Module1.lpu(m_cptr));
+    X.SetCount(Module1.lpu(m_cptr));
     tmp39 = Module1.qsg(X.m_ptr);
     rc = Module1.low(m_cptr, zero_tolerance, Bsize, tmp38, tmp39);
     GC.KeepAlive(this);

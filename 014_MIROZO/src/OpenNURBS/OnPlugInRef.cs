@@ -189,7 +189,7 @@ namespace MIROZO.OpenNURBS
       if (ptr==IntPtr.Zero)
         return null;
       else if (isConst)
-        return new OnPlugInRef((ON_PlugInRef*)ptr.ToPointer(), (null));
+        return new OnPlugInRef((ON_PlugInRef*)ptr.ToPointer(), owner);
       else
         return new OnPlugInRef((ON_PlugInRef*)ptr.ToPointer(), doDelete, owner);
     }
@@ -238,6 +238,11 @@ namespace MIROZO.OpenNURBS
       {
         FinalizeNative();
       }
+    }
+
+    ~OnPlugInRef()
+    {
+      Dispose(false);
     }
 
     public void Dispose()

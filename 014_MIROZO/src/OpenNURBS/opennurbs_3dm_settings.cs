@@ -82,10 +82,10 @@ namespace MIROZO.OpenNURBS
     unsafe private void DisposeImplFinalize() { ON_3dmApplication* ptr = m_ptr; if (ptr!=null && m_bDoDelete && !Module1.g_InShutDown) { ON_3dmApplication* _ptr = ptr; Module1.ON_3dmApplication_Dtor(_ptr); Module1.@delete(_ptr, 24); } m_bDoDelete = false;  m_ptr = null; m_cptr = null; GC.KeepAlive(this); }// DisposeImplFinalize()
 
     /// <summary>
-    /// Returns null for a zero pointer. With isConst the doDelete and owner arguments are ignored
-    /// and the wrapper is read-only and never deletes.
+    /// Returns null for a zero pointer. With isConst the doDelete argument is ignored, owner is
+    /// kept, and the wrapper is read-only and never deletes.
     /// </summary>
-    unsafe public static On3dmApplication WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), null); return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), doDelete, owner); }
+    unsafe public static On3dmApplication WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), owner); return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), doDelete, owner); }
     unsafe public static On3dmApplication WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), null); return new On3dmApplication( (ON_3dmApplication*)ptr.ToPointer(), doDelete, null); }
 
     //! Name of the application that saved the 3dm archive.
@@ -153,7 +153,7 @@ namespace MIROZO.OpenNURBS
     unsafe private void DisposeImpl() { ON_3dmProperties* ptr = m_ptr; if (ptr!=null && m_bDoDelete && !Module1.g_InShutDown) { ON_3dmProperties* _ptr = ptr; Module1.ON_3dmProperties_Dtor(_ptr); Module1.@delete(_ptr, 512); } m_bDoDelete = false;  m_ptr = null; m_cptr = null; GC.SuppressFinalize(this); GC.KeepAlive(this); }// DisposeImpl()
     unsafe private void DisposeImplFinalize() { ON_3dmProperties* ptr = m_ptr; if (ptr!=null && m_bDoDelete && !Module1.g_InShutDown) { ON_3dmProperties* _ptr = ptr; Module1.ON_3dmProperties_Dtor(_ptr); Module1.@delete(_ptr, 512); } m_bDoDelete = false;  m_ptr = null; m_cptr = null; GC.KeepAlive(this); }// DisposeImplFinalize()
 
-    unsafe public static On3dmProperties WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmProperties( (ON_3dmProperties*)ptr.ToPointer(), null); return new On3dmProperties( (ON_3dmProperties*)ptr.ToPointer(), doDelete, owner); }
+    unsafe public static On3dmProperties WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmProperties( (ON_3dmProperties*)ptr.ToPointer(), owner); return new On3dmProperties( (ON_3dmProperties*)ptr.ToPointer(), doDelete, owner); }
     unsafe public static On3dmProperties WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmProperties( (ON_3dmProperties*)ptr.ToPointer(), null); return new On3dmProperties( (ON_3dmProperties*)ptr.ToPointer(), doDelete, null); }
 
     //! Version, modification history, and comments
@@ -208,7 +208,7 @@ namespace MIROZO.OpenNURBS
     unsafe private void DisposeImpl() { ON_3dmUnitsAndTolerances* ptr = m_ptr; if (ptr!=null && m_bDoDelete && !Module1.g_InShutDown) { ON_3dmUnitsAndTolerances* _ptr = ptr; Module1.ON_3dmUnitsAndTolerances_Dtor(_ptr); Module1.@delete(_ptr, 56); } m_bDoDelete = false;  m_ptr = null; m_cptr = null; GC.SuppressFinalize(this); GC.KeepAlive(this); }// DisposeImpl()
     unsafe private void DisposeImplFinalize() { ON_3dmUnitsAndTolerances* ptr = m_ptr; if (ptr!=null && m_bDoDelete && !Module1.g_InShutDown) { ON_3dmUnitsAndTolerances* _ptr = ptr; Module1.ON_3dmUnitsAndTolerances_Dtor(_ptr); Module1.@delete(_ptr, 56); } m_bDoDelete = false;  m_ptr = null; m_cptr = null; GC.KeepAlive(this); }// DisposeImplFinalize()
 
-    unsafe public static On3dmUnitsAndTolerances WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmUnitsAndTolerances( (ON_3dmUnitsAndTolerances*)ptr.ToPointer(), null); return new On3dmUnitsAndTolerances( (ON_3dmUnitsAndTolerances*)ptr.ToPointer(), doDelete, owner); }
+    unsafe public static On3dmUnitsAndTolerances WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmUnitsAndTolerances( (ON_3dmUnitsAndTolerances*)ptr.ToPointer(), owner); return new On3dmUnitsAndTolerances( (ON_3dmUnitsAndTolerances*)ptr.ToPointer(), doDelete, owner); }
     unsafe public static On3dmUnitsAndTolerances WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete) { if (ptr == IntPtr.Zero) return null; if (isConst) return new On3dmUnitsAndTolerances( (ON_3dmUnitsAndTolerances*)ptr.ToPointer(), null); return new On3dmUnitsAndTolerances( (ON_3dmUnitsAndTolerances*)ptr.ToPointer(), doDelete, null); }
 
     //! Parameters that define model geometry element sizes and absolute tolerances

@@ -64,7 +64,7 @@ namespace MIROZO.Rhino
 		public static unsafe MArgsRhinoGetBox WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, Object owner)
 		{
 			if (ptr == IntPtr.Zero) return null;
-			if (isConst) return new MArgsRhinoGetBox((CArgsRhinoGetBox*)ptr.ToPointer(), null);
+			if (isConst) return new MArgsRhinoGetBox((CArgsRhinoGetBox*)ptr.ToPointer(), owner);
 			return new MArgsRhinoGetBox((CArgsRhinoGetBox*)ptr.ToPointer(), doDelete, owner);
 		}
 		public static unsafe MArgsRhinoGetBox WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -82,8 +82,9 @@ namespace MIROZO.Rhino
 		{
 			// This reads through the box-typed m_cptr, not through the base field.
 			char* rc = Module1.jdc(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 				#endregion
 

@@ -45,8 +45,8 @@ namespace MIROZO.Rhino
 		public unsafe IntPtr InternalPointer { get { return new IntPtr(m_cptr); } }
 
 		/// <summary>
-		/// Returns null for a zero pointer. A const wrap goes through the owner constructor with a
-		/// null owner, so m_ptr stays null and doDelete and owner are ignored.
+		/// Returns null for a zero pointer. A const wrap goes through the owner constructor, so
+		/// m_ptr stays null and doDelete is ignored.
 		/// </summary>
 		public static unsafe MArgsRhinoGetPlane WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, Object owner)
 		{
@@ -54,7 +54,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero) return null;
 			// A const wrap leaves m_ptr null, so this wrapper never takes part in freeing the
 			// native object.
-			if (isConst) return new MArgsRhinoGetPlane((CArgsRhinoGetPlane*)ptr.ToPointer(), null);
+			if (isConst) return new MArgsRhinoGetPlane((CArgsRhinoGetPlane*)ptr.ToPointer(), owner);
 			return new MArgsRhinoGetPlane((CArgsRhinoGetPlane*)ptr.ToPointer(), doDelete, owner);
 		}
 		public static unsafe MArgsRhinoGetPlane WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete)
@@ -69,75 +69,85 @@ namespace MIROZO.Rhino
 		public unsafe string FirstPointPromptCorners()
 		{
 			// The native call returns a pointer into memory that the native object owns. The
-			// string is copied by new string before this method returns.
+			// string is copied by new string before the keep-alive.
 			char* rc = Module1.jgv(m_cptr);
-			// Keeps this wrapper reachable until the native call has returned. Without it, the
-			// finalizer could run mid-call and release the object that m_cptr points to.
+			string prompt = new string(rc);
+			// Keeps this wrapper reachable until the string is copied. Without it, the
+			// finalizer could run first and release the object that m_cptr points to.
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPromptCorners()
 		{
 			char* rc = Module1.jgt(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string FirstPointPrompt3Point()
 		{
 			char* rc = Module1.jgr(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPrompt3Point()
 		{
 			char* rc = Module1.jgp(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string ThirdPointPrompt3Point()
 		{
 			char* rc = Module1.jgn(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string FirstPointPromptVertical()
 		{
 			char* rc = Module1.jgl(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPromptVertical()
 		{
 			char* rc = Module1.jgj(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string ThirdPointPromptVertical()
 		{
 			char* rc = Module1.jgh(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string FirstPointPromptCenter()
 		{
 			char* rc = Module1.jgf(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 
 		public unsafe string SecondPointPromptCenter()
 		{
 			char* rc = Module1.jgd(m_cptr);
+			string prompt = new string(rc);
 			GC.KeepAlive(this);
-			return new string(rc);
+			return prompt;
 		}
 		public unsafe MIROZO.OpenNURBS.IOnPlane Plane()
 		{

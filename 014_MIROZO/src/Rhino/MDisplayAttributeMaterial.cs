@@ -50,13 +50,13 @@ namespace MIROZO.Rhino
 
             if (isConst)
             {
-                // Const pointers go to the constructor with null as the second argument, so
-                // doDelete and owner are not used for them.
-                return new MDisplayAttributeMaterial((CDisplayAttributeMaterial*)(ptr.ToPointer()), null);
+                // Const pointers go to the constructor with owner as the second argument, so
+                // doDelete is not used for them.
+                return new MDisplayAttributeMaterial((CDisplayAttributeMaterial*)(ptr.ToPointer()), owner);
             }
             else
             {
-                // Only non-const wrappers carry doDelete and owner.
+                // Only non-const wrappers carry doDelete.
                 return new MDisplayAttributeMaterial((CDisplayAttributeMaterial*)(ptr.ToPointer()), doDelete, owner);
             }
         }
@@ -104,7 +104,7 @@ namespace MIROZO.Rhino
             if (arg2 == null) return false;
             // This cast throws when arg2 is some other IDisplayAttributeMaterial implementation.
             CDisplayAttributeMaterial* p = ((MDisplayAttributeMaterial)arg2).nativeConstPointer;
-            return NativeMethods.MaterialEquals(arg1.m_ptr, p);
+            return NativeMethods.MaterialEquals(arg1.nativeConstPointer, p);
         }
 
         [return: MarshalAs(UnmanagedType.I1)]

@@ -63,7 +63,7 @@ namespace MIROZO.Rhino
       if (ptr == IntPtr.Zero) return null;
       // A const wrapper ignores doDelete and never frees the native object.
       if (isConst)
-        return new MRhinoDib((CRhinoDib*)ptr.ToPointer(), (object)null);
+        return new MRhinoDib((CRhinoDib*)ptr.ToPointer(), owner);
       return new MRhinoDib((CRhinoDib*)ptr.ToPointer(), doDelete, owner);
     }
 
@@ -82,8 +82,9 @@ namespace MIROZO.Rhino
     public string LastSaveName()
     {
       char* name = UnsafeNativeMethods.CRhinoDib_LastSaveName(NativeConstPointer);
+      string last_name = new string(name);
       GC.KeepAlive(this);
-      return new string(name);
+      return last_name;
     }
 
     /// <summary>

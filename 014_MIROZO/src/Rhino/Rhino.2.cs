@@ -64,9 +64,9 @@ namespace MIROZO.Rhino
 			// A zero pointer yields null rather than a wrapper around nothing.
 			if (ptr == IntPtr.Zero)
 				return null;
-			// For a const wrapper, doDelete and owner are ignored and the wrapper keeps no owner.
+			// For a const wrapper, doDelete is ignored.
 			if (isConst)
-				return new MRhinoTextureMappingTable((CRhinoTextureMappingTable*)ptr.ToPointer(), null);
+				return new MRhinoTextureMappingTable((CRhinoTextureMappingTable*)ptr.ToPointer(), owner);
 			return new MRhinoTextureMappingTable((CRhinoTextureMappingTable*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -255,7 +255,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoGroup((CRhinoGroup*)ptr.ToPointer(), null);
+				return new MRhinoGroup((CRhinoGroup*)ptr.ToPointer(), owner);
 			return new MRhinoGroup((CRhinoGroup*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -379,7 +379,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoGroupTable((CRhinoGroupTable*)ptr.ToPointer(), null);
+				return new MRhinoGroupTable((CRhinoGroupTable*)ptr.ToPointer(), owner);
 			return new MRhinoGroupTable((CRhinoGroupTable*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -477,7 +477,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoDimStyleTable((CRhinoDimStyleTable*)ptr.ToPointer(), null);
+				return new MRhinoDimStyleTable((CRhinoDimStyleTable*)ptr.ToPointer(), owner);
 			return new MRhinoDimStyleTable((CRhinoDimStyleTable*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -615,7 +615,7 @@ namespace MIROZO.Rhino
 			if (ptr == IntPtr.Zero)
 				return null;
 			if (isConst)
-				return new MRhinoHatchPattern((CRhinoHatchPattern*)ptr.ToPointer(), null);
+				return new MRhinoHatchPattern((CRhinoHatchPattern*)ptr.ToPointer(), owner);
 			return new MRhinoHatchPattern((CRhinoHatchPattern*)ptr.ToPointer(), doDelete, owner);
 		}
 
@@ -646,9 +646,9 @@ namespace MIROZO.Rhino
 				// Only arg2's const pointer is read here, so a non-null arg2 must be an
 				// MRhinoHatchPattern or the cast throws InvalidCastException.
 				CRhinoHatchPattern* tmp_pArg2 = ((MRhinoHatchPattern)arg2).ConstPointer;
-				// This compares arg1's editable pointer, so a read-only wrapper, whose m_ptr is
-				// null, passes null as the first operand even when it holds a const pointer.
-				return 0 == Module1.hcw((ON_HatchPattern*)arg1.m_ptr, (ON_HatchPattern*)tmp_pArg2) ? true : false;
+				// This compares arg1's const pointer, so a read-only wrapper, whose m_ptr is
+				// null, still passes the pattern it refers to as the first operand.
+				return 0 == Module1.hcw((ON_HatchPattern*)arg1.ConstPointer, (ON_HatchPattern*)tmp_pArg2) ? true : false;
 			}
 			else if (null == arg2)
 				return true;
@@ -774,9 +774,9 @@ namespace MIROZO.Rhino
 		public static unsafe MRhinoHatchPatternTable WrapNativePointer(IntPtr ptr, [MarshalAs(UnmanagedType.U1)] bool isConst, [MarshalAs(UnmanagedType.U1)] bool doDelete, object owner) {
 			if (ptr == IntPtr.Zero)
 				return null;
-			// For a const wrapper, owner is dropped along with doDelete.
+			// For a const wrapper, doDelete is dropped.
 			if (isConst)
-				return new MRhinoHatchPatternTable((CRhinoHatchPatternTable*)ptr.ToPointer(), null);
+				return new MRhinoHatchPatternTable((CRhinoHatchPatternTable*)ptr.ToPointer(), owner);
 			return new MRhinoHatchPatternTable((CRhinoHatchPatternTable*)ptr.ToPointer(), doDelete, owner);
 		}
 
