@@ -1,4 +1,4 @@
-// The toolbar plug-in's dialogs (008 step 2) as the host starts them: the Toolbars dialog from testFancyToolBars, the
+// The toolbar plug-in's dialogs as the host starts them: the Toolbars dialog from testFancyToolBars, the
 // options pages (Toolbars, Updates and Statistics) from the host's Options, the duplicate-macro and menu-bitmap
 // commands; the user's part comes as ">" lines, and each result is read from the saved file, the registry or the host's
 // output.
