@@ -117,7 +117,7 @@ namespace MIROZO.Rhino
     {
       if (ptr == IntPtr.Zero) return null;
       if( isConst)
-        return new MRhinoGripDirections( (CRhinoGripDirections*)ptr, (object)owner);
+        return new MRhinoGripDirections( (CRhinoGripDirections*)ptr, owner);
 
       return new MRhinoGripDirections( (CRhinoGripDirections*)ptr, doDelete, owner);
     }

@@ -149,7 +149,7 @@ namespace MIROZO.Rhino
     {
       if (ptr == IntPtr.Zero) return null;
       if( isConst)
-        return new MRhinoGripStatus( (CRhinoGripStatus*)ptr, (object)owner);
+        return new MRhinoGripStatus( (CRhinoGripStatus*)ptr, owner);
 
       return new MRhinoGripStatus( (CRhinoGripStatus*)ptr, doDelete, owner);
     }
