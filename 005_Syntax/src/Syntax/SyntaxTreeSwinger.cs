@@ -172,15 +172,15 @@ internal sealed class SyntaxTreeSwinger
         return IterationPropagation.Continue;
     }
 
-    private List<string> s_FindGlobalVariables_iList;
+    private List<string> m_GlobalVariables;
     public List<string> FindGlobalVariables()
     {
-        if (s_FindGlobalVariables_iList != null)
-            return s_FindGlobalVariables_iList;
+        if (m_GlobalVariables != null)
+            return m_GlobalVariables;
 
-        s_FindGlobalVariables_iList = new List<string>();
-        IterateTree(m_Tree.Root, ParseGlobalVariables, s_FindGlobalVariables_iList);
-        return s_FindGlobalVariables_iList;
+        m_GlobalVariables = new List<string>();
+        IterateTree(m_Tree.Root, ParseGlobalVariables, m_GlobalVariables);
+        return m_GlobalVariables;
     }
 
     public List<string> FindMemberVariables()
