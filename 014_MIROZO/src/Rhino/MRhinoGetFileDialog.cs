@@ -139,8 +139,9 @@ namespace MIROZO.Rhino
       char* rc = Module1.jlp(NativeConstPointer);
       // Read the native string before KeepAlive so the wrapper and its native dialog cannot be
       // finalized while the returned buffer is still being copied.
+      string name = new string(rc);
       GC.KeepAlive(this);
-      return new string(rc);
+      return name;
     }
 
 
