@@ -141,15 +141,7 @@ namespace Rhino.UI.Controls
       {
         m_Components.Dispose();
       }
-      if (null != m_ToolBar)
-      {
-        m_ToolBar.Collection.ItemDeleted -= Collection_ItemDeleted;
-        m_ToolBar.ItemDeleted -= ToolBar_ItemDeleted;
-        m_ToolBar.ItemAdded -= ToolBar_ItemAdded;
-        m_ToolBar.ItemMovedToIndex -= ToolBar_ItemMovedToIndex;
-        m_ToolBar.ItemModified -= ToolBar_ItemModified;
-        m_ToolBar.File.ToolBars.ItemModified -= ToolBar_ToolBarModified;
-      }
+      UnhookToolBar();
       m_ToolBar = null;
 
       if (null != m_GraphicsPath)
@@ -429,15 +421,7 @@ namespace Rhino.UI.Controls
         // control is subscribed to at most one toolbar.
         if (m_ToolBar != value)
         {
-          if (null != m_ToolBar)
-          {
-            m_ToolBar.Collection.ItemDeleted -= Collection_ItemDeleted;
-            m_ToolBar.ItemDeleted -= ToolBar_ItemDeleted;
-            m_ToolBar.ItemAdded -= ToolBar_ItemAdded;
-            m_ToolBar.ItemMovedToIndex -= ToolBar_ItemMovedToIndex;
-            m_ToolBar.ItemModified -= ToolBar_ItemModified;
-            m_ToolBar.File.ToolBars.ItemModified -= ToolBar_ToolBarModified;
-          }
+          UnhookToolBar();
           m_ToolBar = value;
           if (null != m_ToolBar)
           {
@@ -453,6 +437,18 @@ namespace Rhino.UI.Controls
         }
 
       }
+    }
+
+    void UnhookToolBar()
+    {
+      if (null == m_ToolBar)
+        return;
+      m_ToolBar.Collection.ItemDeleted -= Collection_ItemDeleted;
+      m_ToolBar.ItemDeleted -= ToolBar_ItemDeleted;
+      m_ToolBar.ItemAdded -= ToolBar_ItemAdded;
+      m_ToolBar.ItemMovedToIndex -= ToolBar_ItemMovedToIndex;
+      m_ToolBar.ItemModified -= ToolBar_ItemModified;
+      m_ToolBar.File.ToolBars.ItemModified -= ToolBar_ToolBarModified;
     }
 
     public Rectangle ChevronRectangle
