@@ -168,8 +168,11 @@ public class RhinoWindowsTests
     var ok = new Button { DialogResult = DialogResult.OK };
     form.Controls.Add(ok);
     form.AcceptButton = ok;
-    OnModal(f => { var p = UnsafeNativeMethods.SemiModalDialogs.Keys.Last(); UnsafeNativeMethods.SemiModalDialogs[p](p, UnsafeNativeMethods.CRhCmnSemiModalMode.OK); });
+    var p = IntPtr.Zero;
+    OnModal(f => { p = UnsafeNativeMethods.SemiModalDialogs.Keys.Last(); UnsafeNativeMethods.SemiModalDialogs[p](p, UnsafeNativeMethods.CRhCmnSemiModalMode.OK); });
     Assert.Equal(DialogResult.OK, form.ShowSemiModal(null));
+    form.Dispose();
+    Assert.False(UnsafeNativeMethods.SemiModalDialogs.ContainsKey(p)); // the host's registration ends with the dialog
   }
 
   [Fact]

@@ -66,6 +66,7 @@ namespace RhinoWindows.Interop
     internal static void RHC_PushPickButtonShow(IntPtr helper) { var c = Control.FromHandle(helper); if (c != null) c.Visible = true; }
     internal static readonly Dictionary<IntPtr, SemiModalHelper.SemiModalCallback> SemiModalDialogs = new Dictionary<IntPtr, SemiModalHelper.SemiModalCallback>();
     internal static IntPtr RHC_SemiModalDialogBegin(IntPtr hwnd, SemiModalHelper.SemiModalCallback callback) { var p = NewPointer(); SemiModalDialogs[p] = callback; return p; }
+    internal static void RHC_SemiModalDialogEnd(IntPtr pointer) { SemiModalDialogs.Remove(pointer); }
     internal static void CRhinoGetPoint_SetGetPointCursor(IntPtr pGetPoint, IntPtr hCursor) { }
     internal static bool CRhinoApp_DoHelp(uint topicId) { return false; }
 

@@ -70,6 +70,8 @@ namespace RhinoWindows.Runtime
       if (!g_dictionary.TryGetValue(dialog, out dialog_data))
         return;
 
+      if (dialog_data.Pointer != IntPtr.Zero)
+        RhinoWindows.Interop.UnsafeNativeMethods.RHC_SemiModalDialogEnd(dialog_data.Pointer);
       g_dictionary.Remove(dialog);
     }
     static SemiModalHelper FromDialog(object dialog)
