@@ -246,4 +246,13 @@ public partial class CommandsTests
     var style = RhinoDoc.ActiveDoc.DimStyles[0];
     Assert.Equal(new[] { DimensionStyle.ZeroSuppression.None, DimensionStyle.ZeroSuppression.Leading }, new[] { style.ZeroSuppress, style.AlternateZeroSuppress });
   }
+
+  [Fact]
+  public void AngularRoundOffLeavesTheAlternateOne()
+  {
+    // the number boxes from 5 are the round offs: linear, (6: length factor), angular, alternate
+    Run("", "TestEditDimstyle\n7:#=0.5\nOK\n");
+    var style = RhinoDoc.ActiveDoc.DimStyles[0];
+    Assert.Equal(new[] { 0.5, 0 }, new[] { style.AngleRoundoff, style.AlternateRoundoff });
+  }
 }

@@ -775,9 +775,7 @@ namespace Commands.UI
 
           var roundoff_label1 = new Label() { Text = Localization.LocalizeString("Round off", 755), Width = label_width };
           var roundoffedit = new NumericUpDown() { DecimalPlaces = 3, Increment = 0.001, MinValue = 0d };
-          // This round-off field is bound to AltLengthRoundOff, the same property as the
-          // alternate-units round-off.
-          roundoffedit.ValueBinding.BindDataContext((DimstyleEditViewModel m) => m.AltLengthRoundOff);
+          roundoffedit.ValueBinding.BindDataContext((DimstyleEditViewModel m) => m.AngleRoundOff);
           var row5a = new TableRow { Cells = { roundoff_label1, roundoffedit, null } };
 
           // Zero suppress list

@@ -46,6 +46,7 @@ namespace Rhino.DocObjects
     public ZeroSuppression ZeroSuppress { get; set; }
     public AngleDisplayFormat AngleFormat { get; set; }
     public int AngleResolution { get; set; } = 2;
+    public double AngleRoundoff { get; set; }
     public ZeroSuppression AngleZeroSuppress { get; set; }
     public ZeroSuppression AlternateZeroSuppress { get; set; }
     public ToleranceDisplayFormat ToleranceFormat { get; set; }

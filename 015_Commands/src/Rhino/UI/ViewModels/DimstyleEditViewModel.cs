@@ -110,6 +110,7 @@ namespace Rhino.UI.ViewModels
       RaisePropertyChanged(() => ZeroSuppress);
       RaisePropertyChanged(() => AngleFormat);
       RaisePropertyChanged(() => AngleResolution);
+      RaisePropertyChanged(() => AngleRoundOff);
       RaisePropertyChanged(() => ToleranceFormat);
       RaisePropertyChanged(() => ToleranceResolution);
       RaisePropertyChanged(() => ToleranceUpperValue);
@@ -368,9 +369,9 @@ namespace Rhino.UI.ViewModels
         // The setter returns early only when the current block already has this exact name.
         if (null != block && string.Compare(value, block.Name, StringComparison.Ordinal) == 0)
           return;
-        // The block is then looked up by name for the new value.
+        // The block is then looked up by name for the new value; a name with no block clears the id.
         block = Document.InstanceDefinitions.Find(value, true);
-        CurrentDimStyle.ArrowBlockId1 = block.Id;
+        CurrentDimStyle.ArrowBlockId1 = (block != null) ? block.Id : Guid.Empty;
         RaisePropertyChanged(() => Preview);
       }
     }
@@ -398,7 +399,7 @@ namespace Rhino.UI.ViewModels
         if (null != block && string.Compare(value, block.Name, StringComparison.Ordinal) == 0)
           return;
         block = Document.InstanceDefinitions.Find(value, true);
-        CurrentDimStyle.ArrowBlockId2 = block.Id;
+        CurrentDimStyle.ArrowBlockId2 = (block != null) ? block.Id : Guid.Empty;
         RaisePropertyChanged(() => Preview);
       }
     }
@@ -426,7 +427,7 @@ namespace Rhino.UI.ViewModels
         if (null != block && string.Compare(value, block.Name, StringComparison.Ordinal) == 0)
           return;
         block = Document.InstanceDefinitions.Find(value, true);
-        CurrentDimStyle.LeaderArrowBlockId = block.Id;
+        CurrentDimStyle.LeaderArrowBlockId = (block != null) ? block.Id : Guid.Empty;
         RaisePropertyChanged(() => Preview);
       }
     }
@@ -732,6 +733,17 @@ namespace Rhino.UI.ViewModels
           return;
         CurrentDimStyle.AngleResolution = value;
         RaisePropertyChanged(() => Preview);
+      }
+    }
+    public double AngleRoundOff
+    {
+      get { return CurrentDimStyle.AngleRoundoff; }
+      set
+      {
+        if (value == CurrentDimStyle.AngleRoundoff)
+          return;
+        CurrentDimStyle.AngleRoundoff = value;
+        RaisePropertyChanged(() => AngleRoundOff);
       }
     }
     public DimensionStyle.ZeroSuppression AngleZeroSuppress
