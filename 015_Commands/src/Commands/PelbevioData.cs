@@ -807,15 +807,14 @@ namespace Commands.Commands
             {
               var local_edge = b.Edges[v_edge];
               // This picks the trim-domain end lying at this vertex. A reversed trim runs opposite
-              // its edge, so the end is swapped.
+              // its edge, so the end is swapped for that trim alone.
               int s_ind = ReferenceEquals(local_edge.StartVertex, v) ? 0 : 1;
               var local_trims = local_edge.TrimIndices();
               foreach (var local_trim_ind in local_trims)
               {
                 var local_trim = b.Trims[local_trim_ind];
-                if (local_trim.IsReversed())
-                  s_ind = 1 - s_ind;
-                var v_trim_param = (0 == s_ind) ? local_trim.Domain[0] : local_trim.Domain[1];
+                int t_ind = local_trim.IsReversed() ? 1 - s_ind : s_ind;
+                var v_trim_param = (0 == t_ind) ? local_trim.Domain[0] : local_trim.Domain[1];
                 var face_pt = local_trim.PointAt(v_trim_param);
                 var face_normal = b.Surfaces[local_trim.Face.SurfaceIndex].NormalAt(face_pt[0], face_pt[1]);
                 var dot = Math.Abs(face_normal * v_dir_to_point);

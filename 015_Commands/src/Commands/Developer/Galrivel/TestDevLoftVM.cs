@@ -613,6 +613,7 @@ namespace Commands.Commands.Developer.Galrivel
         // Setting the rail to null clears derived rulings, but fixed anchors from the old curve
         // remain.
         m_loft.Rail0 = null; // new input curve -> clear preview and compute it when needed
+        ResetSurfaces();
         Document?.Views?.Redraw();
       }
     }
@@ -623,6 +624,7 @@ namespace Commands.Commands.Developer.Galrivel
         if (m_input_curve1 == value) return;
         m_input_curve1 = value;
         m_loft.Rail1 = null; // new input curve -> clear preview and compute it when needed
+        ResetSurfaces();
         Document?.Views?.Redraw();
       }
     }
@@ -635,6 +637,7 @@ namespace Commands.Commands.Developer.Galrivel
       m_input_curve1 = null;
       // A fresh DevLoft keeps the density and spacing the panel shows.
       m_loft = new DevLoft { Density = m_loft.Density, Spacing = m_loft.Spacing };
+      ResetSurfaces();
       Document?.Views?.Redraw();
     }
   }
