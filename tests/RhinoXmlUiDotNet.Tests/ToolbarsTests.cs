@@ -268,6 +268,34 @@ public partial class ToolbarsTests
   }
 
   [Fact]
+  public void MenuBitmapsOfToolbarsLinkedToEachOtherAreCachedOnce()
+  {
+    RuiFile file = NewFile("links", "each-other");
+    try
+    {
+      ToolBar first = file.ToolBars[0];
+      ToolBar second = file.ToolBars.ItemFrom(file.ToolBars.CreateNewToolBar());
+      foreach (var pair in new[] { new[] { first, second }, new[] { second, first } })
+      {
+        ToolBarItem button = AddButton(pair[0], AddMacro(file, pair[0].ID.ToString("N"), "_Line", Color.Red));
+        using (ToolBarItem edit = button.Clone())
+        {
+          edit.LinkedToolBarID = pair[1].ID;
+          edit.LinkStyle = ToolBarItem.kLinkStyle.Normal;
+          pair[0].ModifyItem(button.ID, edit);
+        }
+      }
+
+      first.CacheMenuBitmaps();
+      Assert.True(second.MenuBitmapsCached);
+    }
+    finally
+    {
+      Close(file);
+    }
+  }
+
+  [Fact]
   public void ClickedButtonsAreKeptInTheMRUToolbarFile()
   {
     RuiFile file = NewFile("mru", "clicks");

@@ -230,6 +230,8 @@ namespace Rhino.UI
       if ( file != null )
       {
         file.Bitmaps.CachedExtractedBitmap(BitmapCollections.BitmapCollectionID.Small, this.BitmapID, true);
+        // Flagged before the walk, so a toolbar reached again through a chain of links is skipped.
+        m_bMenuBitmapsCached = true;
 
         for ( int i = 0; i < this.Count; i++ )
         {
@@ -257,10 +259,6 @@ namespace Rhino.UI
               tb.CacheMenuBitmaps();
           }
         }
-
-        // The flag is set only after the item loop ends, so a toolbar that is reached again
-        // through a chain of links before its own walk finishes is walked again.
-        m_bMenuBitmapsCached = true;
       }
     }
     #endregion

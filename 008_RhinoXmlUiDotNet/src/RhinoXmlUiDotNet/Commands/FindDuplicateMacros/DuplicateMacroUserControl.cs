@@ -11,16 +11,15 @@ namespace RhinoXmlUiDotNet.Commands.FindDuplicateMacros
     private readonly EventHandler m_OnUseThisMacro;
 
     /// <summary>
-    /// m_DefaultHeight is read before InitializeComponent, so it holds the height of a bare
-    /// UserControl, not the designed size.
+    /// m_DefaultHeight is read after InitializeComponent, so it holds the designed height.
     /// </summary>
     public DuplicateMacroUserControl(DuplicateMacroItem macro, EventHandler use_this_macro_callback)
     {
       m_Macro = macro;
-      m_DefaultHeight = Height;
       m_OnUseThisMacro = use_this_macro_callback;
 
       InitializeComponent();
+      m_DefaultHeight = Height;
     }
 
     /// <summary>
