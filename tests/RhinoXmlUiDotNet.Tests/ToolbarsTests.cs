@@ -286,7 +286,10 @@ public partial class ToolbarsTests
         }
       }
 
-      first.CacheMenuBitmaps();
+      // on its own thread with a small stack, so a walk that never ends fails here instead of hanging the run
+      var walk = new System.Threading.Thread(first.CacheMenuBitmaps, 256 * 1024);
+      walk.Start();
+      Assert.True(walk.Join(10000));
       Assert.True(second.MenuBitmapsCached);
     }
     finally
