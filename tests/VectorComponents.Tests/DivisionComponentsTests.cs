@@ -18,6 +18,6 @@ public class DivisionComponentsTests
     [InlineData("\"Surface Frames [OBSOLETE]\" S=brep(0,0,0,2,1,0) U=2 V=1", "F = O(0,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1) | O(0,1,0) X(1,0,0) Y(0,1,0) Z(0,0,1) | O(1,0,0) X(1,0,0) Y(0,1,0) Z(0,0,1)")]
     public void Solves(string line, string expected)
     {
-        Assert.Contains(expected, Solve.Run(line));
+        Assert.Contains(Solve.Tiny(expected), Solve.Run(line));
     }
 }

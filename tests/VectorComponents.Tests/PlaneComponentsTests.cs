@@ -30,6 +30,6 @@ public class PlaneComponentsTests
     [InlineData("PlReg B=plane(1,0,0,0,1,0,0,0,1)|plane(0,2,0,0,0,1,1,0,0)", "R = (none)\nError: At least 3 valid intersections are needed to create a planar region")]
     public void Solves(string line, string expected)
     {
-        Assert.Contains(expected, Solve.Run(line));
+        Assert.Contains(Solve.Tiny(expected), Solve.Run(line));
     }
 }

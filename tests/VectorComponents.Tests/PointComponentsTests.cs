@@ -39,6 +39,6 @@ public class PointComponentsTests
     [InlineData("\"Spherical Cloud\" C=0,0,0 R=2 N=2", "C = 0.308369460466412,1.37448647408848,-1.41975181225433 | -0.308763235422135,-1.37421701561862,1.41992706095627")]
     public void Solves(string line, string expected)
     {
-        Assert.Contains(expected, Solve.Run(line));
+        Assert.Contains(Solve.Tiny(expected), Solve.Run(line));
     }
 }

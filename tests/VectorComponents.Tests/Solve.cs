@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 
 // One test at a time: Mono's test host has crashed loading types while six classes started processes at once.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -19,7 +20,14 @@ static class Solve
             p.StandardInput.Close();
             var output = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            return output.Replace("\r", "");
+            return Tiny(output.Replace("\r", ""));
         }
+    }
+
+    /// <summary>Numbers below 1E-12 in size read as 0: a sine or cosine of a multiple of a right angle differs in
+    /// these last bits from one processor to another (Mono computes them on the x87 unit).</summary>
+    internal static string Tiny(string text)
+    {
+        return Regex.Replace(text, @"-?\d+(\.\d+)?E-(1[2-9]|[2-9]\d|\d{3})", "0");
     }
 }

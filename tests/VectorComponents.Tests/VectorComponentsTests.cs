@@ -25,7 +25,7 @@ public class VectorComponentsTests
     [InlineData("Angle A=0,0,1 B=1,0,0 P=plane(0,0,0)", "A = (none)\nR = (none)\nError: First vector is zero-length after projection onto the Plane")]
     public void Solves(string line, string expected)
     {
-        Assert.Contains(expected, Solve.Run(line));
+        Assert.Contains(Solve.Tiny(expected), Solve.Run(line));
     }
 
     // Display only: the data part runs without messages, the drawing is plain.
