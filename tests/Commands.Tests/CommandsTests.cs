@@ -236,6 +236,10 @@ public partial class CommandsTests
     Assert.Contains("Close point count: 6", output);
     Assert.Contains("Average distance: 0.1025", output);
     Assert.Contains("Median distance: 0.045", output);
+    // thresholds that no point passes leave no statistics from before
+    output = Run(Deviation, "-PointDeviation\n2 3 4 5 6 7\n0 1\nDeviations\nGoodPoint=0.001\nBadPoint=0.002\nIgnore=0.003\n\n\n");
+    Assert.Contains("Close point count: 0", output);
+    Assert.Contains("Average distance: 0\n", output);
   }
 
   [Fact]

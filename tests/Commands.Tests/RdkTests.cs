@@ -134,6 +134,9 @@ public partial class CommandsTests
     // spacing by parameters on a rail of two unequal spans
     output = Run("polyline 0 0 0 1 0 0 8 0 0\nline 0 5 0 12 5 0\n", "TestDevLoft\n> Parameters\n> Clear rails\n> Select rails\n0 1\n");
     Assert.Equal(new[] { 0, 0, 0.666667, 4, 1.333333, 8, 2, 12 }, Rulings(output)[0]);
+    // a rail picked anew drops the fixed ruling of the old one
+    output = Run("line 0 0 0 8 0 0\nline 0 5 0 12 5 0\nline 0 0 0 4 0 0\n", "TestDevLoft\n> Select rails\n0 1\n> Add ruling\n6,0,0\n9,5,0\n> Select rails\n2 1\n");
+    Assert.Equal(new[] { 0, 0, 1.333333, 4, 2.666667, 8, 4, 12 }, Rulings(output)[2]);
   }
 
   static double[][] Rulings(string output) => output.Split('\n').Where(l => l.StartsWith("Rulings: ")).Select(l => l.Substring(9).Trim().Split(' ').SelectMany(p => p.Split(',').Select(x => Math.Round(double.Parse(x, CultureInfo.InvariantCulture), 6))).ToArray()).ToArray();

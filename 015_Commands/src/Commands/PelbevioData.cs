@@ -196,6 +196,13 @@ namespace Commands.Commands
         RaisePropertyChanged(() => MedianDistance);
         RaisePropertyChanged(() => StandardDeviation);
       }
+      else
+      {
+        PointCount = 0;
+        MeanDistance = 0.0;
+        MedianDistance = 0.0;
+        StandardDeviation = 0.0;
+      }
     }
 
     public void Apply()

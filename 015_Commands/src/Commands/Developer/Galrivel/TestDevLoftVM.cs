@@ -14,8 +14,8 @@ namespace Commands.Commands.Developer.Galrivel
 {
   /// <summary>
   /// Holds the two rails and the rulings between them as (rail0 parameter, rail1 parameter) pairs.
-  /// m_fixed_rulings are user anchors; m_rulings is the dense set derived from them and is cleared
-  /// whenever an input changes.
+  /// m_fixed_rulings are user anchors, cleared when a rail changes; m_rulings is the dense set
+  /// derived from them and is cleared whenever an input changes.
   /// </summary>
   public class DevLoft
   {
@@ -30,8 +30,8 @@ namespace Commands.Commands.Developer.Galrivel
     List<Surface> m_surfaces = new List<Surface>();
 
     NurbsCurve m_rail0, m_rail1;
-    public NurbsCurve Rail0 { get { return m_rail0;  } set { if (m_rail0 != value) { m_rail0 = value; m_rulings.Clear(); } } }
-    public NurbsCurve Rail1 { get { return m_rail1;  } set { if (m_rail1 != value) { m_rail1 = value; m_rulings.Clear(); } } }
+    public NurbsCurve Rail0 { get { return m_rail0;  } set { if (m_rail0 != value) { m_rail0 = value; m_rulings.Clear(); m_fixed_rulings.Clear(); } } }
+    public NurbsCurve Rail1 { get { return m_rail1;  } set { if (m_rail1 != value) { m_rail1 = value; m_rulings.Clear(); m_fixed_rulings.Clear(); } } }
 
     public SpacingType Spacing { get { return m_spacing_type; } set { if (value != m_spacing_type) { m_spacing_type = value; m_rulings.Clear(); } } }
 
@@ -610,8 +610,7 @@ namespace Commands.Commands.Developer.Galrivel
       set {
         if (m_input_curve0 == value) return;
         m_input_curve0 = value;
-        // Setting the rail to null clears derived rulings, but fixed anchors from the old curve
-        // remain.
+        // Setting the rail to null clears the derived rulings and the fixed anchors of the old curve.
         m_loft.Rail0 = null; // new input curve -> clear preview and compute it when needed
         ResetSurfaces();
         Document?.Views?.Redraw();
