@@ -12,6 +12,9 @@ using TelteRa.CloudZoo;
 using TelteRa.RhinoAccounts;
 using Xunit;
 
+// One test at a time: Mono's test host has crashed (SIGSEGV) loading types while both classes started at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The lease client against the loopback account and lease stand-in, which refuses every login and
 // lease. Stored state holds only what a refused client can hold: an access token the stand-in refuses
 // and an expired, unsigned lease.
